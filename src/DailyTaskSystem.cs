@@ -1,0 +1,28 @@
+using UnityEngine;
+using ProtoBuf;
+using GSProto;
+using Events;
+
+/// <summary>
+/// 每日任务系统
+/// </summary>
+public class DailyTaskSystem : EntitySubSystem
+{
+    
+    public DailyTaskSystem()
+    {
+    }
+
+    
+
+    public override bool Create(Entity master, object createCtx)
+    {
+        mMaster = master;
+        return true;
+    }
+    public override void Release()
+    {
+        
+    }
+   
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+///
+/// @brief 	Network Runner
+///	
+public class NetworkRunner : MonoBehaviour 
+{
+	void Start()
+	{
+		GameObject.DontDestroyOnLoad(gameObject);
+	}
+	
+	void Update()
+	{
+		LMNetworkManager.RunNetwork();
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine.SceneManagement;
+using UnityEngine;
+using EC;
+using GSProto;
+
+/// <summary>
+/// Holds the talk type chosen by this UI item.
+/// </summary>
+public class UIFixTalkItem : MonoBehaviour
+{
+    public enTalkType mType;
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class WildKillScript : MonoBehaviour
+{
+    //击杀描述1
+    public UILabel mLabelKillDes1;
+    //击杀坦克描述2
+    public UILabel mLabelKillDes2;
+    public TweenPosition mTweenPosition;
+
+    /// <summary>
+    /// Start fills the labels with fixed sample names; real kills are expected to overwrite them
+    /// through SetDisplay.
+    /// </summary>
+    void Start()
+    {
+        SetDisplay("张三击杀了","李四");
+    }
+
+    public void SetDisplay(string strDes1, string strDes2)
+    {
+        mLabelKillDes1.text = strDes1;
+        mLabelKillDes2.text = strDes2;
+
+        // Resetting before playing makes the slide replay from the start even if a previous kill's
+        // tween is still running.
+        mTweenPosition.ResetToBeginning();
+        mTweenPosition.PlayForward();
+    }
+
+    void OnDestroy()
+    {
+        mLabelKillDes1 = null;
+        mLabelKillDes2 = null;
+        mTweenPosition = null;
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Starts at 1, so a zero value matches no currency.
+/// </summary>
+public enum enMonetaryUnitType
+{
+	enMonetaryUnitType_Gold = 1,
+	enMonetaryUnitType_GEM,
+	enMonetaryUnitType_CocoaBeans
+}
