@@ -25,9 +25,9 @@ public class Actor : Entity
             return false;
         }
         SubsystemComplete();
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enumEventDef.EventID_PropertyModify, HandleProperyModifyEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enumEventDef.EventID_PropertyRefresh, HandleProperyRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enumEventDef.EventID_UISTACK_CHANGE, HandleUIStackChangeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_MODIFY_PROPRERTY, HandleProperyModifyEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, HandleProperyRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_STACK_CHANGE, HandleUIStackChangeEvent);
         return true;
     }
 
@@ -42,9 +42,9 @@ public class Actor : Entity
         // creating it.
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enumEventDef.EventID_PropertyModify, HandleProperyModifyEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enumEventDef.EventID_PropertyRefresh, HandleProperyRefreshEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enumEventDef.EventID_UISTACK_CHANGE, HandleUIStackChangeEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_MODIFY_PROPRERTY, HandleProperyModifyEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, HandleProperyRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_STACK_CHANGE, HandleUIStackChangeEvent);
         }
     }
 
@@ -92,7 +92,7 @@ public class Actor : Entity
     {
         EventArgs_UI_STACK_Change info = ((EventArgs_UI_STACK_Change)args);
         //玩家如果登陆成功，刷新玩家属性
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enumEventDef.EventID_RefreshPlayerInfo, null);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_GETUSERINFO, null);
     }
 
     
@@ -115,7 +115,7 @@ public class Actor : Entity
         mPlayInfoData = data;
         // Raised with null args, which the refresh handler ignores, so it only tells listeners the
         // data changed.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enumEventDef.EventID_PropertyRefresh, null);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, null);
 
     }
 

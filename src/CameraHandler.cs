@@ -68,8 +68,8 @@ public class CameraHandler : MonoBehaviour
         m_VpWidth = Mathf.Abs(m_OriginalCorners[1].x - m_OriginalCorners[0].x);
         m_VpHeight = Mathf.Abs(m_OriginalCorners[0].z - m_OriginalCorners[2].z);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)EGameEvent.LMSE_MAPEDIT_CAMERA_FOCUS, HandleMapEditCameraFocusEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EGameEvent.LMSE_MAPEDIT_CAMERA_FOCUS, HandleMapEditCameraFocusEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_EDIT_MAP_CAMERA_FOCUS_ON, HandleMapEditCameraFocusEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_EDIT_MAP_CAMERA_FOCUS_ON, HandleMapEditCameraFocusEvent);
     }
 
     private void OnDestroy()
@@ -77,7 +77,7 @@ public class CameraHandler : MonoBehaviour
         cam = null;
 		mTopLeft = null;
 		mBottomRight = null;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)EGameEvent.LMSE_MAPEDIT_CAMERA_FOCUS, HandleMapEditCameraFocusEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_EDIT_MAP_CAMERA_FOCUS_ON, HandleMapEditCameraFocusEvent);
     }
 
     // Use this for initialization

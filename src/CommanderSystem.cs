@@ -92,13 +92,13 @@ public class CommanderSystem : EntitySubSystem
                 nextTankCommander = msg.scUseCommanderTank.nextTankCommander;
                 curEnergy = msg.scUseCommanderTank.iEnergy;
                
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)Events.SceneEvent.SCE_GemUpdate_Ret, null);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_USE_COMMANDER_TANK, null);
             }
             else
             {
                 // On failure the rejected slot index is passed on so listeners can restore that
                 // slot.
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)Events.SceneEvent.SCE_GemUpdate_Err, msg.scUseCommanderTank.iIndex);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_USE_COMMANDER_TANK_FAIL, msg.scUseCommanderTank.iIndex);
                
             }
         }
@@ -107,7 +107,7 @@ public class CommanderSystem : EntitySubSystem
         // commands.
         if (msg.iCmd == (int) SidDef.SID_COMMANDER_DOUBLE_ENERGY)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int) Events.SceneEvent.SCE_AddGemEfffect, msg.scNotifyCommanderDoubleEnergy.iResumeTimeForEnergy);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_COMMANDER_DOUBLE_ENERGY, msg.scNotifyCommanderDoubleEnergy.iResumeTimeForEnergy);
         }
     }
 }

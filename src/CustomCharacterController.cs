@@ -187,9 +187,9 @@ public class CustomCharacterController : MonoBehaviour
 		StopCoroutine("DoRealWarn");
 		if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEventID.EasyJoystick_TouchStart, HandleJoystickStartEvent);
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEventID.EasyJoystick_Move, HandleJoystickMoveEvent);
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEventID.EasyJoystick_TouchUp, HandleJoystickEndEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_JOYSTICK_START, HandleJoystickStartEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_JOYSTICK_MOVE, HandleJoystickMoveEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_JOYSTICK_END, HandleJoystickEndEvent);
 		}
 		EasyJoystick.On_JoystickTouchStart -= On_JoystickTouchStart;
 		EasyJoystick.On_JoystickMove -= On_JoystickMove;
@@ -1042,14 +1042,14 @@ public class CustomCharacterController : MonoBehaviour
 
 			// Unsubscribing before subscribing keeps a re-run Start from registering the handler
 			// twice.
-			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enEventID.EasyJoystick_TouchStart, HandleJoystickStartEvent);
-			LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEventID.EasyJoystick_TouchStart, HandleJoystickStartEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_JOYSTICK_START, HandleJoystickStartEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_JOYSTICK_START, HandleJoystickStartEvent);
 
-			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enEventID.EasyJoystick_Move, HandleJoystickMoveEvent);
-			LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEventID.EasyJoystick_Move, HandleJoystickMoveEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_JOYSTICK_MOVE, HandleJoystickMoveEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_JOYSTICK_MOVE, HandleJoystickMoveEvent);
 
-			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enEventID.EasyJoystick_TouchUp, HandleJoystickEndEvent);
-			LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEventID.EasyJoystick_TouchUp, HandleJoystickEndEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_JOYSTICK_END, HandleJoystickEndEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_JOYSTICK_END, HandleJoystickEndEvent);
 
 			EasyJoystick.On_JoystickTouchStart += On_JoystickTouchStart;
 			EasyJoystick.On_JoystickMove += On_JoystickMove;

@@ -551,7 +551,7 @@ public class FightTeamSystem : EntitySubSystem
                 //获得最新的聊天历史纪录
                 fightTeamSys.SendTeamChatHistoryRequest();
                 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_CREATE_TEAM, creatTeamInfo);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CREATE_FIGHTTEAM, creatTeamInfo);
             }
         }
         // Get FightTeam list
@@ -565,7 +565,7 @@ public class FightTeamSystem : EntitySubSystem
             {
                 EventArgs_FightTeamListInfo eventData = new EventArgs_FightTeamListInfo();
                 eventData.data = msg.scGetTeamList;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_GETLIST, eventData);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAMLIST, eventData);
             }
         }
         //Honor queue
@@ -579,7 +579,7 @@ public class FightTeamSystem : EntitySubSystem
             {
                 EventArgs_HonorQueue eventData = new EventArgs_HonorQueue();
                 eventData.data = msg.scTeamHonorQueue;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_HONOR_QUEUE, eventData);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_HONOR_QUEUE, eventData);
             }
         }
         else if( msg.iCmd == (int)ProtoCmd.CMD_TEAM_SEARCH)
@@ -602,7 +602,7 @@ public class FightTeamSystem : EntitySubSystem
                 {
                     args.data.Add(msg.scTeamsearch.szTeamInfo);
                 }
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_SEARCH, args);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_SEARCH_FIGHTTEAM, args);
             }
         }
         else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_ROOM_LIST)
@@ -630,7 +630,7 @@ public class FightTeamSystem : EntitySubSystem
   
                 // The event fires even when the actor or PlayerSystem is missing and the list was
                 // not updated.
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_ROOM_LIST);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_FIGHTTEAM_ROOM_INVITE);
             }
         }
         else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_GET_PLAYER_TEAM_INFO)
@@ -663,7 +663,7 @@ public class FightTeamSystem : EntitySubSystem
                 // TeamMemberRight.
                 playInfoData.mFightMemberRight = (TeamMemberRight)(this.mPlayerTeamInfo.iSelfRight);
                 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_GET_PLAYER_TEAM_INFO);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_DETAIL);
             }
 
         }
@@ -703,7 +703,7 @@ public class FightTeamSystem : EntitySubSystem
                 playInfoData.mFightTeam = string.Empty;
                 playInfoData.mFightMemberRight = TeamMemberRight.en_Right_Member;
                 fightTeamSys.mFightChatItemData.Clear();
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_QUIT_TEAM);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_QUIT_FIGHTTEAM);
 
             }
         }
@@ -719,7 +719,7 @@ public class FightTeamSystem : EntitySubSystem
                 // Raises the same event ID as the own-team reply. Listeners must check which cache
                 // was filled.
                 mOtherTeamInfo = msg.scGetTeamInfo;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_GET_PLAYER_TEAM_INFO);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_DETAIL);
             }
         }
         else if (msg.iCmd == (int)ProtoCmd.CMD_CONTRIBUTION_TEAM)
@@ -778,7 +778,7 @@ public class FightTeamSystem : EntitySubSystem
                 mTeamMember.AddRange(viceCapData);
                 mTeamMember.AddRange(memberData);
 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_GET_MEMBER_LIST);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_MEMBERLIST);
             }
         }
         // Get fighteam Apply info
@@ -792,7 +792,7 @@ public class FightTeamSystem : EntitySubSystem
             {
                 mTeamApply.Clear();
                 mTeamApply.AddRange(msg.scGetApplyList.stApplyList);
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_GET_APPLY_LIST);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYLIST);
             }
         }
         else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_APPLY_PROCESS)
@@ -823,7 +823,7 @@ public class FightTeamSystem : EntitySubSystem
             }
             if (msg.scReqJoinTeam != null)
             {
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_REQ_JOIN_TEAM);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_SEND_REFRESH_FIGHTTEAMLIST);
             }
         }
         //Get Group List
@@ -837,7 +837,7 @@ public class FightTeamSystem : EntitySubSystem
             {
                 mTeamGroup.Clear();
                 mTeamGroup.AddRange(msg.scGetTeamGroupList.stTeamGroup);
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_GET_GROUPLIST);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_GROUPLIST);
             }
         }
         else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_GROUP_CHANGE)
@@ -850,7 +850,7 @@ public class FightTeamSystem : EntitySubSystem
             {
                 EventArgs_Team_GroupChange data = new EventArgs_Team_GroupChange();
                 data.data = msg.scGroupChange;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_GROUP_CHANGE,data);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_GROUPCHANGE,data);
             }
         }
         //Get Invitation list
@@ -864,7 +864,7 @@ public class FightTeamSystem : EntitySubSystem
             {
                 EventArgs_Team_InvitationList data = new EventArgs_Team_InvitationList();
                 data.data = msg.scGetGroupInviteList;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_GET_INVITELIST, data);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_INVITATIONLIST, data);
             }
         }
         else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_NOTIFY_GROUP_INVITE)
@@ -886,7 +886,7 @@ public class FightTeamSystem : EntitySubSystem
                     return;
                 }
                 mNotifyFTGroupInvatateData = msg.scTeamNotifyGroupInvite;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_GROUP_INVITE);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_NOTICE_TEAMINVITATION);
                
             }
         }
@@ -968,7 +968,7 @@ public class FightTeamSystem : EntitySubSystem
                     playInfoData.mFightMemberRight = TeamMemberRight.en_Right_Member;
                     //获得最新的聊天历史纪录
                     fightTeamSys.SendTeamChatHistoryRequest();
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_CREATE_TEAM);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CREATE_FIGHTTEAM);
                 }
             }
         }
@@ -995,7 +995,7 @@ public class FightTeamSystem : EntitySubSystem
             }
             // Raised even when the payload is null, so the UI refreshes after every change-info
             // reply.
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_CREATE_TEAM);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CREATE_FIGHTTEAM);
         }
         else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_EXPANDCAPACITY)
         {
@@ -1019,11 +1019,11 @@ public class FightTeamSystem : EntitySubSystem
                 bIsApplyRed = msg.scApplyRed.bIsRed;
                 EventArgs_FightTeamApplyRed data = new EventArgs_FightTeamApplyRed();
                 data.data = msg.scApplyRed;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_APPLY_RED, data);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYREDPOINT, data);
 
                 EventArgs_ChatRed args = new EventArgs_ChatRed();
                 args.bIsAddRedNum = false;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.TEAM_CHAT_RED, args);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_RED, args);
 
             }
         }
@@ -1067,7 +1067,7 @@ public class FightTeamSystem : EntitySubSystem
                 {
                     EventArgs_FightTeamGroupAnswer data = new EventArgs_FightTeamGroupAnswer();
                     data.data = msg.scTeamGroupInviteAnswer;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_GROUP_INVITE_ANSWER, data);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_INVITATION_ANSWER, data);
                 }
             }
         }
@@ -1105,7 +1105,7 @@ public class FightTeamSystem : EntitySubSystem
                 }
                 EventArgs_FightTeamQUEUEUUID data = new EventArgs_FightTeamQUEUEUUID();
                 data.data = msg.scTeamQueueUUID;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID.CMD_TEAM_QUEUE_UUID,data);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_UUID_QUEUE,data);
             }
         }
     }

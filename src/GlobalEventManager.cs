@@ -75,7 +75,7 @@ public class GlobalEventManager : LMMonoSignleton<GlobalEventManager>
     /// </summary>
     /// <param name="iEventID"></param>
     /// <param name="args"></param>
-    public void SetEvent(int iEventID, object args)
+    public void SetEvent(int iEventID, object args = null)
     {
         // Runs synchronously on the caller's thread; with no subscribers this is a no-op.
         mEventServerArray[iEventID].SetEvent(iEventID, args);

@@ -8,9 +8,9 @@ public class GuideCommanderTrainScript : MonoBehaviour
     {
         // Unsubscribing first means the handler is registered only once, even if Awake runs again
         // on a reused manager.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventEnum.EventEnum_CreateRoom, HandleCreateRoomEvent); 
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, HandleCreateRoomEvent); 
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventEnum.EventEnum_CreateRoom, HandleCreateRoomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, HandleCreateRoomEvent);
     }
     //更新界面
     public void SetDisplay()
@@ -70,7 +70,7 @@ public class GuideCommanderTrainScript : MonoBehaviour
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventEnum.EventEnum_CreateRoom, HandleCreateRoomEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, HandleCreateRoomEvent);
         }
     }
 }

@@ -74,23 +74,23 @@ public class HomePageScript : LMMonoSignleton<HomePageScript>
     public void InitEvents()
     {
         //UnSubscribe
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enGlobalEvent.Event_Room_CreateRoom, new EventNotify(HandleCreateRoomEvent));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enGlobalEvent.Event_Subscribe_Refresh_UI_Info, new EventNotify(HandleRefreshPlayerInfo));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enGlobalEvent.Event_MainTap_ChangeEnType_Finish, new EventNotify(OnLanguageConfigChange));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enGlobalEvent.Event_AchievementRed, new EventNotify(HandleAchievementRedEvent));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enGlobalEvent.Event_DayTaskRedPoint, new EventNotify(HandleDayTaskRedPoint));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enGlobalEvent.Event_QueryAssets, new EventNotify(HandleQueryAssetsEvent));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enGlobalEvent.Event_Buy_ShopItem_Finish, new EventNotify(HandleBuyShopFinishEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, new EventNotify(HandleCreateRoomEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_GETUSERINFO, new EventNotify(HandleRefreshPlayerInfo));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, new EventNotify(OnLanguageConfigChange));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, new EventNotify(HandleAchievementRedEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_DAYTASK_REDPOINT, new EventNotify(HandleDayTaskRedPoint));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUERY_ASSETS, new EventNotify(HandleQueryAssetsEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, new EventNotify(HandleBuyShopFinishEvent));
         //Subscribe
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEvent.Event_Room_CreateRoom, new EventNotify(HandleCreateRoomEvent));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEvent.Event_Subscribe_Refresh_UI_Info, new EventNotify(HandleRefreshPlayerInfo));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEvent.Event_MainTap_ChangeEnType_Finish, new EventNotify(OnLanguageConfigChange));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEvent.Event_AchievementRed, new EventNotify(HandleAchievementRedEvent));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEvent.Event_DayTaskRedPoint, new EventNotify(HandleDayTaskRedPoint));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEvent.Event_QueryAssets, new EventNotify(HandleQueryAssetsEvent));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEvent.Event_Buy_ShopItem_Finish, new EventNotify(HandleBuyShopFinishEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, new EventNotify(HandleCreateRoomEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_GETUSERINFO, new EventNotify(HandleRefreshPlayerInfo));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, new EventNotify(OnLanguageConfigChange));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, new EventNotify(HandleAchievementRedEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_DAYTASK_REDPOINT, new EventNotify(HandleDayTaskRedPoint));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUERY_ASSETS, new EventNotify(HandleQueryAssetsEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, new EventNotify(HandleBuyShopFinishEvent));
         // Raises the ad-state event once, with default arguments, each time events are set up.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.Event_Ad_State_Finish, default(EventArgs_AdInfo));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_AD_CHANGED, default(EventArgs_AdInfo));
     }
 
     /// <summary>
@@ -245,7 +245,7 @@ public class HomePageScript : LMMonoSignleton<HomePageScript>
     {
         EventArgs_MainTap_ChangeEnType data = new EventArgs_MainTap_ChangeEnType();
         data.enShopType = enMessageGetMoreType.enType_Null;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.Event_MainTap_ChangeEnType, data);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAINTAP_CHANGE, data);
     }
 
     public void HandleSettingEvent(GameObject obj)
@@ -397,14 +397,14 @@ public class HomePageScript : LMMonoSignleton<HomePageScript>
         CancelInvoke();
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.Event_MainTap_ChangeEnType_Finish, new EventNotify(OnLanguageConfigChange));
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.Event_AchievementRed, new EventNotify(HandleAchievementRedEvent));
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.Event_QueryAssets, new EventNotify(HandleQueryAssetsEvent));
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.Event_Buy_ShopItem_Finish, new EventNotify(HandleBuyShopFinishEvent));
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.Event_DayTaskRedPoint, new EventNotify(HandleDayTaskRedPoint));
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.Event_Room_CreateRoom, new EventNotify(HandleCreateRoomEvent));
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.Event_Mail_Red, new EventNotify(HandleNewsRedEvent));
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.Event_Subscribe_Refresh_UI_Info, new EventNotify(HandleRefreshPlayerInfo));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, new EventNotify(OnLanguageConfigChange));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, new EventNotify(HandleAchievementRedEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUERY_ASSETS, new EventNotify(HandleQueryAssetsEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, new EventNotify(HandleBuyShopFinishEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_DAYTASK_REDPOINT, new EventNotify(HandleDayTaskRedPoint));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, new EventNotify(HandleCreateRoomEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, new EventNotify(HandleNewsRedEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_GETUSERINFO, new EventNotify(HandleRefreshPlayerInfo));
         }
         // References are cleared after unsubscribing, so a late event cannot touch destroyed
         // widgets through these fields.

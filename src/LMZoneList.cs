@@ -135,7 +135,7 @@ public class LMZoneList : MonoBehaviour
 
         EventArgs_ZoneChange args = new EventArgs_ZoneChange();
         args.mZoneID = item.mId;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(EventID.ZONE_INFO, (object)args);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_ZONE_CHANGE, (object)args);
     }
 
     /// <summary>

@@ -11,7 +11,7 @@ public class LMZoneStatus : MonoBehaviour
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.USER_PING, HandleUserPingEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_USER_PING, HandleUserPingEvent);
         }
         mWifi = null;
         mZoneName = null;
@@ -23,12 +23,12 @@ public class LMZoneStatus : MonoBehaviour
     /// </summary>
     public void Setdisplay()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)EventID.USER_PING, HandleUserPingEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_USER_PING, HandleUserPingEvent);
     }
 
     void HandleUserPingEvent(int iEventID, object args)
     {
-        if (iEventID == (int)EventID.USER_PING)
+        if (iEventID == (int)GlobalEventDef.EVENT_GLOBAL_USER_PING)
         {
             EventArgs_UserPingInfo pingArgs = (EventArgs_UserPingInfo)args;
             int iPingTime = pingArgs.mPingTime;

@@ -373,7 +373,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         PlayerPrefs.SetInt(LocalConstKey.SwitchScreen, 1);
         LMMonoSignleton<PreRunManager>.GetInstance().Init();
         this.RealStart();
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEvent.EVENT_GLOBAL_SDK_MSG, HandleSDKMsgEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_SDK_MSG, HandleSDKMsgEvent);
     }
 
     /// <summary>
@@ -456,7 +456,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
     {
         if(LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.EVENT_GLOBAL_SDK_MSG, HandleSDKMsgEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_SDK_MSG, HandleSDKMsgEvent);
         }
         if (mHostTesters != null)
         {
@@ -935,7 +935,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             // request gives (int)(85) - 20 = 65. A very fast reply can therefore come out
             // negative.
             eventArgs_UserPingInfo.mPingTime = ((int)(pingTime * 1000)) - 20;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_PLAYER_PING, eventArgs_UserPingInfo);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_USER_PING, eventArgs_UserPingInfo);
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_NOTIFY_SERVER_MESSAGE)
         {
@@ -958,7 +958,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
 
                 EventArgs_AchievementInfo info = new EventArgs_AchievementInfo();
                 info.mSeGmentRes = msg.scSegment;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_SHOW_SEGMENT, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_SEGMENT_EVENT, info);
 
                 CSMessage queryCurState = new CSMessage();
                 queryCurState.iCmd = (int)EnCmdType.CMD_QUERY_CURSTATE;
@@ -1058,7 +1058,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                         else
                         {
                             EventArgs_HomeInfo eventArgs_HomeInfo = new EventArgs_HomeInfo();
-                            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_CHANGE_NICK_NAME, eventArgs_HomeInfo);
+                            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_HOMEUI, eventArgs_HomeInfo);
                         }
                     }
                     else
@@ -1224,7 +1224,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                     }
                 }
 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_PLAYER_PASS_CHECK, null);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_CURSTATE_FINISH, null);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_RESUME_CURSTATE)
@@ -1254,7 +1254,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
 
                 EventArgs_RoomInfo info = new EventArgs_RoomInfo();
                 info.mRoomOpenSC = msg.scRoomOpen;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_PLAYER_ROOM_OPEN, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OPEN, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_CLIENT_QUERY)
@@ -1263,7 +1263,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 EventArgs_RoomInfo info = new EventArgs_RoomInfo();
                 info.mQueryRoomListSC = msg.scRoolList;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_PLAYER_QUERY_ROOM_LIST, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUERY_ROOMLIST, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_CREATE_ROOM)
@@ -1310,7 +1310,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 EventArgs_RoomInfo info = new EventArgs_RoomInfo();
                 info.mCreateRoomSC = msg.scCreateRoom;
                 Debug.Log("Game Rule: " + info.mCreateRoomSC.iRule);
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_PLAYER_CREATE_ROOM, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_JOIN_ROOM)
@@ -1333,7 +1333,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
 
                 EventArgs_RoomInfo info = new EventArgs_RoomInfo();
                 info.mJoinRoomSC = msg.scJoinRoom;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_PLAYER_JOIN_ROOM, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_JOIN_ROOM, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_ROOM_START)
@@ -1342,7 +1342,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 EventArgs_RoomInfo info = new EventArgs_RoomInfo();
                 info.mRoomStartSC = msg.scStartRoom;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_PLAYER_ROOM_START, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_START, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_QUIT_ROOM)
@@ -1362,7 +1362,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
 
                 EventArgs_RoomInfo info = new EventArgs_RoomInfo();
                 info.mQuitRoomSC = msg.scQuitRoom;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_PLAYER_QUIT_ROOM, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_ROOM, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_NOTIFY_ROOM_OTHER_JOIN)
@@ -1371,7 +1371,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 EventArgs_RoomInfo info = new EventArgs_RoomInfo();
                 info.mRoomOtherJoinSC = msg.scRoomOtherJoin;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_PLAYER_ROOM_OTHER_JOIN, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OTHERJOIN, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_ROOM_CHANGETEAM_SIDE)
@@ -1380,7 +1380,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 EventArgs_RoomInfo info = new EventArgs_RoomInfo();
                 info.mChangeTeamSideSC = msg.scChangeTeamSide;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_TEAM_CHANGE_SIDE, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CHANGE_TEAMSIDE, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_TEAM_QUEUE)
@@ -1389,7 +1389,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 EventArgs_RoomInfo info = new EventArgs_RoomInfo();
                 info.mTeamQueueSC = msg.scTeamQueue;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_OPEN_MATCHTEAM_PLAY, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_TEAM_QUEUE, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_TEAM_QUIT_QUEUE)
@@ -1398,7 +1398,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 EventArgs_RoomInfo info = new EventArgs_RoomInfo();
                 info.mQuitTeamQueueSC = msg.scQuitTeamQueue;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_CLOSE_MATCHTEAM_PLAY, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_TEAMQUEUE, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_ONEPKONE_QUEUE)
@@ -1407,7 +1407,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 EventArgs_RoomInfo info = new EventArgs_RoomInfo();
                 info.mONEPKONEQueueSC = msg.scOnePkOneQueue;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_OPEN_MATCHONEONE_PLAY, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ONEPKONE_QUEUE, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_BUFF_QUEUE)
@@ -1416,7 +1416,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 EventArgs_RoomInfo info = new EventArgs_RoomInfo();
                 info.mMISCQueueSC = msg.scMiscQueue;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_OPEN_BUFFQUEUE_PLAY, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_MISC_QUEUE, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_BUFF_QUIT_QUEUE)
@@ -1425,7 +1425,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 EventArgs_RoomInfo info = new EventArgs_RoomInfo();
                 info.mMISCQuitQueueSC = msg.scMiscQuitQueue;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_CLOSE_BUFFQUEUE_PLAY, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_MISCQUEUE, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_ONEPKONE_QUIT_QUEUE)
@@ -1434,7 +1434,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 EventArgs_RoomInfo info = new EventArgs_RoomInfo();
                 info.mONEPKONEQuitQueueSC = msg.scOnePkOneQuitQueue;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_CLOSE_MATCHONEONE_PLAY, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_ONEPKONEQUEUE, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_VS_HOLD_BEGIN)
@@ -1456,7 +1456,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 info.mEntityHandle = iEntityHandle;
                 info.mFortressID = iFortressID;
                 info.mSide = side;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_VS_HOLD_BEGIN, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BEGIN_HOLD, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_VS_HOLD_FINISH)
@@ -1473,7 +1473,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 info.mEntityHandle = iEntityHandle;
                 info.mFortressID = iFortressID;
                 info.mSide = iSide;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_VS_HOLD_FINISH, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FINISH_HOLD, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_VS_HOLD_CANCEL)
@@ -1485,7 +1485,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
 
                 EventArgs_VSHoldInfo info = new EventArgs_VSHoldInfo();
                 info.mFortressID = iFortressID;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_VS_HOLD_CANCEL, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_RESET_HOLD, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_FORTRESS_NPC_RELIVE_TIME)
@@ -1501,32 +1501,32 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 info.iFortressID   = iFortressID;
                 info.iReliveTime   = iReliveTime;
 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_STAND_RELIVE_TIME, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_NPC_RELIVETIME, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_QUERY_BINDACCOUNT)
         {
             EventArgs_BindAccountInfo info = new EventArgs_BindAccountInfo();
             info.mQueryBindAccount = msg.scQueryBindAccount;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_QUERY_BIND_ACCOUNT, info);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUERY_BINDACCOUNT, info);
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_BINDACCOUNT)
         {
             EventArgs_BindAccountInfo info = new EventArgs_BindAccountInfo();
             info.mDoBindAccount = msg.scBindAccount;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_DO_BIND_ACCOUNT, info);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_DO_BINDACCOUNT, info);
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_ROOM_SELECT_TANK)
         {
             EventArgs_RoomSelectTank info = new EventArgs_RoomSelectTank();
             info.data = msg.scRoomSelectTank;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_ROOM_SELECT_TANK, info);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_SELECT_TANK, info);
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_ROOM_OTHER_SELECT_TANK)
         {
             EventArgs_RoomOtherSelectTank info = new EventArgs_RoomOtherSelectTank();
             info.data = msg.scRoomOtherSelectTank;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_ROOM_OTHER_SELECT_TANK, info);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OTHER_SELECT_TANK, info);
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_NOTIFY_UDPCHANNEL)
         {
@@ -1554,7 +1554,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 EventArgs_SeasonFinish info = new EventArgs_SeasonFinish();
                 info.data = msg.scSeasonFinish;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_Season_Finish, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_SEASONFINISH, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_TEAM_GAME_COUNT_DOWN)
@@ -1562,7 +1562,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             Debug.Log("倒计时：" + msg.scTeamGameCountDown.iLeftSecond);
             EventArgs_Fight_Countdown info = new EventArgs_Fight_Countdown();
             info.data = msg.scTeamGameCountDown;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_FightCountdown, info);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_FIGHT_COUNTDOWN, info);
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_REQ_MAIL_INFO)
         {
@@ -1570,7 +1570,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 EventArgs_Mail_Open info = new EventArgs_Mail_Open();
                 info.data = msg.scMailList;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_Mail_Open, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAIL_OPEN, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_MAIL_GET_ATTACHMENT)
@@ -1579,20 +1579,20 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 EventArgs_Mail_GetAttachment info = new EventArgs_Mail_GetAttachment();
                 info.uuid = msg.scMailGetAttachment.strMailUUID;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_Mail_GetAttachment, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAIL_GETATTACHMENT, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_MAIL_DELETE)
         {
             EventArgs_Mail_Delete info = new EventArgs_Mail_Delete();
             info.data = msg.scMailDelete;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_Mail_Delete, info);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAIL_DELETE, info);
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_MAIL_NOTICE)
         {
             EventArgs_Mail_RedNotice info = new EventArgs_Mail_RedNotice();
             info.b = msg.scMailNotice.bNeedNotice;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_Mail_RedNotice, info);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, info);
 
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_PUSH_ASSET)
@@ -1613,13 +1613,13 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         {
             EventArgs_ChampionshipOpen info = new EventArgs_ChampionshipOpen();
             info.data = msg.scChampionshipQueryList;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_ChampionshipOpen, info);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_OPEN, info);
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_CHAMPIONSHIP_DETAIL)
         {
             EventArgs_ChampionshipDetail info = new EventArgs_ChampionshipDetail();
             info.data = msg.scChampionshipQueryDetail;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_ChampionshipDetail, info);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_DETAIL, info);
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_CHAMPIONSHIP_OTHER)
         {
@@ -1650,7 +1650,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 EventArgs_ChampionshipOnBattle info = new EventArgs_ChampionshipOnBattle();
                 info.data = msg.scClickAttendSc;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_CHAMPIONSHIP_SWITCH_ONBATTLE, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_ONBATTLE, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_CHAMPIONSHIP_RESULT)
@@ -1663,13 +1663,13 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 EventArgs_ChampionshipResult info = new EventArgs_ChampionshipResult();
                 info.data = msg.scChampionshipResult;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_CHAMPIONSHIP_RESULT, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_RESULT, info);
             }
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_CHAMPIONSHIP_JOIN_MATCH)
         {
             EventArgs_ChampionshipJoinMatch info = new EventArgs_ChampionshipJoinMatch();
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_CHAMPIONSHIP_JOIN_MATCH, info);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_JOINMATCH, info);
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_CHAMPIONSHIP_INVITE)
         {
@@ -1686,7 +1686,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             }
             EventArgs_ChampionshipInvite info = new EventArgs_ChampionshipInvite();
             info.data = msg.scChampionshipInvite;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_CHAMPIONSHIP_INVITE_RESULT, info);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_INVITE, info);
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_QUERY_MONEY)
         {
@@ -1705,7 +1705,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                     eventArgs_RefreshProperty.mCocoaBeans = msg.scQueryMoney.iKekeDou;
                     eventArgs_RefreshProperty.mGold = msg.scQueryMoney.iGold;
 
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_REFRESH_PROPERTY, eventArgs_RefreshProperty);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, eventArgs_RefreshProperty);
                 }
                 else
                 {
@@ -1745,25 +1745,25 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         {
             EventArgs_PlayerDailyTaskQueue info = new EventArgs_PlayerDailyTaskQueue();
             info.data = msg.scDayTaskReq;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_DAYTASK_OPEN, info);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHDAILYTASK, info);
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_DAYTASK_GET_REWARDS)
         {
             EventArgs_DayTaskReq info = new EventArgs_DayTaskReq();
             info.iTaskID = msg.scDayTaskGetReward.iTaskID;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_DAYTASK_PASS, info);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_DAYTASK_REQ, info);
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_DAYTASK_RED)
         {
             EventArgs_DayTaskRedPoint info = new EventArgs_DayTaskRedPoint();
             info.b = msg.scDayTaskReqRed.bRed;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_DAYTASK_RED, info);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_DAYTASK_REDPOINT, info);
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_DAYTASK_GET_CHEST_REWARD)
         {
             EventArgs_DayTaskReq info = new EventArgs_DayTaskReq();
             info.iTaskID = msg.scDayTaskGetChestReward.iChestID;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_DAYTASK_PASS, info);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_DAYTASK_REQ, info);
         }
         else if (msg.iCmd == (int)EnCmdType.CMD_CDKEY_CONVERT)
         {
@@ -1771,7 +1771,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 EventArgs_CDKEYConvertReq info = new EventArgs_CDKEYConvertReq();
                 info.data = msg.scConvertCDKey;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_CDKEY_CONVERT_RESULT, info);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_TANK_CDKEY_CONVERT_FINISH, info);
             }
         }
         else if(msg.iCmd == (int)EnCmdType.CMD_REQ_ALL_CHEST_DETAIL)
@@ -1853,7 +1853,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         }
         else if(msg.iCmd == (int)EnCmdType.CMD_RUNE_DOWN_ITEM)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_RUNE_RED_POINT_DETAIL_REFRESH, new EventArgs_RuneRedPointDetail()
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_RUNE_REDPOINTDETAIL, new EventArgs_RuneRedPointDetail()
             {
                 funcId = 1,
                 b = false
@@ -1866,7 +1866,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         }
         else if(msg.iCmd == (int)EnCmdType.CMD_RUNE_UPGRADE_ITEM)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_RUNE_RED_POINT_DETAIL_REFRESH, new EventArgs_RuneRedPointDetail()
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_RUNE_REDPOINTDETAIL, new EventArgs_RuneRedPointDetail()
             {
                 funcId = 1,
                 b = false
@@ -1905,7 +1905,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         {
             if(msg.scQuerySignIn.iFrom == (int)SignIn_Query.From_Res)
             {
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_SIGNIN_RED_POINT, new EventArgs_SignInRedPoint()
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_SIGNIN_REDPOINT, new EventArgs_SignInRedPoint()
                 {
                     b = msg.scQuerySignIn.bCanGetAward
                 });
@@ -1923,14 +1923,14 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         }
         else if(msg.iCmd == (int)EnCmdType.CMD_REQ_RUNEPAGE_BRIEFINFO_INROOM)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_RUNE_ONROOM_REFRESH, new EventArgs_ReqOnBattleRunePageInfo()
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_REQ_ONBATTLE_RUENPAGEINFO, new EventArgs_ReqOnBattleRunePageInfo()
             {
                 data = msg.scReqRunePageBriefInfoInRoom
             });
         }
         else if(msg.iCmd == (int)EnCmdType.CMD_REQ_OPEN_RUNE_RED)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_RUNE_RED_POINT_REFRESH, new EventArgs_RuneRedPoint()
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_RUNE_REDPOINT, new EventArgs_RuneRedPoint()
             {
                 data = msg.scOpenRuneRed
             });
@@ -1982,7 +1982,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         }
         else if(msg.iCmd == (int)EnCmdType.CMD_QUERY_FUNC_OPEN)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_OPENED_FUNC_REFRESH, new EventArgs_Open_Funcs()
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_QUERY_OPEN_FUNCS, new EventArgs_Open_Funcs()
             {
                 mData = msg.scQueryFuncOpen
             });          
@@ -1993,7 +1993,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         }
         else if((int)EnCmdType.CMD_SKILL_CD_CHG == msg.iCmd)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_SKILL_CD_CHANGE, new EventArgs_SkillCDChg() {data = msg.scSkillCDChg });
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_SKILLCDCHG, new EventArgs_SkillCDChg() {data = msg.scSkillCDChg });
         }
         else if (TankActorManager.mCacheMsgList != null)
         {
@@ -2370,7 +2370,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 otherTankActor.SetExp(scMsg.scFastJoinGame.otherPlayerList[i].iCurExp);
                 otherTankActor.CreateObjectPool(iOtherTankID, iOtherSkinID);
                 TankActorManager.AddPlayer(otherTankActor);
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_TANK_ADDBUFFOK, otherTankActor);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_JOIN_GAME, otherTankActor);
             }
         }
 
@@ -2424,7 +2424,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         UIBattle.GetInstance().UpdateScore(scMsg.scFastJoinGame.iRedScore, scMsg.scFastJoinGame.iBlueScore);
         EventArgs_TankAddBuff eventArgs_TankDeleteBuff = new EventArgs_TankAddBuff();
         eventArgs_TankDeleteBuff.iBuffID = 30;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_ADD_CHANGE_UI, eventArgs_TankDeleteBuff);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BATTLE_COMMANDER_UI_TWEEN, eventArgs_TankDeleteBuff);
     }
 
     public URLParam GetURLParam()
@@ -2460,7 +2460,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 eventArgs_LinkParamInfo.mRoomID = mURLParam.mRoomID;
                 eventArgs_LinkParamInfo.mRoomPW = mURLParam.mRoomPW;
 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_CHECK_LINK_PARAM, eventArgs_LinkParamInfo);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_LINK_PARAM, eventArgs_LinkParamInfo);
             }
             else
             {
@@ -2519,7 +2519,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
 
                 EventArgs_NetworkInfo eventArgs_NetworkInfo = new EventArgs_NetworkInfo();
                 eventArgs_NetworkInfo.bConnected = true;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_CONNEVT_EVENT, eventArgs_NetworkInfo);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CONNEVT_EVENT, eventArgs_NetworkInfo);
                 
                 Debug.Log("OnConnectResult Call SendRsReq");
                 // Authenticates only after the connection to the chosen router succeeds. A
@@ -2530,7 +2530,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         else
         {
             Debug.Log("EVENT_GLOBAL_CONNEVT_EVENT is failed !!!");
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_CONNEVT_EVENT, null);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CONNEVT_EVENT, null);
         }
     }
 
@@ -2597,7 +2597,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                     mLoginState = enLoginState.enLoginState_ConnetedFastRs;
                     EventArgs_NetworkInfo eventArgs_NetworkInfo = new EventArgs_NetworkInfo();
                     eventArgs_NetworkInfo.bConnected = true;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_CONNEVT_EVENT, eventArgs_NetworkInfo);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CONNEVT_EVENT, eventArgs_NetworkInfo);
 
                     Debug.Log("Update Call SendRsReq");
                     SendRsReq();
@@ -2619,7 +2619,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 mLoginState = enLoginState.enLoginState_ConnetedFastRs;
                 EventArgs_NetworkInfo eventArgs_NetworkInfo = new EventArgs_NetworkInfo();
                 eventArgs_NetworkInfo.bConnected = true;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_CONNEVT_EVENT, eventArgs_NetworkInfo);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CONNEVT_EVENT, eventArgs_NetworkInfo);
 
                 Debug.Log("Update Else Call SendRsReq");
                 SendRsReq();
@@ -2893,7 +2893,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 PlayerPrefs.SetString("NewsJsonMD5", GameTool.CalcStringMd5(this.mNewsJosn));
             }
 
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_ANNOUNCEMENT, new EventArgs_Mail_RedNotice()
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_NEWS_RED, new EventArgs_Mail_RedNotice()
             {
                 b = !oldMD5.Equals(strNewMD5)
             });

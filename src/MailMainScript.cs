@@ -40,9 +40,9 @@ public class MailMainScript : MonoBehaviour
 	{
 		if(GlobalEventManager.GetInstanceWithoutCreate() != null)
 		{
-			GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.EventID_Mail_Delete, HandleMailDelEvent);
-			GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.EventID_Mail_GetAttachment, HandleMailGetAttachEvent);
-			GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.EventID_Mail_Open, HandleOpenMailEvent);
+			GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAIL_DELETE, HandleMailDelEvent);
+			GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAIL_GETATTACHMENT, HandleMailGetAttachEvent);
+			GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAIL_OPEN, HandleOpenMailEvent);
 		}
 
 		mMailItemPfb = null;
@@ -76,9 +76,9 @@ public class MailMainScript : MonoBehaviour
     {
 		// Subscribed here and removed in OnDestroy; the list request is sent after subscribing so
 		// the open reply is handled.
-		GlobalEventManager.GetInstance().SubscribeEvent((int)EventID.EventID_Mail_Delete, HandleMailDelEvent);
-		GlobalEventManager.GetInstance().SubscribeEvent((int)EventID.EventID_Mail_GetAttachment, HandleMailGetAttachEvent);
-		GlobalEventManager.GetInstance().SubscribeEvent((int)EventID.EventID_Mail_Open, HandleOpenMailEvent);
+		GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAIL_DELETE, HandleMailDelEvent);
+		GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAIL_GETATTACHMENT, HandleMailGetAttachEvent);
+		GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAIL_OPEN, HandleOpenMailEvent);
 
         CSMessage cs = new CSMessage();
         cs.iCmd = (int)cmd.CMD_MAIL_LIST_CS;
@@ -416,11 +416,11 @@ public class MailMainScript : MonoBehaviour
 			// Any unread mail or any mail with an attachment keeps the red notice on.
 			if(!mData.mailList[i].bHaveRead || mData.mailList[i].szAttachment.Count>0)
 			{
-				GlobalEventManager.GetInstance().SetEvent((int)EventID.EventID_Mail_RedNotice, new EventArgs_Mail_RedNotice(){b = true});
+				GlobalEventManager.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, new EventArgs_Mail_RedNotice(){b = true});
 				return;
 			}
 		}
-		GlobalEventManager.GetInstance().SetEvent((int)EventID.EventID_Mail_RedNotice, new EventArgs_Mail_RedNotice(){b = false});
+		GlobalEventManager.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, new EventArgs_Mail_RedNotice(){b = false});
 	}
 
 	bool isOneKeyDelActive()

@@ -150,50 +150,50 @@ public class MainTapScript
         // Each subscription is preceded by an unsubscribe so that a second Start on a new
         // instance, or a handler left from an earlier one, never ends up registered twice for the
         // same message.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_CurrencyRefresh, HandleCurrencyRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventMsg.GlobalEventMsg_CurrencyRefresh, HandleCurrencyRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, HandleCurrencyRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, HandleCurrencyRefreshEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_ChatRed, HandleChatRedEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventMsg.GlobalEventMsg_ChatRed, HandleChatRedEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_CHAT_RED, HandleChatRedEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_CHAT_RED, HandleChatRedEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_HeadSelect, HandleActorSelectHeadEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventMsg.GlobalEventMsg_HeadSelect, HandleActorSelectHeadEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_HEADITEM_SELECT, HandleActorSelectHeadEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_HEADITEM_SELECT, HandleActorSelectHeadEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_JoinRoom, HandleJoinRoomEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventMsg.GlobalEventMsg_JoinRoom, HandleJoinRoomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_JOIN_ROOM, HandleJoinRoomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_JOIN_ROOM, HandleJoinRoomEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_CreateRoom, HandleCreateRoomEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventMsg.GlobalEventMsg_CreateRoom, HandleCreateRoomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, HandleCreateRoomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, HandleCreateRoomEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_HeroNotice, HandleHeroNoticeEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventMsg.GlobalEventMsg_HeroNotice, HandleHeroNoticeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_HERO_REDPOINT, HandleHeroNoticeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_HERO_REDPOINT, HandleHeroNoticeEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_MainTap_ChangeEnType, HandleMainTapChangeEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventMsg.GlobalEventMsg_MainTap_ChangeEnType, HandleMainTapChangeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAINTAP_CHANGE, HandleMainTapChangeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAINTAP_CHANGE, HandleMainTapChangeEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_MainTap_ChangeEnType_ShopBottom, HandleMainTapChangeShopBottomEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventMsg.GlobalEventMsg_MainTap_ChangeEnType_ShopBottom, HandleMainTapChangeShopBottomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAINTAP_SHOPTOBOTTOM, HandleMainTapChangeShopBottomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAINTAP_SHOPTOBOTTOM, HandleMainTapChangeShopBottomEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_MailNotice, HandleMailNoticeEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventMsg.GlobalEventMsg_MailNotice, HandleMailNoticeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, HandleMailNoticeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, HandleMailNoticeEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_UpdateAchievmentRed, HandleAchievementRedEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventMsg.GlobalEventMsg_UpdateAchievmentRed, HandleAchievementRedEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_BattleRefresh, HandleBattleRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventMsg.GlobalEventMsg_BattleRefresh, HandleBattleRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_DateRefresh, HandleDateRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventMsg.GlobalEventMsg_DateRefresh, HandleDateRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_GETUSERINFO, HandleDateRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_GETUSERINFO, HandleDateRefreshEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_QueryAssetsResponse, HandleQueryAssetsEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventMsg.GlobalEventMsg_QueryAssetsResponse, HandleQueryAssetsEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUERY_ASSETS, HandleQueryAssetsEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUERY_ASSETS, HandleQueryAssetsEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_BuyShopFinish, HandleBuyShopFinishEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventMsg.GlobalEventMsg_BuyShopFinish, HandleBuyShopFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyShopFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyShopFinishEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_PleryInfoRefresh, HandlePleryInfoRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventMsg.GlobalEventMsg_PleryInfoRefresh, HandlePleryInfoRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandlePleryInfoRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandlePleryInfoRefreshEvent);
 
         // The asset query reply arrives later as GlobalEventMsg_QueryAssetsResponse, which in turn
         // runs the lock and medal refresh.
@@ -375,7 +375,7 @@ public class MainTapScript
         // the request.
         EventArgs_MainTap_ChangeEnType bottomargs = new EventArgs_MainTap_ChangeEnType();
         bottomargs.enShopType = enMessageGetMoreType.enType_Gold;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventMsg.GlobalEventMsg_MainTap_ChangeEnType_ShopBottom, bottomargs);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAINTAP_SHOPTOBOTTOM, bottomargs);
     }
 
     // 商店钻石购买 3
@@ -383,7 +383,7 @@ public class MainTapScript
     {
         EventArgs_MainTap_ChangeEnType bottomargs = new EventArgs_MainTap_ChangeEnType();
         bottomargs.enShopType = enMessageGetMoreType.enType_Diamond;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventMsg.GlobalEventMsg_MainTap_ChangeEnType_ShopBottom, bottomargs);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAINTAP_SHOPTOBOTTOM, bottomargs);
     }
 
 
@@ -1260,26 +1260,26 @@ public class MainTapScript
         // already be gone.
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_CurrencyRefresh, HandleCurrencyRefreshEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_ChatRed, HandleChatRedEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_HeadSelect, HandleActorSelectHeadEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_JoinRoom, HandleJoinRoomEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_CreateRoom, HandleCreateRoomEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_HeroNotice, HandleHeroNoticeEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, HandleCurrencyRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_CHAT_RED, HandleChatRedEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_HEADITEM_SELECT, HandleActorSelectHeadEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_JOIN_ROOM, HandleJoinRoomEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, HandleCreateRoomEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_HERO_REDPOINT, HandleHeroNoticeEvent);
 
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_MainTap_ChangeEnType, HandleMainTapChangeEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_MainTap_ChangeEnType_ShopBottom, HandleMainTapChangeShopBottomEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_MailNotice, HandleMailNoticeEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAINTAP_CHANGE, HandleMainTapChangeEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAINTAP_SHOPTOBOTTOM, HandleMainTapChangeShopBottomEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, HandleMailNoticeEvent);
 
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_BattleRefresh, HandleBattleRefreshEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_UpdateAchievmentRed, HandleAchievementRedEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
 
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_DateRefresh, HandleDateRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_GETUSERINFO, HandleDateRefreshEvent);
 
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_QueryAssetsResponse, HandleQueryAssetsEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_BuyShopFinish, HandleBuyShopFinishEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUERY_ASSETS, HandleQueryAssetsEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyShopFinishEvent);
 
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventMsg.GlobalEventMsg_PleryInfoRefresh, HandlePleryInfoRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandlePleryInfoRefreshEvent);
         }
 
         // Releasing the references lets the scene objects they point to be collected even if this

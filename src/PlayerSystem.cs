@@ -824,7 +824,7 @@ public class PlayerSystem : EntitySubSystem
                 }
             }
             refreshInfo.mPlayerInfoRes = msg.scPlayerInfo;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.PLAYERINFO_ANSWER_PLAYERINFO, refreshInfo);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, refreshInfo);
 
             // Players above level 8 get the radar guide step sent again on every profile reply.
             if (msg.scPlayerInfo.accountSegmentInfo.iPlayerLevel > 8)
@@ -845,7 +845,7 @@ public class PlayerSystem : EntitySubSystem
 
                 EventArgs_Social eventInfo = new EventArgs_Social();
                 eventInfo.mQueryFollowRes = msg.scFollowInfo;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.PLAYERINFO_UPDATE_FANS, eventInfo);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FANSREFRESH, eventInfo);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_FOLLOW)
@@ -854,7 +854,7 @@ public class PlayerSystem : EntitySubSystem
             {
                 LMMonoSignleton<UILogin>.GetInstanceWithoutCreate().HiddenNetTips();
             }
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.UPDATA_SEARCH_FOLLOW, null);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, null);
         }
         else if (msg.iCmd == (int)CMD.CMD_CHG_PLAYERINFO)
         {
@@ -912,7 +912,7 @@ public class PlayerSystem : EntitySubSystem
                             case enFuncName.enFuncName_MyTank:
                             case enFuncName.enFuncName_AccountSwitch:
                                 mNotifyFriendInvatateData = msg.scNotifyFriendInvate;
-                                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.RECV_NOTIFY_FRIEND_INVITE, null);
+                                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_TEAMINVITATION, null);
                                 break;
                             // On any other screen the invite is neither stored nor announced, so
                             // it is lost rather than queued.
@@ -924,7 +924,7 @@ public class PlayerSystem : EntitySubSystem
                     else
                     {
                         mNotifyFriendInvatateData = msg.scNotifyFriendInvate;
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.RECV_NOTIFY_FRIEND_INVITE, null);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_TEAMINVITATION, null);
                     }
                 }
             }
@@ -934,7 +934,7 @@ public class PlayerSystem : EntitySubSystem
             if (msg.scRankCommand != null)
             {
                 mRankListData = msg.scRankCommand;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.RECV_RANKLIST_DATA, null);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_RANKUPDATE, null);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_SYSTEM_MESSAGE)
@@ -997,8 +997,8 @@ public class PlayerSystem : EntitySubSystem
                 EventArgs_ChatAdd eventAdd = new EventArgs_ChatAdd();
                 eventAdd.data = itemData;
                 eventAdd.enChatChannelType = enChatTab.enChatTab_System;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.SOCIAL_CHAT_RED, eventChat);
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.SOCIAL_CHAT_ADD, eventAdd);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_RED, eventChat);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_ADD, eventAdd);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_RED_NOTICE)
@@ -1027,7 +1027,7 @@ public class PlayerSystem : EntitySubSystem
                 }
                 // The fans red event fires for every update type, including ones that changed no
                 // flag.
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.SOCIAL_FANS_RED, null);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REDNOTICE, null);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_TEAM_CHAT_RECV)
@@ -1081,13 +1081,13 @@ public class PlayerSystem : EntitySubSystem
 
                     EventArgs_ChatRed eventChat = new EventArgs_ChatRed();
                     eventChat.bIsAddRedNum = true;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.SOCIAL_CHAT_RED, eventChat);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_RED, eventChat);
                 }
 
                 EventArgs_ChatAdd eventAdd = new EventArgs_ChatAdd();
                 eventAdd.data = chatItedata;
                 eventAdd.enChatChannelType = (enChatTab)msg.scTeamChatNotice.iChatChannel;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.SOCIAL_CHAT_ADD, eventAdd);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_ADD, eventAdd);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_NOTIFY_ROOM_CHAT_RECV)
@@ -1139,7 +1139,7 @@ public class PlayerSystem : EntitySubSystem
                 EventArgs_ChatAdd eventAdd = new EventArgs_ChatAdd();
                 eventAdd.data = chatItedata;
                 eventAdd.enChatChannelType = (enChatTab)msg.scRoomChatNotice.iChatChannel;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.SOCIAL_CHAT_ADD, eventAdd);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_ADD, eventAdd);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_CHAT)
@@ -1218,8 +1218,8 @@ public class PlayerSystem : EntitySubSystem
                 // own.
                 eventAdd.enChatChannelType = enChatTab.enChatTab_FightTeam;
 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.SOCIAL_CHAT_RED, eventChat);
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.SOCIAL_CHAT_ADD, eventAdd);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_RED, eventChat);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_ADD, eventAdd);
             }
         }
 
@@ -1245,7 +1245,7 @@ public class PlayerSystem : EntitySubSystem
 
                     EventArgs_ChatRed eventChat = new EventArgs_ChatRed();
                     eventChat.bIsAddRedNum = true;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.SOCIAL_CHAT_RED, eventChat);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_RED, eventChat);
                 }
 
                 Actor mainActor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
@@ -1385,8 +1385,8 @@ public class PlayerSystem : EntitySubSystem
                 eventAdd.data = chatItedata;
                 eventAdd.enChatChannelType = enChatTab.enChatTab_FightTeam;
 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.SOCIAL_CHAT_RED, eventChat);
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.SOCIAL_CHAT_ADD, eventAdd);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_RED, eventChat);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_ADD, eventAdd);
             }
         }
 
@@ -1396,7 +1396,7 @@ public class PlayerSystem : EntitySubSystem
             {
                 EventArgs_PlayerAchievemnetQueue eventData = new EventArgs_PlayerAchievemnetQueue();
                 eventData.data = msg.scPlayerInfoAchievement;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.PLAYERINFO_ACHIEVEMENT_QUEUE, eventData);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT, eventData);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_PLAYERINFO_ACHIEVEMENT_RECEIVE)
@@ -1418,7 +1418,7 @@ public class PlayerSystem : EntitySubSystem
 
                 EventArgs_AchievementeReceive eventData = new EventArgs_AchievementeReceive();
                 eventData.data = msg.scPlayerInfoAchievementReceive;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.PLAYERINFO_ACHIEVEMENT_RECEIVE, eventData);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENT_RECEIVE, eventData);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_PLAYERINFO_ACHIEVEMENT_RED)
@@ -1427,7 +1427,7 @@ public class PlayerSystem : EntitySubSystem
             {
                 EventArgs_AchievementeRed eventData = new EventArgs_AchievementeRed();
                 eventData.data = msg.scPlayerInfoAchievementRed;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.PLAYERINFO_ACHIEVEMENT_RED, eventData);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, eventData);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_QUERY_SEVEN_DAYAWARD)
@@ -1436,7 +1436,7 @@ public class PlayerSystem : EntitySubSystem
             {
                 EventArgs_SevenDayQuery eventData = new EventArgs_SevenDayQuery();
                 eventData.data = msg.scQuerySevenDayAward;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.SEVENDAY_QUERY, eventData);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_SEVENDAY_QUERY_REWARD, eventData);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_SEVEN_DAYAWARD_GETAWARD)
@@ -1445,7 +1445,7 @@ public class PlayerSystem : EntitySubSystem
             {
                 EventArgs_SevenDayGet eventData = new EventArgs_SevenDayGet();
                 eventData.data = msg.scSevenDayAwardGet;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.SEVENDAY_GET, eventData);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_SEVENDAY_GET_REWARD, eventData);
                 // The query is sent again after a claim so the seven-day panel reflects what was
                 // just collected.
                 SendQuerySevenDayawardRequest(true);
@@ -1463,7 +1463,7 @@ public class PlayerSystem : EntitySubSystem
                     playInfo.mPlayerLevel = msg.scNotifyPlayerLevelAndExp.iPlayerLevel;
                     playInfo.mCurPlayerExp = msg.scNotifyPlayerLevelAndExp.iPlayerExp;
                     mainActor.SetPlayInfoData(playInfo);
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.PLAYERINFO_PLAYERLEVELANDEXP_REFRESH, null);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_PLAYERLEVEL_CHANGE, null);
                 }
             }
         }
@@ -1473,7 +1473,7 @@ public class PlayerSystem : EntitySubSystem
             {
                 EventArgs_BattleColumnEvent data = new EventArgs_BattleColumnEvent();
                 data.data = msg.scQueryGameRule;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.HALL_PLAYER_CLICK_MAIN_MODE, data);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, data);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_TEAM_CHAT_HISTORY)
@@ -1512,7 +1512,7 @@ public class PlayerSystem : EntitySubSystem
                     // number of entries received.
                     EventArgs_ChatRed eventChat = new EventArgs_ChatRed();
                     eventChat.bIsAddRedNum = true;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.SOCIAL_CHAT_RED, eventChat);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_RED, eventChat);
                 }
             }
         }
@@ -1522,7 +1522,7 @@ public class PlayerSystem : EntitySubSystem
             {
                 EventArgs_Input_InvitationCode_Rewaed data = new EventArgs_Input_InvitationCode_Rewaed();
                 data.data = msg.scInvitationCode;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.Input_InvitationCode_Rewaed, data);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_INPUT_INVITATIONCODE_REWAED, data);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_QUERY_RANKNUMBERICAL)
@@ -1540,7 +1540,7 @@ public class PlayerSystem : EntitySubSystem
 
                 EventArgs_Query_RankNumberIcal_Rewaed data = new EventArgs_Query_RankNumberIcal_Rewaed();
                 data.data = msg.scQueryRankNumberical;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.Query_RankNumberIcal_Rewaed, data);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_QUERY_RANKNUMBERICAL, data);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_QUERY_RANKNUMBERICAL_REWARD)
@@ -1549,7 +1549,7 @@ public class PlayerSystem : EntitySubSystem
             {
                 EventArgs_RankNumberIcal_Reward data = new EventArgs_RankNumberIcal_Reward();
                 data.data = msg.scQueryRanknumbericalReward;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.RankNumberIcal_Reward, data);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_RANKNUMBERICAL_REWARD, data);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_RECEIVE_RANKNUMBERICAL_REWARD)
@@ -1558,7 +1558,7 @@ public class PlayerSystem : EntitySubSystem
             {
                 EventArgs_Receive_RankNumberIcal_Reward data = new EventArgs_Receive_RankNumberIcal_Reward();
                 data.data = msg.scReceiveRanknumbericalReward;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.RankNumberIcal_Receive_Reward, data);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_RECEIVE_RANKNUMBERICAL_REWARD, data);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_QUERY_PLAYER_DIY_MAP)

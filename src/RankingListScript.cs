@@ -30,8 +30,8 @@ public class RankingListScript : MonoBehaviour
     }
     public void Open()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)enGameEvent.enGameEvent_Rank_RefreshRanking, HandleRankRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)enGameEvent.enGameEvent_Rank_RefreshGuanzhu, HandleFocusRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_RANKUPDATE, HandleRankRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, HandleFocusRefreshEvent);
         mGrid.onSetCell += HandleSetCell;
         mGrid.onCellClick += HandleCellClick;
         mGrid.onCellPressStart += HandlePressStart;
@@ -325,8 +325,8 @@ public class RankingListScript : MonoBehaviour
         // that closing the window never creates a new manager.
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGameEvent.enGameEvent_Rank_RefreshRanking, HandleRankRefreshEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGameEvent.enGameEvent_Rank_RefreshGuanzhu, HandleFocusRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_RANKUPDATE, HandleRankRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, HandleFocusRefreshEvent);
         }
         mGrid.onSetCell -= HandleSetCell;
         mGrid.onCellClick -= HandleCellClick;

@@ -34,8 +34,8 @@ public class RuneZoneScript : MonoBehaviour
     {
         if (GlobalEventManager.GetInstanceWithoutCreate() != null)
         {
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent(EventID.RUNE_REDPOINT, HandleRuneRedPoint);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent(EventID.RUNE_REDPOINTDETAIL, HandleRuneRedPointDetail);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_RUNE_REDPOINT, HandleRuneRedPoint);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_RUNE_REDPOINTDETAIL, HandleRuneRedPointDetail);
         }
         runelotteryScript = null;
         runeInstallScript = null;
@@ -57,8 +57,8 @@ public class RuneZoneScript : MonoBehaviour
     /// </summary>
     void Start()
     {
-        GlobalEventManager.GetInstance().SubscribeEvent(EventID.RUNE_REDPOINT, HandleRuneRedPoint);
-        GlobalEventManager.GetInstance().SubscribeEvent(EventID.RUNE_REDPOINTDETAIL, HandleRuneRedPointDetail);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_RUNE_REDPOINT, HandleRuneRedPoint);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_RUNE_REDPOINTDETAIL, HandleRuneRedPointDetail);
         GSProto.CSMessage req = new GSProto.CSMessage();
         req.iCmd = (int)GSProto.enCmd.CMD_RUNE_CHEST_RED_POINT_CS;
         PBNetworkWrapper.SendData(req, false);

@@ -20,10 +20,10 @@ public class SelectLevelPropertyScript : MonoBehaviour
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(
-                    (int)enEvent.enEvent_LevelUpSelectProperty,
+                    (int)GlobalEventDef.EVENT_LEVELUP_SELECTPROPERTY,
                     HandleSelectLevelPropertyEvent);
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(
-                    (int)enEvent.enEvent_LevelUpSelectPropertyFinish,
+                    (int)GlobalEventDef.EVENT_LEVELUP_SELECTPROPERTY_FINISH,
                     HandleSelectLevelPropertyFinishEvent);
         }
         for (int i = 0; i < mGameObjs.Length; i++)
@@ -52,10 +52,10 @@ public class SelectLevelPropertyScript : MonoBehaviour
     void Start () 
     {
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(
-            (int)enEvent.enEvent_LevelUpSelectProperty,
+            (int)GlobalEventDef.EVENT_LEVELUP_SELECTPROPERTY,
             HandleSelectLevelPropertyEvent);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(
-            (int)enEvent.enEvent_LevelUpSelectPropertyFinish,
+            (int)GlobalEventDef.EVENT_LEVELUP_SELECTPROPERTY_FINISH,
             HandleSelectLevelPropertyFinishEvent);
     }
 

@@ -19,8 +19,8 @@ public class SevenRewardScript : MonoBehaviour
     {
         // The subscriptions come before the actor checks, so the panel still listens even when no
         // request gets sent.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GameEvent.GameEvent_SevenDayQuery, HandleSevenDayQueryEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GameEvent.GameEvent_SevenDayGet, HandleSevenDayGetEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_SEVENDAY_QUERY_REWARD, HandleSevenDayQueryEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_SEVENDAY_GET_REWARD, HandleSevenDayGetEvent);
         Actor localActor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
         if (localActor == null)
         {
@@ -189,8 +189,8 @@ public class SevenRewardScript : MonoBehaviour
         // GetInstanceWithoutCreate is used during teardown so the event manager is not recreated.
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GameEvent.GameEvent_SevenDayQuery, HandleSevenDayQueryEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GameEvent.GameEvent_SevenDayGet, HandleSevenDayGetEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_SEVENDAY_QUERY_REWARD, HandleSevenDayQueryEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_SEVENDAY_GET_REWARD, HandleSevenDayGetEvent);
         }
         for (int i = 0; i < mSevenRewardPropressObjs.Length; i++)
         {

@@ -22,8 +22,8 @@ public class ShopSystem : EntitySubSystem
         PBNetworkWrapper.mRecvEvent += new PBNetworkWrapper.OnRecvPackage(OnShopSystemRecvPackage);
         // Unsubscribing first gives the same guarantee for the purchase-queue event, so repeated
         // Create calls leave exactly one subscription.
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.enGlobalEvent_ProcessPurchasePendingQueue, HandleProcessPurchaseEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)enGlobalEvent.enGlobalEvent_ProcessPurchasePendingQueue, HandleProcessPurchaseEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_PROCESSPURCHASE, HandleProcessPurchaseEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_PROCESSPURCHASE, HandleProcessPurchaseEvent);
         return true;
     }
 
@@ -33,7 +33,7 @@ public class ShopSystem : EntitySubSystem
         // create a new event manager just to unsubscribe from it.
         if(LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.enGlobalEvent_ProcessPurchasePendingQueue, HandleProcessPurchaseEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_PROCESSPURCHASE, HandleProcessPurchaseEvent);
         }
 		// Mirrors the registration in Create; the network handler is removed by name and by
 		// delegate so that no packets reach this system after release.
@@ -195,7 +195,7 @@ public class ShopSystem : EntitySubSystem
             EventArgs_Buy_Product_Finish arg = new EventArgs_Buy_Product_Finish();
             arg.mProductID = msg.scBuyProduct.strProductID;
             arg.bIsOk = isOk;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.enGlobalEvent_CashBuyResult, arg);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BUY_PRODUCT_FINISH, arg);
         }
         else if (msg.iCmd == (int)CMDGame.CMD_BUY_RECEIPT)
         {
@@ -275,7 +275,7 @@ public class ShopSystem : EntitySubSystem
                     arg.shopType = (enWildShopItemType)shopItemCfg.mItemType;
                 }
                 arg.assets = msg.scBuyShopItem.updateAssets;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.enGlobalEvent_Buy_ShopItem_Finish, arg);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, arg);
             }
         }
         else if (msg.iCmd == (int)CMDGame.CMD_EXCHANGE_SOMETHING)
@@ -316,7 +316,7 @@ public class ShopSystem : EntitySubSystem
                         arg.mCocoaBeans = kekedou;
                         arg.mGold = gold;
 
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.enGlobalEvent_RefreshProperty, arg);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, arg);
                     }
                     else
                     {
@@ -331,7 +331,7 @@ public class ShopSystem : EntitySubSystem
                     arg2.shopType = enWildShopItemType.enWildShopItemType_VAULT;
                     arg2.command = msg.scExchangeThing.iCommand;
                     arg2.gameRule = msg.scExchangeThing.iGameRule;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.enGlobalEvent_Buy_ShopItem_Finish, arg2);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, arg2);
                 }
                 else
                 {
@@ -360,7 +360,7 @@ public class ShopSystem : EntitySubSystem
                 // message's own collection.
                 arg.data.AddRange(msg.scStoreList.szStoreList);
 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.enGlobalEvent_Shop_Refresh, arg);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_REFRESH, arg);
             }
         }
         else if (msg.iCmd == (int)CMDGame.CMD_QUERY_EVERYDAYSHOP)
@@ -375,7 +375,7 @@ public class ShopSystem : EntitySubSystem
             {
                 EventArgs_ShopEveryDayRefresh arg = new EventArgs_ShopEveryDayRefresh();
                 arg.data = msg.scQueryEverydayShop;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.enGlobalEvent_Shop_EveryDay_Open, arg);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_EVERYDAY_REFRESH, arg);
             }
         }
         else if (msg.iCmd == (int)CMDGame.CMD_QUERY_SHOP)
@@ -653,7 +653,7 @@ public class ShopSystem : EntitySubSystem
                 }
                 // One refresh event is raised for every shop type, whether or not its data list
                 // was filled.
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.enGlobalEvent_Shop_Refresh, arg);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_REFRESH, arg);
             }
             else
             {

@@ -861,7 +861,7 @@ public class TankActor : MonoBehaviour, ICollision
                     {
                         EventArgs_AngerValue_Change args = new EventArgs_AngerValue_Change();
                         args.mAngryValue = szAttDataList[iIndex].iIntValue;
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GameEvent.UPDATE_ANGER, args);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_SONGSHU_ANGERVALUE_CHANGE, args);
                     }
                 }
 
@@ -870,7 +870,7 @@ public class TankActor : MonoBehaviour, ICollision
                     mMaxHp = szAttDataList[iIndex].iIntValue;
                     if (mLocalPlayer)
                     {
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GameEvent.UPDATEREVIVECD, null);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BATTLEFIGHT_PLAYERPROPERTY_CHANGE, null);
                     }
                 }
 
@@ -932,7 +932,7 @@ public class TankActor : MonoBehaviour, ICollision
                     mDamage = szAttDataList[iIndex].iIntValue;
                     if (mLocalPlayer)
                     {
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GameEvent.UPDATEREVIVECD, null);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BATTLEFIGHT_PLAYERPROPERTY_CHANGE, null);
                     }
                 }
                 else if (szAttDataList[iIndex].iPropID == (uint)GSProto.enClientAtt.enClientAtt_Angr)
@@ -1755,7 +1755,7 @@ public class TankActor : MonoBehaviour, ICollision
             {
                 EventArgs_TankAddBuff eventArgs = new EventArgs_TankAddBuff();
                 eventArgs.iBuffID = buffInfo.iBuffID;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GameEvent.UPDATEBUFF, eventArgs);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BATTLE_PINECONES, eventArgs);
             }
             tankActor.AddBuffEffect(buffInfo, tankActor.mEntityHandle);
 
@@ -1780,7 +1780,7 @@ public class TankActor : MonoBehaviour, ICollision
                     eventArgsTank.mPos = camera.WorldToScreenPoint(tankActor.transform.position);
                 }
             }
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GameEvent.TANK_ADD_BUFF, eventArgsTank);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_TANK_ADD_BUFF, eventArgsTank);
             // Every normal and special effect slot is applied; the off-path calls in DEL_BUFF
             // mirror these eight in the same order.
             BuffFactory.DoBuffEffect(buffInfo.iBuffID, tankActor, true, BuffEffectType.BuffEffectType_Normal1);
@@ -1917,7 +1917,7 @@ public class TankActor : MonoBehaviour, ICollision
                     tankActor.CreateObjectPool(tankID, iSkinId);
                     tankActor.ConvertCollectBuffArray(msg.scAppear.szPlayerList[iIndex].szTmpSkillList);
                     TankActorManager.AddPlayer(tankActor);
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GameEvent.ADDBATTLEPLAYER, tankActor);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_JOIN_GAME, tankActor);
                 }
             }
 
@@ -1979,7 +1979,7 @@ public class TankActor : MonoBehaviour, ICollision
                             ShowDeathCamera(false);
                             EventArgs_AngerValue_Change args = new EventArgs_AngerValue_Change();
                             args.mAngryValue = (float)0;
-                            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GameEvent.UPDATE_ANGER, args);
+                            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_SONGSHU_ANGERVALUE_CHANGE, args);
                         }
 
                         // DestroyImmediate takes the old object out within this message, so later
@@ -2057,7 +2057,7 @@ public class TankActor : MonoBehaviour, ICollision
                             eventArgs.mPos = camera.WorldToScreenPoint(tankActor.transform.position);
                         }
                     }
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GameEvent.TANK_ADD_BUFF, eventArgs);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_TANK_ADD_BUFF, eventArgs);
                     BuffFactory.DoBuffEffect(iBuffID, tankActor, false, BuffEffectType.BuffEffectType_Normal1);
                     BuffFactory.DoBuffEffect(iBuffID, tankActor, false, BuffEffectType.BuffEffectType_Normal2);
                     BuffFactory.DoBuffEffect(iBuffID, tankActor, false, BuffEffectType.BuffEffectType_Normal3);
@@ -2115,7 +2115,7 @@ public class TankActor : MonoBehaviour, ICollision
                     {
                         EventArgs_TankAddBuff eventArgs = new EventArgs_TankAddBuff();
                         eventArgs.iBuffID = buffInfoUpdate.iBuffID;
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GameEvent.UPDATEBUFF, eventArgs);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BATTLE_PINECONES, eventArgs);
                     }
                     tankActor.SetRank();
                     EventArgs_TankAddBuff eventArgsTank = new EventArgs_TankAddBuff();
@@ -2134,7 +2134,7 @@ public class TankActor : MonoBehaviour, ICollision
                             eventArgsTank.mPos = camera.WorldToScreenPoint(tankActor.transform.position);
                         }
                     }
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GameEvent.TANK_ADD_BUFF, eventArgsTank);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_TANK_ADD_BUFF, eventArgsTank);
                 }
                 else
                 {
@@ -2215,7 +2215,7 @@ public class TankActor : MonoBehaviour, ICollision
                     uiUpdateCommanderSkill.skillId = msg.scUseSkill.iSkillID;
                     uiUpdateCommanderSkill.energy = msg.scUseSkill.iEnergy;
                     uiUpdateCommanderSkill.isScusess = true;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GameEvent.COMMANDER_SKILL, uiUpdateCommanderSkill);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_USE_COMMANDER_SKILL, uiUpdateCommanderSkill);
                 }
 
                 TankActor tankActor = TankActorManager.GetPlayer(iHandle);
@@ -2314,7 +2314,7 @@ public class TankActor : MonoBehaviour, ICollision
                     uiUpdateCommanderSkill.skillId = msg.scUseSkill.iSkillID;
                     uiUpdateCommanderSkill.energy = msg.scUseSkill.iEnergy;
                     uiUpdateCommanderSkill.isScusess = false;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GameEvent.COMMANDER_SKILL, uiUpdateCommanderSkill);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_USE_COMMANDER_SKILL, uiUpdateCommanderSkill);
                 }
             }
         }
@@ -3341,7 +3341,7 @@ public class TankActor : MonoBehaviour, ICollision
             }
             mCurBulletCount = iCurBulletCount;
             mMaxBulletCount = iMaxBulletCount;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GameEvent.UPDATEBUTTLENUM, eventArgs_BulletReinstateEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_BULLET_CHANGE_MSG, eventArgs_BulletReinstateEvent);
         }
     }
 
@@ -3359,7 +3359,7 @@ public class TankActor : MonoBehaviour, ICollision
                 eventArgs_Base_Attack.bIsFriend = localPlayer.IsFriend(this, GetRoomSide());
                 eventArgs_Base_Attack.iCurrentHp = iHp;
                 eventArgs_Base_Attack.iMaxHp = mMaxHp;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GameEvent.BATTLE_TO_HEADNAME, eventArgs_Base_Attack);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BATTLE_BASE_ATTACK, eventArgs_Base_Attack);
             }
         }
         // A lower HP counts as a hit. mIsHitStatus stays true for 1 second, and the grass code
@@ -3550,7 +3550,7 @@ public class TankActor : MonoBehaviour, ICollision
 
                 ConvertCollectBuffArray(mLocalPlayerBase.szTmpSkillList);
                 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GameEvent.UPDATEREVIVECD, null);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BATTLEFIGHT_PLAYERPROPERTY_CHANGE, null);
                 buffInfoList = mLocalPlayerBase.szBuffList;
             }
         }

@@ -589,7 +589,7 @@ public static class TankActorManager//TankActor管理类
     {
         entity.CreateEntity();
         mTankActorMap[entity.GetHandle()] = entity;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.REFRESH_TRACKER, null);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_PLAYER_NUM_CHANGE, null);
 
         //存活玩家数增加
         if (entity.NPC == false)
@@ -1154,13 +1154,13 @@ public static class TankActorManager//TankActor管理类
     public static void RemoveNpc(int iHandleID)
     {
         mTankActorMap.Remove(iHandleID);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.REFRESH_TRACKER, null);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_PLAYER_NUM_CHANGE, null);
     }
 
     public static void RemovePlayer(int iHandleID)
     {
         mTankActorMap.Remove(iHandleID);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.REFRESH_TRACKER, null);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_PLAYER_NUM_CHANGE, null);
     }
 
     public static TankActor GetPlayer(int iHandle)

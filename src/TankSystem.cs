@@ -236,7 +236,7 @@ public class TankSystem : EntitySubSystem
             }
         }
         // The red-point event is raised on every call, whether or not the result changed.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)EventClolection.evt_RedPointChange, new EventArgs_Hero_RedNotice() { mRedNotice = returnValue });
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_HERO_REDPOINT, new EventArgs_Hero_RedNotice() { mRedNotice = returnValue });
         return returnValue;
     }
 
@@ -752,7 +752,7 @@ public class TankSystem : EntitySubSystem
             _args.mDiamond = diamond;
             _args.mGold = gold;
             _args.mCocoaBeans = token;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)EventClolection.evt_Refresh_Property, _args);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, _args);
 
 
 
@@ -870,10 +870,10 @@ public class TankSystem : EntitySubSystem
                 _args2.mEquipItemInfoList.AddRange(bagItemList);
                 _args2.mTankItemInfoList = new List<TankItemInfo>();
                 _args2.mTankItemInfoList.AddRange(mTankItemInfoList);
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)EventClolection.evt_Refresh_MyTank, _args2);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_MYTANK, _args2);
             }
 
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)EventClolection.evt_TankChange, new EventArgs_SelectTankChange()
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_SELECTTANKCHANGE, new EventArgs_SelectTankChange()
             {
                 TankId = mCurrentTankID
             });//发送事件吧当前坦克id发给其他系统
@@ -958,7 +958,7 @@ public class TankSystem : EntitySubSystem
                     EventArgs_QueryAssetsInfo _agrs;
                     _agrs = new EventArgs_QueryAssetsInfo();
                     _agrs.data = _msg;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)EventClolection.evt_Recv_QueryAssetsInfo, _agrs);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUERY_ASSETS, _agrs);
                 }
                 else
                 {
@@ -1035,7 +1035,7 @@ public class TankSystem : EntitySubSystem
                     _args = new EventArgs_RefreshProperty();
                     _args.mDiamond = diamond;
                     _args.mGold = gold;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)EventClolection.evt_Refresh_Property, _args);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, _args);
 
                     //处理道具数量
                     int iTankID = _msg.iTankID;
@@ -1060,14 +1060,14 @@ public class TankSystem : EntitySubSystem
                     EventArgs_MyTank _args2;
                     _args2 = new EventArgs_MyTank();
                     _args2.mCurTankID = iTankID;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)EventClolection.evt_Special_Refresh_MyTank, _args2);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_MYTANK, _args2);
 
                     //发送坦克队列数据请求
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)EventClolection.evt_Request_QueueData, null);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_SELECT_TANK, null);
 
                     EventArgs_Buy_ShopItem_Finish _args3;
                     _args3 = new EventArgs_Buy_ShopItem_Finish();
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)EventClolection.evt_Buy_Shop_Item, _args3);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, _args3);
 
                 }
                 else
@@ -1133,7 +1133,7 @@ public class TankSystem : EntitySubSystem
                     EventArgs_PropLvUpEvent _args;
                     _args = new EventArgs_PropLvUpEvent();
                     _args.data = _msg;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)EventClolection.evt_PropLvUpEvent, _args);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_HERO_PROPERTY_UP, _args);
                 }
                 else
                 {
@@ -1150,7 +1150,7 @@ public class TankSystem : EntitySubSystem
             {
                 // The ID is added to the shared unlock list without a duplicate check.
                 WildRoleUnLockScript.UnLockTankList.Add(_msg.iTankID);
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)EventClolection.evt_AddTankEvent, new EventArgs_AddTankEvent() { mTankID = _msg.iTankID });
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_ADD_MYTANK, new EventArgs_AddTankEvent() { mTankID = _msg.iTankID });
             }
         }
         //战斗中更换新坦克
@@ -1162,7 +1162,7 @@ public class TankSystem : EntitySubSystem
                 if (_msg.iResult == 0)
                 {
                     //此处需要发送事件换坦克模型
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)EventClolection.evt_OPEN_TANK_IN_BATTLE, new EventArgs_ChangeTankInBattleEvent() { mTankID = _msg.iTankID });
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_CHANGE_TANK_IN_BATTLE, new EventArgs_ChangeTankInBattleEvent() { mTankID = _msg.iTankID });
                     // The tank ID string is used as the preference key, with 1 as its value.
                     PlayerPrefs.SetInt(_msg.iTankID.ToString(), 1);//更坦克结构体中的角标对应
                 }

@@ -350,7 +350,7 @@ public class TileMapEdit : TileMap
         Transform blockT = this.gameObject.transform.Find(blockName);
         if (blockT != null)
         {
-            GlobalEventManager.GetInstance().SetEvent(eGameEvent.GameEvent_Del_Tile_Block, blockT.gameObject);
+            GlobalEventManager.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_REMOVE_ONE_BLOCK, blockT.gameObject);
         }
         
         SaveBlockAt(x, y, (int)0);

@@ -211,38 +211,38 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
     {
         // Each event is unsubscribed before it is subscribed, so running Start again never
         // registers the same handler twice.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Drag, HandleMapEditDragEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Drag, HandleMapEditDragEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_MoveAllOnOff, HandleMapEditMoveAllOnOffEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventManager.EventType.MapEdit_MoveAllOnOff, HandleMapEditMoveAllOnOffEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_MoveAll, HandleMapEditMoveAll);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventManager.EventType.MapEdit_MoveAll, HandleMapEditMoveAll);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_RemvoOneBlockg, HandleMapEditRemvoOneBlockgEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventManager.EventType.MapEdit_RemvoOneBlockg, HandleMapEditRemvoOneBlockgEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Save, HandleMapEditSaveEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Save, HandleMapEditSaveEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Cancel, HandleMapEditCancelEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Cancel, HandleMapEditCancelEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_CheckDelete, HandleMapEditCheckDeleteEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventManager.EventType.MapEdit_CheckDelete, HandleMapEditCheckDeleteEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Local_Upgrade_Finish, HandleMapEditLocalUpgradeFinishEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Local_Upgrade_Finish, HandleMapEditLocalUpgradeFinishEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Local_Upgrade_Begin, HandleMapEditLocalUpgradeBeginEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Local_Upgrade_Begin, HandleMapEditLocalUpgradeBeginEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Local_Upgrade_Immediate, HandleMapEditLocalUpgradeImmediateEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Local_Upgrade_Immediate, HandleMapEditLocalUpgradeImmediateEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Local_Upgrade_Cancel, HandleMapEditLocalUpgradeCancelEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Local_Upgrade_Cancel, HandleMapEditLocalUpgradeCancelEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_ChangeModel, HandleMapEditChangeModelEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventManager.EventType.MapEdit_ChangeModel, HandleMapEditChangeModelEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_OneKeyBuild_Block, HandleMapEditBuildBlock);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventManager.EventType.MapEdit_OneKeyBuild_Block, HandleMapEditBuildBlock);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_OneKeyBuild_Block_Confirm, HandleMapEditBuildBlockConfirm);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventManager.EventType.MapEdit_OneKeyBuild_Block_Confirm, HandleMapEditBuildBlockConfirm);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_OneKeyBuild_Block_Cancel, HandleMapEditBuildBlockCancel);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventManager.EventType.MapEdit_OneKeyBuild_Block_Cancel, HandleMapEditBuildBlockCancel);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_OneKeyBuild_Block_Continue, HandleMapEditBuildBlockContinue);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventManager.EventType.MapEdit_OneKeyBuild_Block_Continue, HandleMapEditBuildBlockContinue);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_TIEM_DRAG, HandleMapEditDragEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_TIEM_DRAG, HandleMapEditDragEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_MOVEALL_ON_OFF, HandleMapEditMoveAllOnOffEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_MOVEALL_ON_OFF, HandleMapEditMoveAllOnOffEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_MOVEALL, HandleMapEditMoveAll);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_MOVEALL, HandleMapEditMoveAll);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_REMOVE_ONE_BLOCK, HandleMapEditRemvoOneBlockgEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_REMOVE_ONE_BLOCK, HandleMapEditRemvoOneBlockgEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SAVE, HandleMapEditSaveEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SAVE, HandleMapEditSaveEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CANCEL, HandleMapEditCancelEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CANCEL, HandleMapEditCancelEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CHECK_DELETE, HandleMapEditCheckDeleteEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CHECK_DELETE, HandleMapEditCheckDeleteEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_LOCAL_UPGRADE_FINISH, HandleMapEditLocalUpgradeFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_LOCAL_UPGRADE_FINISH, HandleMapEditLocalUpgradeFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SEND_UPGRADE_BEGIN, HandleMapEditLocalUpgradeBeginEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SEND_UPGRADE_BEGIN, HandleMapEditLocalUpgradeBeginEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SEND_UPGRADE_IMMEDIATE, HandleMapEditLocalUpgradeImmediateEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SEND_UPGRADE_IMMEDIATE, HandleMapEditLocalUpgradeImmediateEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SEND_UPGRADE_CANCEL, HandleMapEditLocalUpgradeCancelEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SEND_UPGRADE_CANCEL, HandleMapEditLocalUpgradeCancelEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CHANGE_MODEL, HandleMapEditChangeModelEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CHANGE_MODEL, HandleMapEditChangeModelEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK, HandleMapEditBuildBlock);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK, HandleMapEditBuildBlock);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK_CONFIRM, HandleMapEditBuildBlockConfirm);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK_CONFIRM, HandleMapEditBuildBlockConfirm);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK_CANCEL, HandleMapEditBuildBlockCancel);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK_CANCEL, HandleMapEditBuildBlockCancel);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK_CONTINUE, HandleMapEditBuildBlockContinue);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK_CONTINUE, HandleMapEditBuildBlockContinue);
         EasyTouch.On_SwipeStart += new EasyTouch.SwipeStartHandler(OnDragStart);
         EasyTouch.On_Swipe += new EasyTouch.SwipeHandler(OnDrag);
         EasyTouch.On_SwipeEnd += new EasyTouch.SwipeEndHandler(OnDragEnd);
@@ -277,19 +277,19 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
     {
         if (null != LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate())
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Drag, HandleMapEditDragEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_MoveAllOnOff, HandleMapEditMoveAllOnOffEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_MoveAll, HandleMapEditMoveAll);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_RemvoOneBlockg, HandleMapEditRemvoOneBlockgEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Save, HandleMapEditSaveEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Cancel, HandleMapEditCancelEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_CheckDelete, HandleMapEditCheckDeleteEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_Local_Upgrade_Finish, HandleMapEditLocalUpgradeFinishEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_ChangeModel, HandleMapEditChangeModelEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_OneKeyBuild_Block, HandleMapEditBuildBlock);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_OneKeyBuild_Block_Confirm, HandleMapEditBuildBlockConfirm);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_OneKeyBuild_Block_Cancel, HandleMapEditBuildBlockCancel);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventManager.EventType.MapEdit_OneKeyBuild_Block_Continue, HandleMapEditBuildBlockContinue);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_TIEM_DRAG, HandleMapEditDragEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_MOVEALL_ON_OFF, HandleMapEditMoveAllOnOffEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_MOVEALL, HandleMapEditMoveAll);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_REMOVE_ONE_BLOCK, HandleMapEditRemvoOneBlockgEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SAVE, HandleMapEditSaveEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CANCEL, HandleMapEditCancelEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CHECK_DELETE, HandleMapEditCheckDeleteEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_LOCAL_UPGRADE_FINISH, HandleMapEditLocalUpgradeFinishEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CHANGE_MODEL, HandleMapEditChangeModelEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK, HandleMapEditBuildBlock);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK_CONFIRM, HandleMapEditBuildBlockConfirm);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK_CANCEL, HandleMapEditBuildBlockCancel);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK_CONTINUE, HandleMapEditBuildBlockContinue);
         }
 
 
@@ -348,14 +348,14 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
                 EventArgs_UpgradingBuildingPosSync arg = new EventArgs_UpgradingBuildingPosSync();
                 arg.pos = CurrentCamera.WorldToScreenPoint(m_UpgradingBlock.transform.position);
 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.NotifyBuildingPosSync, arg);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_POS_SYNC, arg);
             }
             else if (null != BaseHandler && BaseHandler.Upgrading)
             {
                 EventArgs_UpgradingBuildingPosSync arg = new EventArgs_UpgradingBuildingPosSync();
                 arg.pos = CurrentCamera.WorldToScreenPoint(BaseHandler.transform.position);
 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.NotifyBuildingPosSync, arg);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_POS_SYNC, arg);
             }
         }
     }
@@ -493,7 +493,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
                         // info message to clear the panel.
                         orientedBlock.SetAdditionEditActive(false);            //for one key build 
                         EventArgs_BuildingParam arg = new EventArgs_BuildingParam();
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_ShowMsg, arg);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, arg);
                     }
                     // The drag sound plays only when the tile under the finger changes, not on
                     // every frame.
@@ -535,14 +535,14 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
             // name.
             m_CurBlock.name = tx.ToString() + "_" + ty.ToString();
 
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_ShowMsg, new EventArgs_BuildingParam(m_CurBlock == m_UpgradingBlock, blockId));
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, new EventArgs_BuildingParam(m_CurBlock == m_UpgradingBlock, blockId));
 
             EventArgs_MapEditEnd arg = new EventArgs_MapEditEnd();
 
             arg.blockId = blockId;
             arg.blockObj = m_CurBlock;
 
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_DragEnd, arg);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BLOCK_PUT_SUCCESS, arg);
 
             // Refreshes the one-key build arrows for the new position before the map data is
             // written.
@@ -590,7 +590,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         if (m_CurBlock != null)
         {
             {
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_Create_Block, m_CurBlock);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_EDIT_MAP_CAMERA_FOCUS_ON, m_CurBlock);
             }
 
             m_bDragBlock = false;
@@ -614,7 +614,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         }
 
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_ShowMsg, new EventArgs_BuildingParam());
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, new EventArgs_BuildingParam());
         }
     }
 
@@ -642,7 +642,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
                     CheckNeedDeleteCurBlock();
                     m_bDragBlock = true;
 
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_ShowMsg, new EventArgs_BuildingParam());
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, new EventArgs_BuildingParam());
 
                     Ray ray = CurrentCamera.ScreenPointToRay(arg.position);
 
@@ -667,7 +667,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
                                 // -1 marks a block just created from the menu and not yet placed.
                                 end.blockId = -1;
                                 end.blockObj = m_CurBlock;
-                                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_Create, end);
+                                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_PICKUP_BLOCK, end);
                                 ChessMaskShow(true);
                             }
                         }
@@ -849,8 +849,8 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
                 EventArgs_MapEditEnd argEnd = new EventArgs_MapEditEnd();
                 argEnd.blockId = blockID;
                 argEnd.blockObj = m_CurBlock;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_DragEnd, argEnd);
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_CreateBuildBlockInMenu, blockID);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BLOCK_PUT_SUCCESS, argEnd);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_CHOOSE_POS_SYNC, blockID);
 
                 // Each copy is saved immediately, in either mode.
                 m_tileMapEdit.SaveMap();
@@ -864,12 +864,12 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         EventArgs_MapEditEnd arg = new EventArgs_MapEditEnd();
         arg.blockId = 1;
         arg.blockObj = m_CurBlock;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_Create, arg);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_Create_Block, m_CurBlock);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_PICKUP_BLOCK, arg);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_EDIT_MAP_CAMERA_FOCUS_ON, m_CurBlock);
         // Validity is checked at the original tile, which is the tile the newly selected block
         // stands on only when no copy was made.
         bool bValid = m_tileMapEdit.checkTilePosValid(originTx, originTy, m_CurBlock);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_ShowMsg, bValid ? new EventArgs_BuildingParam(m_CurBlock == m_UpgradingBlock, blockID) : new EventArgs_BuildingParam());
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, bValid ? new EventArgs_BuildingParam(m_CurBlock == m_UpgradingBlock, blockID) : new EventArgs_BuildingParam());
 
         CheckCurBlockAround();
     }
@@ -908,9 +908,9 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
                 if (null != BaseHandler && BaseHandler.gameObject == hits[i].collider.gameObject)
                 {
                     hitObj = null;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.NotifyUpgradeBtn, BaseHandler.gameObject);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_PICKUP_BASE, BaseHandler.gameObject);
                     m_CurBlock = null;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_Create, null);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_PICKUP_BLOCK, null);
                     mIsChooseBase = true;
                     return;
                 }
@@ -918,7 +918,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
                 {
                     // Clears the base upgrade button for each non-base collider hit before the
                     // base is reached, and so also whenever the ray hits nothing but blocks.
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.NotifyUpgradeBtn, null);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_PICKUP_BASE, null);
                 }
 
                 var obj = getBlockGameObject(hits[i].collider.gameObject);
@@ -975,8 +975,8 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
 
                 m_CurBlock = null;
                 mIsChooseBase = false;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_Create, null);
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_ShowMsg, new EventArgs_BuildingParam());
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_PICKUP_BLOCK, null);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, new EventArgs_BuildingParam());
             }
         }
     }
@@ -1116,10 +1116,10 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         if (bEnable)
         {
             CheckNeedDeleteCurBlock();
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_ShowMsg, new EventArgs_BuildingParam());
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, new EventArgs_BuildingParam());
         }
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_EraseState, m_bEraseState);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_ERASE_ON_OFF, m_bEraseState);
     }
 
     /// <summary>
@@ -1149,8 +1149,8 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
 
         m_bEraseState = false;
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_EraseState, false);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_ShowMsg, new EventArgs_BuildingParam(false, -1));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_ERASE_ON_OFF, false);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, new EventArgs_BuildingParam(false, -1));
     }
 
     private void HandleMapEditMoveAllOnOffEvent(int iEventID, object args)
@@ -1165,7 +1165,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
             bool mapEmpty = m_tileMapEdit.IsMapEmpty();
             if (m_IsMapEmpty != mapEmpty)
             {
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_UpdateRemoveAllBtn, mapEmpty);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_REMOVEALL_BTN_STATE, mapEmpty);
             }
             m_IsMapEmpty = mapEmpty;
         }
@@ -1175,7 +1175,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
     {
         if (m_bDragBlock)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_UpdateSaveBtn, false);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SAVE_BTN_STATE, false);
             return;
         }
         if (m_CurBlock != null)
@@ -1187,11 +1187,11 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
 
             bool bValid = m_tileMapEdit.checkTilePosValid(tx, ty, m_CurBlock);
 
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_UpdateSaveBtn, bValid);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SAVE_BTN_STATE, bValid);
         }
         else
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_UpdateSaveBtn, true);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SAVE_BTN_STATE, true);
         }
     }
 
@@ -1251,7 +1251,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
 
             if (m_MoveAllStateFlags != moveAllStateFlags)
             {
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_UpdateMoveAllBtnState, moveAllStateFlags);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_MOVEALL_BTN_STATE, moveAllStateFlags);
             }
             m_MoveAllStateFlags = moveAllStateFlags;
         }
@@ -1287,12 +1287,11 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
             if (m_availableTiles[blockID].m_num <= 0)
             {
                 m_availableTiles.Remove(blockID);
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_InitBuildingBtns, null);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_INIT_ACAILABLE_TILES, null);
             }
             else
             {
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((
-                    int)GlobalEventManager.EventType.MapEdit_UpdateBuildingNumber, new TileMapCell(blockID, m_availableTiles[blockID].m_num, false));
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BLOCK_ITEM, new TileMapCell(blockID, m_availableTiles[blockID].m_num, false));
             }
             return true;
         }
@@ -1324,14 +1323,13 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         if (m_availableTiles.ContainsKey(blockID))
         {
             m_availableTiles[blockID].m_num++;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((
-                int)GlobalEventManager.EventType.MapEdit_UpdateBuildingNumber, new TileMapCell(blockID, m_availableTiles[blockID].m_num, false));
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BLOCK_ITEM, new TileMapCell(blockID, m_availableTiles[blockID].m_num, false));
         }
         else
         {
             TileMapCell newData = new TileMapCell(blockID, 1, false);
             m_availableTiles[blockID] = newData;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_InitBuildingBtns, null);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_INIT_ACAILABLE_TILES, null);
         }
     }
     private bool IsBlockUsable(int blockID)
@@ -1490,7 +1488,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
                 loadBaseArg.base_lv = lvItem.mBuildingLevel;
                 loadBaseArg.base_id = lvItem.mBuildingId;
             }
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_LoadBase, loadBaseArg);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_LOAD_BASE, loadBaseArg);
 
             // Both allowance tables are rebuilt from the reply. Each holds its own TileMapCell
             // objects, so spending from one never changes the other.
@@ -1518,7 +1516,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
                     m_availableTiles.Add(newData.m_type, new TileMapCell(newData.m_type, newData.m_num, false));
                 }
             }
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_InitBuildingBtns, null);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_INIT_ACAILABLE_TILES, null);
 
             m_PlayerDiyMaps.Clear();
             for (int i = 0; i < msg.scQueryPlayerDIYMap.lstPlayerMap.Count; ++i)
@@ -1550,7 +1548,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
 
                 // Snapshot used by IsMapdataChanged to tell whether the player has unsaved edits.
                 m_PlayerDiyMapStringSave = m_tileMapEdit.GetCurDiyMapString();
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_UpdateRemoveAllBtn, m_tileMapEdit.IsMapEmpty());
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_REMOVEALL_BTN_STATE, m_tileMapEdit.IsMapEmpty());
             }
             UINetTipsSgl.Hidden();
             CheckUpgradable();
@@ -1600,17 +1598,15 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
                     LMMonoSignleton<SampleTipsSgl>.GetInstance().Open(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_SCENEENTIYY_TITLE2), null, 3, TipsType.Good);
                 }
 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_NotifyLvUp, updateLvUpArg);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_LVUP, updateLvUpArg);
                 if (null != m_CurBlock)
                 {
                     int curBlockID = TileMapEdit.GetBlockId(m_CurBlock);
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((
-                        int)GlobalEventManager.EventType.MapEdit_ShowMsg, new EventArgs_BuildingParam(m_CurBlock == m_UpgradingBlock, curBlockID));
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, new EventArgs_BuildingParam(m_CurBlock == m_UpgradingBlock, curBlockID));
                 }
                 else if (mIsChooseBase)
                 {
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((
-                        int)GlobalEventManager.EventType.MapEdit_ShowMsg, new EventArgs_BuildingParam(BaseHandler.Upgrading, (int)BaseHandler.BaseParam.base_id));
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, new EventArgs_BuildingParam(BaseHandler.Upgrading, (int)BaseHandler.BaseParam.base_id));
                 }
             }
 
@@ -1656,15 +1652,14 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
                     LMMonoSignleton<GuideManager>.GetInstance().ReMoveGuide(enGuide.GuideBattleDefenseUpgrade, false);
                 }
 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_InitBuildingBtns, null);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_INIT_ACAILABLE_TILES, null);
                 if (null != m_CurBlock)
                 {
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((
-                        int)GlobalEventManager.EventType.MapEdit_ShowMsg, new EventArgs_BuildingParam(true, (int)msg.scNotifyUngradingitemPlayerDiyMap.upgradingItem.iBlockID));
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, new EventArgs_BuildingParam(true, (int)msg.scNotifyUngradingitemPlayerDiyMap.upgradingItem.iBlockID));
                 }
             }
 
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_Local_Upgrade_ConfirmShow, null);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BUILDING_PANEL_CLOSE, null);
             CheckUpgradable();
 
         }
@@ -1675,7 +1670,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
             // button and nothing else changes.
             if (msg.scUpgradePlayerDiyMap.iResult == (int)EERROR_CODE.EC_CrystalIsUngrading)
             {
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_Local_Upgrade_Over_Btn, null);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BUILDING_PANEL_CLOSE, null);
                 return;
             }
             if (msg.scUpgradePlayerDiyMap.iResult != (int)EERROR_CODE.EC_SUCCESS)
@@ -1723,9 +1718,9 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
                         arg.curTime = msg.scUpgradePlayerDiyMap.iLeftTime;
                         arg.pos = CurrentCamera.WorldToScreenPoint(upgradingObj.transform.position);
 
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_NotifyLvUp, arg);
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_ShowMsg, new EventArgs_BuildingParam(true, msg.scUpgradePlayerDiyMap.iBlockID));
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_Local_Upgrade_ConfirmShow, null);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_LVUP, arg);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, new EventArgs_BuildingParam(true, msg.scUpgradePlayerDiyMap.iBlockID));
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BUILDING_PANEL_CLOSE, null);
                     }
                     break;
 
@@ -1739,7 +1734,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
                     arg2.maxTime = 0;
                     arg2.curTime = 0;
                     arg2.pos = Vector3.zero;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_NotifyLvUp, arg2);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_LVUP, arg2);
                     break;
 
                 case 3: //move
@@ -1941,13 +1936,11 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         if (null != m_CurBlock)
         {
             int blockID = TileMapEdit.GetBlockId(m_CurBlock);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((
-                int)GlobalEventManager.EventType.MapEdit_ShowMsg, new EventArgs_BuildingParam(m_CurBlock == m_UpgradingBlock, blockID));
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, new EventArgs_BuildingParam(m_CurBlock == m_UpgradingBlock, blockID));
         }
         else if (mIsChooseBase)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((
-                int)GlobalEventManager.EventType.MapEdit_ShowMsg, new EventArgs_BuildingParam(BaseHandler.Upgrading, (int)BaseHandler.BaseParam.base_id));
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, new EventArgs_BuildingParam(BaseHandler.Upgrading, (int)BaseHandler.BaseParam.base_id));
         }
     }
 
@@ -2070,7 +2063,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
             arg.curTime = upgradeItem.iLeftTime;
             arg.pos = CurrentCamera.WorldToScreenPoint(upgradingObj.transform.position);
 
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_NotifyLvUp, arg);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_LVUP, arg);
         }
     }
 
@@ -2109,12 +2102,12 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         {
             if (m_state == eTileMapEitorState.eETMES_Preview)
             {
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_UpgradeHintUpdate,
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_LEVEL_UP_HINT,
                     new EventArgs_UpgradeHintParam((int)BaseHandler.BaseParam.base_id, (!bUpgrading && LMMonoSignleton<BuildingLvUpFactory>.GetInstance().IsCanUpgrade((int)BaseHandler.BaseParam.base_id))));
             }
             else
             {
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_UpgradeHintUpdate,
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_LEVEL_UP_HINT,
                     new EventArgs_UpgradeHintParam((int)BaseHandler.BaseParam.base_id, false));
             }
         }
@@ -2127,12 +2120,12 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
             {
                 if (m_state == eTileMapEitorState.eETMES_Preview)
                 {
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_UpgradeHintUpdate,
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_LEVEL_UP_HINT,
                     new EventArgs_UpgradeHintParam(blocks[i], (!bUpgrading && LMMonoSignleton<BuildingLvUpFactory>.GetInstance().IsCanUpgrade(blocks[i]))));
                 }
                 else
                 {
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_UpgradeHintUpdate,
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_LEVEL_UP_HINT,
                         new EventArgs_UpgradeHintParam(blocks[i], false));
                 }
             }
@@ -2175,7 +2168,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         CheckCurBlockAround();
         CheckUpgradable();
         SetEraseState(false);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_UpdateBtnText, null);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CHANGE_MODEL_END, null);
     }
 
     /// <summary>
@@ -2211,14 +2204,14 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
                 EventArgs_MapEditEnd end = new EventArgs_MapEditEnd();
                 end.blockId = -1;
                 end.blockObj = m_CurBlock;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_Create, end);
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_Create_Block, m_CurBlock);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_PICKUP_BLOCK, end);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_EDIT_MAP_CAMERA_FOCUS_ON, m_CurBlock);
             }
             // Runs even if createBlock returned null; it then checks the old selection against the
             // found tile.
             DragEndCheck(tx, ty);
             m_bShowBuildConfirmCancel = true;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_CreateBuildBlockInMenu, arg.iBlockID);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_CHOOSE_POS_SYNC, arg.iBlockID);
             CheckUpgradable();
             CheckCurBlockAround();
         }
@@ -2226,7 +2219,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         {
             // No room was found; the menu is told with -1 and the step stays closed.
             m_bShowBuildConfirmCancel = false;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_CreateBuildBlockInMenu, -1);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_CHOOSE_POS_SYNC, -1);
         }
     }
     /// <summary>
@@ -2258,7 +2251,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
             blockID = TileMapEdit.GetBlockId(m_CurBlock);
         }
         CheckCurBlockAround();
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_CreateBuildBlockInMenu, blockID);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_CHOOSE_POS_SYNC, blockID);
     }
 
     /// <summary>
@@ -2270,9 +2263,9 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         if (null != m_CurBlock)
         {
             DeleteCurBlock(true);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_ShowMsg, new EventArgs_BuildingParam());
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, new EventArgs_BuildingParam());
             m_bShowBuildConfirmCancel = false;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_CreateBuildBlockInMenu, -1);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_CHOOSE_POS_SYNC, -1);
         }
     }
 
@@ -2297,7 +2290,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
                     if (m_availableTiles.ContainsKey(orientedBlock.m_blockID) && m_availableTiles[orientedBlock.m_blockID].m_num > 0)
                     {
                         EventArgs_BuildBlock argBuild = new EventArgs_BuildBlock(orientedBlock.m_blockID, m_CurBlock);
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_OneKeyBuild_Block, argBuild);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK, argBuild);
                         m_bShowBuildConfirmCancel = true;
                     }
                     else
@@ -2319,6 +2312,6 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
             blockID = TileMapEdit.GetBlockId(m_CurBlock);
         }
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventManager.EventType.MapEdit_CreateBuildBlockInMenu, blockID);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_CHOOSE_POS_SYNC, blockID);
     }
 }

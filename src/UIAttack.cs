@@ -88,7 +88,7 @@ public class UIAttack : MonoBehaviour
 
 							EventArgs_FireClick evt = new EventArgs_FireClick();
 							evt.mNor = normalPos;
-						    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.enFireClick, evt);
+						    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_FIRE_CLICK, evt);
 						}
 						else
 						{

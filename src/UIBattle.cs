@@ -161,17 +161,17 @@ public class UIBattle : LMMonoSignleton<UIBattle>
 		// teardown. Calling GetInstance here could create a new one.
 		if (null != GlobalEventManager.GetInstanceWithoutCreate())
 		{
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)LMEvent.LM_EVENT_ROOM_FINISH_HOLD_INFO, HandleFinishHoldEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)LMEvent.LM_EVENT_FIGHT_COUNTDOWN, HandleFightCountDown);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)LMEvent.LM_EVENT_ADD_BUFF, HandleAddBuffEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)LMEvent.LM_EVENT_BATTLE_LEVEL_CHANGED, HandleBattleLevelChange);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)LMEvent.LM_EVENT_BATTLE_PLAYER_PROPERTY_CHANGED, HandleBattlePlayerPropertyChange);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)LMEvent.LM_EVENT_ADD_TANK_EVENT, HandleAddTankEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)LMEvent.LM_EVENT_PINE_CONES_BUFF, HandlePineConesEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)LMEvent.LM_EVENT_ADDTANKACTOR, HandleAddTankActorEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)LMEvent.LM_EVENT_TEAM_QUEUE, HandleTeamQueueEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)LMEvent.LM_EVENT_QUIT_TEAM_QUEUE, HandleQuitTeamQueueEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)LMEvent.LM_EVENT_BATTLE_COMMANDER_UI, HandleBattleCommanderUIEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FINISH_HOLD, HandleFinishHoldEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_FIGHT_COUNTDOWN, HandleFightCountDown);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_TANK_ADD_BUFF, HandleAddBuffEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_BATTLEFIGHT_LEVEL_CHANGE, HandleBattleLevelChange);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_BATTLEFIGHT_PLAYERPROPERTY_CHANGE, HandleBattlePlayerPropertyChange);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_ADD_MYTANK, HandleAddTankEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_BATTLE_PINECONES, HandlePineConesEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYER_NUM_CHANGE, HandleAddTankActorEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_TEAM_QUEUE, HandleTeamQueueEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_TEAMQUEUE, HandleQuitTeamQueueEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_BATTLE_COMMANDER_UI_TWEEN, HandleBattleCommanderUIEvent);
         }
 
         SortedDictionary<float,List<GameObject>>.Enumerator it =  mDelayDestroyGoList.GetEnumerator();
@@ -356,17 +356,17 @@ public class UIBattle : LMMonoSignleton<UIBattle>
         PBNetworkWrapper.mRecvEvent += OnUIBattleRecvPackage;
         // LM_EVENT_ROOM_FINISH_HOLD_INFO is unsubscribed before subscribing, so it cannot be
         // registered twice. The other events below are subscribed without this guard.
-        GlobalEventManager.GetInstance().UnSubscribeEvent((int)LMEvent.LM_EVENT_ROOM_FINISH_HOLD_INFO, HandleFinishHoldEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)LMEvent.LM_EVENT_ROOM_FINISH_HOLD_INFO, HandleFinishHoldEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)LMEvent.LM_EVENT_ADD_BUFF, HandleAddBuffEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)LMEvent.LM_EVENT_BATTLE_LEVEL_CHANGED, HandleBattleLevelChange);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)LMEvent.LM_EVENT_BATTLE_PLAYER_PROPERTY_CHANGED, HandleBattlePlayerPropertyChange);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)LMEvent.LM_EVENT_ADD_TANK_EVENT, HandleAddTankEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)LMEvent.LM_EVENT_PINE_CONES_BUFF, HandlePineConesEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)LMEvent.LM_EVENT_ADDTANKACTOR, HandleAddTankActorEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)LMEvent.LM_EVENT_TEAM_QUEUE, HandleTeamQueueEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)LMEvent.LM_EVENT_QUIT_TEAM_QUEUE, HandleQuitTeamQueueEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)LMEvent.LM_EVENT_BATTLE_COMMANDER_UI, HandleBattleCommanderUIEvent);
+        GlobalEventManager.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FINISH_HOLD, HandleFinishHoldEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FINISH_HOLD, HandleFinishHoldEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_TANK_ADD_BUFF, HandleAddBuffEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_BATTLEFIGHT_LEVEL_CHANGE, HandleBattleLevelChange);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_BATTLEFIGHT_PLAYERPROPERTY_CHANGE, HandleBattlePlayerPropertyChange);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_ADD_MYTANK, HandleAddTankEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_BATTLE_PINECONES, HandlePineConesEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYER_NUM_CHANGE, HandleAddTankActorEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_TEAM_QUEUE, HandleTeamQueueEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_TEAMQUEUE, HandleQuitTeamQueueEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_BATTLE_COMMANDER_UI_TWEEN, HandleBattleCommanderUIEvent);
 
 
 
@@ -637,7 +637,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 && !LMMonoSignleton<LoginManager>.GetInstance().mIsGuideBattle
                 || LMMonoSignleton<LoginManager>.GetInstance().mFightRule == RoomGameRule.enRoomGameRule_DIYChampionship)
         {
-            GlobalEventManager.GetInstance().SubscribeEvent((int)LMEvent.LM_EVENT_FIGHT_COUNTDOWN, HandleFightCountDown);
+            GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_FIGHT_COUNTDOWN, HandleFightCountDown);
         }
 
         if (LMMonoSignleton<LoginManager>.GetInstance().mGameSecondType == GSProto.GameSecondType.GameSecondType_KillingDown) // 生存赛
@@ -1510,7 +1510,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 }
 
                 // 通知引导
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)LMEvent.LM_EVENT_DEATH_DELETE, new EventArgs_TankDeathEvent {  data = msg.scDeath });
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_TANK_DEATH, new EventArgs_TankDeathEvent {  data = msg.scDeath });
 
 				if ( LMMonoSignleton<LoginManager>.GetInstance().mFightRule == RoomGameRule.enRoomGameRule_StarFight)
 				{
@@ -1628,7 +1628,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
 
                 EventArgs_RoomInfo eventArg = new EventArgs_RoomInfo();
                 eventArg.mUpdateTeamScorteSC = msg.scUpdateTeamScore;
-                GlobalEventManager.GetInstance().SetEvent((int)LMEvent.LM_EVENT_UPDATE_TEAM_SCROE, eventArg);
+                GlobalEventManager.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_UPDATE_TEAMSCORTE, eventArg);
             }
         }
         else if (msg.iCmd == GSProto.GAMECMD.CMD_NOTIFY_AICONTROL)
@@ -1782,7 +1782,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                             // The old level is assumed to be one below the new level. A jump of
                             // several levels in one message is still reported as +1.
                             levelChange.iOldLevel = msg.scAddExp.iCurLevel - 1;
-                            GlobalEventManager.GetInstance().SetEvent((int)LMEvent.LM_EVENT_BATTLE_LEVEL_CHANGED, levelChange);
+                            GlobalEventManager.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BATTLEFIGHT_LEVEL_CHANGE, levelChange);
                         }
                         tankActor.SetLevel(msg.scAddExp.iCurLevel);
                         tankActor.SetExp(msg.scAddExp.iCurExp);
@@ -1819,7 +1819,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
             {
                 EventArgs_LevelUpSelectPropertyEvent selectEvent = new EventArgs_LevelUpSelectPropertyEvent();
                 selectEvent.data = msg.scNoticeChoose;
-                GlobalEventManager.GetInstance().SetEvent((int)LMEvent.LM_EVENT_LEVELUP_SELECT_PROPERTY, selectEvent);
+                GlobalEventManager.GetInstance().SetEvent((int)GlobalEventDef.EVENT_LEVELUP_SELECTPROPERTY, selectEvent);
             }
         }
         else if (msg.iCmd == 11902)
@@ -1833,7 +1833,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 }
                 EventArgs_LevelUpSelectPropertyFinishEvent finishEvent = new EventArgs_LevelUpSelectPropertyFinishEvent();
                 finishEvent.data = msg.scChoosePropUpgrade;
-                GlobalEventManager.GetInstance().SetEvent((int)LMEvent.LM_EVENT_LEVELUP_SELECT_PROPERTY_FINISH, finishEvent);
+                GlobalEventManager.GetInstance().SetEvent((int)GlobalEventDef.EVENT_LEVELUP_SELECTPROPERTY_FINISH, finishEvent);
             }
         }
         else if (msg.iCmd == 12015)

@@ -20,20 +20,20 @@ public class UIBuffEffectDesScript : MonoBehaviour
         {
             // Each unsubscribe passes a new delegate built from the same method, which matches the
             // one given in Start by value equality.
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEventType.EventID_AddBuff, new EventNotify(HandleAddBuffEvent));
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEventType.EventID_NoBulletWarning, new EventNotify(HandleNoBulletEvent));
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEventType.EventID_BattleLevelChange, new EventNotify(HandleLevelUpEvent));
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEventType.EventID_OnBattleNoItem, new EventNotify(HandleNoItemEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_TANK_ADD_BUFF, new EventNotify(HandleAddBuffEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_TANK_NO_BULLET, new EventNotify(HandleNoBulletEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_BATTLEFIGHT_LEVEL_CHANGE, new EventNotify(HandleLevelUpEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_ONBATTLE_NOITEM, new EventNotify(HandleNoItemEvent));
         }
     }
 
 	// Use this for initialization
 	void Start ()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEventType.EventID_AddBuff, new EventNotify(HandleAddBuffEvent));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEventType.EventID_NoBulletWarning, new EventNotify(HandleNoBulletEvent));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEventType.EventID_BattleLevelChange, new EventNotify(HandleLevelUpEvent));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEventType.EventID_OnBattleNoItem, new EventNotify(HandleNoItemEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_TANK_ADD_BUFF, new EventNotify(HandleAddBuffEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_TANK_NO_BULLET, new EventNotify(HandleNoBulletEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_BATTLEFIGHT_LEVEL_CHANGE, new EventNotify(HandleLevelUpEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_ONBATTLE_NOITEM, new EventNotify(HandleNoItemEvent));
     }
 
     private void HandleAddBuffEvent(int iEventID, object args)

@@ -89,14 +89,14 @@ public class UIBullet : MonoBehaviour
             }
         }
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEventType.EventID_BulletReinstate, new EventNotify(HandleBulletChangeEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_BULLET_CHANGE_MSG, new EventNotify(HandleBulletChangeEvent));
     }
 
     void OnDestroy()
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEventType.EventID_BulletReinstate, new EventNotify(HandleBulletChangeEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_BULLET_CHANGE_MSG, new EventNotify(HandleBulletChangeEvent));
         }
 
         for (int i = 0; i < mBulletList.Length; i++)

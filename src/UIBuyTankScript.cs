@@ -84,8 +84,8 @@ public class UIBuyTankScript : MonoBehaviour {
 	{
 		if (GlobalEventManager.GetInstanceWithoutCreate() != null) 
 		{
-			GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent ((int)EGameEvent.BUY_SHOPITEM_FINISH, HandleBuyItemFinishEvent);
-			GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)EGameEvent.WEAR_ATTACHMENT_FINISH, HandleWearAttachmentFinishEvent);
+			GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent ((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyItemFinishEvent);
+			GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_TANK_ATTACHMENT_WEARFINISH, HandleWearAttachmentFinishEvent);
 		}
 
 		mRoleObj = null;
@@ -143,8 +143,8 @@ public class UIBuyTankScript : MonoBehaviour {
 	/// </summary>
 	public void Open(int iTankID, enSrcShop enType, bool isGetSkin, AdditionData data)
 	{
-		GlobalEventManager.GetInstance().SubscribeEvent((int)EGameEvent.BUY_SHOPITEM_FINISH, HandleBuyItemFinishEvent);
-		GlobalEventManager.GetInstance().SubscribeEvent((int)EGameEvent.WEAR_ATTACHMENT_FINISH, HandleWearAttachmentFinishEvent);
+		GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyItemFinishEvent);
+		GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_TANK_ATTACHMENT_WEARFINISH, HandleWearAttachmentFinishEvent);
 		mTextureInfo.SetDisplay ("bj_2",false,null);
 		mEnType = enType;
 		mProperty.SetDisplay ();

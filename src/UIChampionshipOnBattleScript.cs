@@ -39,7 +39,7 @@ public class UIChampionshipOnBattleScript : MonoBehaviour
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((ushort)EventID.EventID_Error_Code, HandleErrorCodeEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((ushort)(int)GlobalEventDef.EVENT_ERRORCODE, HandleErrorCodeEvent);
         }
 
         for (int i = 0; i < mSptFail.Length; ++i)
@@ -73,7 +73,7 @@ public class UIChampionshipOnBattleScript : MonoBehaviour
 
         // Subscribed here and unsubscribed in OnDestroy; the handler must stay the same method so
         // the unsubscribe matches.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((ushort)EventID.EventID_Error_Code, HandleErrorCodeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((ushort)(int)GlobalEventDef.EVENT_ERRORCODE, HandleErrorCodeEvent);
     }
 
     /// <summary>

@@ -56,8 +56,8 @@ public class UIChampionshipScript : MonoBehaviour
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((ushort)EventID.EventID_JoinMatch, OnJoinMatchEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((ushort)EventID.EventID_Error_Code, OnErrorCodeEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((ushort)(int)GlobalEventDef.EVENT_CHAMPIONSHIP_JOINMATCH, OnJoinMatchEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((ushort)(int)GlobalEventDef.EVENT_ERRORCODE, OnErrorCodeEvent);
         }
         mBkg = null;
         mBtnTab0 = null;
@@ -80,10 +80,10 @@ public class UIChampionshipScript : MonoBehaviour
 
     void Start()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((ushort)EventID.EventID_JoinMatch, OnJoinMatchEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((ushort)(int)GlobalEventDef.EVENT_CHAMPIONSHIP_JOINMATCH, OnJoinMatchEvent);
         // GetInstance on the line above has already created the manager, so the non-creating
         // lookup is not null here.
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((ushort)EventID.EventID_Error_Code, OnErrorCodeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((ushort)(int)GlobalEventDef.EVENT_ERRORCODE, OnErrorCodeEvent);
 
         // Periodic refresh re-asks for the current tab, page and filter.
         InvokeRepeating("GetAndRefreshData", 0, 10f);

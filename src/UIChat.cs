@@ -45,12 +45,12 @@ public class UIChat : MonoBehaviour
     {
         // Unsubscribe first so a repeated Start, or an earlier SetEnChatType, cannot leave a
         // duplicate handler.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)EventID.EVENT_CHAT_ADD, new EventNotify(HandleChatAddEvent));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.EVENT_CHAT_ADD, new EventNotify(HandleChatAddEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_CHAT_ADD, new EventNotify(HandleChatAddEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_CHAT_ADD, new EventNotify(HandleChatAddEvent));
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int) EventID.EVENT_CREATE_ROOM, new EventNotify(HandleCreateRoomEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, new EventNotify(HandleCreateRoomEvent));
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int) EventID.EVENT_FIGHT_TEAM_ROOM_INVITE, new EventNotify(HandleFightTeamRoomInviteEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_FIGHTTEAM_ROOM_INVITE, new EventNotify(HandleFightTeamRoomInviteEvent));
 
         // The invite grid is optional; without it the actor lookups and the invite list are
         // skipped.
@@ -156,15 +156,15 @@ public class UIChat : MonoBehaviour
         args.bIsAddRedNum = false;
         // Sent with bIsAddRedNum false so listeners clear the chat unread marker instead of adding
         // to it.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)EventID.EVENT_CHAT_RED_CLICK, args);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_RED, args);
     }
     //------------------------------------------------------------
     public void SetEnChatType(enChatTab enType)
     {
         // Resubscribe so the chat-add handler stays registered exactly once when the tab is set
         // from outside.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)EventID.EVENT_CHAT_ADD, new EventNotify(HandleChatAddEvent));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.EVENT_CHAT_ADD, new EventNotify(HandleChatAddEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_CHAT_ADD, new EventNotify(HandleChatAddEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_CHAT_ADD, new EventNotify(HandleChatAddEvent));
         mEnChatTab = enType;
         SetDisplay();
     }
@@ -459,7 +459,7 @@ public class UIChat : MonoBehaviour
         EventArgs_ChatAdd args = new EventArgs_ChatAdd();
         args.data = item;
         args.enChatChannelType = enChatTab.enChatTab_Friend;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)EventID.EVENT_CHAT_ADD, args);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_ADD, args);
     }
     //------------------------------------------------------------
     public void OpenChatExpression()
@@ -608,7 +608,7 @@ public class UIChat : MonoBehaviour
             // window on top.
             UIChatSgl.PopHidden();
 
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)EventID.EVENT_ENTER_ROOM, arg);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_ONBATTLE, arg);
         }
     }
 
@@ -714,7 +714,7 @@ public class UIChat : MonoBehaviour
             {
                 EventArgs_ChatRed args1 = new EventArgs_ChatRed();
                 args1.bIsAddRedNum = false;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)EventID.EVENT_CHAT_RED_CLICK, args1);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_RED, args1);
             }
         }
     }
@@ -725,11 +725,11 @@ public class UIChat : MonoBehaviour
         // shutdown.
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.EVENT_CHAT_ADD, new EventNotify(HandleChatAddEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_CHAT_ADD, new EventNotify(HandleChatAddEvent));
 
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.EVENT_CREATE_ROOM, new EventNotify(HandleCreateRoomEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, new EventNotify(HandleCreateRoomEvent));
 
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.EVENT_FIGHT_TEAM_ROOM_INVITE, new EventNotify(HandleFightTeamRoomInviteEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_FIGHTTEAM_ROOM_INVITE, new EventNotify(HandleFightTeamRoomInviteEvent));
         }
         mFightTeamChat = null;
         mSystemChat = null;

@@ -23,7 +23,7 @@ public class UICreateBattle : MonoBehaviour
 	{
 		if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)ENUM_EVENT.ENUM_EVENT_CREATEROOM, HandleCreateRoomEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, HandleCreateRoomEvent);
 		}
 		mSwitchBtn0 = null;
 		mSwitchBtn1 = null;
@@ -37,8 +37,8 @@ public class UICreateBattle : MonoBehaviour
     public void SetDisplay()
     {
         mbkg.SetDisplay("bj_1", false);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)ENUM_EVENT.ENUM_EVENT_CREATEROOM, this.HandleCreateRoomEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)ENUM_EVENT.ENUM_EVENT_CREATEROOM, this.HandleCreateRoomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, this.HandleCreateRoomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, this.HandleCreateRoomEvent);
         mTitle.text = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_FUNC_CREATEBATTLE_TITLE);
         mBattleEnterBtnDes.text = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_FUNC_CREATEBATTLE_ENTERBATTLE);
         mSwitchBtn0.SetDesplay(false, LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_FUNC_CREATEBATTLE_SWITCH_0));
@@ -58,7 +58,7 @@ public class UICreateBattle : MonoBehaviour
         if (Sc != null)
         {
             UICreateBattleSgl.PopHidden();
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)ENUM_EVENT.ENUM_EVENT_ENTERROOM, a);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_ONBATTLE, a);
         }
     }
 
@@ -93,7 +93,7 @@ public class UICreateBattle : MonoBehaviour
 
     public void OnBackEvent()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)ENUM_EVENT.ENUM_EVENT_CREATEROOM, this.HandleCreateRoomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, this.HandleCreateRoomEvent);
         UICreateBattleSgl.PopHidden();
     }
 }

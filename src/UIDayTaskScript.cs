@@ -41,16 +41,16 @@ public class UIDayTaskScript : MonoBehaviour
 
 	void Start()
 	{
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(enEventType.AchievementReceiveRequest, HandleDataReq);
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(enEventType.CDKeyConvertReq, HandleCDKeyConvertFinishReq);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_DAYTASK_REQ, HandleDataReq);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_TANK_CDKEY_CONVERT_FINISH, HandleCDKeyConvertFinishReq);
 	}
 
 	void OnDestroy()
 	{
 		if (null != LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate())
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(enEventType.AchievementReceiveRequest, HandleDataReq);
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(enEventType.CDKeyConvertReq, HandleCDKeyConvertFinishReq);
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_DAYTASK_REQ, HandleDataReq);
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_TANK_CDKEY_CONVERT_FINISH, HandleCDKeyConvertFinishReq);
 		}
 
         mTopMoney = null;
@@ -354,7 +354,7 @@ public class UIDayTaskScript : MonoBehaviour
 	/// </summary>
 	void HandleDataReq(int iEventID, object args)
 	{
-		if ((int)enEventType.AchievementReceiveRequest == iEventID)
+		if ((int)GlobalEventDef.EVENT_DAYTASK_REQ == iEventID)
 		{
 			Invoke("DataReq", 0.3f);
 		}
@@ -362,7 +362,7 @@ public class UIDayTaskScript : MonoBehaviour
 
 	void HandleCDKeyConvertFinishReq(int iEventID, object args)
 	{
-		if ((int)enEventType.CDKeyConvertReq == iEventID)
+		if ((int)GlobalEventDef.EVENT_TANK_CDKEY_CONVERT_FINISH == iEventID)
 		{
 			EventArgs_CDKEYConvertReq data = (EventArgs_CDKEYConvertReq)args;
 			LMMonoSignleton<UIRewardsShowSgl>.GetInstance().Open(data.data.szAwardList, string.Empty, string.Empty, null);

@@ -47,9 +47,9 @@ public class UIFightTeam : MonoBehaviour
     /// </summary>
     public void Open()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEvent.OnFightTeamListInfo, HandleRefreshFightTeamEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEvent.OnSendRefreshFightTeamEvent, HandleSendRefreshFightTeamEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEvent.OnFightTeamSearchInfo, HandleSearchFightTeamEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAMLIST, HandleRefreshFightTeamEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_SEND_REFRESH_FIGHTTEAMLIST, HandleSendRefreshFightTeamEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_SEARCH_FIGHTTEAM, HandleSearchFightTeamEvent);
         mTabList.onTabDelegate += HandleTabEvent;
         mGrid.onSetCell += HandleSetCell;
         mGrid.onCellClick += HandleCellClick;
@@ -377,9 +377,9 @@ public class UIFightTeam : MonoBehaviour
         // is being torn down.
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEvent.OnFightTeamListInfo, HandleRefreshFightTeamEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEvent.OnSendRefreshFightTeamEvent, HandleSendRefreshFightTeamEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEvent.OnFightTeamSearchInfo, HandleSearchFightTeamEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAMLIST, HandleRefreshFightTeamEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_SEND_REFRESH_FIGHTTEAMLIST, HandleSendRefreshFightTeamEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_SEARCH_FIGHTTEAM, HandleSearchFightTeamEvent);
         }
 
         // Only the handlers for setting cells and clicking cells are removed here.

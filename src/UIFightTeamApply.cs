@@ -26,7 +26,7 @@ public class UIFightTeamApply : MonoBehaviour
         mGrid.onSetCell += HandleSetCell;
         mGrid.onCellClick += HandleCellClick;
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEvent.OnRefreshFightTeamApplyListEvent, HandleRefreshFightTeamApplyListEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYLIST, HandleRefreshFightTeamApplyListEvent);
     }
     public void SetDisPlay()
     {
@@ -81,7 +81,7 @@ public class UIFightTeamApply : MonoBehaviour
     {
         if(LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEvent.OnRefreshFightTeamApplyListEvent, HandleRefreshFightTeamApplyListEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYLIST, HandleRefreshFightTeamApplyListEvent);
         }
         mTeamApplyList.Clear();
         mTeamApplyList = null;

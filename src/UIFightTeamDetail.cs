@@ -42,9 +42,9 @@ public class UIFightTeamDetail : MonoBehaviour
     /// </summary>
     public void Open(string strTeamUUID,bool bRedPoint, enTypeFightTeamDetail enType)
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.FIGHTTEAM_FIGHTTEAM_QUIT, HandleQuitFightTeamEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.FIGHTTEAM_APPLYLIST_RED, HandleFightTeamApplyRedEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.FIGHTTEAM_ANSWEINVITATION, HandleFightTeamInvitationAnswerEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_QUIT_FIGHTTEAM, HandleQuitFightTeamEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYREDPOINT, HandleFightTeamApplyRedEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_INVITATION_ANSWER, HandleFightTeamInvitationAnswerEvent);
 
         mStrTeamUUID = strTeamUUID;
         mEnType = enType;
@@ -312,9 +312,9 @@ public class UIFightTeamDetail : MonoBehaviour
     {        
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.FIGHTTEAM_FIGHTTEAM_QUIT, HandleQuitFightTeamEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.FIGHTTEAM_APPLYLIST_RED, HandleFightTeamApplyRedEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.FIGHTTEAM_ANSWEINVITATION, HandleFightTeamInvitationAnswerEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_QUIT_FIGHTTEAM, HandleQuitFightTeamEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYREDPOINT, HandleFightTeamApplyRedEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_INVITATION_ANSWER, HandleFightTeamInvitationAnswerEvent);
         }
 
         mFightTeamDetailInfo = null;

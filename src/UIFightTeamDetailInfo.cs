@@ -35,7 +35,7 @@ public class UIFightTeamDetailInfo : MonoBehaviour
     public void Init(bool isSelf)
     {
         mIsSelf = isSelf;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.FIGHTTEAM_DETAIL, HandleRefreshFightTeamInfoEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_DETAIL, HandleRefreshFightTeamInfoEvent);
     }
 
     public void SetDisPlay()
@@ -464,7 +464,7 @@ public class UIFightTeamDetailInfo : MonoBehaviour
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.FIGHTTEAM_DETAIL, HandleRefreshFightTeamInfoEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_DETAIL, HandleRefreshFightTeamInfoEvent);
         }
        
         mFightTeamFlag = null;

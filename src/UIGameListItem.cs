@@ -63,7 +63,7 @@ public class UIGameListItem : MonoBehaviour
             t = new EventArgs_FuncInfo();
             t.mRoomPW = mBattleGameItem.mPassword;
             t.mRoomID = mBattleGameItem.mBattleID;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)ENUM_EVENT.ENUM_EVENT_ROOMID, t);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_OPENPASSAORLDINPUT, t);
         }
         else                //直接加入房间 
         {

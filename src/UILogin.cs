@@ -47,55 +47,55 @@ public partial class UILogin : LMMonoSignleton<UILogin> {
         // GetInstanceWithoutCreate keeps teardown from creating a new manager when it is already
         // gone, for example during scene unload or app quit.
         if(LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null) {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.GAME_CHANGE_ZONE, HandleChangeZoneEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.GAME_SEGMENT, HandleSegmentEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.GAME_CREATEBATTLE, HandleCreateBattleEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.GAME_ONBATTLE, HandleOnBattleEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.OPEN_PASSWORD_INPUT, HandlePasswordInputEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.OPEN_ROOM, HandleOpenRoomEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.OPEN_GAME_LINK_PARAM, HandleLinkParamEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.OPEN_TEAMQUEUE, HandleTeamQueueEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.QUIT_TEAMQUEUE, HandleQuitTeamQueueEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.OPEN_ONEPKONE_QUEUE, HandleONEPKONEQueueEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.QUIT_ONEPKONE_QUEUE, HandleQuitONEPKONEQueueEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.OPEN_MISC_QUEUE, HandleMISCQueueEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.QUIT_MISC_QUEUE, HandleQuitMISCQueueEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.OPEN_TANKSHOP, HandleOpenShopEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.OPEN_TANKUPGRADE, HandleOpenTankUpgradeEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.OPEN_ZONESETTING, HandleCheckZoneSettingEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.OPEN_WELFARE, HandleOpenWelfareEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.WELFARE_REFESH, HandleRefeshWelfareEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.WELFARE_AD_STATUS, HandleQueryAssetsEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.AD_CHANGE, HandleAdChangeEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.TEAM_INVATATION, HandleTeamJoinEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.TEAM_GROUP_INVITE, HandleFightTeamGroupJoinEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.SEASON_FINISH, HandleSeasonFinishEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.TANK_CHANGE, HandleTankChangeEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.RED_NOTICE, HandleRedNoticeEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.U9SDK_MY_INFO, HandleU9SDKMyInfoEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.MAIL_NOTICE, HandleMailNoticeEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.UI_STACK_CHANGE, HandleUIStackChangeEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CHANGEZONE_EVENT, HandleChangeZoneEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_SEGMENT_EVENT, HandleSegmentEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CREATEBATTLE, HandleCreateBattleEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_ONBATTLE, HandleOnBattleEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_OPENPASSAORLDINPUT, HandlePasswordInputEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OPEN, HandleOpenRoomEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_LINK_PARAM, HandleLinkParamEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_TEAM_QUEUE, HandleTeamQueueEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_TEAMQUEUE, HandleQuitTeamQueueEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ONEPKONE_QUEUE, HandleONEPKONEQueueEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_ONEPKONEQUEUE, HandleQuitONEPKONEQueueEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_MISC_QUEUE, HandleMISCQueueEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_MISCQUEUE, HandleQuitMISCQueueEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_OPEN_SHOP, HandleOpenShopEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_OPEN_TANKUPGRADE, HandleOpenTankUpgradeEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CHECK_ZONESETTING, HandleCheckZoneSettingEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_OPEN_WELFARE, HandleOpenWelfareEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_WELFARE, HandleRefeshWelfareEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUERY_ASSETS, HandleQueryAssetsEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_AD_CHANGED, HandleAdChangeEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_TEAMINVITATION, HandleTeamJoinEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_NOTICE_TEAMINVITATION, HandleFightTeamGroupJoinEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_SEASONFINISH, HandleSeasonFinishEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_SELECTTANKCHANGE, HandleTankChangeEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REDNOTICE, HandleRedNoticeEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_U9SDK_MYINFO_EVENT, HandleU9SDKMyInfoEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, HandleMailNoticeEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_STACK_CHANGE, HandleUIStackChangeEvent);
             
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.CHAMPIONSHIP_OPEN, HandleChampionshipOpenEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.FIGHTTEAM_RED_APPLY, HandleFightTeamApplyRedEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.CHAMPIONSHIP_DETAIL, HandleChampionshipDetailEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.CHAMPIONSHIP_RESULT, HandleChampionshipResult);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.CHAT_RED, HandleChatRedEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.INVITATION_ANSWER, HandleFightTeamInvitationAnswerEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.CHAMPIONSHIP_ON_BATTLE, HandleChampionshipOnBattle);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.NEW_VERSION_REFRESH_ONETIME, HandleRefreshHomeUIEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.CHAMPIONSHIP_INVITE, HandleChampionshipInviteEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.ACHIEVEMENT_RED, HandleAchievementRedEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.SEVEN_DAY, HandleSevenDayQueryEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.DAY_TASK_RED, HandleDayTaskRedPoint);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.SIGNIN_RED, HandleSignInRedPoint);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.CURSTATE_FINISH, HandleCurstateFinish);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.RUNE_RED_POINT, HandleRuneRedPoint);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.GUIDE_STEP_CHECK, HandleGuideCheck);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.LOGIN_OUT, HandleLoginOut);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.ADD_REWARD_TANK, HandleAddTankEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.MAINCAMERA_BLUR, HandleMainCameraBlurEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.PLAYER_INFO_FOCUS_REFRESH, HandleFocusRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_OPEN, HandleChampionshipOpenEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYREDPOINT, HandleFightTeamApplyRedEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_DETAIL, HandleChampionshipDetailEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_RESULT, HandleChampionshipResult);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_CHAT_RED, HandleChatRedEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_INVITATION_ANSWER, HandleFightTeamInvitationAnswerEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_ONBATTLE, HandleChampionshipOnBattle);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_HOMEUI, HandleRefreshHomeUIEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_INVITE, HandleChampionshipInviteEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_SEVENDAY_QUERY_REWARD, HandleSevenDayQueryEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_DAYTASK_REDPOINT, HandleDayTaskRedPoint);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_SIGNIN_REDPOINT, HandleSignInRedPoint);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_CURSTATE_FINISH, HandleCurstateFinish);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_RUNE_REDPOINT, HandleRuneRedPoint);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_LOGIN_GUIDE_OPEN, HandleGuideCheck);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_LOGIN_OUT, HandleLoginOut);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_ADD_MYTANK, HandleAddTankEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_MAIN_CAMERA_BLUR, HandleMainCameraBlurEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, HandleFocusRefreshEvent);
         }
         mZoneStatus = null;
         mUIActorInfo = null;
@@ -160,55 +160,55 @@ public partial class UILogin : LMMonoSignleton<UILogin> {
     }
 
     void InitEvent() {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.GAME_CHANGE_ZONE, HandleChangeZoneEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.GAME_SEGMENT, HandleSegmentEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.GAME_CREATEBATTLE, HandleCreateBattleEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.GAME_ONBATTLE, HandleOnBattleEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.OPEN_PASSWORD_INPUT, HandlePasswordInputEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.OPEN_ROOM, HandleOpenRoomEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.OPEN_GAME_LINK_PARAM, HandleLinkParamEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.OPEN_TEAMQUEUE, HandleTeamQueueEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.QUIT_TEAMQUEUE, HandleQuitTeamQueueEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.OPEN_ONEPKONE_QUEUE, HandleONEPKONEQueueEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.QUIT_ONEPKONE_QUEUE, HandleQuitONEPKONEQueueEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.OPEN_MISC_QUEUE, HandleMISCQueueEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.QUIT_MISC_QUEUE, HandleQuitMISCQueueEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.OPEN_TANKSHOP, HandleOpenShopEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.OPEN_TANKUPGRADE, HandleOpenTankUpgradeEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.OPEN_ZONESETTING, HandleCheckZoneSettingEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.OPEN_WELFARE, HandleOpenWelfareEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.WELFARE_REFESH, HandleRefeshWelfareEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.WELFARE_AD_STATUS, HandleQueryAssetsEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.AD_CHANGE, HandleAdChangeEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.TEAM_INVATATION, HandleTeamJoinEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.TEAM_GROUP_INVITE, HandleFightTeamGroupJoinEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.SEASON_FINISH, HandleSeasonFinishEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.TANK_CHANGE, HandleTankChangeEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.RED_NOTICE, HandleRedNoticeEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.U9SDK_MY_INFO, HandleU9SDKMyInfoEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.MAIL_NOTICE, HandleMailNoticeEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.UI_STACK_CHANGE, HandleUIStackChangeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CHANGEZONE_EVENT, HandleChangeZoneEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_SEGMENT_EVENT, HandleSegmentEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CREATEBATTLE, HandleCreateBattleEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_ONBATTLE, HandleOnBattleEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_OPENPASSAORLDINPUT, HandlePasswordInputEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OPEN, HandleOpenRoomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_LINK_PARAM, HandleLinkParamEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_TEAM_QUEUE, HandleTeamQueueEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_TEAMQUEUE, HandleQuitTeamQueueEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ONEPKONE_QUEUE, HandleONEPKONEQueueEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_ONEPKONEQUEUE, HandleQuitONEPKONEQueueEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_MISC_QUEUE, HandleMISCQueueEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_MISCQUEUE, HandleQuitMISCQueueEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_OPEN_SHOP, HandleOpenShopEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_OPEN_TANKUPGRADE, HandleOpenTankUpgradeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CHECK_ZONESETTING, HandleCheckZoneSettingEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_OPEN_WELFARE, HandleOpenWelfareEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_WELFARE, HandleRefeshWelfareEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUERY_ASSETS, HandleQueryAssetsEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_AD_CHANGED, HandleAdChangeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_TEAMINVITATION, HandleTeamJoinEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_NOTICE_TEAMINVITATION, HandleFightTeamGroupJoinEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_SEASONFINISH, HandleSeasonFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_SELECTTANKCHANGE, HandleTankChangeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REDNOTICE, HandleRedNoticeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_U9SDK_MYINFO_EVENT, HandleU9SDKMyInfoEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, HandleMailNoticeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_STACK_CHANGE, HandleUIStackChangeEvent);
         
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.CHAMPIONSHIP_OPEN, HandleChampionshipOpenEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.FIGHTTEAM_RED_APPLY, HandleFightTeamApplyRedEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.CHAMPIONSHIP_DETAIL, HandleChampionshipDetailEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.CHAMPIONSHIP_RESULT, HandleChampionshipResult);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.CHAT_RED, HandleChatRedEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.INVITATION_ANSWER, HandleFightTeamInvitationAnswerEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.CHAMPIONSHIP_ON_BATTLE, HandleChampionshipOnBattle);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.NEW_VERSION_REFRESH_ONETIME, HandleRefreshHomeUIEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.CHAMPIONSHIP_INVITE, HandleChampionshipInviteEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.ACHIEVEMENT_RED, HandleAchievementRedEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.SEVEN_DAY, HandleSevenDayQueryEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.DAY_TASK_RED, HandleDayTaskRedPoint);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.SIGNIN_RED, HandleSignInRedPoint);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.CURSTATE_FINISH, HandleCurstateFinish);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.RUNE_RED_POINT, HandleRuneRedPoint);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.GUIDE_STEP_CHECK, HandleGuideCheck);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.LOGIN_OUT, HandleLoginOut);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.ADD_REWARD_TANK, HandleAddTankEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.MAINCAMERA_BLUR, HandleMainCameraBlurEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.PLAYER_INFO_FOCUS_REFRESH, HandleFocusRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_OPEN, HandleChampionshipOpenEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYREDPOINT, HandleFightTeamApplyRedEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_DETAIL, HandleChampionshipDetailEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_RESULT, HandleChampionshipResult);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_CHAT_RED, HandleChatRedEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_INVITATION_ANSWER, HandleFightTeamInvitationAnswerEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_ONBATTLE, HandleChampionshipOnBattle);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_HOMEUI, HandleRefreshHomeUIEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_INVITE, HandleChampionshipInviteEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_SEVENDAY_QUERY_REWARD, HandleSevenDayQueryEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_DAYTASK_REDPOINT, HandleDayTaskRedPoint);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_SIGNIN_REDPOINT, HandleSignInRedPoint);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_CURSTATE_FINISH, HandleCurstateFinish);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_RUNE_REDPOINT, HandleRuneRedPoint);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_LOGIN_GUIDE_OPEN, HandleGuideCheck);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_LOGIN_OUT, HandleLoginOut);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_ADD_MYTANK, HandleAddTankEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_MAIN_CAMERA_BLUR, HandleMainCameraBlurEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, HandleFocusRefreshEvent);
     }
 
     /// <summary>
@@ -399,7 +399,7 @@ public partial class UILogin : LMMonoSignleton<UILogin> {
     }
 
     void HandleAdChangeEvent(int iEventID, System.Object args) {
-        if (iEventID != (int)EventID.AD_CHANGE) { return; }
+        if (iEventID != (int)GlobalEventDef.EVENT_GLOBAL_AD_CHANGED) { return; }
 
         bool bFreeCanGet = false;
 
@@ -506,7 +506,7 @@ public partial class UILogin : LMMonoSignleton<UILogin> {
     }
 
     void HandleSeasonFinishEvent(int iEventID, System.Object args) {
-        if (iEventID != (int)EventID.SEASON_FINISH) { return; }
+        if (iEventID != (int)GlobalEventDef.EVENT_GLOBAL_CMD_SEASONFINISH) { return; }
         EventArgs_SeasonFinish eventArgs = (EventArgs_SeasonFinish)args;
         WildChestData data;
         data = new WildChestData();

@@ -417,22 +417,22 @@ public class UIMessageBoxScript : MonoBehaviour
             if (GetMoreType == enMessageGetMoreType.enType_Diamond)
             {
                 tmpEvent.enShopType = enMessageGetMoreType.enType_Diamond;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.enEvent_MainTap_ChangeEnType, tmpEvent);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAINTAP_CHANGE, tmpEvent);
             }
             else if (GetMoreType == enMessageGetMoreType.enType_Gold)
             {
                 tmpEvent.enShopType = enMessageGetMoreType.enType_Gold;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.enEvent_MainTap_ChangeEnType, tmpEvent);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAINTAP_CHANGE, tmpEvent);
             }
             else if (GetMoreType == enMessageGetMoreType.enType_Piece)
             {
                 tmpEvent.enShopType = enMessageGetMoreType.enType_Piece;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.enEvent_MainTap_ChangeEnType, tmpEvent);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAINTAP_CHANGE, tmpEvent);
             }
             else if (GetMoreType == enMessageGetMoreType.enType_SkillPiece)
             {
                 tmpEvent.enShopType = enMessageGetMoreType.enType_SkillPiece;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.enEvent_MainTap_ChangeEnType, tmpEvent);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAINTAP_CHANGE, tmpEvent);
             }
 		}
         // The box is hidden for every click type, including No.

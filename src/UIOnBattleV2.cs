@@ -80,12 +80,12 @@ public class UIOnBattleV2 : MonoBehaviour
         CancelInvoke();
         if (GlobalEventManager.GetInstanceWithoutCreate() != null)
         {
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)EGameEvent.EventJoinRoom, this.HandleJoinRoomEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)EGameEvent.EventQuitRoom, this.HandleQuitRoomEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)EGameEvent.EeventChangeRoomSide, this.HandleChangeRoomSideEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)EGameEvent.EventRoomSelectTank, this.HandleSelectTankEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)EGameEvent.EventOtherRoomSelectTank, this.HandleOtherSelectTankEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)EGameEvent.EventReqRunePageInfo, this.HandleReqRunePageInfo);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OTHERJOIN, this.HandleJoinRoomEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_ROOM, this.HandleQuitRoomEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CHANGE_TEAMSIDE, this.HandleChangeRoomSideEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_SELECT_TANK, this.HandleSelectTankEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OTHER_SELECT_TANK, this.HandleOtherSelectTankEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_REQ_ONBATTLE_RUENPAGEINFO, this.HandleReqRunePageInfo);
         }
 
         mBkg = null;
@@ -143,12 +143,12 @@ public class UIOnBattleV2 : MonoBehaviour
     /// </summary>
     void Start()
     {
-        GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)EGameEvent.EventJoinRoom, this.HandleJoinRoomEvent);
-        GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)EGameEvent.EventQuitRoom, this.HandleQuitRoomEvent);
-        GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)EGameEvent.EeventChangeRoomSide, this.HandleChangeRoomSideEvent);
-        GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)EGameEvent.EventRoomSelectTank, this.HandleSelectTankEvent);
-        GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)EGameEvent.EventOtherRoomSelectTank, this.HandleOtherSelectTankEvent);
-        GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)EGameEvent.EventReqRunePageInfo, this.HandleReqRunePageInfo);
+        GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OTHERJOIN, this.HandleJoinRoomEvent);
+        GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_ROOM, this.HandleQuitRoomEvent);
+        GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CHANGE_TEAMSIDE, this.HandleChangeRoomSideEvent);
+        GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_SELECT_TANK, this.HandleSelectTankEvent);
+        GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OTHER_SELECT_TANK, this.HandleOtherSelectTankEvent);
+        GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_REQ_ONBATTLE_RUENPAGEINFO, this.HandleReqRunePageInfo);
 
         UILoginGuideSgl.Hidden();
 

@@ -80,12 +80,12 @@ public class UIPlayerInfo : MonoBehaviour
 	    // event manager again when it is already gone.
 	    if (GlobalEventManager.GetInstanceWithoutCreate() != null)
 	    {
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.enPlayerInfoRefresh, HandlePlayerInfoRefreshEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.enFocusRefresh, HandleFocusRefreshEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.enHandleFightTeamUUIDQueueEvent, HandleFightTeamUUIDRefreshEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.enPlayerAchievementQueue, HandlePlayerRefreshAchievementEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.enAchievementRedEvent, HandleAchievementRedEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.enAchievementReceiveEvent,HandleAchievementReceiveEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandlePlayerInfoRefreshEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, HandleFocusRefreshEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_UUID_QUEUE, HandleFightTeamUUIDRefreshEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT, HandlePlayerRefreshAchievementEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENT_RECEIVE,HandleAchievementReceiveEvent);
 	    }
 	    mSpriteSex = null;
         mPlayerPortrait = null;
@@ -160,12 +160,12 @@ public class UIPlayerInfo : MonoBehaviour
         bIsFightTeam = IsFightTeam;
 
 
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enGlobalEvent.enPlayerInfoRefresh, HandlePlayerInfoRefreshEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enGlobalEvent.enFocusRefresh, HandleFocusRefreshEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enGlobalEvent.enHandleFightTeamUUIDQueueEvent, HandleFightTeamUUIDRefreshEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enGlobalEvent.enPlayerAchievementQueue, HandlePlayerRefreshAchievementEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enGlobalEvent.enAchievementRedEvent, HandleAchievementRedEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enGlobalEvent.enAchievementReceiveEvent, HandleAchievementReceiveEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandlePlayerInfoRefreshEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, HandleFocusRefreshEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_UUID_QUEUE, HandleFightTeamUUIDRefreshEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT, HandlePlayerRefreshAchievementEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENT_RECEIVE, HandleAchievementReceiveEvent);
 
         mStrUUID = strUUID;
 	    
@@ -856,7 +856,7 @@ public class UIPlayerInfo : MonoBehaviour
     void HandlePlayerInfoRefreshEvent(int iEventID, object args)
     {
         // The event ID is checked again so that only player-info refresh events pass.
-        if (iEventID != (int)enGlobalEvent.enPlayerInfoRefresh)
+        if (iEventID != (int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH)
         {
             return;
         }

@@ -19,13 +19,13 @@ public class UIReLive : MonoBehaviour
     {
         // The event manager must already exist when Awake runs, because GetInstanceWithoutCreate
         // is not null-checked here.
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)enGameEvent.enGameEvent_BattleChangeTank, HandleBattleChangeTankEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_CHANGE_TANK_IN_BATTLE, HandleBattleChangeTankEvent);
     }
     void OnDestroy()
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGameEvent.enGameEvent_BattleChangeTank, HandleBattleChangeTankEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_CHANGE_TANK_IN_BATTLE, HandleBattleChangeTankEvent);
         }
         base.CancelInvoke();
         mReLiveLabel = null;

@@ -156,7 +156,7 @@ public class UIRootCacheManager : LMMonoSignleton<UIRootCacheManager>
             {
                 Func topFunc = mFuncStack.Peek();
                 mFuncStack.Push(func);
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)LMTuple.CREATE_ENVIR_ID.UI_STACK_CHAENGE, new EventArgs_UI_STACK_Change()
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_STACK_CHANGE, new EventArgs_UI_STACK_Change()
                 {
                     mOldTopFunc = topFunc,
                     NowTopFunc = mFuncStack.Peek(),
@@ -201,7 +201,7 @@ public class UIRootCacheManager : LMMonoSignleton<UIRootCacheManager>
         else
         {
             mFuncStack.Push(func);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)LMTuple.CREATE_ENVIR_ID.UI_STACK_CHAENGE, new EventArgs_UI_STACK_Change()
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_STACK_CHANGE, new EventArgs_UI_STACK_Change()
             {
                 mOldTopFunc = null,
                 NowTopFunc = mFuncStack.Peek(),
@@ -227,7 +227,7 @@ public class UIRootCacheManager : LMMonoSignleton<UIRootCacheManager>
                 peekFunc = mFuncStack.Peek();
                 peekFunc.SetActive(true);
             }
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)LMTuple.CREATE_ENVIR_ID.UI_STACK_CHAENGE, new EventArgs_UI_STACK_Change()
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_STACK_CHANGE, new EventArgs_UI_STACK_Change()
             {
                 mOldTopFunc = popFunc,
                 NowTopFunc = peekFunc,
@@ -252,7 +252,7 @@ public class UIRootCacheManager : LMMonoSignleton<UIRootCacheManager>
                 peekFunc.SetActive(true);
             }
 
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)LMTuple.CREATE_ENVIR_ID.UI_STACK_CHAENGE, new EventArgs_UI_STACK_Change()
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_STACK_CHANGE, new EventArgs_UI_STACK_Change()
             {
                 mOldTopFunc = popFunc,
                 NowTopFunc = peekFunc,
@@ -369,7 +369,7 @@ public class UIRootCacheManager : LMMonoSignleton<UIRootCacheManager>
                     peekFunc = mFuncStack.Peek();
                     peekFunc.mObj.SetActive(true);
                 }
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)LMTuple.CREATE_ENVIR_ID.UI_STACK_CHAENGE, new EventArgs_UI_STACK_Change()
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_STACK_CHANGE, new EventArgs_UI_STACK_Change()
                 {
                     mOldTopFunc = null,
                     NowTopFunc = peekFunc,
@@ -404,7 +404,7 @@ public class UIRootCacheManager : LMMonoSignleton<UIRootCacheManager>
                     peekFunc = mFuncStack.Peek();
                     peekFunc.mObj.SetActive(true);
                 }
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)LMTuple.CREATE_ENVIR_ID.UI_STACK_CHAENGE, new EventArgs_UI_STACK_Change()
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_STACK_CHANGE, new EventArgs_UI_STACK_Change()
                 {
                     mOldTopFunc = null,
                     NowTopFunc = peekFunc,

@@ -111,18 +111,18 @@ public class UISelectTank : MonoBehaviour
     {
         // Removing the refresh handler before adding it keeps a second Open from subscribing it
         // twice, so one refresh event never runs the handler twice.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GameEventID.UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
 
         //刷新界面
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GameEventID.UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
 
         //刷新界面
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GameEventID.WAREHOUSE_BUY_FINISH_EVENT, HandleBuyItemFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyItemFinishEvent);
 
         //道具升级刷新界面
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GameEventID.UPGRADE_LEVLE_REFRESH_EVENT, HandlePropLvRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_HERO_PROPERTY_UP, HandlePropLvRefreshEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GameEventID.CARD_NEW_ICON_REFRESH_EVENT, HandleCardNewIconEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_CARD_NEWS_ICON, HandleCardNewIconEvent);
 
         if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
         {
@@ -1131,15 +1131,15 @@ public class UISelectTank : MonoBehaviour
 
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GameEventID.UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
 
             //刷新界面
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GameEventID.WAREHOUSE_BUY_FINISH_EVENT, HandleBuyItemFinishEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyItemFinishEvent);
 
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GameEventID.CARD_NEW_ICON_REFRESH_EVENT, HandleCardNewIconEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_CARD_NEWS_ICON, HandleCardNewIconEvent);
 
             //道具升级刷新界面
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GameEventID.UPGRADE_LEVLE_REFRESH_EVENT, HandlePropLvRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_HERO_PROPERTY_UP, HandlePropLvRefreshEvent);
 
 
         }

@@ -22,11 +22,11 @@ public class UITankShopScript : MonoBehaviour
     /// </summary>
     public void Open(enShopTab shopTab)
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.EventID_Buy_ShopItem_Finish, HandleBuyItemFinishEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEvent.EventID_Buy_ShopItem_Finish, HandleBuyItemFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyItemFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyItemFinishEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.EventID_Check_U9pay_Return_Sucess, HandleU9payEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEvent.EventID_Check_U9pay_Return_Sucess, HandleU9payEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_U9SDK_PAYCALLBACK, HandleU9payEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_U9SDK_PAYCALLBACK, HandleU9payEvent);
 
         mTextureBg.SetDisplay("bj_1", false, null);
 
@@ -185,8 +185,8 @@ public class UITankShopScript : MonoBehaviour
         // unsubscribe.
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEvent.EventID_Buy_ShopItem_Finish, HandleBuyItemFinishEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEvent.EventID_Check_U9pay_Return_Sucess, HandleU9payEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyItemFinishEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_U9SDK_PAYCALLBACK, HandleU9payEvent);
         }
 
         mUIProperty = null;

@@ -67,13 +67,13 @@ public class UIWildOnBattleScript : MonoBehaviour
         // unsubscribe.
         if(LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         { 
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEventType.enEvent_JoinRoom, HandleJoinRoomEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEventType.enEvent_QuitRoom, HandleQuitRoomEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEventType.enEvent_Room_SelectTank, HandleSelectTankEvent); 
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEventType.enEvent_Room_OtherSelectTank, HandleOtherSelectTankEvent); 
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEventType.enEvent_BattleRefresh, HandleBattleRefreshEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEventType.enEvent_ChangeRoomSide, HandleChangeRoomSideEvent); 
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEventType.enEvent_CloseRoom, HandleCloseRoomEvent);            
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OTHERJOIN, HandleJoinRoomEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_ROOM, HandleQuitRoomEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_SELECT_TANK, HandleSelectTankEvent); 
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OTHER_SELECT_TANK, HandleOtherSelectTankEvent); 
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CHANGE_TEAMSIDE, HandleChangeRoomSideEvent); 
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_ROOM_ClOSE, HandleCloseRoomEvent);            
         }
 
         for (int i = 0; i < mWildHeroTeamItems2.Length; i++)
@@ -113,13 +113,13 @@ public class UIWildOnBattleScript : MonoBehaviour
 
     void Start()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEventType.enEvent_JoinRoom, HandleJoinRoomEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEventType.enEvent_QuitRoom, HandleQuitRoomEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEventType.enEvent_Room_SelectTank, HandleSelectTankEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEventType.enEvent_Room_OtherSelectTank, HandleOtherSelectTankEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEventType.enEvent_BattleRefresh, HandleBattleRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEventType.enEvent_ChangeRoomSide, HandleChangeRoomSideEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEventType.enEvent_CloseRoom, HandleCloseRoomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OTHERJOIN, HandleJoinRoomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_ROOM, HandleQuitRoomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_SELECT_TANK, HandleSelectTankEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OTHER_SELECT_TANK, HandleOtherSelectTankEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CHANGE_TEAMSIDE, HandleChangeRoomSideEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_ROOM_ClOSE, HandleCloseRoomEvent);
     }
 
     protected void PrepareRoom()
@@ -716,7 +716,7 @@ public class UIWildOnBattleScript : MonoBehaviour
             newChatlist = new EventArgs_ChatAdd();
             newChatlist.data = newChatItemData;
             newChatlist.enChatChannelType = enChatTab.enChatTab_Room;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEventType.enEvent_ChatAdd, newChatlist);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_ADD, newChatlist);
         }
     }
 

@@ -156,7 +156,7 @@ public class WelfareSystem : EntitySubSystem
                 }
                 // Raised only when the payload was present, after both lists are filled, so
                 // listeners see the new data.
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEvent.GE_WelfareSystem_QueryActivityInfo, null);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_WELFARE, null);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_GET_ACTIVITY_SC)
@@ -192,7 +192,7 @@ public class WelfareSystem : EntitySubSystem
                         EventArgs_Get_Welfare eventArgs;
                         eventArgs = new EventArgs_Get_Welfare();
                         eventArgs.mActivityInfo = activityInfo;
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEvent.GE_WelfareSystem_GetActivity, eventArgs);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_GET_WELFARE, eventArgs);
                     }
                     // Re-queries after a successful claim so item states, such as CanGet, come
                     // from the server again.

@@ -23,9 +23,9 @@ public class WildAchievementScript : MonoBehaviour {
 
     void Start()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventID._9004_PlayerRefreshAchievementItem, HandlePlayerRefreshAchievementEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventID._9006_PlayerAchievementRed, HandleAchievementRedEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEventID._9008_PlayerAchievementReceive, HandleAchievementReceiveEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT, HandlePlayerRefreshAchievementEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENT_RECEIVE, HandleAchievementReceiveEvent);
         mGrid.onSetCell += HandleSetCell;
     }
 
@@ -263,9 +263,9 @@ public class WildAchievementScript : MonoBehaviour {
         // unsubscribe from it.
         if (null != LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate())
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventID._9004_PlayerRefreshAchievementItem, HandlePlayerRefreshAchievementEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventID._9006_PlayerAchievementRed, HandleAchievementRedEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEventID._9008_PlayerAchievementReceive, HandleAchievementReceiveEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT, HandlePlayerRefreshAchievementEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENT_RECEIVE, HandleAchievementReceiveEvent);
         } 
     }
 }

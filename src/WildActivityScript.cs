@@ -26,9 +26,9 @@ public class WildActivityScript : MonoBehaviour
         // Hidden until HandleQueryRankNumberIcalEvent fills it, so stale or empty slots are never
         // shown.
         mRoot.SetActive(false);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GameEvent.Wild_QueryRankNumberIcal, HandleQueryRankNumberIcalEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GameEvent.LanguageConfigChange, OnLanguageConfigChange);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GameEvent.Wild_ReFresh_Rank, HandleRankRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_QUERY_RANKNUMBERICAL, HandleQueryRankNumberIcalEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, OnLanguageConfigChange);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_RANKUPDATE, HandleRankRefreshEvent);
         Actor player = LMMonoSignleton<GameManager>.GetInstance().GetActor();
         if (player != null) {
             PlayerSystem sys = player.GetSubSystem<PlayerSystem>();
@@ -137,9 +137,9 @@ public class WildActivityScript : MonoBehaviour
     /// </summary>
     void OnDestroy() {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null) {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GameEvent.Wild_QueryRankNumberIcal, HandleQueryRankNumberIcalEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GameEvent.Wild_ReFresh_Rank, HandleRankRefreshEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GameEvent.LanguageConfigChange, OnLanguageConfigChange);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_QUERY_RANKNUMBERICAL, HandleQueryRankNumberIcalEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_RANKUPDATE, HandleRankRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, OnLanguageConfigChange);
         }
         for (int i = 0; i < mLabelActivity.Length; i++) {
             mLabelActivity[i] = null;

@@ -85,7 +85,7 @@ public class WildActorHeadSelectScript : MonoBehaviour
 
             // The local event is raised straight after sending, without waiting for a server
             // reply.
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventID._9030_PlayerHeadSelect, eventArg);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_HEADITEM_SELECT, eventArg);
         }
     }
 }

@@ -53,8 +53,8 @@ public class WildActorInfoScript : MonoBehaviour {
 
 		if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enUIEventID.Player_RefreshFocusInfo, HandleFocusRefreshEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enUIEventID.Mail_NoticeMail, HandleMailNoticeEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandleFocusRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, HandleMailNoticeEvent);
 		}
 
 		for (int i = 0; i < mSpriteTabBgs.Length; i++) {
@@ -81,9 +81,9 @@ public class WildActorInfoScript : MonoBehaviour {
 
         // Mail notice is unsubscribed first to avoid a duplicate. The refresh subscription has no
         // such guard.
-        GlobalEventManager.GetInstance().UnSubscribeEvent((int)enUIEventID.Mail_NoticeMail, HandleMailNoticeEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enUIEventID.Mail_NoticeMail, HandleMailNoticeEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enUIEventID.Player_RefreshFocusInfo, HandleFocusRefreshEvent);
+        GlobalEventManager.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, HandleMailNoticeEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, HandleMailNoticeEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandleFocusRefreshEvent);
 
         Actor actor = GameManager.GetInstance().GetActor();
         

@@ -70,9 +70,9 @@ public class WildActorScript : MonoBehaviour {
     {
         if (GlobalEventManager.GetInstanceWithoutCreate() != null)
         {
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enUIEventID.Player_RefreshFocusInfo, HandleFocusRefreshEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enUIEventID.WildClient_Head_Select, HandleHeadItemSelectEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enUIEventID.WildClient_Follow_FA, HandleFollowFaEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandleFocusRefreshEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_HEADITEM_SELECT, HandleHeadItemSelectEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, HandleFollowFaEvent);
         }
 
         
@@ -128,8 +128,8 @@ public class WildActorScript : MonoBehaviour {
 
         // These subscriptions have no matching unsubscribe before them. Calling SetDisplay again
         // can register the same handler twice.
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enUIEventID.Player_RefreshFocusInfo, HandleFocusRefreshEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enUIEventID.WildClient_Follow_FA, HandleFollowFaEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandleFocusRefreshEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, HandleFollowFaEvent);
 
         
         // An empty uuid skips the server query, so the info panel stays hidden until a refresh
@@ -166,8 +166,8 @@ public class WildActorScript : MonoBehaviour {
     {
         // Unsubscribing before subscribing keeps exactly one head-select handler, however many
         // times this runs.
-        GlobalEventManager.GetInstance().UnSubscribeEvent((int)enUIEventID.WildClient_Head_Select, HandleHeadItemSelectEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enUIEventID.WildClient_Head_Select, HandleHeadItemSelectEvent);
+        GlobalEventManager.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_HEADITEM_SELECT, HandleHeadItemSelectEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_HEADITEM_SELECT, HandleHeadItemSelectEvent);
 
         if (info != null)
         {

@@ -60,7 +60,7 @@ public class WildBattleChestItemScript : MonoBehaviour
     {
         // Unsubscribed in OnDestroy; without that the global manager would keep calling a
         // destroyed slot after a language switch.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(enEventType.enEventType_Language_Switch, OnLanguageConfigChange);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, OnLanguageConfigChange);
     }
 
     protected void OnLanguageConfigChange(int iEventID, System.Object args)
@@ -392,7 +392,7 @@ public class WildBattleChestItemScript : MonoBehaviour
         {
             EventArgs_MainTap_ChangeEnType args = new EventArgs_MainTap_ChangeEnType();
             args.enShopType = enMessageGetMoreType.enType_Chest;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(enEventType.enEventType_Request_Jump_To_Shop, args);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAINTAP_CHANGE, args);
         }
         else
         {
@@ -443,7 +443,7 @@ public class WildBattleChestItemScript : MonoBehaviour
     {
         if(LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() !=null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(enEventType.enEventType_Language_Switch, OnLanguageConfigChange);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, OnLanguageConfigChange);
         }
         // Stops a countdown still running so it cannot fire on a destroyed object.
         this.CancelInvoke();

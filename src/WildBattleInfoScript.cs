@@ -39,7 +39,7 @@ public class WildBattleInfoScript : MonoBehaviour
     {
         // Turns the background blur on while this panel exists; OnDestroy sends the matching
         // blur-off event.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEvent.Event_Blur_Up, new EventArgs_Blur_Up() { mBlur = true });
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_MAIN_CAMERA_BLUR, new EventArgs_Blur_Up() { mBlur = true });
     }
 
     /// <summary>
@@ -551,7 +551,7 @@ public class WildBattleInfoScript : MonoBehaviour
     /// </summary>
     void OnDestroy()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEvent.Event_Blur_Up, new EventArgs_Blur_Up() { mBlur = false });
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_MAIN_CAMERA_BLUR, new EventArgs_Blur_Up() { mBlur = false });
 
         playerSys = null;
         mLabelMapName = null;

@@ -17,7 +17,7 @@ public class WildBattleOffensiveHpScript : MonoBehaviour {
 
     void Awake()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GameEventID.UIEventID.UI_Event_Base_Attack, HandleBaseAttackEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_BATTLE_BASE_ATTACK, HandleBaseAttackEvent);
     }
 
     /// <summary>
@@ -76,7 +76,7 @@ public class WildBattleOffensiveHpScript : MonoBehaviour {
         // into existence.
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GameEventID.UIEventID.UI_Event_Base_Attack, HandleBaseAttackEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_BATTLE_BASE_ATTACK, HandleBaseAttackEvent);
         }
 
         for (int i = 0; i < mLeftHps.Length; i++)

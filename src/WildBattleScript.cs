@@ -24,11 +24,11 @@ public class WildBattleScript : MonoBehaviour
 	public void InitEvents(){
         // Unsubscribing before subscribing keeps repeated Open calls from adding duplicate
         // handlers.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.Event_Init_Model, HandleInitModelEvent);
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEvent.Event_Init_Model, HandleInitModelEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_QUERY_OPEN_FUNCS, HandleInitModelEvent);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_QUERY_OPEN_FUNCS, HandleInitModelEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.Event_Column, HandleBattleRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEvent.Event_Column, HandleBattleRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
     }
 	public void Open(){
         SendQueryRoomRequest(LMMonoSignleton<LoginManager>.GetInstance().mRoomID);
@@ -350,10 +350,10 @@ public class WildBattleScript : MonoBehaviour
         GlobalEventManager instance = LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() as GlobalEventManager;
         if (instance != null)
         {
-            instance.UnSubscribeEvent(GlobalEvent.Event_Column, HandleBattleRefreshEvent);
-            instance.UnSubscribeEvent(GlobalEvent.EventLanguage_Config_Change, OnLanguageConfigChange);
-            instance.UnSubscribeEvent(GlobalEvent.Event_Create_Room, HandleCreateRoomEvent);
-            instance.UnSubscribeEvent(GlobalEvent.Event_Init_Model, HandleInitModelEvent);
+            instance.UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
+            instance.UnSubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, OnLanguageConfigChange);
+            instance.UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, HandleCreateRoomEvent);
+            instance.UnSubscribeEvent((int)GlobalEventDef.EVENT_QUERY_OPEN_FUNCS, HandleInitModelEvent);
         }
         mGameModes.Clear();
         mGameModes = null;

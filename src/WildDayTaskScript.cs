@@ -18,8 +18,8 @@ public class WildDayTaskScript : MonoBehaviour
 
     void Start()
 	{
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(enEventType.PlayerRefreshDailyTask, HandlePlayerRefreshDailyTaskEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(enEventType.AchievementReceiveRequest, HandleAchievementReceiveEvent);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHDAILYTASK, HandlePlayerRefreshDailyTaskEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_DAYTASK_REQ, HandleAchievementReceiveEvent);
 
         mGrid.onSetCell += new LMGridScript.OnSetCell(HandleSetCell);
         
@@ -190,8 +190,8 @@ public class WildDayTaskScript : MonoBehaviour
         mGuideArrowObj = null;
         if (null != LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate())
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(enEventType.PlayerRefreshDailyTask, HandlePlayerRefreshDailyTaskEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(enEventType.AchievementReceiveRequest, HandleAchievementReceiveEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHDAILYTASK, HandlePlayerRefreshDailyTaskEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_DAYTASK_REQ, HandleAchievementReceiveEvent);
         }
     }
 }

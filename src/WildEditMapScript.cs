@@ -128,39 +128,39 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
     {
         LMMonoSignleton<LMAudioSgl>.GetInstance().PlayBGM(enSound.KEY_BGM_EDIT, true);
         LMMonoSignleton<UINetTipsSgl>.GetInstance().Open(3);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enEvent.SelectSelfBlock, HandleShowDeleteBtnEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEvent.SelectSelfBlock, HandleShowDeleteBtnEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enEvent.ShowEraseBuildingButton, HandleEraseBtnEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEvent.ShowEraseBuildingButton, HandleEraseBtnEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enEvent.ShowRemoveAllBuilding, HandleRemoveAllBtnEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEvent.ShowRemoveAllBuilding, HandleRemoveAllBtnEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enEvent.ShowMoveAllBuilding, HandleMoveAllBtnsEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEvent.ShowMoveAllBuilding, HandleMoveAllBtnsEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enEvent.AvailableTileInitCompleted, HandleInitAvailableTilesEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEvent.AvailableTileInitCompleted, HandleInitAvailableTilesEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enEvent.ShowMoveSaveButton, HandleMoveSaveBtnStateEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEvent.ShowMoveSaveButton, HandleMoveSaveBtnStateEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enEvent.BuildingLvUpInfo, HandleBuildingLvUpInfo);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEvent.BuildingLvUpInfo, HandleBuildingLvUpInfo);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enEvent.UpgradingBuildingPosSync, HandleBuildingLvUpPos);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEvent.UpgradingBuildingPosSync, HandleBuildingLvUpPos);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enEvent.CurrencyRefresh, HandleCurrencyRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEvent.CurrencyRefresh, HandleCurrencyRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enEvent.ShowMenu, HandleShowMenuEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEvent.ShowMenu, HandleShowMenuEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enEvent.MoveGuideArrow, HandleGuildFinish);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEvent.MoveGuideArrow, HandleGuildFinish);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, HandleShowDeleteBtnEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, HandleShowDeleteBtnEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_ERASE_ON_OFF, HandleEraseBtnEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_ERASE_ON_OFF, HandleEraseBtnEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_REMOVEALL_BTN_STATE, HandleRemoveAllBtnEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_REMOVEALL_BTN_STATE, HandleRemoveAllBtnEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_MOVEALL_BTN_STATE, HandleMoveAllBtnsEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_MOVEALL_BTN_STATE, HandleMoveAllBtnsEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_INIT_ACAILABLE_TILES, HandleInitAvailableTilesEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_INIT_ACAILABLE_TILES, HandleInitAvailableTilesEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SAVE_BTN_STATE, HandleMoveSaveBtnStateEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SAVE_BTN_STATE, HandleMoveSaveBtnStateEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_LVUP, HandleBuildingLvUpInfo);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_LVUP, HandleBuildingLvUpInfo);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_POS_SYNC, HandleBuildingLvUpPos);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_POS_SYNC, HandleBuildingLvUpPos);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, HandleCurrencyRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, HandleCurrencyRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CHANGE_MODEL_END, HandleShowMenuEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CHANGE_MODEL_END, HandleShowMenuEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_GUILD_STATE, HandleGuildFinish);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_GUILD_STATE, HandleGuildFinish);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GSProto.CMD.CMD_CREATE_ROOM_SC, HandleCreateRoomEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GSProto.CMD.CMD_CREATE_ROOM_SC, HandleCreateRoomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, HandleCreateRoomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, HandleCreateRoomEvent);
         // This is the only event subscribed here without being unsubscribed first.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GSProto.CMD.CMD_TEAM_QUEUE_SC, HandleTeamQueueEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GSProto.CMD.SMD_QUERY_BATTLECOLUMN_SC, HandleBattleRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GSProto.CMD.SMD_QUERY_BATTLECOLUMN_SC, HandleBattleRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GSProto.CMD.CMD_QUIT_TEAMQUEUE_SC, HandleQuitTeamQueueEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GSProto.CMD.CMD_QUIT_TEAMQUEUE_SC, HandleQuitTeamQueueEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enEvent.ShowBuildingPosition, HandleBuildingPos);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enEvent.ShowBuildingPosition, HandleBuildingPos);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_TEAM_QUEUE, HandleTeamQueueEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_TEAMQUEUE, HandleQuitTeamQueueEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_TEAMQUEUE, HandleQuitTeamQueueEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_CHOOSE_POS_SYNC, HandleBuildingPos);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_CHOOSE_POS_SYNC, HandleBuildingPos);
 
         mGrid.onSetCell += HandleSetCell;
 
@@ -179,22 +179,22 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEvent.SelectSelfBlock, HandleShowDeleteBtnEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEvent.ShowEraseBuildingButton, HandleEraseBtnEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEvent.ShowRemoveAllBuilding, HandleRemoveAllBtnEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEvent.ShowMoveAllBuilding, HandleMoveAllBtnsEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEvent.AvailableTileInitCompleted, HandleInitAvailableTilesEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEvent.ShowMoveSaveButton, HandleMoveSaveBtnStateEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEvent.BuildingLvUpInfo, HandleBuildingLvUpInfo);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEvent.UpgradingBuildingPosSync, HandleBuildingLvUpPos);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEvent.CurrencyRefresh, HandleCurrencyRefreshEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEvent.ShowMenu, HandleShowMenuEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEvent.MoveGuideArrow, HandleGuildFinish);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GSProto.CMD.CMD_CREATE_ROOM_SC, HandleCreateRoomEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GSProto.CMD.SMD_QUERY_BATTLECOLUMN_SC, HandleBattleRefreshEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GSProto.CMD.CMD_TEAM_QUEUE_SC, HandleTeamQueueEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GSProto.CMD.CMD_QUIT_TEAMQUEUE_SC, HandleQuitTeamQueueEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEvent.ShowBuildingPosition, HandleBuildingPos);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, HandleShowDeleteBtnEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_ERASE_ON_OFF, HandleEraseBtnEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_REMOVEALL_BTN_STATE, HandleRemoveAllBtnEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_MOVEALL_BTN_STATE, HandleMoveAllBtnsEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_INIT_ACAILABLE_TILES, HandleInitAvailableTilesEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SAVE_BTN_STATE, HandleMoveSaveBtnStateEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_LVUP, HandleBuildingLvUpInfo);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_POS_SYNC, HandleBuildingLvUpPos);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, HandleCurrencyRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CHANGE_MODEL_END, HandleShowMenuEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_GUILD_STATE, HandleGuildFinish);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, HandleCreateRoomEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_TEAM_QUEUE, HandleTeamQueueEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_TEAMQUEUE, HandleQuitTeamQueueEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_CHOOSE_POS_SYNC, HandleBuildingPos);
         }
 
         mGrid.onSetCell -= HandleSetCell;
@@ -576,7 +576,7 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
             mLeftTop.SetActive(false);
         }
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.SetESPoinerMode, true);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_MOVEALL_ON_OFF, true);
     }
 
     /// <summary>
@@ -584,7 +584,7 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
     /// </summary>
     public void OnBtnSave()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.SaveBuildingPos);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SAVE);
     }
 
     /// <summary>
@@ -606,7 +606,7 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
         }
         else
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.EnterPreviewMode);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CANCEL);
         }
     }
 
@@ -618,7 +618,7 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
         }
         else if (TileMapEditorManager.m_state == eTileMapEitorState.eETMES_Preview)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.EnterPreviewMode);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CANCEL);
         }
     }
 
@@ -630,7 +630,7 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
         UIMessageBoxSgl.PopHidden();
         if (type == enClickType.enType_YES)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.EnterPreviewMode);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CANCEL);
         }
     }
 
@@ -665,7 +665,7 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
             mLeftTop.SetActive(true);
         }
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.SetESPoinerMode, false);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_MOVEALL_ON_OFF, false);
     }
 
     /// <summary>
@@ -673,7 +673,7 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
     /// </summary>
     public void OnBtnMoveAllLeftTop()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.MoveAllBuilding, eBlockMoveDir.eBMD_Right);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_MOVEALL, eBlockMoveDir.eBMD_Right);
     }
 
     /// <summary>
@@ -681,7 +681,7 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
     /// </summary>
     public void OnBtnMoveAllRightTop()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.MoveAllBuilding, eBlockMoveDir.eBMD_Up);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_MOVEALL, eBlockMoveDir.eBMD_Up);
     }
 
     /// <summary>
@@ -689,7 +689,7 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
     /// </summary>
     public void OnBtnMoveAllLeftBottom()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.MoveAllBuilding, eBlockMoveDir.eBMD_Down);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_MOVEALL, eBlockMoveDir.eBMD_Down);
     }
 
     /// <summary>
@@ -697,7 +697,7 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
     /// </summary>
     public void OnBtnMoveAllRightBottom()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.MoveAllBuilding, eBlockMoveDir.eBMD_Left);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_MOVEALL, eBlockMoveDir.eBMD_Left);
     }
 
     /// <summary>
@@ -706,7 +706,7 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
     public void OnBtnDelete()
     {
         LMMonoSignleton<TileMapEditorManager>.GetInstance().DeleteCurBlock(true);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.SelectSelfBlock, new EventArgs_BuildingParam());
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, new EventArgs_BuildingParam());
     }
 
     /// <summary>
@@ -746,7 +746,7 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
         UIMessageBoxSgl.PopHidden();
         if (type == enClickType.enType_YES)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GSProto.CMD.CMD_ONEKEYUPGRADE_CANCEL_CS);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SEND_UPGRADE_CANCEL);
         }
     }
 
@@ -755,7 +755,7 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
     /// </summary>
     public void OnBtnSpeedUp()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GSProto.CMD.CMD_ONEKEYUPGRADE_QUICKOVER_CS);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SEND_UPGRADE_IMMEDIATE);
     }
 
     /// <summary>
@@ -1102,13 +1102,13 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
             bool ischange = LMMonoSignleton<TileMapEditorManager>.GetInstance().IsMapdataChanged();
             if (ischange)
             {
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.SaveBuildingPos);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SAVE);
             }
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.SetButtomShowType, 1);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CHANGE_MODEL, 1);
         }
         else if (TileMapEditorManager.m_state == eTileMapEitorState.eETMES_Preview)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.SetButtomShowType, 0);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_CHANGE_MODEL, 0);
         }
         // The flag keeps the upgrade info hidden during the switch, until ShowMenu clears it.
         isChangeModel = true;
@@ -1805,15 +1805,15 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
             {
                 DoBattleGuideStep(5);
             }
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.UpgradingContinue);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SEND_UPGRADE_BEGIN);
         }
         else if (go.name == "false")
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.UpgradingNoEnough);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BUILDING_COST_NOT_ENOUGH);
         }
         else
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enEvent.UpgradingMaxLv);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BUILDING_PANEL_CLOSE);
         }
     }
 

@@ -37,7 +37,7 @@ public class WildFightTeamApplyScript : MonoBehaviour
         // Handlers are added on every Open call. A second Open without a destroy in between adds
         // the cell handler twice.
         mGrid.onSetCell += HandleSetCell;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enFuncEvent.enFuncEvent_RefreshFightTeamApplyList, HandleRefreshFightTeamApplyListEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYLIST, HandleRefreshFightTeamApplyListEvent);
         // The reply comes back as the refresh event, which copies the system's apply list and
         // redraws the grid.
         fightTeamSys.SendApplyListRequest(playInfoData.mFightTeamUUID);
@@ -108,7 +108,7 @@ public class WildFightTeamApplyScript : MonoBehaviour
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enFuncEvent.enFuncEvent_RefreshFightTeamApplyList, HandleRefreshFightTeamApplyListEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYLIST, HandleRefreshFightTeamApplyListEvent);
         }
 
         mTeamApplyList.Clear();

@@ -66,9 +66,9 @@ public class WildFightTeamInfoScript : MonoBehaviour
 	int mChestCountDown;
 	void Start()
 	{
-		LMMonoSignleton<GlobalEventManager>.GetInstance ().SubscribeEvent (EventCallBack.EVENT_REFRESH_FIGHTTEAM_INFO, HandleRefreshFightTeamInfoEvent);
-		LMMonoSignleton<GlobalEventManager>.GetInstance ().SubscribeEvent (EventCallBack.EVENT_REFRESH_FIGHTTEAM_MEMBERLIST, HandleRefreshFightTeamMemberListEvent);
-		LMMonoSignleton<GlobalEventManager>.GetInstance ().SubscribeEvent (EventCallBack.EVENT_FIGHTTEAM_APPLY_RED, HandleFightTeamApplyRedEvent);
+		LMMonoSignleton<GlobalEventManager>.GetInstance ().SubscribeEvent ((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_DETAIL, HandleRefreshFightTeamInfoEvent);
+		LMMonoSignleton<GlobalEventManager>.GetInstance ().SubscribeEvent ((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_MEMBERLIST, HandleRefreshFightTeamMemberListEvent);
+		LMMonoSignleton<GlobalEventManager>.GetInstance ().SubscribeEvent ((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYREDPOINT, HandleFightTeamApplyRedEvent);
 		mGrid.onSetCell += HandleSetCell;
 		mGrid.onCellClick += HandleCellClick;
 	}
@@ -904,9 +904,9 @@ public class WildFightTeamInfoScript : MonoBehaviour
 		if(LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null 
 		   && LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() is GlobalEventManager)
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent (EventCallBack.EVENT_REFRESH_FIGHTTEAM_INFO, HandleRefreshFightTeamInfoEvent);
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent (EventCallBack.EVENT_REFRESH_FIGHTTEAM_MEMBERLIST, HandleRefreshFightTeamMemberListEvent);
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent (EventCallBack.EVENT_FIGHTTEAM_APPLY_RED, HandleFightTeamApplyRedEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent ((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_DETAIL, HandleRefreshFightTeamInfoEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent ((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_MEMBERLIST, HandleRefreshFightTeamMemberListEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent ((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYREDPOINT, HandleFightTeamApplyRedEvent);
 		}
 		mScrollView = null;
 		mGrid.onSetCell = null;

@@ -26,8 +26,8 @@ public class WildFightTeamSearchScript : MonoBehaviour
 
     void Start()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventEnum.EventEnum_FightTeamListInfo, HandleRefreshFightTeamEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventEnum.EventEnum_FightTeamSearch, HandleSearchFightTeamEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAMLIST, HandleRefreshFightTeamEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_SEARCH_FIGHTTEAM, HandleSearchFightTeamEvent);
         mGrid.onSetCell += HandleSetCell;
         mGrid.onSetCellFinish += HandleSetCellFinish;
         mGrid.onCellClick += HandleCellClick;
@@ -201,8 +201,8 @@ public class WildFightTeamSearchScript : MonoBehaviour
         // This avoids creating the event manager during teardown just to unsubscribe.
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventEnum.EventEnum_FightTeamListInfo, HandleRefreshFightTeamEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventEnum.EventEnum_FightTeamSearch, HandleSearchFightTeamEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAMLIST, HandleRefreshFightTeamEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_SEARCH_FIGHTTEAM, HandleSearchFightTeamEvent);
         }
         mGrid.onSetCell = null;
         mGrid.onSetCellFinish = null;

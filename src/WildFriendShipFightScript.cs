@@ -92,13 +92,13 @@ public class WildFriendShipFightScript : MonoBehaviour
         }
 
         //语言切换消息
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enGameEvent.EVENT_LANGUAGE_CHANGE, OnLanguageConfigChange);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, OnLanguageConfigChange);
 		// Unsubscribing first keeps a handler from being registered twice if Start runs on a fresh
 		// instance while an old subscription is still live.
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGameEvent.EVENT_LANGUAGE_CHANGE, OnLanguageConfigChange);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, OnLanguageConfigChange);
         //模式界面模式消息接受
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)enGameEvent.EVENT_LOAD_MODE_INFO, HandleInitModelEvent);
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGameEvent.EVENT_LOAD_MODE_INFO, HandleInitModelEvent);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_QUERY_OPEN_FUNCS, HandleInitModelEvent);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_QUERY_OPEN_FUNCS, HandleInitModelEvent);
 
         RefreshGameModes();
     }
@@ -341,8 +341,8 @@ public class WildFriendShipFightScript : MonoBehaviour
         GlobalEventManager gem = LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate();
         if (gem != null)
         {
-			gem.UnSubscribeEvent((int)enGameEvent.EVENT_LANGUAGE_CHANGE, OnLanguageConfigChange);
-			gem.UnSubscribeEvent((int)enGameEvent.EVENT_LOAD_MODE_INFO, HandleInitModelEvent);
+			gem.UnSubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, OnLanguageConfigChange);
+			gem.UnSubscribeEvent((int)GlobalEventDef.EVENT_QUERY_OPEN_FUNCS, HandleInitModelEvent);
         }
 
         for (int i = 0; i < mLabelModels.Length; ++i)

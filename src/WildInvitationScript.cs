@@ -34,11 +34,11 @@ public class WildInvitationScript : MonoBehaviour
     //-------------------------------------------------------------------------
     public void Open()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(EventID.SC_PlayInfoRefresh, HandlePlayerInfoRefresh);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(EventID.EventID_REFRESH_ACHIEVEMENT, HandlePlayerRefreshAchievementEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(EventID.EventID_REFRESH_ACHIEVEMENT_RED, HandleAchievementRedEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(EventID.EventID_Input_InvitationCode_Reward, HandleInputInvitationCodeRewaedEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(EventID.EventID_ACHIEVEMENT_RECEIVE, HandleAchievementReceiveEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandlePlayerInfoRefresh);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT, HandlePlayerRefreshAchievementEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_INPUT_INVITATIONCODE_REWAED, HandleInputInvitationCodeRewaedEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENT_RECEIVE, HandleAchievementReceiveEvent);
 
         // Open adds this handler on every call and only OnDestroy removes it, so opening the
         // screen again without destroying it adds the handler a second time.
@@ -418,11 +418,11 @@ public class WildInvitationScript : MonoBehaviour
         // unsubscribe from it.
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(EventID.SC_PlayInfoRefresh, HandlePlayerInfoRefresh);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(EventID.EventID_REFRESH_ACHIEVEMENT_RED, HandleAchievementRedEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(EventID.EventID_ACHIEVEMENT_RECEIVE, HandleAchievementReceiveEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(EventID.EventID_REFRESH_ACHIEVEMENT, HandlePlayerRefreshAchievementEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(EventID.EventID_Input_InvitationCode_Reward, HandleInputInvitationCodeRewaedEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandlePlayerInfoRefresh);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENT_RECEIVE, HandleAchievementReceiveEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT, HandlePlayerRefreshAchievementEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_INPUT_INVITATIONCODE_REWAED, HandleInputInvitationCodeRewaedEvent);
         }
     }
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using FenbeNex;
 using minelor;
 using GSProto;
-using GameEvent;
 using System.Collections.Generic;
 
 /// <summary>
@@ -26,9 +25,9 @@ public class WildLevelLineScript : MonoBehaviour {
 
 	void Start()
 	{
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GameEventList.PlayerRefreshAchievement,HandlePlayerRefreshAchievementEvent);
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GameEventList.AchievementRedInfo,HandleAchievementRedEvent);
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GameEventList.AchievementReceiveEvent,HandleAchievementReceiveEvent);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT,HandlePlayerRefreshAchievementEvent);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED,HandleAchievementRedEvent);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENT_RECEIVE,HandleAchievementReceiveEvent);
 		// Grid callbacks are added in Start and removed in OnDestroy; each must have a matching
 		// removal so handlers are not added twice.
 		mGrid.onSetCell += HandleSetCell;
@@ -324,9 +323,9 @@ public class WildLevelLineScript : MonoBehaviour {
 		mAchievementList = null;
 		if(LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GameEventList.PlayerRefreshAchievement,HandlePlayerRefreshAchievementEvent);
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GameEventList.AchievementRedInfo,HandleAchievementRedEvent);
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GameEventList.AchievementReceiveEvent,HandleAchievementReceiveEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT,HandlePlayerRefreshAchievementEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED,HandleAchievementRedEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENT_RECEIVE,HandleAchievementReceiveEvent);
 		}
 	}
 }

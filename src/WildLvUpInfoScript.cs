@@ -106,7 +106,7 @@ public class WildLvUpInfoScript : MonoBehaviour
     {
         if (isUpgrade)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enFuncEvent.enFuncEvent_LvUpTank, null);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_HERO_PROPERTY_UP, null);
             isUpgrade = false;
         }
     }

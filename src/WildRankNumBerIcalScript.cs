@@ -68,14 +68,14 @@ public class WildRankNumBerIcalScript : MonoBehaviour
 		mModelEventID = iModelEventID;
 		mRankType = rankType;
 		//	注册事件
-		GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEventType.enShowPlayerRanking, HandleRankRefreshEvent);
-		GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)enEventType.enShowPlayerRanking, HandleRankRefreshEvent);
+		GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_RANKUPDATE, HandleRankRefreshEvent);
+		GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_RANKUPDATE, HandleRankRefreshEvent);
 		
-		GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEventType.SHOWRANKNUMBERREWARD, HandleRankRewardEvent);
-		GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)enEventType.SHOWRANKNUMBERREWARD, HandleRankRewardEvent);
+		GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_RANKNUMBERICAL_REWARD, HandleRankRewardEvent);
+		GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_RANKNUMBERICAL_REWARD, HandleRankRewardEvent);
 		
-		GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEventType.RECEIVERANKNUMBERREWARD, HandleReceiveRankRewardEvent);
-		GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)enEventType.RECEIVERANKNUMBERREWARD, HandleReceiveRankRewardEvent);
+		GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_RECEIVE_RANKNUMBERICAL_REWARD, HandleReceiveRankRewardEvent);
+		GlobalEventManager.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_RECEIVE_RANKNUMBERICAL_REWARD, HandleReceiveRankRewardEvent);
 		
 		if(mGrid != null)
 		{
@@ -369,9 +369,9 @@ public class WildRankNumBerIcalScript : MonoBehaviour
 	{
 		if(GlobalEventManager.GetInstanceWithoutCreate() != null)
 		{
-			GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEventType.enShowPlayerRanking, HandleRankRefreshEvent);
-			GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEventType.SHOWRANKNUMBERREWARD, HandleRankRewardEvent);
-			GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enEventType.RECEIVERANKNUMBERREWARD, HandleReceiveRankRewardEvent);
+			GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_RANKUPDATE, HandleRankRefreshEvent);
+			GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_RANKNUMBERICAL_REWARD, HandleRankRewardEvent);
+			GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_RECEIVE_RANKNUMBERICAL_REWARD, HandleReceiveRankRewardEvent);
 		}
 		
 		mLabelTitle = null;

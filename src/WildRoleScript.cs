@@ -38,10 +38,10 @@ public class WildRoleScript : MonoBehaviour
 
 	void Start()
 	{
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEvent.RefreshCharacterproperty, HandlePropLvRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEvent.ENTER_CARD_PANEL, HandleAddTankEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEvent.BUY_SHOPITEM_FINISH, HandleBuyShopFinishEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)enGlobalEvent.TANK_CARD_NEW, HandleCardNewIconEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_HERO_PROPERTY_UP, HandlePropLvRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_ADD_MYTANK, HandleAddTankEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyShopFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_CARD_NEWS_ICON, HandleCardNewIconEvent);
 	}
 
 	private void HandleCardNewIconEvent(int iEventID, object args)
@@ -484,10 +484,10 @@ public class WildRoleScript : MonoBehaviour
 	{
 		if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.RefreshCharacterproperty, HandlePropLvRefreshEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.ENTER_CARD_PANEL, HandleAddTankEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.BUY_SHOPITEM_FINISH, HandleBuyShopFinishEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.TANK_CARD_NEW, HandleCardNewIconEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_HERO_PROPERTY_UP, HandlePropLvRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_ADD_MYTANK, HandleAddTankEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyShopFinishEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_CARD_NEWS_ICON, HandleCardNewIconEvent);
         }
 
 		mGrid.onSetCell = null;

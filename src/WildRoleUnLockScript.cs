@@ -156,7 +156,7 @@ public class WildRoleUnLockScript : MonoBehaviour
     /// </summary>
     public void OnCloseClick()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.Wild_UnLockTank_Close, null);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_HEROCHIP_UI_CLOSE, null);
         WildRoleUnLockSgl.Hidden();
     }
 

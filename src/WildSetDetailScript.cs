@@ -54,8 +54,8 @@ public class WildSetDetailScript : MonoBehaviour
     {
         // Unsubscribing before subscribing keeps repeated Open calls from registering the handler
         // twice.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(EventID.EventID_MAIL_NOTICE, HandleMailNoticeEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(EventID.EventID_MAIL_NOTICE, HandleMailNoticeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, HandleMailNoticeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, HandleMailNoticeEvent);
         Actor player = LMMonoSignleton<GameManager>.GetInstance().GetActor();
         if (player != null)
         {
@@ -175,7 +175,7 @@ public class WildSetDetailScript : MonoBehaviour
         // Uses GetInstanceWithoutCreate so teardown does not create the event manager again.
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(EventID.EventID_MAIL_NOTICE, HandleMailNoticeEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, HandleMailNoticeEvent);
         }
         for (int i = 0; i < mSpriteTabBgs.Length; i++)
         {

@@ -40,27 +40,27 @@ public class WildShopScript : MonoBehaviour
         mIsGetMore = isGetMore;
 
         //订阅IAP初始化事件
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.GlobalEvent_IAP_Init, HandleIapInitEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEvent.GlobalEvent_IAP_Init, HandleIapInitEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_IAP_INIT, HandleIapInitEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_IAP_INIT, HandleIapInitEvent);
         //订阅购买商品完成事件
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.GlobalEvent_Buy_ShopItem_Finish, HandleBuyShopItemFinishEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEvent.GlobalEvent_Buy_ShopItem_Finish, HandleBuyShopItemFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyShopItemFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyShopItemFinishEvent);
         //订阅每日商店开启时间全局事件
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.GlobalEvent_ShopEveryDayRefresh, HandleShopEveryDayRefresh);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEvent.GlobalEvent_ShopEveryDayRefresh, HandleShopEveryDayRefresh);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_EVERYDAY_REFRESH, HandleShopEveryDayRefresh);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_EVERYDAY_REFRESH, HandleShopEveryDayRefresh);
         //订阅支付完成全局事件
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.GlobalEvent_Buy_Product_Finish, HandleBuyProductFinishEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEvent.GlobalEvent_Buy_Product_Finish, HandleBuyProductFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_BUY_PRODUCT_FINISH, HandleBuyProductFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_BUY_PRODUCT_FINISH, HandleBuyProductFinishEvent);
         //订阅商店道具买完后，刷新，防止再次点击购买
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.GlobalEvent_RefreshShopPostionEvent, HandleRefreshShopPostionEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEvent.GlobalEvent_RefreshShopPostionEvent, HandleRefreshShopPostionEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAINTAP_SHOPTOBOTTOM, HandleRefreshShopPostionEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAINTAP_SHOPTOBOTTOM, HandleRefreshShopPostionEvent);
         //订阅刷新首充礼包显示
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.GlobalEvent_RefreshEvent, HandleRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEvent.GlobalEvent_RefreshEvent, HandleRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_REFRESH, HandleRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_REFRESH, HandleRefreshEvent);
 
         //监听资产刷新事件
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.GlobalEvent_CurrencyRefresh, HandleCurrencyRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(GlobalEvent.GlobalEvent_CurrencyRefresh, HandleCurrencyRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, HandleCurrencyRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, HandleCurrencyRefreshEvent);
 
         //初始化每个productID
         var sItems = LMMonoSignleton<ShopFactory>.GetInstance().GetAllStoreItemList();
@@ -523,18 +523,18 @@ public class WildShopScript : MonoBehaviour
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(GlobalEvent.GlobalEvent_CurrencyRefresh, HandleCurrencyRefreshEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.GlobalEvent_IAP_Init, HandleIapInitEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, HandleCurrencyRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_IAP_INIT, HandleIapInitEvent);
             //取消订阅购买商品完成事件
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.GlobalEvent_Buy_ShopItem_Finish, HandleBuyShopItemFinishEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyShopItemFinishEvent);
             //取消订阅每日商店开启时间全局事件
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.GlobalEvent_ShopEveryDayRefresh, HandleShopEveryDayRefresh);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_EVERYDAY_REFRESH, HandleShopEveryDayRefresh);
             //取消订阅支付完成全局事件
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.GlobalEvent_Buy_Product_Finish, HandleBuyProductFinishEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_BUY_PRODUCT_FINISH, HandleBuyProductFinishEvent);
             //取消订阅商店道具买完后的刷新事件
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.GlobalEvent_RefreshShopPostionEvent, HandleRefreshShopPostionEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAINTAP_SHOPTOBOTTOM, HandleRefreshShopPostionEvent);
             //取消订阅刷新首充礼包显示
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(GlobalEvent.GlobalEvent_RefreshEvent, HandleRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_REFRESH, HandleRefreshEvent);
         }
 
         for (int i = 0; i < mTopUpItems.Length; ++i)

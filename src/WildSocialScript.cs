@@ -16,10 +16,10 @@ public class WildSocialScript : MonoBehaviour
     /// </summary>
     void Start()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((GameEventID)EventID_FightTeaQUEUEUUID.EventID, HandleFihgtTeamQueueUUIDEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((GameEventID)EventID_CreateFightTeamFinish.EventID, HandleCreateFihtTeamFinishEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((GameEventID)EventID_QuitFightTeamFinish.EventID, HandleQuitFihtTeamFinishEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((GameEventID)EventID_FightTeamInfoChangeOpen.EventID, HandleFightTeamInfoChangeOpenEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_UUID_QUEUE, HandleFihgtTeamQueueUUIDEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_CREATE_FIGHTTEAM, HandleCreateFihtTeamFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_QUIT_FIGHTTEAM, HandleQuitFihtTeamFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_FIGHTTEAMINFO_CHANGEWINDOW_OPEN, HandleFightTeamInfoChangeOpenEvent);
 
         //发送请求获取战队信息
         Actor _actor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
@@ -262,10 +262,10 @@ public class WildSocialScript : MonoBehaviour
         // already gone.
         if(LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((GameEventID)EventID_FightTeaQUEUEUUID.EventID, HandleFihgtTeamQueueUUIDEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((GameEventID)EventID_CreateFightTeamFinish.EventID, HandleCreateFihtTeamFinishEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((GameEventID)EventID_QuitFightTeamFinish.EventID, HandleQuitFihtTeamFinishEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((GameEventID)EventID_FightTeamInfoChangeOpen.EventID, HandleFightTeamInfoChangeOpenEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_UUID_QUEUE, HandleFihgtTeamQueueUUIDEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_CREATE_FIGHTTEAM, HandleCreateFihtTeamFinishEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_QUIT_FIGHTTEAM, HandleQuitFihtTeamFinishEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_FIGHTTEAMINFO_CHANGEWINDOW_OPEN, HandleFightTeamInfoChangeOpenEvent);
         }
         // References are cleared so that this destroyed component holds no scene objects.
         mMyClanLabel = null;

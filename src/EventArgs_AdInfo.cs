@@ -1,0 +1,5 @@
+public struct EventArgs_AdInfo
+{
+    public int mAdIndex;
+    public int mReadyCount;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_AddTankEvent
+{
+    public int mTankID;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_AdditionalEnergy
+{
+    public int iEnergy;
+}

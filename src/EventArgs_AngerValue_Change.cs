@@ -1,0 +1,4 @@
+public class EventArgs_AngerValue_Change
+{
+    public float mAngryValue;
+}

@@ -1,0 +1,6 @@
+public class EventArgs_Base_Attack
+{
+    public bool bIsFriend;
+    public int iCurrentHp;
+    public int iMaxHp;
+}

@@ -1,0 +1,7 @@
+public class EventArgs_BattleLevelChangeEvent
+{
+    public int iHandleID;
+    public int iNewLevel;
+    public int iOldLevel;
+    public int iTankID;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_Blur_Up
+{
+    public bool mBlur;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_BulletReinstateEvent
+{
+    public bool bIsAdd;
+}

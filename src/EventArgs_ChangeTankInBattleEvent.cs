@@ -1,0 +1,4 @@
+public class EventArgs_ChangeTankInBattleEvent
+{
+    public int mTankID;
+}

@@ -1,0 +1,5 @@
+public class EventArgs_ChatAdd
+{
+    public ChatItemData data;
+    public enChatTab enChatChannelType;
+}

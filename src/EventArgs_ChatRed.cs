@@ -1,0 +1,4 @@
+public class EventArgs_ChatRed
+{
+    public bool bIsAddRedNum;
+}

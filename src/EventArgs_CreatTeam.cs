@@ -1,0 +1,5 @@
+public class EventArgs_CreatTeam
+{
+    public bool bIsCreatTeam;
+    public GSProto.TeamInfo teamInfo;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_DayTaskRedPoint
+{
+    public bool b;
+}

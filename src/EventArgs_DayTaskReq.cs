@@ -1,0 +1,4 @@
+public class EventArgs_DayTaskReq
+{
+    public int iTaskID;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_ErrorCode
+{
+    public GSProto.ErrorCode code;
+}

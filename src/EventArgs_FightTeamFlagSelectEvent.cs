@@ -1,0 +1,4 @@
+public class EventArgs_FightTeamFlagSelectEvent
+{
+    public int iFlagID;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_FightTeamGroupAnswer
+{
+    public GSProto.CMD_TEAM_GROUP_INVITE_ANSWER_SC data;
+}

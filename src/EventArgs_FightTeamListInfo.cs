@@ -1,0 +1,4 @@
+public class EventArgs_FightTeamListInfo
+{
+    public GSProto.CMD_GET_TEAMLIST_SC data;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_FightTeamQUEUEUUID
+{
+    public GSProto.CMD_TEAM_QUEUE_UUID_SC data;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_FightTeamSearch
+{
+    public System.Collections.Generic.List<GSProto.TeamListInfo> data;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_FireClick
+{
+    public UnityEngine.Vector3 mNor;
+}

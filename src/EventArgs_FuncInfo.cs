@@ -1,0 +1,5 @@
+public class EventArgs_FuncInfo
+{
+    public int mRoomID;
+    public string mRoomPW;
+}

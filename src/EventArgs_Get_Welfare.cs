@@ -1,0 +1,4 @@
+public class EventArgs_Get_Welfare
+{
+    public GSProto.ClientActivityInfo mActivityInfo;
+}

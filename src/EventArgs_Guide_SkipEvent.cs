@@ -1,0 +1,4 @@
+public class EventArgs_Guide_SkipEvent
+{
+    public bool bIsSkip;
+}

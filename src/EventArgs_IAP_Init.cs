@@ -1,0 +1,4 @@
+public class EventArgs_IAP_Init
+{
+    public bool mSuccess;
+}

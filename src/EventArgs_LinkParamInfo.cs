@@ -1,0 +1,5 @@
+public class EventArgs_LinkParamInfo
+{
+    public string mRoomID;
+    public string mRoomPW;
+}

@@ -1,0 +1,6 @@
+public class EventArgs_LoadBase
+{
+    public int base_id;
+    public int base_lv;
+    public eMapMode mode;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_Mail_RedNotice
+{
+    public bool b;
+}

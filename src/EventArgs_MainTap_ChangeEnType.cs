@@ -1,0 +1,5 @@
+public class EventArgs_MainTap_ChangeEnType
+{
+    public enMessageGetMoreType enShopType;
+    public enType_HomeTap enType;
+}

@@ -1,0 +1,5 @@
+public class EventArgs_MapEditEnd
+{
+    public int blockId;
+    public UnityEngine.GameObject blockObj;
+}

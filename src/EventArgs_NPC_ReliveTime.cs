@@ -1,0 +1,6 @@
+public class EventArgs_NPC_ReliveTime
+{
+    public int iEntityHandle;
+    public int iFortressID;
+    public int iReliveTime;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_NetworkInfo
+{
+    public bool bConnected;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_PlayerHeadSelect
+{
+    public int iHeadIconID;
+}

@@ -1,0 +1,5 @@
+public class EventArgs_RuneRedPointDetail
+{
+    public bool b;
+    public int funcId;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_SDK_Msg
+{
+    public SDKMessage mSDKMessage;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_SelectTankChange
+{
+    public int TankId;
+}

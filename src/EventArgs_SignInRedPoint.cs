@@ -1,0 +1,4 @@
+public class EventArgs_SignInRedPoint
+{
+    public bool b;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_Social
+{
+    public GSProto.CMD_QUERY_FOLLOW_SC mQueryFollowRes;
+}

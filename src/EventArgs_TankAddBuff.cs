@@ -1,0 +1,5 @@
+public class EventArgs_TankAddBuff
+{
+    public int iBuffID;
+    public UnityEngine.Vector3 mPos;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_TankUpgradeInfo
+{
+    public TankItemInfo mTankItemInfo;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_U9SDK_MyInfoEvent
+{
+    public string str;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_UpgradingBuildingPosSync
+{
+    public UnityEngine.Vector3 pos;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_UserPingInfo
+{
+    public int mPingTime;
+}

@@ -1,0 +1,4 @@
+public class EventArgs_ZoneChange
+{
+    public int mZoneID;
+}

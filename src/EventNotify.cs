@@ -1,0 +1,1 @@
+public delegate void EventNotify(int iEventID, object args);
