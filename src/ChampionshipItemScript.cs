@@ -202,7 +202,7 @@ public class ChampionshipItemScript : MonoBehaviour
 	{
 		// 查看比赛详情信息
 		GSProto.CSMessage csMessage = new GSProto.CSMessage();
-		csMessage.iCmd = (int)GSProto.enCSCmdType.enCSCmdType_ChampionshipQueryDetail;
+		csMessage.iCmd = (int)GSProto.GAMECMD.CMD_CHAMPIONSHIP_QUERY_DETAIL;
 		csMessage.csChampionshipQueryDetail = new GSProto.CMD_CHAMPIONSHIP_QUERY_DETAIL_CS();
 		csMessage.csChampionshipQueryDetail.iCurPage = 0;
 		csMessage.csChampionshipQueryDetail.strMatchId = mData.strMatchId;
@@ -221,7 +221,7 @@ public class ChampionshipItemScript : MonoBehaviour
 			if (!mData.bHaveKey || (mData.bHaveKey && mData.strCreater.Equals(PlayerPrefs.GetString("UserUUID", string.Empty))))
 			{
 				// 没有密码 或 有密码 且创建者
-				csMessage.iCmd = (int)GSProto.enCSCmdType.enCSCmdType_TEAM_JoinMatch;
+				csMessage.iCmd = (int)GSProto.GAMECMD.CMD_TEAM_JOIN_MATCH;
 				csMessage.csTeamJoinMatch = new GSProto.CMD_TEAM_JOIN_MATCH_CS();
 				csMessage.csTeamJoinMatch.strMatchId = mData.strMatchId;
 				// For a match without a password this sends whatever text the hidden label still
@@ -236,7 +236,7 @@ public class ChampionshipItemScript : MonoBehaviour
 			}
 			break;
 		case GSProto.enChampionshipState.enState_InFight:
-			csMessage.iCmd = (int)GSProto.enCSCmdType.enCSCmdType_ChampionshipClickAttend;
+			csMessage.iCmd = (int)GSProto.GAMECMD.CMD_CHAMPIONSHIP_CLICK_ATTEND;
 			csMessage.csChampionshipClickAttend = new GSProto.CMD_CHAMPIONSHIP_CLICK_ATTEND_CS();
 
 			PBNetworkWrapper.SendData(csMessage);
@@ -253,7 +253,7 @@ public class ChampionshipItemScript : MonoBehaviour
 	void PasswordCallback(string p)
 	{
 		GSProto.CSMessage csMessage = new GSProto.CSMessage();
-		csMessage.iCmd = (int)GSProto.enCSCmdType.enCSCmdType_TEAM_JoinMatch;
+		csMessage.iCmd = (int)GSProto.GAMECMD.CMD_TEAM_JOIN_MATCH;
 		csMessage.csTeamJoinMatch = new GSProto.CMD_TEAM_JOIN_MATCH_CS();
 		csMessage.csTeamJoinMatch.strMatchId = mData.strMatchId;
 		csMessage.csTeamJoinMatch.strKey = p;

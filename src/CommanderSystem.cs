@@ -51,7 +51,7 @@ public class CommanderSystem : EntitySubSystem
     public void SendUseCommanderTankReq(int iTankID, Vector3 vPos, int index)
     {
         CSMessage msg = new CSMessage();
-        msg.iCmd = (int)SidDef.SID_USE_COMMANDER_TANK;
+        msg.iCmd = (int)GAMECMD.CMD_USE_COMMANDER_TANK;
         msg.csUseCommanderTank = new CMD_USE_COMMANDER_TANK_CS();
         msg.csUseCommanderTank.tankCommander = new TankInfoCommander();
         msg.csUseCommanderTank.tankCommander.iTankID = iTankID;
@@ -70,7 +70,7 @@ public class CommanderSystem : EntitySubSystem
     public void SendSaveTankReq(List<TankInfoCommander> lstTankListCommander)
     {
         CSMessage msg = new CSMessage();
-        msg.iCmd = (int)SidDef.SID_SAVE_COMMANDER_TANK;
+        msg.iCmd = (int)GAMECMD.CMD_SAVE_COMMANDER_TANK;
         msg.csSaveCommanderTank = new CMD_SAVE_COMMANDER_TANK_CS();
         msg.csSaveCommanderTank.lstTankListCommander.AddRange(lstTankListCommander);
         PBNetworkWrapper.SendData(msg, false);
@@ -78,7 +78,7 @@ public class CommanderSystem : EntitySubSystem
 
     void OnCommanderSysRecvPackage(SCMessage msg)
     {
-        if (msg.iCmd == (int)SidDef.SID_USE_COMMANDER_TANK)
+        if (msg.iCmd == (int)GAMECMD.CMD_USE_COMMANDER_TANK)
         {
             if (msg.scUseCommanderTank.iResult == 0)
             {
@@ -105,7 +105,7 @@ public class CommanderSystem : EntitySubSystem
 
         // Checked separately from the deploy reply; a message matches at most one of the two
         // commands.
-        if (msg.iCmd == (int) SidDef.SID_COMMANDER_DOUBLE_ENERGY)
+        if (msg.iCmd == (int)GAMECMD.CMD_NOTIFY_COMMANDER_DOUBLE_ENERGY)
         {
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_COMMANDER_DOUBLE_ENERGY, msg.scNotifyCommanderDoubleEnergy.iResumeTimeForEnergy);
         }

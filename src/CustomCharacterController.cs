@@ -2478,7 +2478,7 @@ public class CustomCharacterController : MonoBehaviour
 		mBinaryWriter.BaseStream.Position = 0;
 		uint mask = DATA_MASK;
 		mBinaryWriter.Write(mask);
-		int cmdID = (int)enCMDID.CMD_MOVE;
+		int cmdID = (int)GAMECMD.CMD_MOVE;
 		mBinaryWriter.Write(cmdID);
 		// szMoveList is indexed by queue position. Both queues are capped at MOVE_MAXCOUNT (1000)
 		// items.

@@ -100,7 +100,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendCreateFightTeamRequest(string strTeamName, int iTeamFlagID, string strTeamNotice, GSProto.em_team_type applyType, int iNeedCup)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_CREATE_TEAM;
+        outMsg.iCmd = (int)GAMECMD.CMD_CREATE_TEAM;
         outMsg.csCreateTeam = new CMD_CREATE_TEAM_CS();
         // Converting to UTF-8 bytes and back gives an equal string, except that unpaired UTF-16
         // surrogates become replacement characters. The search request does the same with its
@@ -120,7 +120,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendChangeFightTeamRequest(string strTeamName, int iTeamFlagID, string strTeamNotice, string strTeamUUID, GSProto.em_team_type applyType, int iNeedCup)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_CHANGE_INFO;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_CHANGE_INFO;
         outMsg.csChangeFightTeamInfo = new CMD_TEAM_CHANGE_INFO_CS();
         outMsg.csChangeFightTeamInfo.iFlag = iTeamFlagID;
         outMsg.csChangeFightTeamInfo.strDeclaration = strTeamNotice;
@@ -142,7 +142,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendDealWithApplyRequest(string strTeamUUID, string strPlayerUUID, bool isAccept)
     {
         CSMessage msg = new CSMessage();
-        msg.iCmd = (int)ProtoCmd.CMD_TEAM_APPLY_PROCESS;
+        msg.iCmd = (int)GAMECMD.CMD_TEAM_APPLY_PROCESS;
         msg.csApplyProcess = new CMD_TEAM_APPLY_PROCESS_CS();
         msg.csApplyProcess.strTeamUUID = strTeamUUID;
         msg.csApplyProcess.strPlayerUUID = strPlayerUUID;
@@ -168,7 +168,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendQueryFightTeamInfoRequest(int iPage)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_GETLIST;
+        outMsg.iCmd = (int)GAMECMD.CMD_GET_TEAMLIST;
         outMsg.csGetTeamList = new CMD_GET_TEAMLIST_CS();
         outMsg.csGetTeamList.iPageIndex = iPage;
         PBNetworkWrapper.SendData(outMsg);
@@ -181,7 +181,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendContributionConfirmRequest(int iContributionGold, string strContributionTeamUUID, string strContributionUUID)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_CONTRIBUTION_TEAM;
+        outMsg.iCmd = (int)GAMECMD.CMD_CONTRIBUTION_TEAM;
         outMsg.csContributionTeam = new CMD_CONTRIBUTION_TEAM_CS();
         outMsg.csContributionTeam.iGolds = iContributionGold;
         outMsg.csContributionTeam.strTeamUUID = strContributionTeamUUID;
@@ -196,7 +196,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendChangeFightTeamRightRequest(GSProto.TeamMemberRight enType, string strPlayerUUID, string strTeamUUID)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_CHANGE_RIGHT;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_CHANGE_RIGHT;
         outMsg.csTeamChangeRight = new CMD_TEAM_CHANGE_RIGHT_CS();
         outMsg.csTeamChangeRight.iRight = (int)enType;
         outMsg.csTeamChangeRight.strUUID = strPlayerUUID;
@@ -211,7 +211,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendAppointCommondRequest(bool bIsAppoint, string strPlayerUUID, string strTeamUUID)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_APPOINT_COMMANDER;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_APPOINT_COMMANDER;
         outMsg.csAppointCommander = new CMD_TEAM_APPOINT_COMMANDER_CS();
         outMsg.csAppointCommander.bIsAppoint = bIsAppoint;
         outMsg.csAppointCommander.strTeamUUID = strTeamUUID;
@@ -226,7 +226,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendForceLeaveFightTeamRequest(string strGroupUUID, string strPlayerUUID,string strTeamUUID)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_GROUP_FORCE_LEAVE;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_GROUP_FORCE_LEAVE;
         outMsg.csTeamGroupForceLeave = new CMD_TEAM_GROUP_FORCE_LEAVE_CS();
         outMsg.csTeamGroupForceLeave.strGroupUUID = strGroupUUID;
         outMsg.csTeamGroupForceLeave.strPlayerUUID = strPlayerUUID;
@@ -241,7 +241,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendLeaveFightTeamRequest(string strGroupUUID, string strTeamUUID)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_GROUP_LEAVE;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_GROUP_LEAVE;
         outMsg.csTeamGroupLeave = new CMD_TEAM_GROUP_LEAVE_CS();
         outMsg.csTeamGroupLeave.strGroupUUID = strGroupUUID;
         outMsg.csTeamGroupLeave.strTeamUUID = strTeamUUID;
@@ -255,7 +255,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendFightTeamLoginRequest()
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_LOGIN;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_LOGIN;
         outMsg.csTeamLogin = new CMD_TEAM_LOGIN_CS();
         PBNetworkWrapper.SendData(outMsg);
         if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
@@ -267,7 +267,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendFightTeamSearchRequest(string strName)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_SEARCH;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_SEARCH;
         outMsg.csTeamsearch = new CMD_TEAM_SEARCH_CS();
         outMsg.csTeamsearch.strTeamName = Encoding.UTF8.GetString(Encoding.UTF8.GetBytes(strName));
         PBNetworkWrapper.SendData(outMsg);
@@ -280,7 +280,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendApplyJoinFightTeamRequest(string strTeamUUID)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_REQ_JOIN_TEAM;
+        outMsg.iCmd = (int)GAMECMD.CMD_REQ_JOIN_TEAM;
         outMsg.csReqJoinTeam = new CMD_REQ_JOIN_TEAM_CS();
         outMsg.csReqJoinTeam.strTeamUUID = strTeamUUID;
         PBNetworkWrapper.SendData(outMsg);
@@ -293,7 +293,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendQuitFightTeamRequest(string strTeamUUID)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_QUIT_TEAM;
+        outMsg.iCmd = (int)GAMECMD.CMD_QUIT_TEAM;
         outMsg.csQuitTeam = new CMD_QUIT_TEAM_CS();
         outMsg.csQuitTeam.strTeamUUID = strTeamUUID;
         PBNetworkWrapper.SendData(outMsg);
@@ -306,7 +306,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendMemberListRequest(string strTeamUUID)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_GET_MEMBER_LIST;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_GET_MEMBER_LIST;
         outMsg.csGetMemberList = new CMD_TEAM_GET_MEMBER_LIST_CS();
         outMsg.csGetMemberList.strTeamUUID = strTeamUUID;
         PBNetworkWrapper.SendData(outMsg);
@@ -319,7 +319,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendApplyListRequest(string strTeamUUID)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_GET_APPLY_LIST;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_GET_APPLY_LIST;
         outMsg.csGetTeamApplyList = new CMD_TEAM_GET_APPLY_LIST_CS();
         outMsg.csGetTeamApplyList.strTeamUUID = strTeamUUID;
         PBNetworkWrapper.SendData(outMsg);
@@ -332,7 +332,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendForceQuitFightTeamMemberRequest(string strTeamUUID, string strUUID)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_FORCE_QUIT_FIGHTTEAM;
+        outMsg.iCmd = (int)GAMECMD.CMD_QUIT_FORCE_TEAM;
         outMsg.csQuitForceFightTeam = new CMD_QUIT_FORCE_TEAM_CS();
         outMsg.csQuitForceFightTeam.strTeamUUID = strTeamUUID;
         outMsg.csQuitForceFightTeam.strUUID = strUUID;
@@ -346,7 +346,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendGroupListRequest(string strTeamUUID)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_GET_GROUPLIST;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_GET_GROUPLIST;
         outMsg.csGetTeamGroupList = new CMD_TEAM_GET_GROUPLIST_CS();
         outMsg.csGetTeamGroupList.strTeamUUID = strTeamUUID;
         PBNetworkWrapper.SendData(outMsg);
@@ -363,7 +363,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendInvitationRequest(string strUUID, string strTeamUUID, string strGroupUUID)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_GROUP_INVITE;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_GROUP_INVITE;
         outMsg.csTeamGroupInvite = new CMD_TEAM_GROUP_INVITE_CS();
         outMsg.csTeamGroupInvite.strUUID = strUUID;
         outMsg.csTeamGroupInvite.strTeamUUID = strTeamUUID;
@@ -374,7 +374,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendInvitationBackRequest( string strInviteUUID, string strInviteName, string strTeamUUID,string strGoupUUID)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_GROUP_INVITE_ANSWER;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_GROUP_INVITE_ANSWER;
         outMsg.csTeamGroupInviteAnswer = new CMD_TEAM_GROUP_INVITE_ANSWER_CS();
         outMsg.csTeamGroupInviteAnswer.strInviteUUID = strInviteUUID;
         outMsg.csTeamGroupInviteAnswer.strInviteName = strInviteName;
@@ -390,7 +390,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendCanInvitationListRequest(string strTeamUUID, string strGroupUUID)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_GET_INVITELIST;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_GET_INVITELIST;
         outMsg.csGetGroupInviteList = new CMD_TEAM_GET_INVITELIST_CS();
         outMsg.csGetGroupInviteList.strTeamUUID = strTeamUUID;
         outMsg.csGetGroupInviteList.strGroupUUID = strGroupUUID;
@@ -404,7 +404,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendHonorListRequest()
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_HONOR_QUEUE;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_HONOR_QUEUE;
         outMsg.csTeamHonorQueue = new CMD_TEAM_HONOR_QUEUE_CS();
         PBNetworkWrapper.SendData(outMsg);
 
@@ -421,7 +421,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendFightTeamRoomListRequest()
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_ROOM_LIST;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_FIGHTTEAM_ROOMLIST;
         PBNetworkWrapper.SendData(outMsg);
     }
 
@@ -435,14 +435,14 @@ public class FightTeamSystem : EntitySubSystem
         if (strTeamUUID == string.Empty)
         {
             CSMessage outMsg = new CSMessage();
-            outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_GET_PLAYER_TEAM_INFO;
+            outMsg.iCmd = (int)GAMECMD.CMD_TEAM_GET_PLAYER_TEAM_INFO;
             outMsg.csReqPlayerTeamInfo = new CMD_TEAM_GET_PLAYER_TEAM_INFO_CS();
             PBNetworkWrapper.SendData(outMsg);
         }
         else
         {
             CSMessage outMsg = new CSMessage();
-            outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_GET_TEAMINFO;
+            outMsg.iCmd = (int)GAMECMD.CMD_TEAM_GET_TEAMINFO;
             outMsg.csGetTeamInfo = new CMD_TEAM_GET_TEAMINFO_CS();
             outMsg.csGetTeamInfo.strTeamUUID = strTeamUUID;
             Debug.Log("CMD_TEAM_GET_TEAMINFO|" + strTeamUUID);
@@ -457,7 +457,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendExpandCapacityListRequest(string strTeamUUID, int iID)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_EXPANDCAPACITY;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_EXPANDCAPACITY;
         outMsg.csExpandCapacity = new CMD_TEAM_EXPANDCAPACITY_CS();
         outMsg.csExpandCapacity.strTeamUUID = strTeamUUID;
         outMsg.csExpandCapacity.iID = iID;
@@ -475,7 +475,7 @@ public class FightTeamSystem : EntitySubSystem
     public void SendApplyRedPointListRequest(string strTeamUUID)
     {
         CSMessage outMsg = new CSMessage();
-        outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_APPLY_RED;
+        outMsg.iCmd = (int)GAMECMD.CMD_TEAM_APPLY_RED;
         outMsg.csApplyRed = new CMD_TEAM_APPLY_RED_CS();
         outMsg.csApplyRed.strTeamUUID = strTeamUUID;
         PBNetworkWrapper.SendData(outMsg);
@@ -489,7 +489,7 @@ public class FightTeamSystem : EntitySubSystem
         if (strPlayerUUID != string.Empty)
         {
             CSMessage outMsg = new CSMessage();
-            outMsg.iCmd = (int)ProtoCmd.CMD_TEAM_QUEUE_UUID;
+            outMsg.iCmd = (int)GAMECMD.CMD_TEAM_QUEUE_UUID;
             outMsg.csTeamQueueUUID = new CMD_TEAM_QUEUE_UUID_CS();
             outMsg.csTeamQueueUUID.strPlayerUUID = strPlayerUUID;
             outMsg.csTeamQueueUUID.iOperaID = (int)enType;
@@ -509,7 +509,7 @@ public class FightTeamSystem : EntitySubSystem
     private void OnPlayerSystemRecvPackage(SCMessage msg)
     {
         // Create fightTeam
-        if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_CREATE_TEAM)
+        if (msg.iCmd == (int)GAMECMD.CMD_CREATE_TEAM)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -555,7 +555,7 @@ public class FightTeamSystem : EntitySubSystem
             }
         }
         // Get FightTeam list
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_GETLIST)
+        else if (msg.iCmd == (int)GAMECMD.CMD_GET_TEAMLIST)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -569,7 +569,7 @@ public class FightTeamSystem : EntitySubSystem
             }
         }
         //Honor queue
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_HONOR_QUEUE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_HONOR_QUEUE)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -582,7 +582,7 @@ public class FightTeamSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_HONOR_QUEUE, eventData);
             }
         }
-        else if( msg.iCmd == (int)ProtoCmd.CMD_TEAM_SEARCH)
+        else if( msg.iCmd == (int)GAMECMD.CMD_TEAM_SEARCH)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -605,7 +605,7 @@ public class FightTeamSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_SEARCH_FIGHTTEAM, args);
             }
         }
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_ROOM_LIST)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_FIGHTTEAM_ROOMLIST)
         {
             // This branch never touches the net tips. On a non-success result the notice list is
             // left unchanged and no event fires.
@@ -633,7 +633,7 @@ public class FightTeamSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_FIGHTTEAM_ROOM_INVITE);
             }
         }
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_GET_PLAYER_TEAM_INFO)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_GET_PLAYER_TEAM_INFO)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -668,7 +668,7 @@ public class FightTeamSystem : EntitySubSystem
 
         }
         //exit fight team
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_QUIT_TEAM)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUIT_TEAM)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -708,7 +708,7 @@ public class FightTeamSystem : EntitySubSystem
             }
         }
         // Get fighteam info
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_GET_TEAMINFO)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_GET_TEAMINFO)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -722,7 +722,7 @@ public class FightTeamSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_DETAIL);
             }
         }
-        else if (msg.iCmd == (int)ProtoCmd.CMD_CONTRIBUTION_TEAM)
+        else if (msg.iCmd == (int)GAMECMD.CMD_CONTRIBUTION_TEAM)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -739,7 +739,7 @@ public class FightTeamSystem : EntitySubSystem
             }
         }
         // Get fighteam member info
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_GET_MEMBER_LIST)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_GET_MEMBER_LIST)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -782,7 +782,7 @@ public class FightTeamSystem : EntitySubSystem
             }
         }
         // Get fighteam Apply info
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_GET_APPLY_LIST)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_GET_APPLY_LIST)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -795,7 +795,7 @@ public class FightTeamSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYLIST);
             }
         }
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_APPLY_PROCESS)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_APPLY_PROCESS)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -815,7 +815,7 @@ public class FightTeamSystem : EntitySubSystem
             }
         }
         //Apply join fight team
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_REQ_JOIN_TEAM)
+        else if (msg.iCmd == (int)GAMECMD.CMD_REQ_JOIN_TEAM)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -827,7 +827,7 @@ public class FightTeamSystem : EntitySubSystem
             }
         }
         //Get Group List
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_GET_GROUPLIST)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_GET_GROUPLIST)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -840,7 +840,7 @@ public class FightTeamSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_GROUPLIST);
             }
         }
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_GROUP_CHANGE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_GROUP_CHG)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -854,7 +854,7 @@ public class FightTeamSystem : EntitySubSystem
             }
         }
         //Get Invitation list
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_GET_INVITELIST)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_GET_INVITELIST)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -867,7 +867,7 @@ public class FightTeamSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_INVITATIONLIST, data);
             }
         }
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_NOTIFY_GROUP_INVITE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_NOTIFY_GROUP_INVITE)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -890,7 +890,7 @@ public class FightTeamSystem : EntitySubSystem
                
             }
         }
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_CHANGE_RIGHT)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_CHANGE_RIGHT)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -904,7 +904,7 @@ public class FightTeamSystem : EntitySubSystem
                 SendMemberListRequest(mPlayerTeamInfo.strTeamUUID);
             }
         }
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_APPOINT_COMMANDER)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_APPOINT_COMMANDER)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -916,7 +916,7 @@ public class FightTeamSystem : EntitySubSystem
                 SendMemberListRequest(mPlayerTeamInfo.strTeamUUID);
             }
         }
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_JOIN_FIGHTTEAM_NOTICE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_JOIN_TEAM_NOTICE)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -972,7 +972,7 @@ public class FightTeamSystem : EntitySubSystem
                 }
             }
         }
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_FORCE_QUIT_FIGHTTEAM)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUIT_FORCE_TEAM)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -983,7 +983,7 @@ public class FightTeamSystem : EntitySubSystem
                 SendMemberListRequest(mPlayerTeamInfo.strTeamUUID);
             }
         }
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_CHANGE_INFO)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_CHANGE_INFO)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -997,7 +997,7 @@ public class FightTeamSystem : EntitySubSystem
             // reply.
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CREATE_FIGHTTEAM);
         }
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_EXPANDCAPACITY)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_EXPANDCAPACITY)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -1008,7 +1008,7 @@ public class FightTeamSystem : EntitySubSystem
                 SendFightTeamDetailRequest(string.Empty);
             }
         }
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_APPLY_RED)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_APPLY_RED)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -1027,7 +1027,7 @@ public class FightTeamSystem : EntitySubSystem
 
             }
         }
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_LOGIN)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_LOGIN)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -1059,7 +1059,7 @@ public class FightTeamSystem : EntitySubSystem
             }
 
         }
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_GROUP_INVITE_ANSWER)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_GROUP_INVITE_ANSWER)
         {
             if (msg.scTeamGroupInviteAnswer != null)
             {
@@ -1071,7 +1071,7 @@ public class FightTeamSystem : EntitySubSystem
                 }
             }
         }
-        else if (msg.iCmd == (int)ProtoCmd.CMD_TEAM_QUEUE_UUID)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_QUEUE_UUID)
         {
             if (msg.scTeamQueueUUID != null)
             {

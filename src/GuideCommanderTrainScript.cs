@@ -21,7 +21,7 @@ public class GuideCommanderTrainScript : MonoBehaviour
     public void OnFightClick()
     {
         GSProto.CSMessage mCSMES = new GSProto.CSMessage();
-        mCSMES.iCmd = (int)GSProto.Command.CMD_CREATE_ROOM_CS;
+        mCSMES.iCmd = (int)GSProto.GAMECMD.CMD_CREATE_ROOM;
         mCSMES.createRoom = new GSProto.CMD_CREATE_ROOM_CS();
 
         // Rule 10 with the Guide game type creates the training room. Its reply arrives through
@@ -44,7 +44,7 @@ public class GuideCommanderTrainScript : MonoBehaviour
             mRoomInfo.mCreateRoomSC.iRoomType == (int)GSProto.RoomType.en_Room_Normal)
         {
             GSProto.CSMessage mCSMES = new GSProto.CSMessage();
-            mCSMES.iCmd = (int)GSProto.Command.CMD_ROOM_START_CS;
+            mCSMES.iCmd = (int)GSProto.GAMECMD.CMD_ROOM_START;
             mCSMES.startRoom = new GSProto.CMD_ROOM_START_CS();
             mCSMES.startRoom.bGuideBattle = true;
             PBNetworkWrapper.SendData(mCSMES, false);

@@ -101,7 +101,7 @@ public class HomePageScript : LMMonoSignleton<HomePageScript>
     {
         InitEvents();
         CSMessage csMessage = new CSMessage();
-        csMessage.iCmd = (int)CSCmdDefine.ECSCMD_QUERY_ROOM;
+        csMessage.iCmd = (int)GAMECMD.CMD_QUERY_ROOM;
         csMessage.csQueryRoom = new CMD_QUERY_ROOM_CS();
         // Queries the room id that LoginManager holds.
         csMessage.csQueryRoom.iRoomID = LMMonoSignleton<LoginManager>.GetInstance().mRoomID;
@@ -176,7 +176,7 @@ public class HomePageScript : LMMonoSignleton<HomePageScript>
             pss.SendAchievementRedRequest(iWildTask);
             pss.SendAchievementRedRequest(iDayTask);
             CSMessage csPlayerGrowthMessage = new CSMessage();
-            csPlayerGrowthMessage.iCmd = (int)CSCmdDefine.ECSCMD_PLAYERGROWTH;
+            csPlayerGrowthMessage.iCmd = (int)GAMECMD.CMD_NOTIFY_PLAYER_LEVELANDEXP;
             PBNetworkWrapper.SendData(csPlayerGrowthMessage, false);
         }
         mDiyMapObj.SetActive(false);
@@ -227,7 +227,7 @@ public class HomePageScript : LMMonoSignleton<HomePageScript>
     public void OnClickDiyMapFight()
     {
         CSMessage csReadyStartMessage = new CSMessage();
-        csReadyStartMessage.iCmd = (int)CSCmdDefine.CS_CREATE_ROOM;
+        csReadyStartMessage.iCmd = (int)GAMECMD.CMD_CREATE_ROOM;
         csReadyStartMessage.createRoom = new CMD_CREATE_ROOM_CS();
         csReadyStartMessage.createRoom.iRule = (int)ENRuleID.ENRule_CustomMap_Commander;
         csReadyStartMessage.createRoom.iGameSecondType = (int)ENGameSecondType.ENGameSecondType_ROOMDATA;
@@ -267,7 +267,7 @@ public class HomePageScript : LMMonoSignleton<HomePageScript>
     public void OnCreatRoom()
     {
         CSMessage csReadyStartMessage = new CSMessage();
-        csReadyStartMessage.iCmd = (int)CSCmdDefine.CS_CREATE_ROOM;
+        csReadyStartMessage.iCmd = (int)GAMECMD.CMD_CREATE_ROOM;
         csReadyStartMessage.createRoom = new CMD_CREATE_ROOM_CS();
         csReadyStartMessage.createRoom.iGameSecondType = (int)ENGameSecondType.ENGameSecondType_ROOMDATA;
         csReadyStartMessage.createRoom.iRoomType = (int)ENGameRording.GameAI;

@@ -744,7 +744,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
     public void SendCDKeyCovertReward(string strCDKey)
     {
         CSMessage msg = new CSMessage();
-        msg.iCmd = (int)EnCmdType.CMD_CDKEY_CONVERT;
+        msg.iCmd = (int)GAMECMD.CMD_CDKEY_COVERT;
         msg.csConvertCDKey = new CMD_CDKEY_COVERT_CS();
         msg.csConvertCDKey.strCDKey = strCDKey;
         PBNetworkWrapper.SendData(msg);
@@ -760,7 +760,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         LMMonoSignleton<GameManager>.GetInstance().CreateActorFromNet();
 
         CSMessage msg = new CSMessage();
-        msg.iCmd = (int)EnCmdType.GUIDE_LOGIN;
+        msg.iCmd = (int)GAMECMD.CMD_REQ_IF_SKIP_GUID;
         msg.csReqIfSkip = new CMD_REQ_IF_SKIP_GUID_CS();
         msg.csReqIfSkip.bSkipGuid = false;
         PBNetworkWrapper.SendData(msg);
@@ -773,12 +773,12 @@ public class LoginManager : LMMonoSignleton<LoginManager>
 
     void OnRecvPackage(SCMessage msg)
     {
-        if (msg.iCmd == (int)EnCmdType.CMD_RS_LIST)
+        if (msg.iCmd == (int)GAMECMD.CMD_GET_RSLIST)
         {
             mLoginState = enLoginState.enLoginState_QueryedRs;
             mRsList = msg.scRsList.szIpList;
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_PLAYER_FAST_JOINGAME)
+        else if (msg.iCmd == (int)GAMECMD.CMD_FAST_JOINGAME)
         {
             if (msg.scFastJoinGame == null)
             {
@@ -925,7 +925,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_PING_RESP)
+        else if (msg.iCmd == (int)GAMECMD.CMD_PING)
         {
             mPongTime = Time.realtimeSinceStartup;
             float pingTime = Time.realtimeSinceStartup - mPingTime;
@@ -937,14 +937,14 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             eventArgs_UserPingInfo.mPingTime = ((int)(pingTime * 1000)) - 20;
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_USER_PING, eventArgs_UserPingInfo);
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_NOTIFY_SERVER_MESSAGE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_NOTIFY)
         {
             if (msg.scNotify != null)
             {
                 mBannerList.Add(msg.scNotify.strMessage);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_QUERY_SEGMENT)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUERY_SEGMENT)
         {
             if (msg.scSegment != null)
             {
@@ -961,12 +961,12 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_SEGMENT_EVENT, info);
 
                 CSMessage queryCurState = new CSMessage();
-                queryCurState.iCmd = (int)EnCmdType.CMD_QUERY_CURSTATE;
+                queryCurState.iCmd = (int)GAMECMD.CMD_QUERY_CURSTATE;
                 queryCurState.queryCurState = new CMD_QUERY_CURSTATE_CS();
                 PBNetworkWrapper.SendData(queryCurState);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_RESP_ERROR)
+        else if (msg.iCmd == (int)GAMECMD.CMD_ERROR_MSG)
         {
             if (msg.scErrorMsg != null)
             {
@@ -997,14 +997,14 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 UINetTipsSgl.Hidden();
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_NOTIFY_UPGRADE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_VERSION_MUSTUPDATE)
         {
             if (UILogin.GetInstanceWithoutCreate() != null)
             {
                 UILogin.GetInstanceWithoutCreate().ShowErrorMsg(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_MUST_UPGRADE), false);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_QUERY_ACCOUNT_PROFILE)
+        else if (msg.iCmd == (int)GAMECMD.CM_QUERY_ACCOUNT_PROFILE)
         {
             if (msg.scQueryProfile != null)
             {
@@ -1034,7 +1034,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 }
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CM_SET_ACCOUNT_PROFILE)
+        else if (msg.iCmd == (int)GAMECMD.CM_SET_ACCOUNT_PROFILE)
         {
             if (msg.scSetProfile != null)
             {
@@ -1076,7 +1076,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 Debug.Log("CM_SET_ACCOUNT_PROFILE is null !!!");
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_RS_AUTH)
+        else if (msg.iCmd == (int)GAMECMD.CMD_RS_AUTH)
         {
             if (msg.scAuth != null)
             {
@@ -1110,7 +1110,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                         UINetTipsSgl.Hidden();
                         PlayerPrefs.SetInt(LocalConstKey.DoubleRocker, 0);
                         CSMessage profile = new CSMessage();
-                        profile.iCmd = (int)EnCmdType.CM_SET_ACCOUNT_PROFILE;
+                        profile.iCmd = (int)GAMECMD.CM_SET_ACCOUNT_PROFILE;
                         profile.csSetProfile = new CM_SET_ACCOUNT_PROFILE_CS();
                         profile.csSetProfile.bCreate = true;
                         profile.csSetProfile.profile = new AccountProfile();
@@ -1127,7 +1127,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                     {
                         PlayerPrefs.SetInt(LocalConstKey.NewGuide, 0);
                         CSMessage profile = new CSMessage();
-                        profile.iCmd = (int)EnCmdType.CMD_QUERY_ACCOUNT_PROFILE;
+                        profile.iCmd = (int)GAMECMD.CM_QUERY_ACCOUNT_PROFILE;
                         PBNetworkWrapper.SendData(profile);
                     }
 
@@ -1163,7 +1163,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 Debug.Log("CMD_RS_AUTH Failed");
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_QUERY_CURSTATE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUERY_CURSTATE)
         {
             if (msg.scCurState != null)
             {
@@ -1190,7 +1190,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                         if (param.mNeed)
                         {
                             CSMessage msg1 = new CSMessage();
-                            msg1.iCmd = (int)EnCmdType.CMD_JOIN_ROOM;
+                            msg1.iCmd = (int)GAMECMD.CMD_JOIN_ROOM;
                             msg1.joinRoom = new CMD_JOIN_ROOM_CS();
                             msg1.joinRoom.iRoomID = Int32.Parse(param.mRoomID);
                             if (param.mRoomPW != null && param.mRoomPW.Length > 0)
@@ -1202,7 +1202,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                         else
                         {
                             CSMessage msg2 = new CSMessage();
-                            msg2.iCmd = (int)EnCmdType.CMD_RESUME_CURSTATE;
+                            msg2.iCmd = (int)GAMECMD.CMD_RESUME_CURSTATE;
                             msg2.reqResumeState = new CMD_RESUME_CURSTATE_CS();
                             msg2.reqResumeState.iPlayerState = msg.scCurState.iPlayerState;
                             PBNetworkWrapper.SendData(msg2);
@@ -1211,13 +1211,13 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                     else if (msg.scCurState.iPlayerState == (int)enCurState.CurUserInfo)
                     {
                         CSMessage msg2 = new CSMessage();
-                        msg2.iCmd = (int)EnCmdType.CMD_CHAMPIONSHIP_ONBATTLE;
+                        msg2.iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_CLICK_ATTEND;
                         PBNetworkWrapper.SendData(msg2);
                     }
                     else
                     {
                         CSMessage msg2 = new CSMessage();
-                        msg2.iCmd = (int)EnCmdType.CMD_RESUME_CURSTATE;
+                        msg2.iCmd = (int)GAMECMD.CMD_RESUME_CURSTATE;
                         msg2.reqResumeState = new CMD_RESUME_CURSTATE_CS();
                         msg2.reqResumeState.iPlayerState = msg.scCurState.iPlayerState;
                         PBNetworkWrapper.SendData(msg2);
@@ -1227,14 +1227,14 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_CURSTATE_FINISH, null);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_RESUME_CURSTATE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_RESUME_CURSTATE)
         {
             if (UILogin.GetInstanceWithoutCreate() != null)
             {
                 UILogin.GetInstance().HiddenNetTips();
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_NOTIFY_ROOM_OPEN)
+        else if (msg.iCmd == (int)GAMECMD.CMD_ROOM_OPEN)
         {
             if (msg.scRoomOpen != null)
             {
@@ -1257,7 +1257,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OPEN, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_CLIENT_QUERY)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUERY_ROOMLIST)
         {
             if (msg.scRoolList != null)
             {
@@ -1266,7 +1266,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUERY_ROOMLIST, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_CREATE_ROOM)
+        else if (msg.iCmd == (int)GAMECMD.CMD_CREATE_ROOM)
         {
             if (msg.scCreateRoom != null)
             {
@@ -1294,14 +1294,14 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                         if (!bStatusQueue)
                         {
                             bStatusQueue = false;
-                            msg2.iCmd = (int)EnCmdType.CMD_TEAM_QUEUE;
+                            msg2.iCmd = (int)GAMECMD.CMD_TEAM_QUEUE;
                             PBNetworkWrapper.SendData(msg2);
                         }
                     }
                     else
                     {
                         CSMessage msg2 = new CSMessage();
-                        msg2.iCmd = (int)EnCmdType.CMD_ROOM_START;
+                        msg2.iCmd = (int)GAMECMD.CMD_ROOM_START;
                         msg2.startRoom = new CMD_ROOM_START_CS();
                         msg2.startRoom.bGuideBattle = this.mNewPlayerGame;
                         PBNetworkWrapper.SendData(msg2);
@@ -1313,7 +1313,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_JOIN_ROOM)
+        else if (msg.iCmd == (int)GAMECMD.CMD_JOIN_ROOM)
         {
             if (msg.scJoinRoom != null
                 && msg.scJoinRoom.iResult == (int)enJoinRoomResult.enJoinRoomResult_Success)
@@ -1336,7 +1336,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_JOIN_ROOM, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_ROOM_START)
+        else if (msg.iCmd == (int)GAMECMD.CMD_ROOM_START)
         {
             if (msg.scStartRoom != null)
             {
@@ -1345,7 +1345,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_START, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_QUIT_ROOM)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUIT_ROOM)
         {
             if (msg.scQuitRoom != null)
             {
@@ -1365,7 +1365,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_ROOM, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_NOTIFY_ROOM_OTHER_JOIN)
+        else if (msg.iCmd == (int)GAMECMD.CMD_ROOM_OTHERJOIN)
         {
             if (msg.scRoomOtherJoin != null)
             {
@@ -1374,7 +1374,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OTHERJOIN, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_ROOM_CHANGETEAM_SIDE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_CHANGE_TEAMSIDE)
         {
             if (msg.scChangeTeamSide != null)
             {
@@ -1383,7 +1383,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CHANGE_TEAMSIDE, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_TEAM_QUEUE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_QUEUE)
         {
             if (msg.scTeamQueue != null)
             {
@@ -1392,7 +1392,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_TEAM_QUEUE, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_TEAM_QUIT_QUEUE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUIT_TEAMQUEUE)
         {
             if (msg.scQuitTeamQueue != null)
             {
@@ -1401,7 +1401,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_TEAMQUEUE, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_ONEPKONE_QUEUE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_ONEPKONE_QUEUE)
         {
             if (msg.scOnePkOneQueue != null)
             {
@@ -1410,7 +1410,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ONEPKONE_QUEUE, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_BUFF_QUEUE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_MISC_QUEUE)
         {
             if (msg.scMiscQueue != null)
             {
@@ -1419,7 +1419,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_MISC_QUEUE, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_BUFF_QUIT_QUEUE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_MISC_QUIT_QUEUE)
         {
             if (msg.scMiscQuitQueue != null)
             {
@@ -1428,7 +1428,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_MISCQUEUE, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_ONEPKONE_QUIT_QUEUE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_ONEPKONE_QUITQUEUE)
         {
             if (msg.scOnePkOneQuitQueue != null)
             {
@@ -1437,7 +1437,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_ONEPKONEQUEUE, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_VS_HOLD_BEGIN)
+        else if (msg.iCmd == (int)GAMECMD.CMD_BEGIN_HOLD)
         {
             if (msg.scBeginHold != null)
             {
@@ -1459,7 +1459,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BEGIN_HOLD, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_VS_HOLD_FINISH)
+        else if (msg.iCmd == (int)GAMECMD.CMD_FINISH_HOLD)
         {
             if (msg.scFinishHold != null)
             {
@@ -1476,7 +1476,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FINISH_HOLD, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_VS_HOLD_CANCEL)
+        else if (msg.iCmd == (int)GAMECMD.CMD_CANCEL_HOLD)
         {
             if (msg.scCancelHold != null)
             {
@@ -1488,7 +1488,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_RESET_HOLD, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_FORTRESS_NPC_RELIVE_TIME)
+        else if (msg.iCmd == (int)GAMECMD.CMD_FORTRESS_NPC_RELIVETIME)
         {
             if (msg.scFortressNpcReliveTime != null)
             {
@@ -1504,51 +1504,51 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_NPC_RELIVETIME, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_QUERY_BINDACCOUNT)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUERY_BINDACCOUNT)
         {
             EventArgs_BindAccountInfo info = new EventArgs_BindAccountInfo();
             info.mQueryBindAccount = msg.scQueryBindAccount;
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUERY_BINDACCOUNT, info);
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_BINDACCOUNT)
+        else if (msg.iCmd == (int)GAMECMD.CMD_DO_BINDACCOUNT)
         {
             EventArgs_BindAccountInfo info = new EventArgs_BindAccountInfo();
             info.mDoBindAccount = msg.scBindAccount;
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_DO_BINDACCOUNT, info);
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_ROOM_SELECT_TANK)
+        else if (msg.iCmd == (int)GAMECMD.CMD_ROOM_SELECT_TANK)
         {
             EventArgs_RoomSelectTank info = new EventArgs_RoomSelectTank();
             info.data = msg.scRoomSelectTank;
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_SELECT_TANK, info);
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_ROOM_OTHER_SELECT_TANK)
+        else if (msg.iCmd == (int)GAMECMD.CMD_ROOM_OTHER_SELECT_TANK)
         {
             EventArgs_RoomOtherSelectTank info = new EventArgs_RoomOtherSelectTank();
             info.data = msg.scRoomOtherSelectTank;
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OTHER_SELECT_TANK, info);
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_NOTIFY_UDPCHANNEL)
+        else if (msg.iCmd == (int)GAMECMD.CMD_NOTIFY_UDPCHANNEL)
         {
             Debug.Log("NOTIFY_UDPCHANNEL:");
             CSMessage msg1 = new CSMessage();
-            msg1.iCmd = (int)EnCmdType.CMD_UDP_CHANNEL;
+            msg1.iCmd = (int)GAMECMD.CMD_UDP_CHANNEL;
             msg1.csReqUdpChannel = new CMD_UDP_CHANNEL_CS();
             msg1.csReqUdpChannel.tcp = msg.scNotifyUdpChannel.tcp;
             msg1.csReqUdpChannel.strChannelToken = msg.scNotifyUdpChannel.strChannelToken;
             PBNetworkWrapper.SendUdpData(msg1);
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_UDP_CHANNEL)
+        else if (msg.iCmd == (int)GAMECMD.CMD_UDP_CHANNEL)
         {
             Debug.Log("CMD_UDP_CHANNEL");
             LMNetworkManager.SetUdpConnected();
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_UDP_DISCONNECT)
+        else if (msg.iCmd == (int)GAMECMD.CMD_UDP_DISCONNECT)
         {
             Debug.Log("CMD_UDP_DISCONNECT");
             LMNetworkManager.StopUdpSocket();
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_SEASON_FINISH)
+        else if (msg.iCmd == (int)GAMECMD.CMD_SEASON_FINISH)
         {
             if (msg.scSeasonFinish != null)
             {
@@ -1557,14 +1557,14 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_SEASONFINISH, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_TEAM_GAME_COUNT_DOWN)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAMGAME_COUNTDOWN)
         {
             Debug.Log("倒计时：" + msg.scTeamGameCountDown.iLeftSecond);
             EventArgs_Fight_Countdown info = new EventArgs_Fight_Countdown();
             info.data = msg.scTeamGameCountDown;
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_FIGHT_COUNTDOWN, info);
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_REQ_MAIL_INFO)
+        else if (msg.iCmd == (int)GAMECMD.CMD_MAIL_LIST)
         {
             if (msg.scMailList.iResult == 0)
             {
@@ -1573,7 +1573,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAIL_OPEN, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_MAIL_GET_ATTACHMENT)
+        else if (msg.iCmd == (int)GAMECMD.CMD_MAIL_GET_ATTACHMENT)
         {
             if (msg.scMailGetAttachment.iResult == 0)
             {
@@ -1582,20 +1582,20 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAIL_GETATTACHMENT, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_MAIL_DELETE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_MAIL_DELETE)
         {
             EventArgs_Mail_Delete info = new EventArgs_Mail_Delete();
             info.data = msg.scMailDelete;
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAIL_DELETE, info);
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_MAIL_NOTICE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_MAIL_RED_NOTICE)
         {
             EventArgs_Mail_RedNotice info = new EventArgs_Mail_RedNotice();
             info.b = msg.scMailNotice.bNeedNotice;
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, info);
 
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_PUSH_ASSET)
+        else if (msg.iCmd == (int)GAMECMD.CMD_PUSH_ASSERT)
         {
             EventArgs_RefreshProperty eventArgs_RefreshProperty = new EventArgs_RefreshProperty();
             Actor actor = GameManager.GetInstance().GetActor();
@@ -1609,19 +1609,19 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 }
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_CHAMPIONSHIP_OPEN)
+        else if (msg.iCmd == (int)GAMECMD.CMD_CHAMPIONSHIP_QUERY_LIST)
         {
             EventArgs_ChampionshipOpen info = new EventArgs_ChampionshipOpen();
             info.data = msg.scChampionshipQueryList;
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_OPEN, info);
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_CHAMPIONSHIP_DETAIL)
+        else if (msg.iCmd == (int)GAMECMD.CMD_CHAMPIONSHIP_QUERY_DETAIL)
         {
             EventArgs_ChampionshipDetail info = new EventArgs_ChampionshipDetail();
             info.data = msg.scChampionshipQueryDetail;
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_DETAIL, info);
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_CHAMPIONSHIP_OTHER)
+        else if (msg.iCmd == (int)GAMECMD.CMD_KICK_OFF)
         {
             if (msg.scKickOff != null)
             {
@@ -1638,7 +1638,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 }
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_CHAMPIONSHIP_ONBATTLE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_CHAMPIONSHIP_CLICK_ATTEND)
         {
             // While the battle UI exists, the result is stored on GameManager to be shown later
             // rather than sent as an event now.
@@ -1653,7 +1653,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_ONBATTLE, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_CHAMPIONSHIP_RESULT)
+        else if (msg.iCmd == (int)GAMECMD.CMD_CHAMPIONSHIP_RESULT)
         {
             if (UIBattle.GetInstanceWithoutCreate() != null)
             {
@@ -1666,12 +1666,12 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_RESULT, info);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_CHAMPIONSHIP_JOIN_MATCH)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_JOIN_MATCH)
         {
             EventArgs_ChampionshipJoinMatch info = new EventArgs_ChampionshipJoinMatch();
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_JOINMATCH, info);
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_CHAMPIONSHIP_INVITE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_CHAMPIONSHIP_INVITE)
         {
             // No invite popup while the top UI is a battle or a waiting screen.
             if(UIRootCacheManager.GetInstance().Peek() != null)
@@ -1688,7 +1688,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             info.data = msg.scChampionshipInvite;
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_INVITE, info);
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_QUERY_MONEY)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUERY_MONEY)
         {
             if (msg.scQueryMoney != null)
             {
@@ -1717,7 +1717,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 Debug.Log("msg.scQueryMoney is null!!!");
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_CHAMPIONSHIP_CREATE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_CREATE_CUSTOMER_CHAMPIONSHIP)
         {
             UIRootCacheManager.DoPopUntil(enFuncName.enFuncName_ChampionshipCreate);
             MessageBoxData messageBoxData = new MessageBoxData();
@@ -1741,31 +1741,31 @@ public class LoginManager : LMMonoSignleton<LoginManager>
 
 
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_DAYTASK_QUEUE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_DAY_TASK_REQ)
         {
             EventArgs_PlayerDailyTaskQueue info = new EventArgs_PlayerDailyTaskQueue();
             info.data = msg.scDayTaskReq;
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHDAILYTASK, info);
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_DAYTASK_GET_REWARDS)
+        else if (msg.iCmd == (int)GAMECMD.CMD_DAY_TASK_GET_REWARD)
         {
             EventArgs_DayTaskReq info = new EventArgs_DayTaskReq();
             info.iTaskID = msg.scDayTaskGetReward.iTaskID;
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_DAYTASK_REQ, info);
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_DAYTASK_RED)
+        else if (msg.iCmd == (int)GAMECMD.CMD_DAY_TASK_REQ_RED)
         {
             EventArgs_DayTaskRedPoint info = new EventArgs_DayTaskRedPoint();
             info.b = msg.scDayTaskReqRed.bRed;
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_DAYTASK_REDPOINT, info);
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_DAYTASK_GET_CHEST_REWARD)
+        else if (msg.iCmd == (int)GAMECMD.CMD_DAY_TASK_GET_CHEST_REWARD)
         {
             EventArgs_DayTaskReq info = new EventArgs_DayTaskReq();
             info.iTaskID = msg.scDayTaskGetChestReward.iChestID;
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_DAYTASK_REQ, info);
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_CDKEY_CONVERT)
+        else if (msg.iCmd == (int)GAMECMD.CMD_CDKEY_COVERT)
         {
             if (msg.scConvertCDKey != null)
             {
@@ -1774,11 +1774,11 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_TANK_CDKEY_CONVERT_FINISH, info);
             }
         }
-        else if(msg.iCmd == (int)EnCmdType.CMD_REQ_ALL_CHEST_DETAIL)
+        else if(msg.iCmd == (int)GAMECMD.CMD_OPEN_CHEST_DETAIL)
         {
             RuneZoneSgl.GetInstance().Open(msg.scOpenChestDetail);
         }
-        else if(msg.iCmd == (int)EnCmdType.CMD_OPEN_CHEST)
+        else if(msg.iCmd == (int)GAMECMD.CMD_OPEN_CHEST)
         {
             List<OpenChestResult> finalList = new List<OpenChestResult>();
             for(int i  = 0; i <msg.scOpenChest.stResultList.Count; i++ )
@@ -1809,11 +1809,11 @@ public class LoginManager : LMMonoSignleton<LoginManager>
 
             // Detail is asked for again so the chest view reflects what was just opened.
             CSMessage msg1 = new CSMessage();
-            msg1.iCmd = (int)EnCmdType.CMD_REQ_ALL_CHEST_DETAIL;
+            msg1.iCmd = (int)GAMECMD.CMD_OPEN_CHEST_DETAIL;
             PBNetworkWrapper.SendData(msg1);
 
         }
-        else if(msg.iCmd == (int)EnCmdType.CMD_REQ_ITEMBAG_INFO)
+        else if(msg.iCmd == (int)GAMECMD.CMD_REQ_ITEMBAG_INFO)
         {
             // Source 0 only refreshes the bag data; any other source opens the rune view.
             if(msg.scReqItemBagInfo.iSource == 0)
@@ -1825,14 +1825,14 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 RuneZoneSgl.GetInstance().Open(msg.scReqItemBagInfo);
             }
         }
-        else if(msg.iCmd == (int)EnCmdType.CMD_REQ_RUNE_INFO)
+        else if(msg.iCmd == (int)GAMECMD.CMD_REQ_RUNEPAGE_INFO)
         {
             RuneZoneSgl.GetInstance().Open(msg.scReqRuneInfo);
         }
-        else if(msg.iCmd == (int)EnCmdType.CMD_RUNE_ON_ITEM)
+        else if(msg.iCmd == (int)GAMECMD.CMD_RUNE_ON_ITEM)
         {
             CSMessage msg1 = new CSMessage();
-            msg1.iCmd = (int)EnCmdType.CMD_REQ_RUNE_INFO;
+            msg1.iCmd = (int)GAMECMD.CMD_REQ_RUNEPAGE_INFO;
             PBNetworkWrapper.SendData(msg1);    
             // Rune info is asked for again whatever the result, so the view stays in sync.
             if(msg.scRuneOnItem.iResult == 0)
@@ -1851,7 +1851,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 Debug.LogError("CMD_RUNE_ON_ITEM");
             }
         }
-        else if(msg.iCmd == (int)EnCmdType.CMD_RUNE_DOWN_ITEM)
+        else if(msg.iCmd == (int)GAMECMD.CMD_RUNE_DOWN_ITEM)
         {
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_RUNE_REDPOINTDETAIL, new EventArgs_RuneRedPointDetail()
             {
@@ -1861,10 +1861,10 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             // Reads the rune in the slot before the rune info request below refreshes local data.
             RuneChangeTipSgl.GetInstance().Open(GameManager.GetInstance().GetActor().GetSubSystem<RuneSystem>().GetRuneIdInSlot(msg.scRuneDownItem.iRuneSlotID, msg.scRuneDownItem.iRunePageID), SlotChangeType.Down);
             CSMessage msg1 = new CSMessage();
-            msg1.iCmd = (int)EnCmdType.CMD_REQ_RUNE_INFO;
+            msg1.iCmd = (int)GAMECMD.CMD_REQ_RUNEPAGE_INFO;
             PBNetworkWrapper.SendData(msg1);
         }
-        else if(msg.iCmd == (int)EnCmdType.CMD_RUNE_UPGRADE_ITEM)
+        else if(msg.iCmd == (int)GAMECMD.CMD_RESET_ANZHUANG_RED)
         {
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_RUNE_REDPOINTDETAIL, new EventArgs_RuneRedPointDetail()
             {
@@ -1872,36 +1872,36 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 b = false
             });
             CSMessage msg1 = new CSMessage();
-            msg1.iCmd = (int)EnCmdType.CMD_REQ_RUNE_INFO;
+            msg1.iCmd = (int)GAMECMD.CMD_REQ_RUNEPAGE_INFO;
             PBNetworkWrapper.SendData(msg1);
         }
-        else if(msg.iCmd == (int)EnCmdType.CMD_RUNE_AUTO_ON_ITEM)
+        else if(msg.iCmd == (int)GAMECMD.CMD_ONEKEY_RUNE_DOWN_ITEM)
         {
             CSMessage msg1 = new CSMessage();
-            msg1.iCmd = (int)EnCmdType.CMD_REQ_ITEMBAG_INFO;
+            msg1.iCmd = (int)GAMECMD.CMD_REQ_ITEMBAG_INFO;
             msg1.csReqItemBagInfo = new CMD_REQ_ITEMBAG_INFO_CS();
             msg1.csReqItemBagInfo.iSource = 1;
             PBNetworkWrapper.SendData(msg1);   
         }
-        else if(msg.iCmd == (int)EnCmdType.CMD_RUNE_CONVERT)
+        else if(msg.iCmd == (int)GAMECMD.CMD_CHANGE_RUNE_PAGE_NAME)
         {
             CSMessage msg1 = new CSMessage();
-            msg1.iCmd = (int)EnCmdType.CMD_REQ_RUNE_INFO;
+            msg1.iCmd = (int)GAMECMD.CMD_REQ_RUNEPAGE_INFO;
             PBNetworkWrapper.SendData(msg1);  
         }
-        else if(msg.iCmd == (int)EnCmdType.CMD_RUNE_REPLACE)
+        else if(msg.iCmd == (int)GAMECMD.CMD_OPEN_RUNE_SLOT)
         {
             CSMessage msg1 = new CSMessage();
-            msg1.iCmd = (int)EnCmdType.CMD_REQ_RUNE_INFO;
+            msg1.iCmd = (int)GAMECMD.CMD_REQ_RUNEPAGE_INFO;
             PBNetworkWrapper.SendData(msg1);  
         }
-        else if(msg.iCmd == (int)EnCmdType.CMD_RUNE_PAGE_CHANGE)
+        else if(msg.iCmd == (int)GAMECMD.CMD_CREATE_NEW_RUNE_PAGE)
         {
             CSMessage msg1 = new CSMessage();
-            msg1.iCmd = (int)EnCmdType.CMD_REQ_RUNE_INFO;
+            msg1.iCmd = (int)GAMECMD.CMD_REQ_RUNEPAGE_INFO;
             PBNetworkWrapper.SendData(msg1);  
         }
-        else if(msg.iCmd == (int)EnCmdType.CMD_SIGNIN_QUERY_DATA)
+        else if(msg.iCmd == (int)GAMECMD.CMD_QUERY_SIGNIN)
         {
             if(msg.scQuerySignIn.iFrom == (int)SignIn_Query.From_Res)
             {
@@ -1915,33 +1915,33 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 SignInSgl.GetInstance().Open(msg.scQuerySignIn);
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.CMD_SIGNIN_GET_AWARD)
+        else if (msg.iCmd == (int)GAMECMD.CMD_SIGNIN_GETAWARD)
         {
             UIRewardsShowSgl.GetInstance().Open(msg.scSignInGetAward.szAwadList);
 
             SignInSgl.GetInstance().Open(null, true);
         }
-        else if(msg.iCmd == (int)EnCmdType.CMD_REQ_RUNEPAGE_BRIEFINFO_INROOM)
+        else if(msg.iCmd == (int)GAMECMD.CMD_REQ_RUNEPAGE_BRIEF_INFO_IN_ROOM)
         {
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_REQ_ONBATTLE_RUENPAGEINFO, new EventArgs_ReqOnBattleRunePageInfo()
             {
                 data = msg.scReqRunePageBriefInfoInRoom
             });
         }
-        else if(msg.iCmd == (int)EnCmdType.CMD_REQ_OPEN_RUNE_RED)
+        else if(msg.iCmd == (int)GAMECMD.CMD_OPEN_RUNE_RED)
         {
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_RUNE_REDPOINT, new EventArgs_RuneRedPoint()
             {
                 data = msg.scOpenRuneRed
             });
         }
-        else if(msg.iCmd == (int)EnCmdType.GUIDE_IS_HAVE_GUIDE)
+        else if(msg.iCmd == (int)GAMECMD.CMD_QUERY_IF_HAVE_GUID)
         {
             if (msg.scQueryIfHaveGuid != null)
             {
             }
         }
-        else if (msg.iCmd == (int)EnCmdType.GUIDE_LOGIN)
+        else if (msg.iCmd == (int)GAMECMD.CMD_REQ_IF_SKIP_GUID)
         {
             if (msg.scReqIfSkipGuid != null)
             {
@@ -1960,7 +1960,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 else
                 {
                     CSMessage msg2 = new CSMessage();
-                    msg2.iCmd = (int)EnCmdType.CMD_QUERY_SEGMENT;
+                    msg2.iCmd = (int)GAMECMD.CMD_QUERY_SEGMENT;
                     msg2.querySegment = new CMD_QUERY_SEGMENT_CS();
                     msg2.querySegment.accountInfo = LoginManager.GetInstance().GetGameAccount();
                     PBNetworkWrapper.SendData(msg2);
@@ -1969,7 +1969,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 }
             }
         }
-        else if(msg.iCmd == (int)EnCmdType.CMD_SELL_RUNE_ITEM)
+        else if(msg.iCmd == (int)GAMECMD.CMD_SELL_RUNEITEM)
         {
             if(msg.scSellRuneItem.iResult == (int)enSellRuneItemResult.enSellRuneItemResult_Success)
             {
@@ -1980,18 +1980,18 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 SampleTipsSgl.GetInstance().Open(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_SALE_FAILED), null, 3f, TipsType.Warn);
             }
         }
-        else if(msg.iCmd == (int)EnCmdType.CMD_QUERY_FUNC_OPEN)
+        else if(msg.iCmd == (int)GAMECMD.CMD_QUERY_FUNC_OPEN)
         {
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_QUERY_OPEN_FUNCS, new EventArgs_Open_Funcs()
             {
                 mData = msg.scQueryFuncOpen
             });          
         }
-        else if ((int)EnCmdType.CMD_PLAYER_COM_ATT == msg.iCmd)
+        else if ((int)GAMECMD.CMD_COMMONSKILL_CHG == msg.iCmd)
         {
             this.changeNormalAtt(msg.scCommonSkillChg.iSkillID);
         }
-        else if((int)EnCmdType.CMD_SKILL_CD_CHG == msg.iCmd)
+        else if((int)GAMECMD.CMD_SKILL_CD_CHG == msg.iCmd)
         {
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_SKILLCDCHG, new EventArgs_SkillCDChg() {data = msg.scSkillCDChg });
         }
@@ -2483,7 +2483,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         else
         {
             CSMessage msg = new CSMessage();
-            msg.iCmd = (int)EnCmdType.CMD_RS_AUTH;
+            msg.iCmd = (int)GAMECMD.CMD_RS_AUTH;
             msg.reqAuth = new CMD_RS_AUTH_CS();
             msg.reqAuth.accountInfo = LoginManager.GetInstance().GetGameAccount();
             msg.reqAuth.iVersion = BuildSystemConfig.IDENTITY_VERSION;
@@ -2537,7 +2537,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
     public void SendJoinGame()
     {
         CSMessage msg = new CSMessage();
-        msg.iCmd = (int)EnCmdType.CMD_PLAYER_FAST_JOINGAME;
+        msg.iCmd = (int)GAMECMD.CMD_FAST_JOINGAME;
         msg.fastJoinGame = new CMD_FAST_JOINGAME_CS();
         msg.fastJoinGame.strName = mStrNickName;
         msg.fastJoinGame.strUserUUID = mStrUserUUID;
@@ -2677,7 +2677,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
     void SendQueryRsList()
     {
         CSMessage msg = new CSMessage();
-        msg.iCmd = (int)EnCmdType.CMD_RS_LIST;
+        msg.iCmd = (int)GAMECMD.CMD_GET_RSLIST;
         PBNetworkWrapper.SendData(msg);
         mLoginState = enLoginState.enLoginState_QueryingRs;
     }
@@ -2763,13 +2763,13 @@ public class LoginManager : LMMonoSignleton<LoginManager>
     protected void PingTick()
     {
         CSMessage msg = new CSMessage();
-        msg.iCmd = (int)EnCmdType.CMD_PING_REQ;
+        msg.iCmd = (int)GAMECMD.CMD_PING;
         PBNetworkWrapper.SendData(msg);
         mPingTime = Time.realtimeSinceStartup;
 
         // network time set for ping request
         CSMessage msgTime = new CSMessage();
-        msgTime.iCmd = (int)EnCmdType.CMD_NET_SYNC_TIME;
+        msgTime.iCmd = (int)GAMECMD.CMD_NET_SYNC_TIME;
         PBNetworkWrapper.SendData(msgTime, true);
 
         // mPongTime moves forward only when a CMD_PING_RESP arrives. If nothing has come back for
@@ -2823,7 +2823,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             }
 
             CSMessage msg = new CSMessage();
-            msg.iCmd = (int)EnCmdType.CMD_RS_AUTH;
+            msg.iCmd = (int)GAMECMD.CMD_RS_AUTH;
             msg.reqAuth = new CMD_RS_AUTH_CS();
             msg.reqAuth.accountInfo = LoginManager.GetInstance().GetGameAccount();
             msg.reqAuth.iVersion = BuildSystemConfig.IDENTITY_VERSION;
@@ -2899,7 +2899,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             });
 
             CSMessage msg = new CSMessage();
-            msg.iCmd = (int)EnCmdType.CMD_MAIL_NOTICE;
+            msg.iCmd = (int)GAMECMD.CMD_MAIL_RED_NOTICE;
             PBNetworkWrapper.SendData(msg);
         }
     }
@@ -2931,7 +2931,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         {
             this.mLiveInfoJosn = data.text;
             CSMessage msg = new CSMessage();
-            msg.iCmd = (int)EnCmdType.CMD_MAIL_NOTICE;
+            msg.iCmd = (int)GAMECMD.CMD_MAIL_RED_NOTICE;
             PBNetworkWrapper.SendData(msg);
         }
     }

@@ -81,7 +81,7 @@ public class MailMainScript : MonoBehaviour
 		GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAIL_OPEN, HandleOpenMailEvent);
 
         CSMessage cs = new CSMessage();
-        cs.iCmd = (int)cmd.CMD_MAIL_LIST_CS;
+        cs.iCmd = (int)GAMECMD.CMD_MAIL_LIST;
         PBNetworkWrapper.SendData(cs);
 	}
 
@@ -129,7 +129,7 @@ public class MailMainScript : MonoBehaviour
 			if(!mData.mailList[nowSelectIndex].bHaveRead)
 			{
 				CSMessage cs = new CSMessage();
-				cs.iCmd = (int)cmd.CMD_MAIL_READ_CS;
+				cs.iCmd = (int)GAMECMD.CMD_MAIL_READ;
 				cs.csReadMail = new CMD_MAIL_READ_CS();
 				cs.csReadMail.strMailUUID = this.mData.mailList[nowSelectIndex].strMailUUID;
 				PBNetworkWrapper.SendData(cs);
@@ -338,7 +338,7 @@ public class MailMainScript : MonoBehaviour
 	public void OnGetAwards()
 	{
 		CSMessage cs = new CSMessage();
-		cs.iCmd = (int)cmd.CMD_MAIL_GET_ATTACHMENT_CS;
+		cs.iCmd = (int)GAMECMD.CMD_MAIL_GET_ATTACHMENT;
 		cs.csMailGetAttachment = new CMD_MAIL_GET_ATTACHMENT_CS();
 		cs.csMailGetAttachment.strMailUUID = this.mData.mailList[nowSelectIndex].strMailUUID;
 		PBNetworkWrapper.SendData(cs);
@@ -353,7 +353,7 @@ public class MailMainScript : MonoBehaviour
 	public void OnDel()
 	{
 		CSMessage cs = new CSMessage();
-		cs.iCmd = (int)cmd.CMD_MAIL_DELETE_CS;
+		cs.iCmd = (int)GAMECMD.CMD_MAIL_DELETE;
 		cs.csMailDelete = new CMD_MAIL_DELETE_CS();
 		cs.csMailDelete.mailList.Add(this.mData.mailList[nowSelectIndex].strMailUUID);
 		PBNetworkWrapper.SendData(cs);
@@ -362,7 +362,7 @@ public class MailMainScript : MonoBehaviour
 	public void OnOneKeyDel()
 	{
 		CSMessage cs = new CSMessage();
-		cs.iCmd = (int)cmd.CMD_MAIL_DELETE_CS;
+		cs.iCmd = (int)GAMECMD.CMD_MAIL_DELETE;
 		cs.csMailDelete = new CMD_MAIL_DELETE_CS();
 		for(int i = 0; i < mData.mailList.Count; i++)
 		{
@@ -381,7 +381,7 @@ public class MailMainScript : MonoBehaviour
 	{
 		int num = 0;
 		CSMessage cs = new CSMessage();
-		cs.iCmd = (int)cmd.CMD_MAIL_DELETE_CS;
+		cs.iCmd = (int)GAMECMD.CMD_MAIL_DELETE;
 		cs.csMailDelete = new CMD_MAIL_DELETE_CS();
 		for(int i = 0; i < mMailItemObjList.Count; i++)
 		{

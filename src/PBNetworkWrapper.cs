@@ -195,7 +195,7 @@ public static class PBNetworkWrapper
     private static void ProcessCustomMsg()
     {
         int iCustomCmd = mBinaryReader.ReadInt32();
-        if (iCustomCmd == (int)GSProto.SCType.SC_ReplicateMsg)
+        if (iCustomCmd == (int)GSProto.GAMECMD.CMD_REPLICATE_MOVE)
         {
             mReplicateMsg.Reset();
             mReplicateMsg.ReadFrom(mBinaryReader);
@@ -205,7 +205,7 @@ public static class PBNetworkWrapper
                 mReplicateEvent(mReplicateMsg);
             }
         }
-        else if (iCustomCmd == (int)GSProto.SCType.SC_BulletGroupCreate)
+        else if (iCustomCmd == (int)GSProto.GAMECMD.CMD_BULLET_APPEAR)
         {
             mBulletListMsg.Reset();
             mBulletListMsg.ReadFrom(mBinaryReader);
@@ -215,7 +215,7 @@ public static class PBNetworkWrapper
                 mBulletAppearEvent(mBulletListMsg);
             }
         }
-        else if (iCustomCmd == (int)GSProto.SCType.SC_BulletGroupMove)
+        else if (iCustomCmd == (int)GSProto.GAMECMD.CMD_BULLET_MOVE)
         {
             mBulletListMsg.Reset();
             mBulletListMsg.ReadFrom(mBinaryReader);
@@ -225,7 +225,7 @@ public static class PBNetworkWrapper
                 mBulletMoveEvent(mBulletListMsg);
             }
         }
-        else if (iCustomCmd == (int)GSProto.SCType.SC_BulletHit)
+        else if (iCustomCmd == (int)GSProto.GAMECMD.CMD_BULLET_DISAPPEAR)
         {
             mBulletHitMsg.Reset();
             mBulletHitMsg.ReadFrom(mBinaryReader);

@@ -84,7 +84,7 @@ public class PlayerSystem : EntitySubSystem
         if (strUUID != string.Empty)
         {
             CSMessage csMsg = new CSMessage();
-            csMsg.iCmd = (int)CMD.CMD_QUERY_PLAYERINFO;
+            csMsg.iCmd = (int)GAMECMD.CMD_QUERY_PLAYERINFO;
             csMsg.csPlayerInfo = new CMD_QUERY_PLAYERINFO_CS();
             csMsg.csPlayerInfo.strUUID = strUUID;
             PBNetworkWrapper.SendData(csMsg);
@@ -100,7 +100,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendQueryFollowsRequest(enFansTab enType, int iPage)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_QUERY_FOLLOW;
+        csMsg.iCmd = (int)GAMECMD.CMD_QUERY_FOLLOW;
         csMsg.csQueryFollow = new CMD_QUERY_FOLLOW_CS();
         // A tab outside the four listed leaves iType at the message's default.
         if (enType == enFansTab.enFansTab_0)
@@ -130,7 +130,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendSaveInvitation(string strCode)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_SAVE_INVITATIONCODE;
+        csMsg.iCmd = (int)GAMECMD.CMD_SAVE_INVITATIONCODE;
         csMsg.csSaveInvitationCode = new CMD_SAVE_INVITATIONCODE_CS();
         csMsg.csSaveInvitationCode.strCode = strCode;
         PBNetworkWrapper.SendData(csMsg);
@@ -143,7 +143,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendFollowRequest(string strUUID, bool bFocus)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_FOLLOW;
+        csMsg.iCmd = (int)GAMECMD.CMD_FOLLOW;
         csMsg.csFollow = new CMD_FOLLOW_CS();
         csMsg.csFollow.strUUID = strUUID;
         csMsg.csFollow.bIsFollow = bFocus;
@@ -157,7 +157,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendQuerySevenDayawardRequest(bool bIsClickQuery)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_QUERY_SEVEN_DAYAWARD;
+        csMsg.iCmd = (int)GAMECMD.CMD_QUERY_SEVEN_DAYAWARD;
         csMsg.csQuerySevenDayAward = new CMD_QUERY_SEVEN_DAYAWARD_CS();
         // bIsClickQuery is always sent as false, whatever the caller passes.
         csMsg.csQuerySevenDayAward.bIsClickQuery = false;
@@ -167,7 +167,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendReceiveSevenDayawardRequest(int IGetAwardDay)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_SEVEN_DAYAWARD_GETAWARD;
+        csMsg.iCmd = (int)GAMECMD.CMD_SEVEN_DAYAWARD_GETAWARD;
         csMsg.csSevenDayAwardGet = new CMD_SEVEN_DAYAWARD_GETAWARD_CS();
         csMsg.csSevenDayAwardGet.iGetAwardDay = IGetAwardDay;
         PBNetworkWrapper.SendData(csMsg);
@@ -176,7 +176,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendChatSendRequest(ChatChannelType channelType, string strSend, string strUserUUID, string strTeamUUID)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_TEAM_CHAT_SEND; ;
+        csMsg.iCmd = (int)GAMECMD.CMD_TEAM_CHAT_SEND; ;
         csMsg.csTeamChatSend = new CMD_TEAM_CHAT_SEND_CS();
         csMsg.csTeamChatSend.iChatChannel = (int)channelType;
         csMsg.csTeamChatSend.strChatSend = strSend;
@@ -188,7 +188,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendRoomChatSendRequest(ChatChannelType channelType, string strSend, string strUserUUID, int iRoomID)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_ROOM_CHAT_SEND;
+        csMsg.iCmd = (int)GAMECMD.CMD_ROOM_CHAT_SEND;
         csMsg.csRoomChatSend = new CMD_ROOM_CHAT_SEND_CS();
         csMsg.csRoomChatSend.iChatChannel = (int)channelType;
         csMsg.csRoomChatSend.strChatSend = strSend;
@@ -200,7 +200,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendChatRequest(string strUUID, string strContent)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_CHAT;
+        csMsg.iCmd = (int)GAMECMD.CMD_CHAT;
         csMsg.csChat = new CMD_CHAT_CS();
         csMsg.csChat.strRecvUUID = strUUID;
         csMsg.csChat.strContent = strContent;
@@ -210,7 +210,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendFihgtTeamInviteRequest(ChatChannelType channelType, string strUserUUID, int iLocDesID)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_TEAM_FIGHTTEAM_INVITE;
+        csMsg.iCmd = (int)GAMECMD.CMD_TEAM_FIGHTTEAM_INVITE;
         csMsg.csTeamFightTeamInvite = new CMD_TEAM_FIGHTTEAM_INVITE_CS();
         csMsg.csTeamFightTeamInvite.iChatChannel = (int)channelType;
         csMsg.csTeamFightTeamInvite.iRoomTypeText = iLocDesID;
@@ -220,14 +220,14 @@ public class PlayerSystem : EntitySubSystem
     public void SendMapEditInfoRequest()
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_QUERY_PLAYER_DIY_MAP;
+        csMsg.iCmd = (int)GAMECMD.CMD_QUERY_PLAYER_DIY_MAP;
         PBNetworkWrapper.SendData(csMsg);
     }
 
     public void SendChangePlayerInfoRequest(int iHeadID, string strName, int iAge, int iSex, string strSignContext)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_CHG_PLAYERINFO;
+        csMsg.iCmd = (int)GAMECMD.CMD_CHG_PLAYERINFO;
         csMsg.csChgPlayerInfo = new CMD_CHG_PLAYERINFO_CS();
         csMsg.csChgPlayerInfo.iHeadId = iHeadID;
         csMsg.csChgPlayerInfo.strName = strName;
@@ -240,7 +240,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendInvitationRequest(int iRoomID, string strUUID)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_INVITE_FRIEND;
+        csMsg.iCmd = (int)GAMECMD.CMD_INVITE_FRIEND;
         csMsg.csInviteFriend = new CMD_INVITE_FRIEND_CS();
         csMsg.csInviteFriend.iRoomID = iRoomID;
         csMsg.csInviteFriend.strUUID = strUUID;
@@ -250,7 +250,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendAnswerInvitationRequest(int iRoomID, string strUUID, string strRoomOwnerUUID)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_ANSWER_FRIEND_INVIATE;
+        csMsg.iCmd = (int)GAMECMD.CMD_ANSWER_FRIEND_INVIATE;
         csMsg.csAnswerFriendInvate = new CMD_ANSWER_FRIEND_INVIATE_CS();
         csMsg.csAnswerFriendInvate.strInviteFriendUID = strUUID;
         csMsg.csAnswerFriendInvate.iRoomID = iRoomID;
@@ -261,7 +261,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendRankRequest(RankType enType, int iHeroID = 0, RankStatPeriod rankStatPeriodType = RankStatPeriod.enRankStatPeriod_forever)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_RANK;
+        csMsg.iCmd = (int)GAMECMD.CMD_RANK;
         csMsg.csRankCommand = new CMD_RANK_CS();
         csMsg.csRankCommand.iRankType = (int)enType;
         csMsg.csRankCommand.iHeroId = iHeroID;
@@ -272,7 +272,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendRankRewardRequest(int enType)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_QUERY_RANKNUMBERICAL_REWARD;
+        csMsg.iCmd = (int)GAMECMD.CMD_QUERY_RANKNUMBERICAL_REWARD;
         csMsg.csQueryRanknumbericalReward = new CMD_QUERY_RANKNUMBERICAL_REWARD_CS();
         csMsg.csQueryRanknumbericalReward.iRankType = enType;
         PBNetworkWrapper.SendData(csMsg);
@@ -281,7 +281,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendGetRankRewardRequest(int enType)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_RECEIVE_RANKNUMBERICAL_REWARD;
+        csMsg.iCmd = (int)GAMECMD.CMD_RECEIVE_RANKNUMBERICAL_REWARD;
         csMsg.csReceiveRanknumbericalReward = new CMD_RECEIVE_RANKNUMBERICAL_REWARD_CS();
         csMsg.csReceiveRanknumbericalReward.iRankType = enType;
         PBNetworkWrapper.SendData(csMsg);
@@ -289,7 +289,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendQueryAchievementRequest(string strPlayerUUID, enAchievementItemType enType)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_PLAYERINFO_ACHIEVEMENT;
+        csMsg.iCmd = (int)GAMECMD.CMD_PLAYERINFO_ACHIEVEMENT;
         csMsg.csPlayerInfoAchievement = new CMD_PLAYERINFO_ACHIEVEMENT_CS();
         csMsg.csPlayerInfoAchievement.strPlayerUUID = strPlayerUUID;
         csMsg.csPlayerInfoAchievement.iAchievementItemType = (int)enType;
@@ -298,7 +298,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendAchievementRewardRequest(int iAchievementID)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_PLAYERINFO_ACHIEVEMENT_RECEIVE;
+        csMsg.iCmd = (int)GAMECMD.CMD_PLAYERINFO_ACHIEVEMENT_RECEIVE;
         csMsg.csPlayerInfoAchievementReceive = new CMD_PLAYERINFO_ACHIEVEMENT_RECEIVE_CS();
         csMsg.csPlayerInfoAchievementReceive.iAchievementID = iAchievementID;
         PBNetworkWrapper.SendData(csMsg);
@@ -306,7 +306,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendAchievementRedRequest(int type)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_PLAYERINFO_ACHIEVEMENT_RED;
+        csMsg.iCmd = (int)GAMECMD.CMD_PLAYERINFO_ACHIEVEMENT_RED;
         csMsg.csPlayerInfoAchievementRed = new CMD_PLAYERINFO_ACHIEVEMENT_RED_CS();
         csMsg.csPlayerInfoAchievementRed.iAchievementItemType = type;
         PBNetworkWrapper.SendData(csMsg);
@@ -315,14 +315,14 @@ public class PlayerSystem : EntitySubSystem
     public void SendTaskRedRequest()
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_TASK_RED;
+        csMsg.iCmd = (int)GAMECMD.CMD_DAY_TASK_REQ_RED;
         PBNetworkWrapper.SendData(csMsg);
     }
 
     public void SendAchievementLoginRequest()
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_PLAYERINFO_ACHIVEMENT_LOGIN;
+        csMsg.iCmd = (int)GAMECMD.CMD_PLAYERINFO_ACHIVEMENT_LOGIN;
         csMsg.csPlayerInfoAchivementLogin = new CMD_PLAYERINFO_ACHIVEMENT_LOGIN_CS();
         PBNetworkWrapper.SendData(csMsg);
     }
@@ -330,7 +330,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendFightTeamMemberUpdateRequest()
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_TEAM_MEMBER_UPDATE;
+        csMsg.iCmd = (int)GAMECMD.CMD_TEAM_MEMBER_UPDATE;
         csMsg.csTeamMemberUpdate = new CMD_TEAM_MEMBER_UPDATE_CS();
         PBNetworkWrapper.SendData(csMsg);
     }
@@ -338,14 +338,14 @@ public class PlayerSystem : EntitySubSystem
     public void SendBattleColumnRequest()
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_QUERY_GAME_RULE;
+        csMsg.iCmd = (int)GAMECMD.CMD_QUERY_GAMERULE;
         PBNetworkWrapper.SendData(csMsg);
     }
 
     public void SendQueryRankNumbericalRequest()
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_QUERY_RANKNUMBERICAL;
+        csMsg.iCmd = (int)GAMECMD.CMD_QUERY_RANKNUMBERICAL;
         PBNetworkWrapper.SendData(csMsg);
         if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
         {
@@ -356,7 +356,7 @@ public class PlayerSystem : EntitySubSystem
     public void SendTeamChatHistoryRequest()
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_TEAM_CHAT_HISTORY;
+        csMsg.iCmd = (int)GAMECMD.CMD_TEAM_CHATHISTORY_QUEUE;
         PBNetworkWrapper.SendData(csMsg);
     }
 
@@ -367,29 +367,29 @@ public class PlayerSystem : EntitySubSystem
     public void SendRedNoticeRequest()
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_RED_NOTICE;
+        csMsg.iCmd = (int)GAMECMD.CMD_RED_NOTICE;
         PBNetworkWrapper.SendData(csMsg);
 
         csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_QUERY_TEAM_VOTE;
+        csMsg.iCmd = (int)GAMECMD.CMD_QUERY_TEAM_VOTE;
         PBNetworkWrapper.SendData(csMsg);
 
         csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_PLAYERINFO_ACHIEVEMENT_RED;
+        csMsg.iCmd = (int)GAMECMD.CMD_PLAYERINFO_ACHIEVEMENT_RED;
         PBNetworkWrapper.SendData(csMsg);
 
         csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_TASK_RED;
+        csMsg.iCmd = (int)GAMECMD.CMD_DAY_TASK_REQ_RED;
         PBNetworkWrapper.SendData(csMsg);
 
         csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_QUERY_SIGNIN;
+        csMsg.iCmd = (int)GAMECMD.CMD_QUERY_SIGNIN;
         csMsg.csQuerySignin = new CMD_QUERY_SIGNIN_CS();
         csMsg.csQuerySignin.iFrom = (int)enSignInFrom.enSignIn_Login;
         PBNetworkWrapper.SendData(csMsg);
 
         csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_MARKET_RED_NOTICE;
+        csMsg.iCmd = (int)GAMECMD.CMD_MARKET_RED_NOTICE;
         PBNetworkWrapper.SendData(csMsg);
 
         Actor mainActor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
@@ -792,7 +792,7 @@ public class PlayerSystem : EntitySubSystem
 
     void OnPlayerSystemRecvPackage(SCMessage msg)
     {
-        if (msg.iCmd == (int)CMD.CMD_QUERY_PLAYERINFO)
+        if (msg.iCmd == (int)GAMECMD.CMD_QUERY_PLAYERINFO)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -832,7 +832,7 @@ public class PlayerSystem : EntitySubSystem
                 LMMonoSignleton<GuideManager>.GetInstance().SendUpdateGuide((int)NewbieGuideType.enNewbieGuide_DisplayRaoDrom);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_QUERY_FOLLOW)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUERY_FOLLOW)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -848,7 +848,7 @@ public class PlayerSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FANSREFRESH, eventInfo);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_FOLLOW)
+        else if (msg.iCmd == (int)GAMECMD.CMD_FOLLOW)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -856,14 +856,14 @@ public class PlayerSystem : EntitySubSystem
             }
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, null);
         }
-        else if (msg.iCmd == (int)CMD.CMD_CHG_PLAYERINFO)
+        else if (msg.iCmd == (int)GAMECMD.CMD_CHG_PLAYERINFO)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
                 LMMonoSignleton<UILogin>.GetInstanceWithoutCreate().HiddenNetTips();
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_NOTIFY_FRIEND_INVIATE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_NOTIFY_FRIEND_INVIATE)
         {
             if (msg.scNotifyFriendInvate != null)
             {
@@ -929,7 +929,7 @@ public class PlayerSystem : EntitySubSystem
                 }
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_RANK)
+        else if (msg.iCmd == (int)GAMECMD.CMD_RANK)
         {
             if (msg.scRankCommand != null)
             {
@@ -937,7 +937,7 @@ public class PlayerSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_RANKUPDATE, null);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_SYSTEM_MESSAGE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_SYSTEMMESSAGE_NOTICE)
         {
             if (msg.scSystemMessage != null)
             {
@@ -1001,7 +1001,7 @@ public class PlayerSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_ADD, eventAdd);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_RED_NOTICE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_RED_NOTICE)
         {
             if (msg.scRedNotice != null)
             {
@@ -1030,7 +1030,7 @@ public class PlayerSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REDNOTICE, null);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_TEAM_CHAT_RECV)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_CHAT_NOTICE)
         {
             if (msg.scTeamChatNotice != null)
             {
@@ -1090,7 +1090,7 @@ public class PlayerSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_ADD, eventAdd);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_NOTIFY_ROOM_CHAT_RECV)
+        else if (msg.iCmd == (int)GAMECMD.CMD_ROOM_CHAT_NOTICE)
         {
             if (msg.scRoomChatNotice != null)
             {
@@ -1142,7 +1142,7 @@ public class PlayerSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_ADD, eventAdd);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_CHAT)
+        else if (msg.iCmd == (int)GAMECMD.CMD_CHAT)
         {
             if (msg.scChat != null)
             {
@@ -1223,7 +1223,7 @@ public class PlayerSystem : EntitySubSystem
             }
         }
 
-        else if (msg.iCmd == (int)CMD.CMD_TEAM_FIGHTTEAM_INVITE_NOTICE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_FIGHTTEAM_INVITE_NOTICE)
         {
             if (msg.scTeamFightTeamInviteNotice != null)
             {
@@ -1261,7 +1261,7 @@ public class PlayerSystem : EntitySubSystem
                 }
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_TEAM_MSG_NOTICE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_MSG_NOTICE)
         {
             if (msg.scTeamMsgNotice != null)
             {
@@ -1390,7 +1390,7 @@ public class PlayerSystem : EntitySubSystem
             }
         }
 
-        else if (msg.iCmd == (int)CMD.CMD_PLAYERINFO_ACHIEVEMENT)
+        else if (msg.iCmd == (int)GAMECMD.CMD_PLAYERINFO_ACHIEVEMENT)
         {
             if (msg.scPlayerInfoAchievement != null)
             {
@@ -1399,7 +1399,7 @@ public class PlayerSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT, eventData);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_PLAYERINFO_ACHIEVEMENT_RECEIVE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_PLAYERINFO_ACHIEVEMENT_RECEIVE)
         {
             if (msg.scPlayerInfoAchievementReceive != null)
             {
@@ -1421,7 +1421,7 @@ public class PlayerSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENT_RECEIVE, eventData);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_PLAYERINFO_ACHIEVEMENT_RED)
+        else if (msg.iCmd == (int)GAMECMD.CMD_PLAYERINFO_ACHIEVEMENT_RED)
         {
             if (msg.scPlayerInfoAchievementRed != null)
             {
@@ -1430,7 +1430,7 @@ public class PlayerSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, eventData);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_QUERY_SEVEN_DAYAWARD)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUERY_SEVEN_DAYAWARD)
         {
             if (msg.scQuerySevenDayAward != null)
             {
@@ -1439,7 +1439,7 @@ public class PlayerSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_SEVENDAY_QUERY_REWARD, eventData);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_SEVEN_DAYAWARD_GETAWARD)
+        else if (msg.iCmd == (int)GAMECMD.CMD_SEVEN_DAYAWARD_GETAWARD)
         {
             if (msg.scSevenDayAwardGet != null)
             {
@@ -1451,7 +1451,7 @@ public class PlayerSystem : EntitySubSystem
                 SendQuerySevenDayawardRequest(true);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_NOTIFY_PLAYER_LEVELANDEXP)
+        else if (msg.iCmd == (int)GAMECMD.CMD_NOTIFY_PLAYER_LEVELANDEXP)
         {
             if (msg.scNotifyPlayerLevelAndExp != null)
             {
@@ -1467,7 +1467,7 @@ public class PlayerSystem : EntitySubSystem
                 }
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_QUERY_GAME_RULE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUERY_GAMERULE)
         {
             if (msg.scQueryGameRule != null)
             {
@@ -1476,7 +1476,7 @@ public class PlayerSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, data);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_TEAM_CHAT_HISTORY)
+        else if (msg.iCmd == (int)GAMECMD.CMD_TEAM_CHATHISTORY_QUEUE)
         {
             if (msg.scTeamChatHistoryQueue != null)
             {
@@ -1516,7 +1516,7 @@ public class PlayerSystem : EntitySubSystem
                 }
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_SAVE_INVITATIONCODE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_SAVE_INVITATIONCODE)
         {
             if (msg.scInvitationCode != null)
             {
@@ -1525,7 +1525,7 @@ public class PlayerSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_INPUT_INVITATIONCODE_REWAED, data);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_QUERY_RANKNUMBERICAL)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUERY_RANKNUMBERICAL)
         {
             if (msg.scQueryRankNumberical != null)
             {
@@ -1543,7 +1543,7 @@ public class PlayerSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_QUERY_RANKNUMBERICAL, data);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_QUERY_RANKNUMBERICAL_REWARD)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUERY_RANKNUMBERICAL_REWARD)
         {
             if (msg.scQueryRanknumbericalReward != null)
             {
@@ -1552,7 +1552,7 @@ public class PlayerSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_RANKNUMBERICAL_REWARD, data);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_RECEIVE_RANKNUMBERICAL_REWARD)
+        else if (msg.iCmd == (int)GAMECMD.CMD_RECEIVE_RANKNUMBERICAL_REWARD)
         {
             if (msg.scReceiveRanknumbericalReward != null)
             {
@@ -1561,7 +1561,7 @@ public class PlayerSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_RECEIVE_RANKNUMBERICAL_REWARD, data);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_QUERY_PLAYER_DIY_MAP)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUERY_PLAYER_DIY_MAP)
         {
             // Maps are grouped by game rule, and a rule's entry is created on its first reply.
             RoomGameRule key = (RoomGameRule)msg.scQueryPlayerDIYMap.iGameRule;

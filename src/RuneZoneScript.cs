@@ -60,7 +60,7 @@ public class RuneZoneScript : MonoBehaviour
         GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_RUNE_REDPOINT, HandleRuneRedPoint);
         GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_RUNE_REDPOINTDETAIL, HandleRuneRedPointDetail);
         GSProto.CSMessage req = new GSProto.CSMessage();
-        req.iCmd = (int)GSProto.enCmd.CMD_RUNE_CHEST_RED_POINT_CS;
+        req.iCmd = (int)GAMECMD.CMD_OPEN_RUNE_RED;
         PBNetworkWrapper.SendData(req, false);
     }
 
@@ -159,7 +159,7 @@ public class RuneZoneScript : MonoBehaviour
     public void OnClose()
     {
         GSProto.CSMessage req = new GSProto.CSMessage();
-        req.iCmd = (int)GSProto.enCmd.CMD_RUNE_CSPEEDTIP_CS;
+        req.iCmd = (int)GAMECMD.CMD_RESET_ANZHUANG_RED;
         PBNetworkWrapper.SendData(req, false);
         mInstallRed.gameObject.SetActive(false);
         RuneZoneSgl.PopHidden();
@@ -169,7 +169,7 @@ public class RuneZoneScript : MonoBehaviour
     public void OnInstall()
     {
         GSProto.CSMessage req = new GSProto.CSMessage();
-        req.iCmd = (int)GSProto.enCmd.CMD_REQ_RUNEPAGE_INFO_CS;
+        req.iCmd = (int)GAMECMD.CMD_REQ_RUNEPAGE_INFO;
         PBNetworkWrapper.SendData(req, false);
     }
 
@@ -181,12 +181,12 @@ public class RuneZoneScript : MonoBehaviour
     public void OnBag()
     {
         GSProto.CSMessage req = new GSProto.CSMessage();
-        req.iCmd = (int)GSProto.enCmd.CMD_RUNE_CSPEEDTIP_CS;
+        req.iCmd = (int)GAMECMD.CMD_RESET_ANZHUANG_RED;
         PBNetworkWrapper.SendData(req, false);
         mInstallRed.gameObject.SetActive(false);
 
         GSProto.CSMessage req1 = new GSProto.CSMessage();
-        req1.iCmd = (int)GSProto.enCmd.CMD_REQ_ITEMBAG_INFO_CS;
+        req1.iCmd = (int)GAMECMD.CMD_REQ_ITEMBAG_INFO;
         req1.csReqItemBagInfo = new GSProto.CMD_REQ_ITEMBAG_INFO_CS();
         // iSource 1 asks for runes rather than general items.
         req1.csReqItemBagInfo.iSource = 1; //0 是request item  1 是request rune
@@ -199,12 +199,12 @@ public class RuneZoneScript : MonoBehaviour
     public void OnGet()
     {
         GSProto.CSMessage req = new GSProto.CSMessage();
-        req.iCmd = (int)GSProto.enCmd.CMD_RUNE_CSPEEDTIP_CS;
+        req.iCmd = (int)GAMECMD.CMD_RESET_ANZHUANG_RED;
         PBNetworkWrapper.SendData(req, false);
         mInstallRed.gameObject.SetActive(false);
 
         GSProto.CSMessage cmd_details = new GSProto.CSMessage();
-        cmd_details.iCmd = (int)GSProto.enCmd.CMD_OPEN_CHEST_DETAIL_CS;
+        cmd_details.iCmd = (int)GAMECMD.CMD_OPEN_CHEST_DETAIL;
         PBNetworkWrapper.SendData(cmd_details, false);
     }
 

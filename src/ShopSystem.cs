@@ -50,7 +50,7 @@ public class ShopSystem : EntitySubSystem
 	{
         PBNetworkWrapper.SendData(new CSMessage
         {
-            iCmd = (int)CMDGame.CMD_QUERY_STORELIST
+            iCmd = (int)GAMECMD.CMD_QUERY_STORELIST
         }, false);
 	}
     /// <summary>
@@ -92,7 +92,7 @@ public class ShopSystem : EntitySubSystem
         // The tab enum value is sent as the shop type, and the reply handler compares
         // scQueryShop.iType against the same enum.
         CSMessage req = new CSMessage();
-        req.iCmd = (int)CMDGame.CMD_QUERY_SHOP;
+        req.iCmd = (int)GAMECMD.CMD_QUERY_SHOP;
         req.csQueryShop = new CMD_QUERY_SHOP_CS();
         req.csQueryShop.iType = iType;
         PBNetworkWrapper.SendData(req, false);
@@ -105,7 +105,7 @@ public class ShopSystem : EntitySubSystem
 	public void SendBuyShopItemRequest(int iShopID, int iChestColumn = 0)
 	{
         CSMessage req = new CSMessage();
-        req.iCmd = (int)CMDGame.CMD_BUY_SHOPITEM;
+        req.iCmd = (int)GAMECMD.CMD_BUY_SHOPITEM;
         req.buyShopItem = new CMD_BUY_SHOPITEM_CS();
         req.buyShopItem.iShopID = iShopID;
         // A chest column of zero is the default for purchases that do not target a chest slot.
@@ -120,7 +120,7 @@ public class ShopSystem : EntitySubSystem
     public void SendUnLockChestRequest(int iShopID, int iIndex)
     {
         CSMessage req = new CSMessage();
-        req.iCmd = (int)CMDGame.CMD_CHEST_COUNTDOWN;
+        req.iCmd = (int)GAMECMD.CMD_CHEST_COUNTDOWN;
         req.csChestCountdown = new CMD_CHEST_COUNTDOWN_CS();
         req.csChestCountdown.iChestID = iShopID;
         req.csChestCountdown.iChestColumn = iIndex;
@@ -141,7 +141,7 @@ public class ShopSystem : EntitySubSystem
     public void SendElementChangeItemRequest(int iDiamondToGoldItemID, GSProto.enExchangeCommand change = enExchangeCommand.enExchange_DiamondToGold)
     {
         CSMessage req = new CSMessage();
-        req.iCmd = (int)CMDGame.CMD_EXCHANGE_SOMETHING;
+        req.iCmd = (int)GAMECMD.CMD_EXCHANGE_SOMETHING;
         req.csExchangeThing = new CMD_EXCHANGE_SOMETHING_CS();
         req.csExchangeThing.iReqID = iDiamondToGoldItemID;
         // For the default diamond-to-gold exchange only the request id is sent; command and game
@@ -165,7 +165,7 @@ public class ShopSystem : EntitySubSystem
     public void SendQueryEveryDayShop()
     {
         CSMessage req = new CSMessage();
-        req.iCmd = (int)CMDGame.CMD_QUERY_EVERYDAYSHOP;
+        req.iCmd = (int)GAMECMD.CMD_QUERY_EVERYDAY_SHOP;
         PBNetworkWrapper.SendData(req, false);
     }
 
@@ -175,7 +175,7 @@ public class ShopSystem : EntitySubSystem
     /// </summary>
     void OnShopSystemRecvPackage(GSProto.SCMessage msg)
     {
-        if (msg.iCmd == (int)CMDGame.CMD_BUY_PRODUCT)
+        if (msg.iCmd == (int)GAMECMD.CMD_BUY_PRODUCT)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -197,7 +197,7 @@ public class ShopSystem : EntitySubSystem
             arg.bIsOk = isOk;
             LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BUY_PRODUCT_FINISH, arg);
         }
-        else if (msg.iCmd == (int)CMDGame.CMD_BUY_RECEIPT)
+        else if (msg.iCmd == (int)GAMECMD.CMD_BUY_RECEIPT)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -208,7 +208,7 @@ public class ShopSystem : EntitySubSystem
             bool isOk = msg.scBuyReceipt != null && msg.scBuyReceipt.iResult == 0;
             LMMonoSignleton<IAPTools>.GetInstance().FinishPendingPurchase(msg.scBuyReceipt.strProductID, isOk);
         }
-        else if (msg.iCmd == (int)CMDGame.CMD_BUY_SHOPITEM)
+        else if (msg.iCmd == (int)GAMECMD.CMD_BUY_SHOPITEM)
         {
 			if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate () != null) 
 			{
@@ -261,7 +261,7 @@ public class ShopSystem : EntitySubSystem
                 // The item bag is queried again after every successful purchase because the reply
                 // carries account assets, not bag contents.
                 CSMessage req = new CSMessage();
-                req.iCmd = (int)CMDGame.CMD_REQ_ITEMBAG_INFO;
+                req.iCmd = (int)GAMECMD.CMD_REQ_ITEMBAG_INFO;
                 req.csReqItemBagInfo = new CMD_REQ_ITEMBAG_INFO_CS();
                 req.csReqItemBagInfo.iSource = 0;
                 PBNetworkWrapper.SendData(req, false);
@@ -278,7 +278,7 @@ public class ShopSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, arg);
             }
         }
-        else if (msg.iCmd == (int)CMDGame.CMD_EXCHANGE_SOMETHING)
+        else if (msg.iCmd == (int)GAMECMD.CMD_EXCHANGE_SOMETHING)
         {
             if ((LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null))
                 LMMonoSignleton<UILogin>.GetInstanceWithoutCreate().HiddenNetTips();
@@ -339,7 +339,7 @@ public class ShopSystem : EntitySubSystem
                 }
             }
         }
-        else if (msg.iCmd == (int)CMDGame.CMD_CHEST_COUNTDOWN)
+        else if (msg.iCmd == (int)GAMECMD.CMD_CHEST_COUNTDOWN)
         {
             if ((msg.scChestCountdown != null) && (msg.scChestCountdown.iResult == 0))
             {
@@ -350,7 +350,7 @@ public class ShopSystem : EntitySubSystem
                 tankSystem.SendQueryAssetsRequest();
             }
         }
-        else if (msg.iCmd == (int)CMDGame.CMD_QUERY_STORELIST)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUERY_STORELIST)
         {     
             if ((msg.scStoreList != null))
             {
@@ -363,7 +363,7 @@ public class ShopSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_REFRESH, arg);
             }
         }
-        else if (msg.iCmd == (int)CMDGame.CMD_QUERY_EVERYDAYSHOP)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUERY_EVERYDAY_SHOP)
         {
             if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {
@@ -378,7 +378,7 @@ public class ShopSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_EVERYDAY_REFRESH, arg);
             }
         }
-        else if (msg.iCmd == (int)CMDGame.CMD_QUERY_SHOP)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUERY_SHOP)
         {
             if(LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
             {

@@ -62,7 +62,7 @@ public class SignInItemScript : MonoBehaviour
     {
         if (mState == State.CanGet)
         {
-            PBNetworkWrapper.SendData(new GSProto.CSMessage() { iCmd = (int)GSProto.CMDTYPE.CMD_SIGNIN_REQ }, false);
+            PBNetworkWrapper.SendData(new GSProto.CSMessage() { iCmd = (int)GSProto.GAMECMD.CMD_SIGNIN_GETAWARD }, false);
         }
     }
 }

@@ -101,6 +101,6 @@ public class SignInScript : MonoBehaviour
 
     public void OnSignIn()
     {
-        PBNetworkWrapper.SendData(new GSProto.CSMessage() { iCmd = (int)GSProto.CMDTYPE.CMD_SIGNIN_REQ }, false);
+        PBNetworkWrapper.SendData(new GSProto.CSMessage() { iCmd = (int)GSProto.GAMECMD.CMD_SIGNIN_GETAWARD }, false);
     }
 }

@@ -69,7 +69,7 @@ public class Skill
     public void UseSkill(Vector3 pos, float fMovement)
     {
         CSMessage msg = new CSMessage();
-        msg.iCmd = (int)CMDGame.CMD_USE_SKILL;
+        msg.iCmd = (int)GAMECMD.CMD_USE_SKILL;
         msg.useSkill = new CMD_USE_SKILL_CS();
         msg.useSkill.iSkillID = mSkillID;
         PBVector3 vec = new PBVector3();

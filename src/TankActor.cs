@@ -1806,7 +1806,7 @@ public class TankActor : MonoBehaviour, ICollision
     /// <returns></returns>
     public void OnRecvPackage(SCMessage msg)
     {
-        if (msg.iCmd == (int)CMD.CMD_DEATH)
+        if (msg.iCmd == (int)GAMECMD.CMD_DEATH)
         {
             if (msg.scDeath != null)
             {
@@ -1836,7 +1836,7 @@ public class TankActor : MonoBehaviour, ICollision
                 }
             }
         }
-        else if (msg.iCmd == (int)CMD.GS_CL_ENTITY_APPEAR)
+        else if (msg.iCmd == (int)GAMECMD.CMD_PLAYER_APPEAR)
         {
             if (msg.scAppear != null && msg.scAppear.szPlayerList != null)
             {
@@ -1922,7 +1922,7 @@ public class TankActor : MonoBehaviour, ICollision
             }
 
         }
-        else if (msg.iCmd == (int)CMD.CMD_PLAYER_COUNTRY)
+        else if (msg.iCmd == (int)GAMECMD.CMD_SET_PLAYERCOUNTRY)
         {
             if (msg.scPlayerCountry != null)
             {
@@ -1934,7 +1934,7 @@ public class TankActor : MonoBehaviour, ICollision
                 }
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_MOVE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_MOVE)
         {
             
             if (mLocalPlayer)
@@ -1946,21 +1946,21 @@ public class TankActor : MonoBehaviour, ICollision
                 GetCustomCharacterController().SetServerMove(msg.scMove);
             }
         }
-        else if ((msg.iCmd == (int)CMD.CMD_BULLET_APPEAR))
+        else if ((msg.iCmd == (int)GAMECMD.CMD_BULLET_APPEAR))
         {
             for (int iIndex = 0; iIndex < msg.scBulletAppear.szBulletList.Count; iIndex++)
             {
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_BULLET_MOVE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_BULLET_MOVE)
         {
 
         }
-        else if (msg.iCmd == (int)CMD.CMD_BULLET_DISAPPEAR)
+        else if (msg.iCmd == (int)GAMECMD.CMD_BULLET_DISAPPEAR)
         {
 
         }
-        else if ((msg.iCmd == (int)CMD.CMD_RELIVE))
+        else if ((msg.iCmd == (int)GAMECMD.CMD_RELIVE))
         {
             if (msg.scRelive != null)
             {
@@ -2001,7 +2001,7 @@ public class TankActor : MonoBehaviour, ICollision
                 }
             }
         }
-        else if ((msg.iCmd == (int)CMD.CMD_BULLET_CHANGE))
+        else if ((msg.iCmd == (int)GAMECMD.CMD_BULLET_CHANGE))
         {
             if (msg.scBulletChange != null)
             {
@@ -2011,7 +2011,7 @@ public class TankActor : MonoBehaviour, ICollision
                 }
             }
         }
-        else if ((msg.iCmd == (int)CMD.CMD_ADD_BUFF))
+        else if ((msg.iCmd == (int)GAMECMD.CMD_ADD_BUFF))
         {
             if (msg.scAddBuff != null)
             {
@@ -2026,7 +2026,7 @@ public class TankActor : MonoBehaviour, ICollision
                 }
             }
         }
-        else if ((msg.iCmd == (int)CMD.CMD_DEL_BUFF))
+        else if ((msg.iCmd == (int)GAMECMD.CMD_DEL_BUFF))
         {
             if (msg.scDelBuff != null)
             {
@@ -2095,7 +2095,7 @@ public class TankActor : MonoBehaviour, ICollision
             {
             }
         }
-        else if ((msg.iCmd == (int)CMD.CMD_UPDATE_BUFF))
+        else if ((msg.iCmd == (int)GAMECMD.CMD_UPDATE_BUFF))
         {
             if (msg.scUpdateBuff != null)
             {
@@ -2144,7 +2144,7 @@ public class TankActor : MonoBehaviour, ICollision
             {
             }
         }
-        else if ((msg.iCmd == (int)CMD.CMD_SCENE_ENTITY_APP))
+        else if ((msg.iCmd == (int)GAMECMD.CMD_SCENEENTITY_APPEAR))
         {
             if (msg.scSceneEntityApp != null)
             {
@@ -2175,7 +2175,7 @@ public class TankActor : MonoBehaviour, ICollision
                 Debug.LogError("msg.scSceneEntityApp is error!!!");
             }
         }
-        else if ((msg.iCmd == (int)CMD.CMD_SCENE_ENTITY_DISAPP))
+        else if ((msg.iCmd == (int)GAMECMD.CMD_SCENEENTITY_DISAPPEAR))
         {
             if (msg.scSceneEntityDisApp != null)
             {
@@ -2202,7 +2202,7 @@ public class TankActor : MonoBehaviour, ICollision
                 }
             }
         }
-        else if ((msg.iCmd == (int)CMD.CMD_USE_SKILL))
+        else if ((msg.iCmd == (int)GAMECMD.CMD_USE_SKILL))
         {
             if (msg.scUseSkill != null && msg.scUseSkill.iResult == 0)
             {              
@@ -2318,7 +2318,7 @@ public class TankActor : MonoBehaviour, ICollision
                 }
             }
         }
-        else if ((msg.iCmd == (int)CMD.CMD_SKILL_CHANGE))
+        else if ((msg.iCmd == (int)GAMECMD.CMD_SKILLCOUNT_CHG))
         {
             if (msg.scSkillChg != null)
             {
@@ -2352,7 +2352,7 @@ public class TankActor : MonoBehaviour, ICollision
                 }
             }
         }
-        else if ((msg.iCmd == (int)CMD.CMD_ATT_CHANGE))
+        else if ((msg.iCmd == (int)GAMECMD.CMD_ATT_CHANGE))
         {
             if (msg.scAttChange != null)
             {
@@ -2378,7 +2378,7 @@ public class TankActor : MonoBehaviour, ICollision
             {
             }
         }
-        else if ((msg.iCmd == (int)CMD.CMD_LIVE_STATE_CHG))
+        else if ((msg.iCmd == (int)GAMECMD.CMD_LIVESTATE_CHG))
         {
             if (msg.scLiveStateChg != null)
             {
@@ -2391,7 +2391,7 @@ public class TankActor : MonoBehaviour, ICollision
                 }
             }
         }
-        else if ((msg.iCmd == (int)CMD.CMD_BECURE))
+        else if ((msg.iCmd == (int)GAMECMD.CMD_BECURE))
         {
             if (msg.scBeCure != null)
             {
@@ -2426,7 +2426,7 @@ public class TankActor : MonoBehaviour, ICollision
                 }
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_GS_CL_NPC_APPEAR)
+        else if (msg.iCmd == (int)GAMECMD.CMD_NPC_APPEAR)
         {
             if (msg.scNpcAppear != null)
             {
@@ -2461,7 +2461,7 @@ public class TankActor : MonoBehaviour, ICollision
                 }
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_GS_CL_NPC_DIS_APPEAR)
+        else if (msg.iCmd == (int)GAMECMD.CMD_NPC_DISAPPEAR)
         {
             if (msg.scNpcDisAppear != null)
             {
@@ -2479,7 +2479,7 @@ public class TankActor : MonoBehaviour, ICollision
                 }
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_SET_TMPSKILL)
+        else if (msg.iCmd == (int)GAMECMD.CMD_SET_TMPSKILL)
         {
             if (msg.scSetTmpSkill != null)
             {
@@ -2497,7 +2497,7 @@ public class TankActor : MonoBehaviour, ICollision
                 }
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_USE_TMPSKILL)
+        else if (msg.iCmd == (int)GAMECMD.CMD_USE_TMPSKILL)
         {
             if (msg.scUseTmpSkill != null)
             {
@@ -2517,7 +2517,7 @@ public class TankActor : MonoBehaviour, ICollision
                 }
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_REQ_BIGSKILLSTATE)
+        else if (msg.iCmd == (int)GAMECMD.CMD_REQ_BIGSKILLSTATE)
         {
             if (msg.scReqBigSkillState != null)
             {
@@ -4306,7 +4306,7 @@ public class TankActor : MonoBehaviour, ICollision
     public void UseCollectBuff(int iIndex)
     {
         CSMessage msg = new CSMessage();
-        msg.iCmd = (int)CMD.CMD_USE_TMPSKILL;
+        msg.iCmd = (int)GAMECMD.CMD_USE_TMPSKILL;
         msg.csUseTmpSkill = new CMD_USE_TMPSKILL_CS();
         msg.csUseTmpSkill.iIndex = iIndex;
         PBNetworkWrapper.SendData(msg);

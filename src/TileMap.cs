@@ -294,7 +294,7 @@ public class TileMap : MonoBehaviour {
 
     public void onReceiveNotifyBrickState(SCMessage msg)
     {
-        if (msg.iCmd == (uint)Cmd.SC_NOTIFY_BACKGROUND_STATE)
+        if (msg.iCmd == (int)GAMECMD.CMD_NOTIFY_BRICK_STATE)
         {
             bool bCreateOrDestroy = msg.scNotifyBrickState.iDestroyOrCreate;
             // 遍历

@@ -749,7 +749,7 @@ public class TileMapEdit : TileMap
     public void SaveMap()
     {
 		CSMessage msg = new CSMessage ();
-		msg.iCmd = (int)GSProto.MSG_CODE.SAVE_PLAYER_DIY_MAP;
+		msg.iCmd = (int)GAMECMD.CMD_SAVE_PLAYER_DIY_MAP;
 		msg.csSavePlayerDIYMap = new CMD_SAVE_PLAYER_DIY_MAP_CS ();
 		msg.csSavePlayerDIYMap.iIndex = 0;
 		stPlayerDIYMap map = new stPlayerDIYMap ();

@@ -1448,7 +1448,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
     public static void QueryMyDiyMap(eMapMode mode)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)MMSgsProID.CMD_QUERY_PLAYER_DIY_MAP_CS;
+        csMsg.iCmd = (int)GAMECMD.CMD_QUERY_PLAYER_DIY_MAP;
         csMsg.csQueryPlayerDIYMap = new CMD_QUERY_PLAYER_DIY_MAP_CS();
         csMsg.csQueryPlayerDIYMap.iGameRule = ((int)mode == 0 ? (int)ENGAME_RULE.GAME_RULE_DIY_CHAMPIONSHIP : (int)ENGAME_RULE.GAME_RULE_COMMANDER);
 
@@ -1461,7 +1461,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
     /// </summary>
     private void OnReceivePlayerDiyMapMsg(SCMessage msg)
     {
-        if (msg.iCmd == (int)MMSgsProID.CMD_SAVE_PLAYER_DIY_MAP_SC)
+        if (msg.iCmd == (int)GAMECMD.CMD_SAVE_PLAYER_DIY_MAP)
         {
             int iResult = msg.scSavePlayerDIYMap.iResult;
             if (m_state == eTileMapEitorState.eETMES_Edit)
@@ -1469,7 +1469,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
 
             }
         }
-        else if (msg.iCmd == (int)MMSgsProID.CMD_QUERY_PLAYER_DIY_MAP_SC)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUERY_PLAYER_DIY_MAP)
         {
             if (msg.scQueryPlayerDIYMap.iGameRule != (m_MapMode == eMapMode.eMM_DiyChampionship ? (int)ENGAME_RULE.GAME_RULE_DIY_CHAMPIONSHIP : (int)ENGAME_RULE.GAME_RULE_COMMANDER))
             {
@@ -1553,7 +1553,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
             UINetTipsSgl.Hidden();
             CheckUpgradable();
         }
-        else if (msg.iCmd == (int)MMSgsProID.CMD_NOTIFY_UNGRADINGITEM_PLAYER_DIY_MAP_SC)
+        else if (msg.iCmd == (int)GAMECMD.CMD_NOTIFY_UNGRADINGITEM_PLAYER_DIY_MAP)
         {
             int iGameRule = msg.scNotifyUngradingitemPlayerDiyMap.upgradingItem.iGameRule;
             if (iGameRule != (m_MapMode == eMapMode.eMM_DiyChampionship ? (int)ENGAME_RULE.GAME_RULE_DIY_CHAMPIONSHIP : (int)ENGAME_RULE.GAME_RULE_COMMANDER))
@@ -1663,7 +1663,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
             CheckUpgradable();
 
         }
-        else if (msg.iCmd == (int)MMSgsProID.CMD_UPGRADE_PLAYER_DIY_MAP_SC)
+        else if (msg.iCmd == (int)GAMECMD.CMD_UPGRADE_PLAYER_DIY_MAP)
         {
             int iGameRule = msg.scUpgradePlayerDiyMap.iGameRule;
             // The server reports that an upgrade is already running; the UI switches to its finish
@@ -1951,7 +1951,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
     public void SendUpgradeMsg(eMapMode mode, int itemID, int tx, int ty)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)MMSgsProID.CMD_UPGRADE_PLAYER_DIY_MAP_CS;
+        csMsg.iCmd = (int)GAMECMD.CMD_UPGRADE_PLAYER_DIY_MAP;
         csMsg.csUpgradePlayerDiyMap = new CMD_UPGRADE_PLAYER_DIY_MAP_CS();
         csMsg.csUpgradePlayerDiyMap.iComand = 1;
         csMsg.csUpgradePlayerDiyMap.iBlockID = itemID;
@@ -1969,7 +1969,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
     public void SendCancelUpgradeMsg(eMapMode mode, int itemID, int tx, int ty)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)MMSgsProID.CMD_UPGRADE_PLAYER_DIY_MAP_CS;
+        csMsg.iCmd = (int)GAMECMD.CMD_UPGRADE_PLAYER_DIY_MAP;
         csMsg.csUpgradePlayerDiyMap = new CMD_UPGRADE_PLAYER_DIY_MAP_CS();
         csMsg.csUpgradePlayerDiyMap.iComand = 2;
         csMsg.csUpgradePlayerDiyMap.iBlockID = itemID;
@@ -1983,7 +1983,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
     public void SendUpgradeMoveMsg(eMapMode mode, int itemID, int tx, int ty)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)MMSgsProID.CMD_UPGRADE_PLAYER_DIY_MAP_CS;
+        csMsg.iCmd = (int)GAMECMD.CMD_UPGRADE_PLAYER_DIY_MAP;
         csMsg.csUpgradePlayerDiyMap = new CMD_UPGRADE_PLAYER_DIY_MAP_CS();
         csMsg.csUpgradePlayerDiyMap.iComand = 3;
         csMsg.csUpgradePlayerDiyMap.iBlockID = itemID;
@@ -2001,7 +2001,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
     public void SendUpgradeFinishMsg(eMapMode mode, int itemID, int tx, int ty)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)MMSgsProID.CMD_NOTIFY_UNGRADINGITEM_PLAYER_DIY_MAP_CS;
+        csMsg.iCmd = (int)GAMECMD.CMD_NOTIFY_UNGRADINGITEM_PLAYER_DIY_MAP;
         csMsg.csNotifyUngradingitemPlayerDiyMap = new CMD_NOTIFY_UNGRADINGITEM_PLAYER_DIY_MAP_CS();
         csMsg.csNotifyUngradingitemPlayerDiyMap.iBlockID = itemID;
         csMsg.csNotifyUngradingitemPlayerDiyMap.iGameRule = (mode == eMapMode.eMM_DiyChampionship ? (int)ENGAME_RULE.GAME_RULE_DIY_CHAMPIONSHIP : (int)ENGAME_RULE.GAME_RULE_COMMANDER);
@@ -2016,7 +2016,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
     public void SendUpgradeImmediatelyMsg(eMapMode mode, int itemID, int tx, int ty)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)MMSgsProID.CMD_NOTIFY_UNGRADINGITEM_PLAYER_DIY_MAP_CS;
+        csMsg.iCmd = (int)GAMECMD.CMD_NOTIFY_UNGRADINGITEM_PLAYER_DIY_MAP;
         csMsg.csNotifyUngradingitemPlayerDiyMap = new CMD_NOTIFY_UNGRADINGITEM_PLAYER_DIY_MAP_CS();
         csMsg.csNotifyUngradingitemPlayerDiyMap.iBlockID = itemID;
         csMsg.csNotifyUngradingitemPlayerDiyMap.iGameRule = (mode == eMapMode.eMM_DiyChampionship ? (int)ENGAME_RULE.GAME_RULE_DIY_CHAMPIONSHIP : (int)ENGAME_RULE.GAME_RULE_COMMANDER);

@@ -104,7 +104,7 @@ public class UIAudioNote : MonoBehaviour {
     public void OnAduioEvent()
     {
         GSProto.CSMessage csMessage = new GSProto.CSMessage();
-        csMessage.iCmd = (int)GSProto.Command.CMD_BAN_VOICE_CS_VALUE;
+        csMessage.iCmd = (int)GSProto.GAMECMD.CMD_BAN_VOICE;
         csMessage.csBanVoice = new GSProto.CMD_BAN_VOICE_CS();
         csMessage.csBanVoice.iEntityHandle = mHandleID;
         // This toggles the mute state. mOpen true means voice is audible, so pressing sends a ban.

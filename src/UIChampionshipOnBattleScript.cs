@@ -280,7 +280,7 @@ public class UIChampionshipOnBattleScript : MonoBehaviour
     void OnTankClick(int id)
     {
         CSMessage msg = new CSMessage();
-        msg.iCmd = (ushort)CMDID.ID_C2S_CHAMPIONSHIP_CHG_TANK;
+        msg.iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_CHG_TANK;
         msg.csChampionshipChgTank = new CMD_CHAMPIONSHIP_CHG_TANK_CS();
 
         msg.csChampionshipChgTank.strMatchId = mData.strMatchId;
@@ -293,7 +293,7 @@ public class UIChampionshipOnBattleScript : MonoBehaviour
     public void OnCall()
     {
         CSMessage msg = new CSMessage();
-        msg.iCmd = (ushort)CMDID.ID_C2S_CHAMPIONSHIP_CALL;
+        msg.iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_CALL;
         PBNetworkWrapper.SendData(msg);
 
         LMMonoSignleton<SampleTipsSgl>.GetInstance().Open(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_CHAMPIONSHIP_CALLTIPDES));
@@ -336,7 +336,7 @@ public class UIChampionshipOnBattleScript : MonoBehaviour
     public void OnStartGame()
     {
         CSMessage msg = new CSMessage();
-        msg.iCmd = (ushort)CMDID.ID_C2S_CHAMPIONSHIP_READY;
+        msg.iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_CLICK_START;
         PBNetworkWrapper.SendData(msg);
     }
 
@@ -345,7 +345,7 @@ public class UIChampionshipOnBattleScript : MonoBehaviour
     void reqData()
     {
         CSMessage msg = new CSMessage();
-        msg.iCmd = (ushort)CMDID.ID_C2S_CHAMPIONSHIP_CLICK_ATTEND;
+        msg.iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_CLICK_ATTEND;
         msg.csChampionshipClickAttend = new CMD_CHAMPIONSHIP_CLICK_ATTEND_CS();
 
         PBNetworkWrapper.SendData(msg);

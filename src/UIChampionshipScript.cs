@@ -198,7 +198,7 @@ public class UIChampionshipScript : MonoBehaviour
             return;
         isInitPos = true;
         CSMessage msg = new CSMessage();
-        msg.iCmd = (ushort)CMDID.ID_C2S_QUERY_CHAMPIONSHIP_LIST;
+        msg.iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_QUERY_LIST;
         msg.csQueryChampionshipList = new CMD_CHAMPIONSHIP_QUERY_LIST_CS();
         msg.csQueryChampionshipList.iQueryTyep = (int)mNowTabType;
         msg.csQueryChampionshipList.iReqPage = mNowPage - 1;
@@ -212,7 +212,7 @@ public class UIChampionshipScript : MonoBehaviour
             return;
         isInitPos = true;
         CSMessage msg = new CSMessage();
-        msg.iCmd = (ushort)CMDID.ID_C2S_QUERY_CHAMPIONSHIP_LIST;
+        msg.iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_QUERY_LIST;
         msg.csQueryChampionshipList = new CMD_CHAMPIONSHIP_QUERY_LIST_CS();
         msg.csQueryChampionshipList.iQueryTyep = (int)mNowTabType;
         msg.csQueryChampionshipList.iReqPage = mNowPage + 1;
@@ -230,7 +230,7 @@ public class UIChampionshipScript : MonoBehaviour
         mNowTabType = GSProto.enChampionshipType.enChampionshipType_Official;
 
         CSMessage msg = new CSMessage();
-        msg.iCmd = (ushort)CMDID.ID_C2S_QUERY_CHAMPIONSHIP_LIST;
+        msg.iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_QUERY_LIST;
         msg.csQueryChampionshipList = new CMD_CHAMPIONSHIP_QUERY_LIST_CS();
         msg.csQueryChampionshipList.iQueryTyep = (int)enChampionshipType.enChampionshipType_Official;
         msg.csQueryChampionshipList.iReqPage = 0;
@@ -244,7 +244,7 @@ public class UIChampionshipScript : MonoBehaviour
         isInitPos = true;
         mNowTabType = GSProto.enChampionshipType.enChampionshipType_Self;
         CSMessage msg = new CSMessage();
-        msg.iCmd = (ushort)CMDID.ID_C2S_QUERY_CHAMPIONSHIP_LIST;
+        msg.iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_QUERY_LIST;
         msg.csQueryChampionshipList = new CMD_CHAMPIONSHIP_QUERY_LIST_CS();
         msg.csQueryChampionshipList.iQueryTyep = (int)enChampionshipType.enChampionshipType_Self;
         msg.csQueryChampionshipList.iReqPage = 0;
@@ -258,7 +258,7 @@ public class UIChampionshipScript : MonoBehaviour
         isInitPos = true;
         mNowTabType = GSProto.enChampionshipType.enChampionshipType_Customer;
         CSMessage msg = new CSMessage();
-        msg.iCmd = (ushort)CMDID.ID_C2S_QUERY_CHAMPIONSHIP_LIST;
+        msg.iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_QUERY_LIST;
         msg.csQueryChampionshipList = new CMD_CHAMPIONSHIP_QUERY_LIST_CS();
         msg.csQueryChampionshipList.iQueryTyep = (int)enChampionshipType.enChampionshipType_Customer;
         msg.csQueryChampionshipList.iReqPage = 0;
@@ -299,7 +299,7 @@ public class UIChampionshipScript : MonoBehaviour
     public void GetAndRefreshData()
     {
         CSMessage msg = new CSMessage();
-        msg.iCmd = (ushort)CMDID.ID_C2S_QUERY_CHAMPIONSHIP_LIST;
+        msg.iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_QUERY_LIST;
         msg.csQueryChampionshipList = new CMD_CHAMPIONSHIP_QUERY_LIST_CS();
         msg.csQueryChampionshipList.iQueryTyep = (int)mNowTabType;
         msg.csQueryChampionshipList.iReqPage = mNowPage;

@@ -76,7 +76,7 @@ public class UICreateBattle : MonoBehaviour
         int mapid = mTypeSwitch.GetMapId();
 
         GSProto.CSMessage tAgentSC = new GSProto.CSMessage();
-        tAgentSC.iCmd = (int)enCommandType.enCommandType_CreateRoom_CS;
+        tAgentSC.iCmd = (int)GAMECMD.CMD_CREATE_ROOM;
         tAgentSC.createRoom = new GSProto.CMD_CREATE_ROOM_CS();
         tAgentSC.createRoom.iMap = mapid;
         tAgentSC.createRoom.bRequirePassWD = bRequirePassWD;

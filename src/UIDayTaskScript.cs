@@ -319,7 +319,7 @@ public class UIDayTaskScript : MonoBehaviour
 	void GetChest(int index)
 	{
 		CSMessage cs = new CSMessage();
-		cs.iCmd = (uint)enMsgType.MSG_TYPE_DAY_TASK_GET_CHEST_REWARD;
+		cs.iCmd = (int)GAMECMD.CMD_DAY_TASK_GET_CHEST_REWARD;
 		cs.csDayTaskGetChestReward = new CMD_DAY_TASK_GET_CHEST_REWARD_CS();
 
 		cs.csDayTaskGetChestReward.iChestID = mChestDataList[index].mID;
@@ -345,7 +345,7 @@ public class UIDayTaskScript : MonoBehaviour
 	void DataReq()
 	{
 		CSMessage cs = new CSMessage();
-		cs.iCmd = (uint)enMsgType.MSG_DAY_TASK_REQ;
+		cs.iCmd = (int)GAMECMD.CMD_DAY_TASK_REQ;
 		PBNetworkWrapper.SendData(cs);
 	}
 

@@ -68,7 +68,7 @@ public class UIGameListItem : MonoBehaviour
         else                //直接加入房间 
         {
             GSProto.CSMessage tAgentSC = new GSProto.CSMessage();
-            tAgentSC.iCmd = (int)enCommandType.enCommandType_JoinRoom_CS;
+            tAgentSC.iCmd = (int)GAMECMD.CMD_JOIN_ROOM;
             tAgentSC.joinRoom = new GSProto.CMD_JOIN_ROOM_CS();
             tAgentSC.joinRoom.iRoomID = mBattleGameItem.mBattleID;
             PBNetworkWrapper.SendData(tAgentSC);

@@ -24,7 +24,7 @@ public class UIGetFocusBoxScript : MonoBehaviour {
     {
         // Subscribed on every Open and removed only in OnDestroy, so the card redraws whenever any
         // player info refresh is raised while it lives.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(CSDefine.GE_PLAYERINFO_REFRESH, HandleFocusRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandleFocusRefreshEvent);
 
         SetDisPlay(playInfoData);
 
@@ -184,7 +184,7 @@ public class UIGetFocusBoxScript : MonoBehaviour {
     {
         // GetInstanceWithoutCreate is used so that teardown never creates a new event manager.
         if(LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate()!=null)
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(CSDefine.GE_PLAYERINFO_REFRESH, HandleFocusRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandleFocusRefreshEvent);
 
         animator=null;
         mHeadPortrait=null;

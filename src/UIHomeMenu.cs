@@ -109,7 +109,7 @@ public class UIHomeMenu : MonoBehaviour
     public void OnWelfareClick()
     {
         CSMessage msg_cs = new CSMessage();
-        msg_cs.iCmd = (int)CSType.CS_SIGN_WELFARE_INFO;
+        msg_cs.iCmd = (int)GAMECMD.CMD_QUERY_ACTIVITY;
         PBNetworkWrapper.SendData(msg_cs);
     }
 
@@ -127,7 +127,7 @@ public class UIHomeMenu : MonoBehaviour
     public void OnSignIn()
     {
         CSMessage msg_cs = new CSMessage();
-        msg_cs.iCmd = (int)CSType.CS_QUERY_SIGNIN;
+        msg_cs.iCmd = (int)GAMECMD.CMD_QUERY_SIGNIN;
 
         CMD_QUERY_SIGNIN_CS signCS = new CMD_QUERY_SIGNIN_CS();
         // iFrom = 1 tags this sign-in query as sent from the home menu.

@@ -218,7 +218,7 @@ public partial class UILogin : LMMonoSignleton<UILogin> {
     void SendRequest() {
         LMMonoSignleton<UINetTipsSgl>.GetInstance().Open(3.0f);
         GSProto.CSMessage messageQueryCurstate = new GSProto.CSMessage();
-        messageQueryCurstate.iCmd = (int)GSProto.enMsgCmd.ID_CMD_QUERY_CURSTATE_CS;
+        messageQueryCurstate.iCmd = (int)GAMECMD.CMD_QUERY_CURSTATE;
         messageQueryCurstate.queryCurState = new GSProto.CMD_QUERY_CURSTATE_CS();
 
         PBNetworkWrapper.SendData(messageQueryCurstate, false);
@@ -269,7 +269,7 @@ public partial class UILogin : LMMonoSignleton<UILogin> {
         messageSegment.querySegment = new GSProto.CMD_QUERY_SEGMENT_CS();
         messageSegment.querySegment.accountInfo = LMMonoSignleton<LoginManager>.GetInstance().GetGameAccount();
         PBNetworkWrapper.SendData(messageSegment, false);
-        PBNetworkWrapper.SendData(new GSProto.CSMessage() { iCmd = (int)GSProto.enMsgCmd.ID_CMD_QUERY_REEL_LIST_CS }, false);
+        PBNetworkWrapper.SendData(new GSProto.CSMessage() { iCmd = (int)GAMECMD.CMD_QUERY_REEL_LIST }, false);
     }
 
     /// <summary>
@@ -1165,7 +1165,7 @@ public partial class UILogin : LMMonoSignleton<UILogin> {
 
     public void OpenMail() {
         GSProto.CSMessage message = new GSProto.CSMessage();
-        message.iCmd = (int)GSProto.enMsgCmd.ID_CMD_QUERY_MAIL_OPEN_CS;
+        message.iCmd = (int)GAMECMD.CMD_MAIL_LIST;
         PBNetworkWrapper.SendData(message, false);
     }
 
@@ -1193,7 +1193,7 @@ public partial class UILogin : LMMonoSignleton<UILogin> {
 
     public void OnRuneZone() {
         GSProto.CSMessage rs =  new GSProto.CSMessage();
-        rs.iCmd = (int)GSProto.enMsgCmd.ID_CMD_RUNE_OPEN_CS;
+        rs.iCmd = (int)GAMECMD.CMD_REQ_RUNEPAGE_INFO;
         PBNetworkWrapper.SendData(rs, false);
     }
 

@@ -84,7 +84,7 @@ public class UILoginGuide : MonoBehaviour
         // Every practice-match button sends a room-creation request with match type Guide. They
         // differ only in rule and second type.
         GSProto.CSMessage msg = new GSProto.CSMessage();
-        msg.iCmd = (int)Command.CMD_CREATE_ROOM_CS;
+        msg.iCmd = (int)GAMECMD.CMD_CREATE_ROOM;
         msg.createRoom = new GSProto.CMD_CREATE_ROOM_CS();
         msg.createRoom.iGameSecondType = (int)enGameSecondType.enGameSecondType_Normal;			// 第二种游戏模式	 1:一击毙命 0:正常 com.proto.game.EGameSecondType
         msg.createRoom.iRule = (int)enGameRule.enGameRule_Single;									// 游戏的战斗模式com.proto.game.EGameRule
@@ -96,7 +96,7 @@ public class UILoginGuide : MonoBehaviour
     public void OnTeamFightFightClick()
     {
         GSProto.CSMessage msg = new GSProto.CSMessage();
-        msg.iCmd = (int)Command.CMD_CREATE_ROOM_CS;
+        msg.iCmd = (int)GAMECMD.CMD_CREATE_ROOM;
         msg.createRoom = new GSProto.CMD_CREATE_ROOM_CS();
         msg.createRoom.iGameSecondType = (int)enGameSecondType.enGameSecondType_Normal;			// 第二种游戏模式	 1:一击毙命 0:正常 com.proto.game.EGameSecondType
         msg.createRoom.iRule = (int)enGameRule.enGameRule_Team;									// 游戏的战斗模式com.proto.game.EGameRule
@@ -108,7 +108,7 @@ public class UILoginGuide : MonoBehaviour
     public void OnOneHitFightFightClick()
     {
         GSProto.CSMessage msg = new GSProto.CSMessage();
-        msg.iCmd = (int)Command.CMD_CREATE_ROOM_CS;
+        msg.iCmd = (int)GAMECMD.CMD_CREATE_ROOM;
         msg.createRoom = new GSProto.CMD_CREATE_ROOM_CS();
         msg.createRoom.iGameSecondType = (int)enGameSecondType.enGameSecondType_BangMing;			// 第二种游戏模式	 1:一击毙命 0:正常 com.proto.game.EGameSecondType
         msg.createRoom.iRule = (int)enGameRule.enGameRule_Single;									// 游戏的战斗模式com.proto.game.EGameRule
@@ -134,7 +134,7 @@ public class UILoginGuide : MonoBehaviour
     public void On1V1FightClick()
     {
         GSProto.CSMessage msg = new GSProto.CSMessage();
-        msg.iCmd = (int)Command.CMD_CREATE_ROOM_CS;
+        msg.iCmd = (int)GAMECMD.CMD_CREATE_ROOM;
         msg.createRoom = new GSProto.CMD_CREATE_ROOM_CS();
         msg.createRoom.iGameSecondType = (int)enGameSecondType.enGameSecondType_Normal;			// 第二种游戏模式	 1:一击毙命 0:正常 com.proto.game.EGameSecondType
         msg.createRoom.iRule = (int)enGameRule.enGame1v1;									// 游戏的战斗模式com.proto.game.EGameRule
@@ -150,7 +150,7 @@ public class UILoginGuide : MonoBehaviour
     public void OnLeftBtnClick()
     {
         GSProto.CSMessage msg = new GSProto.CSMessage();
-        msg.iCmd = (int)Command.CMD_REQ_IF_SKIP_GUID_CS;
+        msg.iCmd = (int)GAMECMD.CMD_REQ_IF_SKIP_GUID;
         msg.csReqIfSkip = new CMD_REQ_IF_SKIP_GUID_CS();
         // True tells the server to skip the guide. The local guide closes straight away, without
         // waiting for a reply.
@@ -165,7 +165,7 @@ public class UILoginGuide : MonoBehaviour
     public void OnRightBtnClick()
     {
         GSProto.CSMessage msg = new GSProto.CSMessage();
-        msg.iCmd = (int)Command.CMD_REQ_IF_SKIP_GUID_CS;
+        msg.iCmd = (int)GAMECMD.CMD_REQ_IF_SKIP_GUID;
         msg.csReqIfSkip = new CMD_REQ_IF_SKIP_GUID_CS();
         // False keeps the guide going. The panel stays open, and only the voice is stopped.
         msg.csReqIfSkip.bSkipGuid = false;

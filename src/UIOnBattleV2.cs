@@ -428,7 +428,7 @@ public class UIOnBattleV2 : MonoBehaviour
 
         // This is sent on every refresh, including each countdown tick and each roster or tank
         // change. The reply arrives through HandleReqRunePageInfo.
-        PBNetworkWrapper.SendData(new CSMessage() { iCmd = (int)CMD_ID.CMDDEF_ReqRunePageInRoom }, false);
+        PBNetworkWrapper.SendData(new CSMessage() { iCmd = (int)GAMECMD.CMD_REQ_RUNEPAGE_BRIEF_INFO_IN_ROOM }, false);
     }
 
     /// <summary>
@@ -608,7 +608,7 @@ public class UIOnBattleV2 : MonoBehaviour
         {
             CSMessage packet = new CSMessage()
             {
-                iCmd = (int)CMD_ID.CMDDEF_QUIT_ROOM,
+                iCmd = (int)GAMECMD.CMD_QUIT_ROOM,
                 quitRoom = new CMD_QUIT_ROOM_CS()
             };
             PBNetworkWrapper.SendData(packet,false);
@@ -633,7 +633,7 @@ public class UIOnBattleV2 : MonoBehaviour
         {
             CSMessage packet = new CSMessage()
             {
-                iCmd = (int)CMD_ID.CMDDEF_QUIT_ROOM,
+                iCmd = (int)GAMECMD.CMD_QUIT_ROOM,
                 quitRoom = new CMD_QUIT_ROOM_CS()
             };
             PBNetworkWrapper.SendData(packet, false);
@@ -772,7 +772,7 @@ public class UIOnBattleV2 : MonoBehaviour
                             // match-room start.
                             if (mGameSecondType == GameSecondType.GameSecondType_Training)
                             {
-                                packet.iCmd = (int)CMD_ID.CMDDEF_FAST_JOINGAME;
+                                packet.iCmd = (int)GAMECMD.CMD_FAST_JOINGAME;
                                 packet.fastJoinGame = new CMD_FAST_JOINGAME_CS();
                                 packet.fastJoinGame.strName = string.Empty;
                                 packet.fastJoinGame.iGameSecondType = (int)mGameSecondType;
@@ -780,7 +780,7 @@ public class UIOnBattleV2 : MonoBehaviour
                             }
                             else
                             {
-                                packet.iCmd = (int)CMD_ID.CMDDEF_START_MATCH_ROOM_SERVER;
+                                packet.iCmd = (int)GAMECMD.CMD_ONEPKONE_QUEUE;
                                 PBNetworkWrapper.SendData(packet,false);
                             }
                         }
@@ -790,7 +790,7 @@ public class UIOnBattleV2 : MonoBehaviour
                         if (!queueStatus)
                         {
                             queueStatus = false;
-                            packet.iCmd = (int)CMD_ID.CMDDEF_FAST_JOINGAME;
+                            packet.iCmd = (int)GAMECMD.CMD_FAST_JOINGAME;
                             packet.fastJoinGame = new CMD_FAST_JOINGAME_CS();
                             packet.fastJoinGame.strName = string.Empty;
                             packet.fastJoinGame.iGameSecondType = (int)mGameSecondType;
@@ -802,7 +802,7 @@ public class UIOnBattleV2 : MonoBehaviour
                         if (!queueStatus)
                         {
                             queueStatus = false;
-                            packet.iCmd = (int)CMD_ID.CMDDEF_START_TEAM_ROOM_SERVER;
+                            packet.iCmd = (int)GAMECMD.CMD_TEAM_QUEUE;
                             PBNetworkWrapper.SendData(packet, false);
                         }
                         break;
@@ -812,7 +812,7 @@ public class UIOnBattleV2 : MonoBehaviour
                 }
                 break;
             case RoomType.RoomType_PlayerRoom:
-                packet.iCmd = (int)CMD_ID.CMDDEF_ROOM_START;
+                packet.iCmd = (int)GAMECMD.CMD_ROOM_START;
                 packet.startRoom = new CMD_ROOM_START_CS();
                 PBNetworkWrapper.SendData(packet, false);
                 break;
@@ -1106,7 +1106,7 @@ public class UIOnBattleV2 : MonoBehaviour
                 {
                     CSMessage packet = new CSMessage()
                     {
-                        iCmd = (int)CMD_ID.CMDDEF_CHANGE_TEAMSIDE,
+                        iCmd = (int)GAMECMD.CMD_CHANGE_TEAMSIDE,
                     };
                     PBNetworkWrapper.SendData(packet, false);
                 }
@@ -1125,7 +1125,7 @@ public class UIOnBattleV2 : MonoBehaviour
                 {
                     CSMessage packet = new CSMessage()
                     {
-                        iCmd = (int)CMD_ID.CMDDEF_CHANGE_TEAMSIDE,
+                        iCmd = (int)GAMECMD.CMD_CHANGE_TEAMSIDE,
                     };
                     PBNetworkWrapper.SendData(packet, false);
                 }

@@ -55,16 +55,16 @@ public class UIQRCodeBoxScript : MonoBehaviour {
     {
         // Unlike the player card, this subscribes in Start, so the first refresh can only be
         // handled once Start has run.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(CSDefine.GE_PLAYERINFO_REFRESH, HandlePlayerInfoRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(CSDefine.GE_PLAYERINFO_REFRESH_FOCUS, HandleFocusRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandlePlayerInfoRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, HandleFocusRefreshEvent);
     }
 
 	void OnDestroy()
     {
         if(LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate()!=null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(CSDefine.GE_PLAYERINFO_REFRESH, HandlePlayerInfoRefreshEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(CSDefine.GE_PLAYERINFO_REFRESH_FOCUS, HandleFocusRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandlePlayerInfoRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, HandleFocusRefreshEvent);
         }
 	        
 		animator = null;
@@ -239,7 +239,7 @@ public class UIQRCodeBoxScript : MonoBehaviour {
     /// </summary>
     void HandlePlayerInfoRefreshEvent(int iEventID, object args)
     {
-        if (iEventID != CSDefine.GE_PLAYERINFO_REFRESH)
+        if (iEventID != (int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH)
         {
             return;
         }

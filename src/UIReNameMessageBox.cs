@@ -85,7 +85,7 @@ public class UIReNameMessageBox : MonoBehaviour
         {
             GSProto.CSMessage cs = new GSProto.CSMessage();
 
-            cs.iCmd = (int)GSProto.C.CM_SET_ACCOUNT_PROFILE_CS;
+            cs.iCmd = (int)GSProto.GAMECMD.CM_SET_ACCOUNT_PROFILE;
             cs.csSetProfile = new GSProto.CM_SET_ACCOUNT_PROFILE_CS();
             cs.csSetProfile.bCreate = true;
             cs.csSetProfile.profile = new GSProto.AccountProfile();
@@ -115,7 +115,7 @@ public class UIReNameMessageBox : MonoBehaviour
             //玩家信息
             GSProto.CSMessage cs = new GSProto.CSMessage();
 
-            cs.iCmd = (int)GSProto.C.CM_SET_ACCOUNT_PROFILE_CS;
+            cs.iCmd = (int)GSProto.GAMECMD.CM_SET_ACCOUNT_PROFILE;
             cs.csSetProfile = new GSProto.CM_SET_ACCOUNT_PROFILE_CS();
             cs.csSetProfile.bCreate = false;
             cs.csSetProfile.profile = new GSProto.AccountProfile();

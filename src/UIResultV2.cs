@@ -588,7 +588,7 @@ public class UIResultV2 : MonoBehaviour
                     mMoreBtn.gameObject.SetActive(false);
                     mChamContinueBtn.gameObject.SetActive(true);
                     GSProto.CSMessage resultData = new GSProto.CSMessage();
-                    resultData.iCmd = (int)GSProto.MSGID.CS_GAME_JJC_NOTIFY;
+                    resultData.iCmd = (int)GSProto.GAMECMD.CMD_CHAMPIONSHIP_RESULT;
                     PBNetworkWrapper.SendData(resultData, false);
                     break;
                 }
@@ -789,7 +789,7 @@ public class UIResultV2 : MonoBehaviour
                 }
         }
         GSProto.CSMessage resultData = new GSProto.CSMessage();
-        resultData.iCmd = (int)GSProto.MSGID.CS_GAME_SHARE;
+        resultData.iCmd = (int)GSProto.GAMECMD.CMD_DO_SHARE;
         PBNetworkWrapper.SendData(resultData, false);
     }
 

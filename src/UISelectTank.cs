@@ -1023,7 +1023,7 @@ public class UISelectTank : MonoBehaviour
             OnClose();
             GSProto.CSMessage msg = new GSProto.CSMessage();
 
-            msg.iCmd = (int)NCmdGSSub.CreateRoom;
+            msg.iCmd = (int)GSProto.GAMECMD.CMD_CREATE_ROOM;
             msg.createRoom = new GSProto.CMD_CREATE_ROOM_CS();
             msg.createRoom.iRule = (int)RuleType.RULE_MAP;
 

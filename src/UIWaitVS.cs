@@ -291,14 +291,14 @@ public class UIWaitVS : MonoBehaviour
         {
             GSProto.CSMessage msg = new GSProto.CSMessage();
 
-            msg.iCmd = (int)CMD_CS_ID.CMD_LEAVE_MELEE_QUEUE_CS;
+            msg.iCmd = (int)GSProto.GAMECMD.CMD_MISC_QUIT_QUEUE;
             PBNetworkWrapper.SendData(msg);
         }
         else if (mMapType == (int)enSceneType.SCENE_TYPE_SINGLE)
         {
             GSProto.CSMessage msg = new GSProto.CSMessage();
 
-            msg.iCmd = (int)CMD_CS_ID.CMD_SGL_LEAVE_QUEUE_CS;
+            msg.iCmd = (int)GSProto.GAMECMD.CMD_ONEPKONE_QUITQUEUE;
 
             PBNetworkWrapper.SendData(msg);
         }
@@ -308,12 +308,12 @@ public class UIWaitVS : MonoBehaviour
             // reusing the same message object.
             GSProto.CSMessage msg = new GSProto.CSMessage();
 
-            msg.iCmd = (int)CMD_CS_ID.CMD_LEAVE_MATCH_QUEUE_CS;
+            msg.iCmd = (int)GSProto.GAMECMD.CMD_QUIT_TEAMQUEUE;
             msg.quitRoom = new GSProto.CMD_QUIT_ROOM_CS();
 
             PBNetworkWrapper.SendData(msg);
 
-            msg.iCmd = (int)CMD_CS_ID.CMD_QUIT_ROOM_CS;
+            msg.iCmd = (int)GSProto.GAMECMD.CMD_QUIT_ROOM;
             msg.quitRoom = new GSProto.CMD_QUIT_ROOM_CS();
 
             PBNetworkWrapper.SendData(msg);
@@ -323,7 +323,7 @@ public class UIWaitVS : MonoBehaviour
             // All other modes, including an unset -1, send the generic leave-match-queue command.
             GSProto.CSMessage msg = new GSProto.CSMessage();
 
-            msg.iCmd = (int)CMD_CS_ID.CMD_LEAVE_MATCH_QUEUE_CS;
+            msg.iCmd = (int)GSProto.GAMECMD.CMD_QUIT_TEAMQUEUE;
 
             PBNetworkWrapper.SendData(msg);
         }

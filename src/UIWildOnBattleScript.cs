@@ -303,7 +303,7 @@ public class UIWildOnBattleScript : MonoBehaviour
                 {
 
                     CSMessage msg = new CSMessage();
-                    msg.iCmd = (short)CSCmdDef.Cmd_Room_Start;
+                    msg.iCmd = (int)GAMECMD.CMD_ROOM_START;
                     msg.startRoom = new CMD_ROOM_START_CS();
                     msg.startRoom.bGuideBattle = true;
                     PBNetworkWrapper.SendData(msg);
@@ -311,7 +311,7 @@ public class UIWildOnBattleScript : MonoBehaviour
                 else
                 {//没有指引就是备战界面进入的战斗
                     CSMessage msg = new CSMessage();
-                    msg.iCmd = (short)CSCmdDef.Cmd_FreeMode_Start;
+                    msg.iCmd = (int)GAMECMD.CMD_ROOM_START;
 
                     PBNetworkWrapper.SendData(msg);
                 }
@@ -319,7 +319,7 @@ public class UIWildOnBattleScript : MonoBehaviour
             else
             {
                 CSMessage msg = new CSMessage();
-                msg.iCmd = (short)CSCmdDef.Cmd_FreeMode_Start;
+                msg.iCmd = (int)GAMECMD.CMD_ROOM_START;
 
                 PBNetworkWrapper.SendData(msg);
             }
@@ -645,7 +645,7 @@ public class UIWildOnBattleScript : MonoBehaviour
                 {
                     if(mMemberList[i].iSide != 0)
                     {
-                        PBNetworkWrapper.SendData(new CSMessage() { iCmd = (short)CSCmdDef.Cmd_Room_TeamSwitch});
+                        PBNetworkWrapper.SendData(new CSMessage() { iCmd = (int)GAMECMD.CMD_CHANGE_TEAMSIDE});
                     }
                     
                     break;
@@ -666,7 +666,7 @@ public class UIWildOnBattleScript : MonoBehaviour
                 {
                     if(mMemberList[i].iSide != 1)
                     {
-                        PBNetworkWrapper.SendData(new CSMessage() { iCmd = (short)CSCmdDef.Cmd_Room_TeamSwitch });
+                        PBNetworkWrapper.SendData(new CSMessage() { iCmd = (int)GAMECMD.CMD_CHANGE_TEAMSIDE });
                     }
                     
                     break;
@@ -762,7 +762,7 @@ public class UIWildOnBattleScript : MonoBehaviour
             else
             {
                 var tempt = new CSMessage();
-                tempt.iCmd = (short)CSCmdDef.Cmd_Room_Quit;
+                tempt.iCmd = (int)GAMECMD.CMD_QUIT_ROOM;
                 tempt.quitRoom = new CMD_QUIT_ROOM_CS();
                 PBNetworkWrapper.SendData(tempt);
                 UIWildOnBattleSgl.PopHidden();
@@ -780,7 +780,7 @@ public class UIWildOnBattleScript : MonoBehaviour
         if (type == enClickType.enType_YES)
 		{
             var tempt = new CSMessage();
-            tempt.iCmd = (short)CSCmdDef.Cmd_Room_Quit;
+            tempt.iCmd = (int)GAMECMD.CMD_QUIT_ROOM;
             tempt.quitRoom = new CMD_QUIT_ROOM_CS();
             PBNetworkWrapper.SendData(tempt);
 			UIWildOnBattleSgl.PopHidden();
@@ -1091,7 +1091,7 @@ public class UIWildOnBattleScript : MonoBehaviour
             if (!queueStatus)
             {
                 queueStatus = false;
-                msg.iCmd = (short)CSCmdDef.Cmd_FreeMode_Start;
+                msg.iCmd = (int)GAMECMD.CMD_ROOM_START;
                 PBNetworkWrapper.SendData(msg);
                 AddTeamMsg(null, EnRoomMsgType.enRoomMsgType_StartMatch);
             }
@@ -1099,7 +1099,7 @@ public class UIWildOnBattleScript : MonoBehaviour
         else if (mRoomType == RoomType.RoomType_PlayerRoom)
         {
             CSMessage msg = new CSMessage();
-            msg.iCmd = (short)CSCmdDef.Cmd_Room_Start;
+            msg.iCmd = (int)GAMECMD.CMD_ROOM_START;
             msg.startRoom = new CMD_ROOM_START_CS();
             // The start is marked as a guided battle only for these rule and guide pairs.
             if ((mMapType == RoomGameRule.enRoomGameRule_Team && LMMonoSignleton<GuideManager>.GetInstance().IsGuide(enGuide.GuideBattleOil)) 

@@ -81,7 +81,7 @@ public class WelfareSystem : EntitySubSystem
         System.TimeSpan ts = utcdt - dt;
 
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_QUERY_ACTIVITY_CS;
+        csMsg.iCmd = (int)GAMECMD.CMD_QUERY_ACTIVITY;
         csMsg.queryActivity = new CMD_QUERY_ACTIVITY_CS();
         csMsg.queryActivity.iTimeZone = (int)ts.TotalSeconds;
         PBNetworkWrapper.SendData(csMsg);
@@ -97,7 +97,7 @@ public class WelfareSystem : EntitySubSystem
     public void SendGetActivityRequest(int iID,int iWelFareIndex)
     {
         CSMessage csMsg = new CSMessage();
-        csMsg.iCmd = (int)CMD.CMD_GET_ACTIVITY_CS;
+        csMsg.iCmd = (int)GAMECMD.CMD_GET_ACTIVITY;
         csMsg.getActivity = new CMD_GET_ACTIVITY_CS();
         csMsg.getActivity.iID = (int)iID;
         csMsg.getActivity.iWelFareIndex = (int)iWelFareIndex;
@@ -115,7 +115,7 @@ public class WelfareSystem : EntitySubSystem
     /// </summary>
     void OnWelfareRecvPackage(SCMessage msg)
     {
-        if (msg.iCmd == (int)CMD.CMD_QUERY_ACTIVITY_SC)
+        if (msg.iCmd == (int)GAMECMD.CMD_QUERY_ACTIVITY)
         {
             if (UILogin.GetInstanceWithoutCreate() != null)
             {
@@ -159,7 +159,7 @@ public class WelfareSystem : EntitySubSystem
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_WELFARE, null);
             }
         }
-        else if (msg.iCmd == (int)CMD.CMD_GET_ACTIVITY_SC)
+        else if (msg.iCmd == (int)GAMECMD.CMD_GET_ACTIVITY)
         {
             if (UILogin.GetInstanceWithoutCreate() != null)
             {

@@ -70,7 +70,7 @@ public class WildActorHeadSelectScript : MonoBehaviour
             }
 
             GSProto.CSMessage csMessage = new GSProto.CSMessage();
-            csMessage.iCmd = GSProto.Command.CS_CMD_CHG_PLAYERINFO;
+            csMessage.iCmd = (int)GAMECMD.CMD_CHG_PLAYERINFO;
             csMessage.csChgPlayerInfo = new CMD_CHG_PLAYERINFO_CS();
             csMessage.csChgPlayerInfo.iHeadId = id;
             csMessage.csChgPlayerInfo.strName = actor.GetPlayInfoData().mName;

@@ -94,7 +94,7 @@ public class WildActorInfoScript : MonoBehaviour {
         if (uuid != string.Empty)
         {
             CSMessage msg = new CSMessage();
-            msg.iCmd = (int)GSProto.CMDID.ID_CMD_QUERY_PLAYERINFO_CS;
+            msg.iCmd = (int)GAMECMD.CMD_QUERY_PLAYERINFO;
             msg.csPlayerInfo = new GSProto.CMD_QUERY_PLAYERINFO_CS();
             msg.csPlayerInfo.strUUID = uuid;
             PBNetworkWrapper.SendData(msg, false);
@@ -106,7 +106,7 @@ public class WildActorInfoScript : MonoBehaviour {
 
         // The mail notice request is sent on every open, even when uuid is empty.
         CSMessage msgMail = new CSMessage();
-        msgMail.iCmd = (int)CMDID.ID_CMD_C2S_QUEST_MAIL_NOTICE;
+        msgMail.iCmd = (int)GAMECMD.CMD_MAIL_RED_NOTICE;
         PBNetworkWrapper.SendData(msgMail, false);
 
     }

@@ -137,7 +137,7 @@ public class WildActorScript : MonoBehaviour {
         if (uuid != string.Empty)
         {
             GSProto.CSMessage msg = new GSProto.CSMessage();
-            msg.iCmd = (int)GSProto.CMDID.ID_CMD_QUERY_PLAYERINFO_CS;
+            msg.iCmd = (int)GSProto.GAMECMD.CMD_QUERY_PLAYERINFO;
             msg.csPlayerInfo = new GSProto.CMD_QUERY_PLAYERINFO_CS();
             msg.csPlayerInfo.strUUID = uuid;
             PBNetworkWrapper.SendData(msg, false);
@@ -326,7 +326,7 @@ public class WildActorScript : MonoBehaviour {
     public void HandleFollowEvent()
     {
         GSProto.CSMessage msg = new GSProto.CSMessage();
-        msg.iCmd = (int)GSProto.CMDID.ID_CMD_FOLLOW_CS;
+        msg.iCmd = (int)GSProto.GAMECMD.CMD_FOLLOW;
         msg.csFollow = new GSProto.CMD_FOLLOW_CS();
         msg.csFollow.strUUID = mUUID;
         // Sends the inverse of the current state. The label updates only through later events.

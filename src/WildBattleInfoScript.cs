@@ -277,7 +277,7 @@ public class WildBattleInfoScript : MonoBehaviour
     public void OnClickPractice()
     {
         CSMessage req = new CSMessage();
-        req.iCmd = (int)enMsgID.CLIENT_CREATE_ROOM_CS_CMD;
+        req.iCmd = (int)GAMECMD.CMD_CREATE_ROOM;
         req.createRoom = new CMD_CREATE_ROOM_CS();
         // Second type is 2 for modes 4 and 6 and 3 for the others, the same pairing
         // OnFriendShipClick uses.
@@ -330,7 +330,7 @@ public class WildBattleInfoScript : MonoBehaviour
         {
             CSMessage req = new CSMessage();
 
-            req.iCmd = (int)enMsgID.CLIENT_CREATE_ROOM_CS_CMD;
+            req.iCmd = (int)GAMECMD.CMD_CREATE_ROOM;
             req.createRoom = new CMD_CREATE_ROOM_CS();
             if (mInfo.iCurModID == 1)
             {
@@ -421,7 +421,7 @@ public class WildBattleInfoScript : MonoBehaviour
         if (mInfo.bIsOpen == TypeModeState.TypeModeState_Normal)
         {
             CSMessage req = new CSMessage();
-            req.iCmd = (int)enMsgID.CLIENT_CREATE_ROOM_CS_CMD;
+            req.iCmd = (int)GAMECMD.CMD_CREATE_ROOM;
             req.createRoom = new CMD_CREATE_ROOM_CS();
 
             if (mInfo.iCurModID == 1)
@@ -478,7 +478,7 @@ public class WildBattleInfoScript : MonoBehaviour
         if (mInfo != null && mInfo.bIsOpen == TypeModeState.TypeModeState_Normal)
         {
             CSMessage req = new CSMessage();
-            req.iCmd = (int)enMsgID.CLIENT_CREATE_ROOM_CS_CMD;
+            req.iCmd = (int)GAMECMD.CMD_CREATE_ROOM;
             req.createRoom = new CMD_CREATE_ROOM_CS();
 
             if (mInfo.iCurModID == 1)

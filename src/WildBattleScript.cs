@@ -370,7 +370,7 @@ public class WildBattleScript : MonoBehaviour
     public void SendQueryRoomRequest(int iRoomID)
     {
         CSMessage req = new CSMessage();
-        req.iCmd = (int)enMsgID.CLIENT_QUERY_ROOM_CS_CMD;
+        req.iCmd = (int)GAMECMD.CMD_QUERY_ROOM;
         req.csQueryRoom = new CMD_QUERY_ROOM_CS();
         req.csQueryRoom.iRoomID = iRoomID;
         PBNetworkWrapper.SendData(req);

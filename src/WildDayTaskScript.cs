@@ -87,11 +87,11 @@ public class WildDayTaskScript : MonoBehaviour
     private void DataReq()
     {
         CSMessage cs = new CSMessage();
-        cs.iCmd = (uint)enMsgType.MSG_DAY_TASK_REQ;
+        cs.iCmd = (int)GAMECMD.CMD_DAY_TASK_REQ;
         PBNetworkWrapper.SendData(cs);
 
         CSMessage cs1 = new CSMessage();
-        cs1.iCmd = (uint)enMsgType.MSG_TASK_ACHIEVEMENT_REQ;
+        cs1.iCmd = (int)GAMECMD.CMD_PLAYERINFO_ACHIEVEMENT;
         PBNetworkWrapper.SendData(cs1);
     }
 

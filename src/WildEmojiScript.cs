@@ -26,7 +26,7 @@ public class WildEmojiScript : MonoBehaviour
         {
             int iType = int.Parse(obj.name);
             CSMessage msg = new CSMessage();
-            msg.iCmd = (int)MESSAGE_CMD.CMD_EMOTION_CN;
+            msg.iCmd = (int)GAMECMD.CMD_EMOTION;
             msg.emotion = new CMD_EMOTION_CS();
             msg.emotion.iMotionID = iType;
             PBNetworkWrapper.SendData(msg);

@@ -360,7 +360,7 @@ public class WildFriendShipFightScript : MonoBehaviour
     public void SendQueryRoomRequest(int iRoomID)
     {
         CSMessage _msg = new CSMessage();
-        _msg.iCmd = (int)MSGID.MSGID_QUERYROOM_CS;
+        _msg.iCmd = (int)GAMECMD.CMD_QUERY_ROOM;
         _msg.csQueryRoom = new CMD_QUERY_ROOM_CS();
         _msg.csQueryRoom.iRoomID = iRoomID;
         PBNetworkWrapper.SendData(_msg);

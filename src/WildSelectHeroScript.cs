@@ -214,7 +214,7 @@ public class WildSelectHeroScript : MonoBehaviour {
         // The quit request is sent before the screen is popped; no server reply is awaited.
         CSMessage request = new CSMessage()
         {
-            iCmd = (int)CMD.QUIT_ROOM_CS,
+            iCmd = (int)GAMECMD.CMD_QUIT_ROOM,
             quitRoom = new CMD_QUIT_ROOM_CS()
         };
         PBNetworkWrapper.SendData(request, false);
@@ -236,7 +236,7 @@ public class WildSelectHeroScript : MonoBehaviour {
             bool queueStatus = GameClient.LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().mQueueStatus;
             if (!queueStatus)
             {
-                request.iCmd = (int)CMD.FAST_JOINGAME_CS;
+                request.iCmd = (int)GAMECMD.CMD_FAST_JOINGAME;
                 request.fastJoinGame = new CMD_FAST_JOINGAME_CS();
                 request.fastJoinGame.strName = string.Empty;
                 request.fastJoinGame.iGameSecondType = (int)mGameSecondType;
@@ -250,7 +250,7 @@ public class WildSelectHeroScript : MonoBehaviour {
             if (!queueStatus)
             {
                 queueStatus = false;
-                request.iCmd = (int)CMD.NEWROOM_SELFREADY_CS;
+                request.iCmd = (int)GAMECMD.CMD_ROOM_START;
                 PBNetworkWrapper.SendData(request, false);
             }
         }
