@@ -562,23 +562,19 @@ namespace GSProto
 		CMD_UPDATE_GUIDESTEP = 12043,
 		[ProtoEnum(Name = "CMD_REQ_BIGSKILLSTATE", Value = 12044)]
 		CMD_REQ_BIGSKILLSTATE = 12044,
-		[ProtoEnum(Name = "CM_SET_ACCOUNT_PROFILE", Value = 12045)]
-		CM_SET_ACCOUNT_PROFILE = 12045,
-		[ProtoEnum(Name = "CM_QUERY_ACCOUNT_PROFILE", Value = 12046)]
-		CM_QUERY_ACCOUNT_PROFILE = 12046,
-		[ProtoEnum(Name = "CMD_NET_SYNC_TIME", Value = 12047)]
-		CMD_NET_SYNC_TIME = 12047,
-		[ProtoEnum(Name = "CMD_QUERY_TEAM_VOTE", Value = 12048)]
-		CMD_QUERY_TEAM_VOTE = 12048,
-		[ProtoEnum(Name = "CMD_MARKET_RED_NOTICE", Value = 12049)]
-		CMD_MARKET_RED_NOTICE = 12049,
-		[ProtoEnum(Name = "CMD_CHAMPIONSHIP_CALL", Value = 12050)]
-		CMD_CHAMPIONSHIP_CALL = 12050,
+		[ProtoEnum(Name = "CMD_NET_SYNC_TIME", Value = 12045)]
+		CMD_NET_SYNC_TIME = 12045,
+		[ProtoEnum(Name = "CMD_QUERY_TEAM_VOTE", Value = 12046)]
+		CMD_QUERY_TEAM_VOTE = 12046,
+		[ProtoEnum(Name = "CMD_MARKET_RED_NOTICE", Value = 12047)]
+		CMD_MARKET_RED_NOTICE = 12047,
+		[ProtoEnum(Name = "CMD_CHAMPIONSHIP_CALL", Value = 12048)]
+		CMD_CHAMPIONSHIP_CALL = 12048,
 		/// <summary>
 		/// This is the last member, so it has no trailing comma. A new member added after it needs
 		/// a comma put on this line first, and a number not used anywhere above.
 		/// </summary>
-		[ProtoEnum(Name = "CMD_QUERY_REEL_LIST", Value = 12051)]
-		CMD_QUERY_REEL_LIST = 12051
+		[ProtoEnum(Name = "CMD_QUERY_REEL_LIST", Value = 12049)]
+		CMD_QUERY_REEL_LIST = 12049
 	}
 }
