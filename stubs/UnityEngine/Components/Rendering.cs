@@ -1,0 +1,222 @@
+// Part of the stand-in for the Unity engine: renderers and render assets (they keep values, draw nothing).
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Shader : Object
+	{
+		public static Shader Find(string name) { return new Shader { name = name }; }
+		public static int PropertyToID(string name) { return name.GetHashCode(); }
+	}
+
+	public class Texture : Object
+	{
+		public int width { get; set; }
+		public int height { get; set; }
+		public FilterMode filterMode { get; set; }
+		public TextureWrapMode wrapMode { get; set; }
+	}
+
+	public enum FilterMode { Point, Bilinear, Trilinear }
+	public enum TextureWrapMode { Repeat, Clamp }
+	public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+
+	public class Texture2D : Texture
+	{
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
+		internal Texture2D() { }
+		public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
+		public void Apply() { }
+	}
+
+	public class RenderTexture : Texture
+	{
+		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+		internal RenderTexture() { }
+		public static RenderTexture active { get; set; }
+		public bool Create() { return true; }
+		public void Release() { }
+	}
+
+	public class Mesh : Object
+	{
+		public Vector3[] vertices { get; set; } = new Vector3[0];
+		public Bounds bounds { get; set; }
+	}
+
+	public class Material : Object
+	{
+		readonly Dictionary<string, object> m_Values = new Dictionary<string, object>();
+
+		public Material(Shader shader) { this.shader = shader; }
+		public Material(Material source) { shader = source.shader; m_Values = new Dictionary<string, object>(source.m_Values); renderQueue = source.renderQueue; }
+		internal Material() { }
+
+		public Shader shader { get; set; }
+		public int renderQueue { get; set; }
+		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
+		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+
+		T Get<T>(string name) { return m_Values.TryGetValue(name, out object v) && v is T t ? t : default(T); }
+		public bool HasProperty(string name) { return m_Values.ContainsKey(name); }
+		public void SetColor(string name, Color value) { m_Values[name] = value; }
+		public Color GetColor(string name) { return m_Values.ContainsKey(name) ? Get<Color>(name) : Color.white; }
+		public void SetFloat(string name, float value) { m_Values[name] = value; }
+		public float GetFloat(string name) { return Get<float>(name); }
+		public void SetInt(string name, int value) { m_Values[name] = value; }
+		public int GetInt(string name) { return Get<int>(name); }
+		public void SetVector(string name, Vector4 value) { m_Values[name] = value; }
+		public Vector4 GetVector(string name) { return Get<Vector4>(name); }
+		public void SetTexture(string name, Texture value) { m_Values[name] = value; }
+		public Texture GetTexture(string name) { return Get<Texture>(name); }
+	}
+
+	public class Renderer : Component
+	{
+		Material[] m_Materials;
+
+		public bool enabled { get; set; } = true;
+		public bool isVisible { get { return false; } }
+		public int sortingOrder { get; set; }
+		public string sortingLayerName { get; set; } = "Default";
+		public int lightmapIndex { get; set; } = -1;
+		public Vector4 lightmapScaleOffset { get; set; }
+		public bool receiveShadows { get; set; }
+		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+
+		public Material[] sharedMaterials { get { return m_Materials ?? (m_Materials = new Material[] { new Material() }); } set { m_Materials = value; } }
+		public Material[] materials { get { return sharedMaterials; } set { m_Materials = value; } }
+		public Material sharedMaterial { get { return sharedMaterials.Length > 0 ? sharedMaterials[0] : null; } set { m_Materials = new[] { value }; } }
+		public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
+	}
+
+	public class MeshRenderer : Renderer { }
+	public class MeshFilter : Component
+	{
+		public Mesh mesh { get; set; }
+		public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
+	}
+	public class SkinnedMeshRenderer : Renderer
+	{
+		public Mesh sharedMesh { get; set; }
+	}
+	public class SpriteRenderer : Renderer
+	{
+		public Color color { get; set; } = Color.white;
+		public Sprite sprite { get; set; }
+		public bool flipX { get; set; }
+		public bool flipY { get; set; }
+	}
+	public class Sprite : Object { }
+
+	public class LineRenderer : Renderer
+	{
+		Vector3[] m_Positions = new Vector3[2];
+		public int positionCount { get { return m_Positions.Length; } set { System.Array.Resize(ref m_Positions, value); } }
+		public float startWidth { get; set; } = 1f;
+		public float endWidth { get; set; } = 1f;
+		public Color startColor { get; set; } = Color.white;
+		public Color endColor { get; set; } = Color.white;
+		public bool useWorldSpace { get; set; } = true;
+		public void SetVertexCount(int count) { positionCount = count; }
+		public void SetPosition(int index, Vector3 position) { m_Positions[index] = position; }
+		public Vector3 GetPosition(int index) { return m_Positions[index]; }
+		public void SetPositions(Vector3[] positions) { m_Positions = (Vector3[])positions.Clone(); }
+		public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
+		public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
+	}
+
+	public class TrailRenderer : Renderer
+	{
+		public float time { get; set; } = 5f;
+		public float startWidth { get; set; } = 1f;
+		public float endWidth { get; set; } = 1f;
+		public void Clear() { }
+	}
+
+	public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+
+	public class Camera : Behaviour
+	{
+		public static Camera main
+		{
+			get
+			{
+				foreach (GameObject go in Engine.SceneObjects())
+					if (go.activeInHierarchy && go.tag == "MainCamera")
+						foreach (Component c in go.m_Components) if (c is Camera cam && cam.enabled && !cam.m_Destroyed) return cam;
+				return null;
+			}
+		}
+		public static Camera current { get { return main; } }
+		public static Camera[] allCameras { get { return System.Array.ConvertAll(FindObjectsOfType(typeof(Camera)), o => (Camera)o); } }
+
+		public float fieldOfView { get; set; } = 60f;
+		public float nearClipPlane { get; set; } = 0.3f;
+		public float farClipPlane { get; set; } = 1000f;
+		public bool orthographic { get; set; }
+		public float orthographicSize { get; set; } = 5f;
+		public float depth { get; set; }
+		public int cullingMask { get; set; } = -1;
+		public Color backgroundColor { get; set; } = Color.black;
+		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
+		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
+		public RenderTexture targetTexture { get; set; }
+		public float aspect { get { return pixelWidth / (float)pixelHeight; } }
+		public int pixelWidth { get { return Mathf.RoundToInt(Screen.width * rect.width); } }
+		public int pixelHeight { get { return Mathf.RoundToInt(Screen.height * rect.height); } }
+		public Rect pixelRect { get { return new Rect(Screen.width * rect.x, Screen.height * rect.y, pixelWidth, pixelHeight); } }
+
+		public Vector3 WorldToViewportPoint(Vector3 position)
+		{
+			Vector3 v = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+			if (orthographic) return new Vector3(v.x / (orthographicSize * aspect) * 0.5f + 0.5f, v.y / orthographicSize * 0.5f + 0.5f, v.z);
+			float t = Mathf.Tan(fieldOfView * Mathf.Deg2Rad / 2f);
+			if (v.z == 0f) return new Vector3(0.5f, 0.5f, 0f);
+			return new Vector3(v.x / (v.z * t * aspect) * 0.5f + 0.5f, v.y / (v.z * t) * 0.5f + 0.5f, v.z);
+		}
+
+		public Vector3 ViewportToWorldPoint(Vector3 p)
+		{
+			float h = orthographic ? orthographicSize : Mathf.Tan(fieldOfView * Mathf.Deg2Rad / 2f) * p.z;
+			Vector3 v = new Vector3((p.x * 2f - 1f) * h * aspect, (p.y * 2f - 1f) * h, p.z);
+			return transform.position + transform.rotation * v;
+		}
+
+		public Vector3 WorldToScreenPoint(Vector3 position)
+		{
+			Vector3 v = WorldToViewportPoint(position);
+			Rect r = pixelRect;
+			return new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, v.z);
+		}
+
+		public Vector3 ScreenToWorldPoint(Vector3 position) { return ViewportToWorldPoint(ScreenToViewportPoint(position)); }
+		public Vector3 ScreenToViewportPoint(Vector3 position)
+		{
+			Rect r = pixelRect;
+			return new Vector3((position.x - r.x) / r.width, (position.y - r.y) / r.height, position.z);
+		}
+		public Vector3 ViewportToScreenPoint(Vector3 position)
+		{
+			Rect r = pixelRect;
+			return new Vector3(r.x + position.x * r.width, r.y + position.y * r.height, position.z);
+		}
+
+		public Ray ViewportPointToRay(Vector3 position)
+		{
+			Vector3 near = ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
+			Vector3 far = ViewportToWorldPoint(new Vector3(position.x, position.y, farClipPlane));
+			return new Ray(near, far - near);
+		}
+		public Ray ScreenPointToRay(Vector3 position) { return ViewportPointToRay(ScreenToViewportPoint(position)); }
+		public void Render() { }
+	}
+
+	public class Light : Behaviour
+	{
+		public Color color { get; set; } = Color.white;
+		public float intensity { get; set; } = 1f;
+		public float range { get; set; } = 10f;
+	}
+}
