@@ -37,10 +37,8 @@ namespace UnityEngine
 
 	public class AndroidJavaObject : IDisposable
 	{
-		public AndroidJavaObject(string className, params object[] args)
-		{
-			throw new Exception("AndroidJavaObject: no Java VM on this platform (" + className + ")");
-		}
+		// there is no Java VM here: calls reach nothing
+		public AndroidJavaObject(string className, params object[] args) { }
 		public void Call(string methodName, params object[] args) { }
 		public T Call<T>(string methodName, params object[] args) { return default(T); }
 		public void Dispose() { }
