@@ -86,5 +86,8 @@ namespace UnityEngine
 		public bool IsAlive(bool withChildren) { return isPlaying; }
 	}
 
-	public class ParticleSystemRenderer : Renderer { }
+	public class ParticleSystemRenderer : Renderer
+	{
+		public Material trailMaterial { get; set; }
+	}
 }

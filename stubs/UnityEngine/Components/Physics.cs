@@ -9,6 +9,7 @@ namespace UnityEngine
 		public bool isTrigger { get; set; }
 		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 		public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
+		public Vector3 ClosestPointOnBounds(Vector3 position) { return bounds.ClosestPoint(position); }
 	}
 
 	public class BoxCollider : Collider
@@ -37,6 +38,18 @@ namespace UnityEngine
 		public bool convex { get; set; }
 	}
 
+	public class WheelCollider : Collider
+	{
+		public float radius { get; set; } = 0.5f;
+		public float suspensionDistance { get; set; } = 0.3f;
+		public float motorTorque { get; set; }
+		public float brakeTorque { get; set; }
+		public float steerAngle { get; set; }
+		public float rpm { get { return 0f; } }
+		public bool GetGroundHit(out WheelHit hit) { hit = new WheelHit(); return false; }
+		public void GetWorldPose(out Vector3 pos, out Quaternion quat) { pos = transform.position; quat = transform.rotation; }
+	}
+
 	public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
 
 	public class Rigidbody : Component
@@ -63,6 +76,8 @@ namespace UnityEngine
 		}
 		public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) { AddForce(transform.TransformDirection(force), mode); }
 		public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { }
+		public void AddRelativeTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { }
+		public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode = ForceMode.Force) { AddForce(force, mode); }
 		public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
 		public void WakeUp() { }
 	}

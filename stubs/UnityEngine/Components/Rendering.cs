@@ -15,6 +15,7 @@ namespace UnityEngine
 		public int height { get; set; }
 		public FilterMode filterMode { get; set; }
 		public TextureWrapMode wrapMode { get; set; }
+		public int anisoLevel { get; set; } = 1;
 	}
 
 	public enum FilterMode { Point, Bilinear, Trilinear }
@@ -57,6 +58,8 @@ namespace UnityEngine
 		public int renderQueue { get; set; }
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
+		public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
 
 		T Get<T>(string name) { return m_Values.TryGetValue(name, out object v) && v is T t ? t : default(T); }
 		public bool HasProperty(string name) { return m_Values.ContainsKey(name); }
@@ -70,6 +73,10 @@ namespace UnityEngine
 		public Vector4 GetVector(string name) { return Get<Vector4>(name); }
 		public void SetTexture(string name, Texture value) { m_Values[name] = value; }
 		public Texture GetTexture(string name) { return Get<Texture>(name); }
+		public void SetTextureOffset(string name, Vector2 value) { m_Values[name + "_ST.offset"] = value; }
+		public Vector2 GetTextureOffset(string name) { return Get<Vector2>(name + "_ST.offset"); }
+		public void SetTextureScale(string name, Vector2 value) { m_Values[name + "_ST.scale"] = value; }
+		public Vector2 GetTextureScale(string name) { return m_Values.ContainsKey(name + "_ST.scale") ? Get<Vector2>(name + "_ST.scale") : Vector2.one; }
 	}
 
 	public class Renderer : Component

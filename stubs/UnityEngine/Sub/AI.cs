@@ -15,6 +15,7 @@ namespace UnityEngine.AI
 		public bool hasPath { get { return false; } }
 		public bool SetDestination(Vector3 target) { destination = target; return false; }
 		public void Stop() { isStopped = true; }
+		public void Stop(bool stopUpdates) { isStopped = true; }
 		public void Resume() { isStopped = false; }
 		public bool Warp(Vector3 newPosition) { transform.position = newPosition; return true; }
 	}
