@@ -8,7 +8,7 @@ namespace UnityEngine
 		public bool enabled { get; set; } = true;
 		public bool isTrigger { get; set; }
 		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
-		public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
+		public Rigidbody attachedRigidbody { get { return (Rigidbody)gameObject.Find(typeof(Rigidbody)); } }
 		public Vector3 ClosestPointOnBounds(Vector3 position) { return bounds.ClosestPoint(position); }
 	}
 

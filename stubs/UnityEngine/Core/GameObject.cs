@@ -66,14 +66,22 @@ namespace UnityEngine
 		public Component AddComponent(Type componentType) { return Engine.AddComponent(this, componentType); }
 
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-		public Component GetComponent(Type type)
+		internal Component Find(Type type)
 		{
 			foreach (Component c in m_Components)
 				if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
+			return null;
+		}
+
+		public Component GetComponent(Type type)
+		{
+			Component found = Find(type);
+			if (found != null) return found;
 			if (m_Placeholder > 0 && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !m_Destroyed)
 				return AddComponent(type);
 			return null;
 		}
+
 		public Component GetComponent(string type)
 		{
 			foreach (Component c in m_Components)

@@ -49,7 +49,9 @@ namespace UnityEngine
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-			if (go != null) go.transform.root.gameObject.m_DontDestroy = true;
+			if (go == null) return;
+			if (go.transform.parent != null) { Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects."); return; }
+			foreach (GameObject g in go.transform.Subtree()) g.m_DontDestroy = true;
 		}
 
 		public static Object Instantiate(Object original) { return Cloner.Clone(original, null, false, null, null); }
@@ -78,7 +80,7 @@ namespace UnityEngine
 				if (!go.activeInHierarchy) continue;
 				if (type.IsInstanceOfType(go)) found.Add(go);
 				foreach (Component c in go.m_Components)
-					if (type.IsInstanceOfType(c) && !c.m_Destroyed && (!(c is Behaviour b) || b.enabled)) found.Add(c);
+					if (type.IsInstanceOfType(c) && !c.m_Destroyed) found.Add(c);
 			}
 			return found.ToArray();
 		}
