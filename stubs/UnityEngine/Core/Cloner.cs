@@ -14,7 +14,7 @@ namespace UnityEngine
 			GameObject srcGo = original as GameObject ?? (original as Component)?.gameObject;
 			if (srcGo == null)
 			{
-				Object copy = (Object)Activator.CreateInstance(original.GetType(), true);
+				Object copy = original is Material mat ? new Material(mat) : (Object)Activator.CreateInstance(original.GetType(), true);
 				CopyFields(original, copy, new Dictionary<Object, Object>(), true);
 				copy.name = original.name + "(Clone)";
 				return copy;

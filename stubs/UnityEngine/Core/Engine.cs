@@ -66,6 +66,7 @@ namespace UnityEngine
 		internal static bool Send(GameObject go, string name, object value)
 		{
 			bool any = false;
+			if (!go.activeInHierarchy) return false;
 			foreach (Component c in go.m_Components.ToArray())
 			{
 				if (!(c is MonoBehaviour) || c.m_Destroyed) continue;
@@ -172,7 +173,7 @@ namespace UnityEngine
 			}
 			else if (obj is Component c)
 			{
-				if (c is Transform) { DestroyNow(c.gameObject); return; }
+				if (c is Transform) { Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead."); return; }
 				if (c is Behaviour b && b.m_EnableSent)
 				{
 					b.m_EnableSent = false;
@@ -277,9 +278,9 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in Live()) Call(mb, message, arg, out bool found);
 		}
 
-		internal static void Reset()
+		internal static void Reset(bool sendQuit)
 		{
-			SendAll("OnApplicationQuit", null);
+			if (sendQuit) SendAll("OnApplicationQuit", null);
 			foreach (GameObject go in SceneObjects())
 				if (go.transform.m_Parent == null) DestroyNow(go);
 			s_Objects.Clear();

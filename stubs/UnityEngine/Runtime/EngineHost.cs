@@ -26,7 +26,7 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			Engine.Reset();
+			Engine.Reset(!QuitRequested);
 			SceneManager.s_Scenes.Clear();
 			PlayerPrefs.Forget();
 			QuitRequested = false;
