@@ -1,0 +1,28 @@
+// Part of the stand-in for the NGUI plug-in: TweenAlpha (tweens the alpha of the widget or panel).
+using UnityEngine;
+
+public class TweenAlpha : UITweener
+{
+	public float from = 1f;
+	public float to = 1f;
+
+	UIRect mRect;
+	float mAlpha = 1f;
+
+	public float value
+	{
+		get
+		{
+			if (mRect == null) mRect = GetComponent<UIRect>() ?? GetComponentInChildren<UIRect>();
+			return mRect != null ? mRect.alpha : mAlpha;
+		}
+		set
+		{
+			if (mRect == null) mRect = GetComponent<UIRect>() ?? GetComponentInChildren<UIRect>();
+			if (mRect != null) mRect.alpha = value;
+			mAlpha = value;
+		}
+	}
+
+	protected override void OnUpdate(float factor, bool isFinished) { value = Mathf.Lerp(from, to, factor); }
+}
