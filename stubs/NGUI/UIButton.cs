@@ -35,7 +35,7 @@ public class UIButton : UIButtonColor
 
 	void Awake()
 	{
-		if (mNormalSprite == null)
+		if (string.IsNullOrEmpty(mNormalSprite))
 		{
 			UISprite sp = GetComponent<UISprite>();
 			if (sp != null) mNormalSprite = sp.spriteName;
