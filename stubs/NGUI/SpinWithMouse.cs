@@ -3,10 +3,8 @@ using UnityEngine;
 
 public class SpinWithMouse : MonoBehaviour
 {
-	public float speed = 1f;
-
 	void OnDrag(Vector2 delta)
 	{
-		transform.localRotation = Quaternion.Euler(0f, -0.5f * delta.x * speed, 0f) * transform.localRotation;
+		transform.localRotation = Quaternion.Euler(0f, -0.5f * delta.x, 0f) * transform.localRotation;
 	}
 }

@@ -4,14 +4,13 @@ using UnityEngine;
 
 public class UIButton : UIButtonColor
 {
-	public static UIButton current;
+	static UIButton current;
 
 	public List<EventDelegate> onClick = new List<EventDelegate>();
 	public string hoverSprite;
 	public string pressedSprite;
 	public string disabledSprite;
 	[SerializeField] string mNormalSprite;
-	[SerializeField] bool mDisabled;
 
 	public string normalSprite
 	{
@@ -20,16 +19,6 @@ public class UIButton : UIButtonColor
 		{
 			mNormalSprite = value;
 			if (mState == State.Normal) SetSprite(value);
-		}
-	}
-
-	public override bool isEnabled
-	{
-		get { return enabled && !mDisabled; }
-		set
-		{
-			mDisabled = !value;
-			SetState(value ? State.Normal : State.Disabled, true);
 		}
 	}
 
@@ -58,7 +47,7 @@ public class UIButton : UIButtonColor
 
 	protected virtual void OnClick()
 	{
-		if (current != null || !isEnabled) return;
+		if (current != null || !enabled) return;
 		current = this;
 		EventDelegate.Execute(onClick);
 		current = null;

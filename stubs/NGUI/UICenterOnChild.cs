@@ -5,7 +5,6 @@ public class UICenterOnChild : MonoBehaviour
 {
 	public delegate void OnCenterCallback(GameObject centeredObject);
 
-	public float springStrength = 8f;
 	public OnCenterCallback onCenter;
 
 	public void CenterOn(Transform target)
@@ -17,7 +16,7 @@ public class UICenterOnChild : MonoBehaviour
 			Vector4 cr = panel.finalClipRegion;
 			Vector3 offset = pt.InverseTransformPoint(target.position) - new Vector3(cr.x, cr.y, 0f);
 			offset.z = 0f;
-			SpringPanel.Begin(panel.gameObject, pt.localPosition - offset, springStrength);
+			SpringPanel.Begin(panel.gameObject, pt.localPosition - offset, 8f);
 		}
 		if (onCenter != null) onCenter(target != null ? target.gameObject : null);
 	}

@@ -1,5 +1,4 @@
 // Part of the stand-in for the NGUI plug-in: UIGrid (lays the children out in cells, in child order).
-using System.Collections.Generic;
 using UnityEngine;
 
 public class UIGrid : MonoBehaviour
@@ -12,7 +11,6 @@ public class UIGrid : MonoBehaviour
 	public int maxPerLine = 0;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
-	public bool hideInactive = false;
 	public bool repositionNow = false;
 	public OnReposition onReposition;
 
@@ -25,22 +23,7 @@ public class UIGrid : MonoBehaviour
 		Reposition();
 	}
 
-	public List<Transform> GetChildList()
-	{
-		List<Transform> list = new List<Transform>();
-		for (int i = 0; i < transform.childCount; ++i)
-		{
-			Transform t = transform.GetChild(i);
-			if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
-		}
-		return list;
-	}
-
-	public Transform GetChild(int index)
-	{
-		List<Transform> list = GetChildList();
-		return index < list.Count ? list[index] : null;
-	}
+	public Transform GetChild(int index) { return index < transform.childCount ? transform.GetChild(index) : null; }
 
 	public void AddChild(Transform trans)
 	{
@@ -49,15 +32,16 @@ public class UIGrid : MonoBehaviour
 		Reposition();
 	}
 
+	// Child i goes to cell i; a line holds maxPerLine cells (all of them when 0).
 	public void Reposition()
 	{
-		int x = 0, y = 0;
-		foreach (Transform t in GetChildList())
+		for (int i = 0; i < transform.childCount; ++i)
 		{
-			float z = t.localPosition.z;
-			t.localPosition = arrangement == Arrangement.Horizontal ? new Vector3(cellWidth * x, -cellHeight * y, z) : new Vector3(cellWidth * y, -cellHeight * x, z);
-			if (maxPerLine > 0 && ++x >= maxPerLine) { x = 0; ++y; }
-			else if (maxPerLine <= 0) ++x;
+			Transform t = transform.GetChild(i);
+			int x = maxPerLine > 0 ? i % maxPerLine : i;
+			int y = maxPerLine > 0 ? i / maxPerLine : 0;
+			if (arrangement == Arrangement.Vertical) { int s = x; x = y; y = s; }
+			t.localPosition = new Vector3(cellWidth * x, -cellHeight * y, t.localPosition.z);
 		}
 		if (onReposition != null) onReposition();
 	}

@@ -4,8 +4,6 @@ using UnityEngine;
 
 public class UIInput : MonoBehaviour
 {
-	public static UIInput current;
-
 	public UILabel label;
 	public List<EventDelegate> onSubmit = new List<EventDelegate>();
 	[SerializeField] protected string mValue = "";
@@ -33,11 +31,5 @@ public class UIInput : MonoBehaviour
 		label.text = string.IsNullOrEmpty(mValue) ? mDefaultText : mValue;
 	}
 
-	public void Submit()
-	{
-		if (current != null) return;
-		current = this;
-		EventDelegate.Execute(onSubmit);
-		current = null;
-	}
+	public void Submit() { EventDelegate.Execute(onSubmit); }
 }

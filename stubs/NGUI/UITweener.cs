@@ -7,7 +7,7 @@ public abstract class UITweener : MonoBehaviour
 	public enum Method { Linear, EaseIn, EaseOut, EaseInOut, BounceIn, BounceOut }
 	public enum Style { Once, Loop, PingPong }
 
-	public static UITweener current;
+	static UITweener current;
 
 	public Method method = Method.Linear;
 	public Style style = Style.Once;
@@ -23,7 +23,7 @@ public abstract class UITweener : MonoBehaviour
 	float mAmountPerDelta = 1000f;
 	float mFactor;
 
-	public float amountPerDelta
+	float amountPerDelta
 	{
 		get
 		{
@@ -35,8 +35,6 @@ public abstract class UITweener : MonoBehaviour
 			return mAmountPerDelta;
 		}
 	}
-
-	public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
 
 	protected virtual void Start() { Update(); }
 
@@ -104,8 +102,6 @@ public abstract class UITweener : MonoBehaviour
 	public void Play() { Play(true); }
 
 	public void PlayForward() { Play(true); }
-
-	public void PlayReverse() { Play(false); }
 
 	public void Play(bool forward)
 	{
