@@ -39,7 +39,7 @@ public class UIWeaponSys : MonoBehaviour {
         Vector2 normalizedPosition = joystickArg.normalizedPosition;
         bool bCancel = joystickArg.bCancel;
         // Only a fresh fire-joystick press acts; cancels and other joysticks are ignored.
-        if (joystickArg.joystickType != EasyJoystickType.FIRE || bCancel)
+        if (joystickArg.joystickType != JOYSTICK_TYPE.SKILL || bCancel)
         {
             return;
         }
