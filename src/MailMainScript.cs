@@ -155,7 +155,7 @@ public class MailMainScript : MonoBehaviour
 				mDelBtn.gameObject.SetActive(true);
 			}
 
-			MailItem item = FenbeNex.MailFactory.GetInstance().GetItem(mData.mailList[nowSelectIndex].iMailId);
+			MailItem item = MailFactory.GetInstance().GetItem(mData.mailList[nowSelectIndex].iMailId);
 			if(item == null)
 			{
 				mTitle.text  = "Need To Update Data";
@@ -290,7 +290,7 @@ public class MailMainScript : MonoBehaviour
 
 	public void OnLinkClick()
 	{
-		FenbeNex.MailItem item = FenbeNex.MailFactory.GetInstance().GetItem(mData.mailList[nowSelectIndex].iMailId);
+		FenbeNex.MailItem item = MailFactory.GetInstance().GetItem(mData.mailList[nowSelectIndex].iMailId);
 		if(item == null)
 		{
 			Debug.LogWarning("未配置项");

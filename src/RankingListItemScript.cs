@@ -1,4 +1,5 @@
 using GSProto;
+using FenbeNex;
 using UnityEngine;
 
 /// <summary>

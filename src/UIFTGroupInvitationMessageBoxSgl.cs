@@ -101,13 +101,13 @@ public class UIFTGroupInvitationMessageBoxScript : MonoBehaviour
         mRankObj.SetActive(false);
         mDanObj.SetActive(true);
 
-        FenbeNex.TeamSegmentItem mItem = FenbeNex.LMMonoSignleton<FenbeNex.TeamSegmentManager>.GetInstance().GetSegmentItem(messageBoxData.mDanID);
+        FenbeNex.TeamSegmentItem mItem = LMMonoSignleton<TeamSegmentManager>.GetInstance().GetSegmentItem(messageBoxData.mDanID);
 
         // For an unknown tier ID the level label keeps its previous text.
         if (mItem != null)
         {
             // The level text is the tier name and its description joined by one space.
-            mLabelLevel.text = FenbeNex.LMMonoSignleton<FenbeNex.LocManager>.GetInstance().GetText((enLanguage)mItem.mName) + " " + FenbeNex.LMMonoSignleton<FenbeNex.LocManager>.GetInstance().GetText((enLanguage)mItem.mNameDes);
+            mLabelLevel.text = LMMonoSignleton<LocManager>.GetInstance().GetText((enLanguage)mItem.mName) + " " + LMMonoSignleton<LocManager>.GetInstance().GetText((enLanguage)mItem.mNameDes);
         }
 
         // enType_None gets the same two-button layout as OK_CANCEL. Other types leave the buttons

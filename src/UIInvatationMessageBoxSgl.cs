@@ -109,12 +109,12 @@ public class UIInvatationMessageBoxScript : MonoBehaviour
             mRankObj.SetActive(true);
             mDanObj.SetActive(false);
 
-            FenbeNex.SegmentItem mItem = FenbeNex.LMMonoSignleton<FenbeNex.SegmentManager>.GetInstance().GetSegmentItem(messageBoxData.mRank);
+            FenbeNex.SegmentItem mItem = LMMonoSignleton<SegmentManager>.GetInstance().GetSegmentItem(messageBoxData.mRank);
 
             // For an unknown rank, the label and both star rows keep their previous state.
             if (mItem != null)
             {
-                mLabelLevel.text = FenbeNex.LMMonoSignleton<FenbeNex.LocManager>.GetInstance().GetText((enLanguage)mItem.mName);
+                mLabelLevel.text = LMMonoSignleton<LocManager>.GetInstance().GetText((enLanguage)mItem.mName);
 
                 //显示星星
                 int mStarNum = messageBoxData.mRankStar;
@@ -157,12 +157,12 @@ public class UIInvatationMessageBoxScript : MonoBehaviour
             mRankObj.SetActive(false);
             mDanObj.SetActive(true);
 
-             FenbeNex.TeamSegmentItem mItem = FenbeNex.LMMonoSignleton<FenbeNex.TeamSegmentManager>.GetInstance().GetSegmentItem(messageBoxData.mDanID);
+             FenbeNex.TeamSegmentItem mItem = LMMonoSignleton<TeamSegmentManager>.GetInstance().GetSegmentItem(messageBoxData.mDanID);
         
              if (mItem != null)
              {
                  // The level text is the tier name and its description joined by one space.
-                 mLabelLevel.text = FenbeNex.LMMonoSignleton<FenbeNex.LocManager>.GetInstance().GetText((enLanguage)mItem.mName)+" "+FenbeNex.LMMonoSignleton<FenbeNex.LocManager>.GetInstance().GetText((enLanguage)mItem.mNameDes);
+                 mLabelLevel.text = LMMonoSignleton<LocManager>.GetInstance().GetText((enLanguage)mItem.mName)+" "+LMMonoSignleton<LocManager>.GetInstance().GetText((enLanguage)mItem.mNameDes);
              }
 
 			

@@ -4,8 +4,7 @@ namespace FenbeNex
 	using ProtoBuf;
 
 	/// <summary>
-	/// One rune row; unlike the other files this one has no table wrapper class, so rows are not
-	/// grouped by a type declared here.
+	/// One rune row; the Rune table below holds the rows.
 	/// </summary>
 	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"RuneItem")]
 	public class RuneItem : global::ProtoBuf.IExtensible
@@ -83,6 +82,25 @@ namespace FenbeNex
 		/// <summary>
 		/// Unknown tags are kept here rather than discarded on load.
 		/// </summary>
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+		}
+	}
+
+	/// <summary>
+	/// Rune table: RuneItem rows under field 1.
+	/// </summary>
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"Rune")]
+	public class Rune : global::ProtoBuf.IExtensible
+	{
+		private readonly global::System.Collections.Generic.List<RuneItem> _mSzDataList = new global::System.Collections.Generic.List<RuneItem>();
+		[global::ProtoBuf.ProtoMember(1, Name = @"mSzDataList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<RuneItem> mSzDataList
+		{
+			get { return _mSzDataList; }
+		}
+		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{
 			return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
