@@ -28,7 +28,7 @@ public class SkillFactory:LMMonoSignleton<SkillFactory>
             }
         }
 
-        LMMonoSignleton<GameRes>.GetInstance().LoadData<SceneEntity, SceneEntityItem>("SceneEntity", false, true);
+        LMMonoSignleton<GameRes>.GetInstance().LoadData<FenbeNex.SceneEntity, SceneEntityItem>("SceneEntity", false, true);
         List<SceneEntityItem> sceneList = LMMonoSignleton<GameRes>.GetInstance().GetData<SceneEntityItem>();
         if (sceneList != null)
         {
