@@ -63,6 +63,24 @@ public class LocManager : LMMonoSignleton<LocManager>
         return str;
     }
 
+    /// <summary>
+    /// A key written as text: its number, or its enLanguage name.
+    /// </summary>
+    public string GetText(string strKey)
+    {
+        int iKey = 0;
+        if (int.TryParse(strKey, out iKey))
+        {
+            return GetText(iKey);
+        }
+        enLanguage key;
+        if (System.Enum.TryParse<enLanguage>(strKey, out key))
+        {
+            return GetText(key);
+        }
+        return strKey;
+    }
+
     private string GetColumn(LanguageItem item, enLocalization language)
     {
         switch (language)
