@@ -2,11 +2,6 @@ using UnityEngine;
 using GSProto;
 using System.Collections.Generic;
 
-public enum enBattleEnemyArrowType
-{
-    enBattleEnemyArrowType_BigBoss,	
-	enBattleEnemyArrowType_Soccer,	
-}
 
 /// <summary>
 /// Places an edge arrow in NGUI space pointing from the local player toward an off-screen target,

@@ -43,7 +43,7 @@ public class FightTeamFactory : LMMonoSignleton<FightTeamFactory>
         }
 
         //军团财富配置表
-        LMMonoSignleton<GameRes>.GetInstance().LoadData<TeamGroup, TeamGroupItem>("TeamGroup", false, true);
+        LMMonoSignleton<GameRes>.GetInstance().LoadData<FenbeNex.TeamGroup, TeamGroupItem>("TeamGroup", false, true);
         List<TeamGroupItem> TeamGroupItemlst = LMMonoSignleton<GameRes>.GetInstance().GetData<TeamGroupItem>();
         if (TeamGroupItemlst != null)
         {

@@ -47,15 +47,6 @@ public enum Type_Card
     Type_Card_Skill = 1,
 }
 
-/// <summary>
-/// A default instance has mRoomID set to 0 and mValue set to null.
-/// </summary>
-public struct UIPassworldData
-{
-    public int mRoomID;
-    public string mValue;
-}
-
 
 public enum SlotState
 {

@@ -60,6 +60,25 @@ public class LoginJosnData
     public string asserts_url;
 	[SerializeField]
 	public string tv_url;
+    [SerializeField]
+    public string game_user_url;
+    [SerializeField]
+    public string vip_exchange_url;
+    [SerializeField]
+    public string vip_url;
+    [SerializeField]
+    public string discount_url;
+    [SerializeField]
+    public string document_url;
+    [SerializeField]
+    public string hosts_url;
+    [SerializeField]
+    public string community_url;
+    [SerializeField]
+    public string share_url;
+    [SerializeField]
+    public string kickversion;
+
 	[SerializeField]
     public List<LoginData> ip_data;
 }

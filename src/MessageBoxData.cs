@@ -1,13 +1,5 @@
 using UnityEngine;
-public enum enMonetaryUnitType
-{
-    enMonetaryUnitType_Gold,
-    enMonetaryUnitType_Stone,
-    enMonetaryUnitType_Kekedou,
-    enMonetaryUnitType_Diamond,
-    enMonetaryUnitType_Respource,
-    enMonetaryUnitType_Iron,
-};
+
 
 /// <summary>
 /// Settings for one dialog. Which fields are read depends on mMessageBoxShowType and

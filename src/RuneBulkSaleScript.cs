@@ -45,7 +45,7 @@ public class RuneBulkSaleItemScript : MonoBehaviour
         {
             mData = data;
         }
-        RuneItem item = LMMonoSignleton<RuneFactory>.GetInstance().GetRuneItemByID(mData.runeId);
+        FenbeNex.RuneItem item = LMMonoSignleton<RuneFactory>.GetInstance().GetRuneItemByID(mData.runeId);
         mT.SetDisplay(item.mArtID);
         mCount.text = "x"+ mData.count;
         mName.text = LMMonoSignleton<LocManager>.GetInstance().GetText(item.mName);
@@ -314,7 +314,7 @@ public class RuneBulkSaleScript : MonoBehaviour
         List<RuneBulkSaleData> tempData = new List<RuneBulkSaleData>();
         for (int i = 0; i < mSaleDatas.Count; ++i)
         {
-            RuneItem item = LMMonoSignleton<RuneFactory>.GetInstance().GetRuneItemByID(mSaleDatas[i].runeId);
+            FenbeNex.RuneItem item = LMMonoSignleton<RuneFactory>.GetInstance().GetRuneItemByID(mSaleDatas[i].runeId);
             if (item.mQuilty == quality)
             {
                 tempData.Add(mSaleDatas[i]);

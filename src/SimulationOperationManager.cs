@@ -1,7 +1,7 @@
 using UnityEngine;
 using FenbeNex;
 
-public delegate void SimulationOpr( );
+
 
 /// <summary>
 /// 模拟操作管理类

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 
 public struct UIPassworldData
 {
+    public int mRoomID;
+    public string mValue;
     public bool isOpen;
     public TankItemInfo itemInfo;
     public Vector3 mPos;
@@ -192,7 +194,7 @@ public class TankSystem : EntitySubSystem
                 itemInfoList.Add(item);
             }
         }
-        // The result is ordered by the factory sort index through CompareHeroItemInfo, not by the
+        // The result is ordered by quality, then tank id, through CompareHeroItemInfo, not by the
         // order the server sent.
         itemInfoList.Sort(new CompareHeroItemInfo());
 
@@ -1171,23 +1173,4 @@ public class TankSystem : EntitySubSystem
 
     }
     #endregion
-}
-
-/// <summary>
-/// Orders tank entries by TankFactory sort index; equal indices compare as equal, so List.Sort does
-/// not keep their original order.
-/// </summary>
-public class CompareHeroItemInfo : IComparer<TankItemInfo>
-{
-    public int Compare(TankItemInfo _left, TankItemInfo _right)
-    {
-        int indexLeft = TankFactory.GetSortIndex(_left.mTankID);
-        int indexRight = TankFactory.GetSortIndex(_right.mTankID);
-        if (indexLeft > indexRight)
-            return 1;
-        else if (indexLeft < indexRight)
-            return -1;
-
-        return 0;
-    }
 }

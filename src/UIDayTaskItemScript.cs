@@ -246,7 +246,7 @@ public class UIDayTaskItemScript : LMBaseCellScript
                     return;
                 }
 
-                ShopItem shopItem = LMMonoSignleton<ShopFactory>.GetInstance().GetShopItem(contentItemList[mData.iCurGoal].iVal);
+                FenbeNex.ShopItem shopItem = LMMonoSignleton<ShopFactory>.GetInstance().GetShopItem(contentItemList[mData.iCurGoal].iVal);
 
                 ShopSystem shopSys = actor.GetSubSystem<ShopSystem>();
                 if (shopSys != null)

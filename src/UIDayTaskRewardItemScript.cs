@@ -33,7 +33,7 @@ public class UIDayTaskRewardItemScript : MonoBehaviour
             // fixed 60x70, and no count is shown.
             if(itemdata.iId == 8)
             {
-                ShopItem shopItem = LMMonoSignleton<ShopFactory>.GetInstance().GetShopItem(itemdata.iVal);
+                FenbeNex.ShopItem shopItem = LMMonoSignleton<ShopFactory>.GetInstance().GetShopItem(itemdata.iVal);
 
                 item = LMMonoSignleton<ItemFactory>.GetInstance().GetItem(itemdata.iId,(enAwardType)itemdata.iType,shopItem.mItemID);
 

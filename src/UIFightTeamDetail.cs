@@ -1,17 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Tab order; the numeric values double as indexes into mSpriteTaps, mSpriteTapIcons and
-/// mLabelTaps, so entries must stay in the same order as those arrays.
-/// </summary>
-public enum enTypeFightTeamDetail
-{
-    enTypeFightTeamDetail_Info = 0,
-    enTypeFightTeamDetail_Member,
-    enTypeFightTeamDetail_Group,
-    enTypeFightTeamDetail_Honor,
-    enTypeFightTeamDetail_Apply,
-}
 
 /// <summary>
 /// Root of the team detail screen; owns the five tab panels and switches between them, sending one

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 
-public delegate void OnFightTeamFlagClick(int flag);
+
 /// <summary>
 /// Popup grid for picking a team flag; a tap selects the flag, reports it through the callback and
 /// closes the popup at once.

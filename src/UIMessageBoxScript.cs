@@ -1,15 +1,6 @@
 using UnityEngine;
 using GSProto;
 using System.Collections.Generic;
-//临时购买提示
-public enum enMessageGetMoreType
-{
-    enType_None,
-    enType_Gold,//金狗币
-    enType_Diamond,//钻石
-    enType_Piece,//英雄弹头
-    enType_SkillPiece,//技能碎片
-}
 
 
 /// <summary>

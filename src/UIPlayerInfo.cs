@@ -66,7 +66,7 @@ public class UIPlayerInfo : MonoBehaviour
     public LMGridScript mGrid;
 
     private bool bIsFightTeam;
-    private  List<AchievementItem> mAchievementList = new  List<AchievementItem>();
+    private  List<GSProto.AchievementItem> mAchievementList = new  List<GSProto.AchievementItem>();
 
     private bool IsListTween = true;
 	// Use this for initialization
@@ -805,9 +805,9 @@ public class UIPlayerInfo : MonoBehaviour
             // so the SetDisplay call below draws the grid.
             mTabIndex = enPlayerInfoTab.enPlayerInfoTab_1;
             List<GSProto.AchievementItem> achievementItems = _eventArgs.data.szAchievementList;
-            List<GSProto.AchievementItem> achievementReceiveItems = new List<AchievementItem>();
-            List<GSProto.AchievementItem> achievementReceivedItems = new List<AchievementItem>();
-            List<GSProto.AchievementItem> achievementDoingItems = new List<AchievementItem>();
+            List<GSProto.AchievementItem> achievementReceiveItems = new List<GSProto.AchievementItem>();
+            List<GSProto.AchievementItem> achievementReceivedItems = new List<GSProto.AchievementItem>();
+            List<GSProto.AchievementItem> achievementDoingItems = new List<GSProto.AchievementItem>();
             // The list is rebuilt in three groups: claimable (progress at or past max and not yet
             // rewarded), then in progress, then already claimed. Items with no local config entry
             // are dropped and never shown.

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using FenbeNex;
 
-public delegate void OnPlayerInfoHeadPorataitClick(int playerid);
+
 
 /// <summary>
 /// Avatar picker panel; reports the chosen head ID to the caller only when closed through

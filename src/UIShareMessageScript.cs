@@ -1,7 +1,7 @@
 using UnityEngine;
 
 
-public delegate void OnInputEventCallBack(enClickType enType, string strInput);
+
 /// <summary>
 /// Edit box for the share message; gives the text back to the opener through the callback.
 /// </summary>

@@ -137,7 +137,7 @@ public class WildBattleChestItemScript : MonoBehaviour
             mIndex = iIndex;
             mChestItem = chestItem;
 
-            ShopItem shopPro;
+            FenbeNex.ShopItem shopPro;
             // A negative chest id marks an empty slot; shop item 157 supplies the artwork shown
             // for it.
             if (mChestItem.iChestId >= 0)
@@ -305,7 +305,7 @@ public class WildBattleChestItemScript : MonoBehaviour
 
         enMessageBoxType messageBoxType = enMessageBoxType.enType_COST_CANCEL; 
 
-        ShopItem shopItem = LMMonoSignleton<ShopFactory>.GetInstance().GetShopItem(mChestItem.iChestId);
+        FenbeNex.ShopItem shopItem = LMMonoSignleton<ShopFactory>.GetInstance().GetShopItem(mChestItem.iChestId);
 
         // (2)时间不足
         if (mLeftSec < 0)

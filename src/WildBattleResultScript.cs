@@ -577,7 +577,7 @@ public class WildBattleResultScript : MonoBehaviour
 			}
 			if (data.result.iChestID > 0)
 			{
-				ShopItem shopItem = LMMonoSignleton<ShopFactory>.GetInstance().GetShopItem(data.result.iChestID);
+				FenbeNex.ShopItem shopItem = LMMonoSignleton<ShopFactory>.GetInstance().GetShopItem(data.result.iChestID);
 				if (shopItem != null)
 				{
 					ItemItem item = LMMonoSignleton<ItemFactory>.GetInstance().GetItem(shopItem.mItemID);
@@ -784,7 +784,7 @@ public class WildBattleResultScript : MonoBehaviour
 			}
 			if (mData.result.iChestID > 0)
 			{
-				ShopItem shopItem = LMMonoSignleton<ShopFactory>.GetInstance().GetShopItem(mData.result.iChestID);
+				FenbeNex.ShopItem shopItem = LMMonoSignleton<ShopFactory>.GetInstance().GetShopItem(mData.result.iChestID);
 				if (shopItem != null)
 				{
 					ItemItem item = LMMonoSignleton<ItemFactory>.GetInstance().GetItem(shopItem.mItemID);
@@ -970,7 +970,7 @@ public class WildBattleResultScript : MonoBehaviour
 			}
 			if (mData.result.iChestID > 0)
 			{
-				ShopItem shopItem = LMMonoSignleton<ShopFactory>.GetInstance().GetShopItem(mData.result.iChestID);
+				FenbeNex.ShopItem shopItem = LMMonoSignleton<ShopFactory>.GetInstance().GetShopItem(mData.result.iChestID);
 				if (shopItem != null)
 				{
 					ItemItem item = LMMonoSignleton<ItemFactory>.GetInstance().GetItem(shopItem.mItemID);

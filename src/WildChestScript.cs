@@ -53,7 +53,7 @@ public class WildChestScript : MonoBehaviour {
 	{
         LMMonoSignleton<LMAudioSgl>.GetInstance().PlayUISoundEffect(enSound.KEY_BOX_ENTER);
       	mData = data;
-        ShopItem item = LMMonoSignleton<ShopFactory>.GetInstance().GetShopItem(data.iShopID);
+        FenbeNex.ShopItem item = LMMonoSignleton<ShopFactory>.GetInstance().GetShopItem(data.iShopID);
         if (item != null)
         {
             if (item.mItemType == 5)

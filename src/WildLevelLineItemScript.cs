@@ -38,7 +38,7 @@ public class WildLevelLineItemScript : LMBaseCellScript {
 	public GameObject mLevelBarObj;
 
 
-	private AchievementItem mData;
+	private GSProto.AchievementItem mData;
 	private bool bFinished = false;
 
 	private bool isLong = false;
@@ -52,7 +52,7 @@ public class WildLevelLineItemScript : LMBaseCellScript {
 	/// fills over the span from it to this milestone. Even indices use the long background, odd
 	/// ones the short one.
 	/// </summary>
-	public void SetDisPlay(AchievementItem data,string strUUID,int iIndex, int mbeforeLevel)
+	public void SetDisPlay(GSProto.AchievementItem data,string strUUID,int iIndex, int mbeforeLevel)
 	{
 		if(data == null)
 		{
@@ -380,7 +380,7 @@ public class WildLevelLineItemScript : LMBaseCellScript {
 
 
 
-	public AchievementItem GetAchievementItem()
+	public GSProto.AchievementItem GetAchievementItem()
 	{
 		return mData;
 	}

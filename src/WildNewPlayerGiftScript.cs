@@ -17,7 +17,7 @@ public class WildNewPlayerGiftScript : MonoBehaviour
     public GameObject mOnlyOnce;
     public UILabel mMultiple;
 
-    private StoreItem mStoreItem;
+    private FenbeNex.StoreItem mStoreItem;
 
     private int mRemaindSec;
 
@@ -27,7 +27,7 @@ public class WildNewPlayerGiftScript : MonoBehaviour
     /// </summary>
     public void SetDisplay()
     {
-        List<StoreItem> iList = LMMonoSignleton<ShopFactory>.GetInstance().GetAllStoreItemList();
+        List<FenbeNex.StoreItem> iList = LMMonoSignleton<ShopFactory>.GetInstance().GetAllStoreItemList();
         for (int i = 0; i < iList.Count; i++)
         {
             if (iList[i].mType == 1)
@@ -74,7 +74,7 @@ public class WildNewPlayerGiftScript : MonoBehaviour
         }
     }
 
-    public void SetDisplayGeneral(StoreItem iStoreItem)
+    public void SetDisplayGeneral(FenbeNex.StoreItem iStoreItem)
     {
         mStoreItem = iStoreItem;
 
@@ -111,7 +111,7 @@ public class WildNewPlayerGiftScript : MonoBehaviour
         }
     }
 
-    public void SetDisplayLimitTime(StoreItem iStoreItem, int iRemaindSec)
+    public void SetDisplayLimitTime(FenbeNex.StoreItem iStoreItem, int iRemaindSec)
     {
         // A limit already expired hides the panel instead of showing a zero timer.
         if (iRemaindSec <= 0)
@@ -220,7 +220,7 @@ public class WildNewPlayerGiftScript : MonoBehaviour
 
     }
 
-    public StoreItem GetStoreItem()
+    public FenbeNex.StoreItem GetStoreItem()
     {
         return mStoreItem;
     }

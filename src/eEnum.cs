@@ -92,6 +92,8 @@
     {
         enBattleEnemyArrowType_Boss = 0,
         enBattleEnemyArrowType_Soccer,
+        enBattleEnemyArrowType_BigBoss = enBattleEnemyArrowType_Boss,
+
     }
 
     /// <summary>

@@ -8,5 +8,7 @@ public enum enMessageGetMoreType
 	enType_SkillPiece,
 	enType_Chest,
 	enType_Gold,
-	enType_Diamond
+	enType_Diamond,
+	enType_None = enType_Null
 }
+

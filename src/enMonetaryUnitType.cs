@@ -5,5 +5,11 @@ public enum enMonetaryUnitType
 {
 	enMonetaryUnitType_Gold = 1,
 	enMonetaryUnitType_GEM,
-	enMonetaryUnitType_CocoaBeans
+	enMonetaryUnitType_CocoaBeans,
+	enMonetaryUnitType_Stone,
+	enMonetaryUnitType_Respource,
+	enMonetaryUnitType_Iron,
+	enMonetaryUnitType_Diamond = enMonetaryUnitType_GEM,
+	enMonetaryUnitType_Kekedou = enMonetaryUnitType_CocoaBeans
 }
+

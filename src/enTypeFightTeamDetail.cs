@@ -1,6 +1,9 @@
 /// <summary>
-/// Tabs of the fight team detail view, numbered from zero.
+/// Tabs of the fight team detail view, numbered from zero. The numeric values double as indexes
+/// into UIFightTeamDetail's mSpriteTaps, mSpriteTapIcons and mLabelTaps, so entries must stay in
+/// the same order as those arrays.
 /// </summary>
+
 public enum enTypeFightTeamDetail
 {
 	enTypeFightTeamDetail_Info,
