@@ -1,0 +1,8 @@
+/// <summary>
+/// What a UIChooseShootModBtn box chooses.
+/// </summary>
+public enum ChooseBoxType
+{
+	SelectEnemy,
+	ShootMode
+}

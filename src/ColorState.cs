@@ -1,0 +1,9 @@
+/// <summary>
+/// Colour the HP bar currently shows.
+/// </summary>
+public enum ColorState
+{
+	Norm,
+	DiscolorRed,
+	DiscolorYellow
+}
