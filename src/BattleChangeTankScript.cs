@@ -31,7 +31,7 @@ public class BattleChangeTankScript : MonoBehaviour {
                 {
                     // Only Normal-tagged tanks are listed; the grid count and cell indices depend
                     // on this filtered list.
-                    if (infosSort[i].mTag == TankItemInfo.enTag.Normal)
+                    if (infosSort[i].mTag == Type_Card.Type_Card_Tank)
                         mUseHeroItemInfoList.Add(infosSort[i]);
                 }
 

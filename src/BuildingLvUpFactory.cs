@@ -53,7 +53,7 @@ public class BuildingLvUpFactory : LMMonoSignleton<BuildingLvUpFactory>
         string[] LvUpNeedArry = BuildingLvUpItem(blockID).mBuildingLvUpNeed.Split('|');
         if(LvUpNeedArry.Length >1)
         {
-            if(TileMapEditorManager.m_MapMode == FenbeNex.TileMapMode.Base)
+            if(TileMapEditorManager.m_MapMode == eMapMode.eBMD_Base)
             {
                 LvUpNeedList = ItemFactory.GetInstance().CSVStringToAwardUnitList(LvUpNeedArry[0]);
             }
@@ -106,7 +106,7 @@ public class BuildingLvUpFactory : LMMonoSignleton<BuildingLvUpFactory>
         blockList.Clear();
         // The centre building needs the base level to reach mLevelUpNeed, given as a single
         // number.
-        if (Item.mBuildingType == (int)eBuildingType.BuildingType_Centre)
+        if (Item.mBuildingType == (int)enBuildingType.enAccumulate)
         {
             int baseLevel = TileMapEditorManager.GetInstance().BaseHandler.BaseParam.base_id;
             int needAvatarLevel = int.Parse(Item.mLevelUpNeed);
@@ -185,7 +185,7 @@ public class BuildingLvUpFactory : LMMonoSignleton<BuildingLvUpFactory>
             return 1000000;
         string[] temp = upItem.mBuildingLvUpTime.Split('|');
         int timeNeed = 0;
-        if (TileMapEditorManager.m_MapMode == FenbeNex.TileMapMode.Base)
+        if (TileMapEditorManager.m_MapMode == eMapMode.eBMD_Base)
         {
            timeNeed = GetNeedDiamondByType(int.Parse(temp[0]), eChangeDiamondType.eTYPY_Time);
         }

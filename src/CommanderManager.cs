@@ -383,7 +383,7 @@ public class CommanderManager : LMMonoSignleton<CommanderManager>
                         // The scale is applied to the loaded effect asset itself before the caller
                         // instantiates it, so the copy comes out sized to the skill's damage
                         // range.
-                        obj = AssetBundleMgr.GetAssetObject(Cyrivan.ResourceDefine.enResType.enResType_Effect, "SkillHelp") as GameObject;
+                        obj = AssetBundleMgr.GetAssetObject(enResType.enResType_Effect, "SkillHelp") as GameObject;
                         obj.transform.localScale = Vector3.one * tankSkillItem.mDamageRange;
                     }
                 }                

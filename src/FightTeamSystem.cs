@@ -148,11 +148,11 @@ public class FightTeamSystem : EntitySubSystem
         msg.csApplyProcess.strPlayerUUID = strPlayerUUID;
         if (isAccept)
         {
-            msg.csApplyProcess.iOpType = (int)GSProto.ProcessApplyType.en_Accept;
+            msg.csApplyProcess.iOpType = (int)GSProto.TeamApplyOpType.en_TeamApplyOpType_Access;
         }
         else
         {
-            msg.csApplyProcess.iOpType = (int)GSProto.ProcessApplyType.en_UnAccept;
+            msg.csApplyProcess.iOpType = (int)GSProto.TeamApplyOpType.en_TeamApplyOpType_Reject;
         }
         PBNetworkWrapper.SendData(msg);
         if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
@@ -609,7 +609,7 @@ public class FightTeamSystem : EntitySubSystem
         {
             // This branch never touches the net tips. On a non-success result the notice list is
             // left unchanged and no event fires.
-            if ((msg.scTeamRoomList != null) && (msg.scTeamRoomList.iResult == (int)GSProto.em_Error_Code.en_Success))
+            if ((msg.scTeamRoomList != null) && (msg.scTeamRoomList.iResult == (int)GSProto.enCommonResult.enCommonResult_OK))
             {
                 Actor actor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
 
@@ -1063,7 +1063,7 @@ public class FightTeamSystem : EntitySubSystem
         {
             if (msg.scTeamGroupInviteAnswer != null)
             {
-                if (msg.scTeamGroupInviteAnswer.iResult == (int)em_Error_Code.en_Success)
+                if (msg.scTeamGroupInviteAnswer.iResult == (int)enCommonResult.enCommonResult_OK)
                 {
                     EventArgs_FightTeamGroupAnswer data = new EventArgs_FightTeamGroupAnswer();
                     data.data = msg.scTeamGroupInviteAnswer;

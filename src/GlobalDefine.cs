@@ -6,6 +6,7 @@ public enum OPER
 {
     OPER_ADD,//欢乐模式"加"
     OPER_PLUS,//欢乐模式"乘"
+    OPER_MINUS,
 }
 
 public enum State
@@ -45,6 +46,7 @@ public enum Type_Card
     Type_Card_None = -1,
     Type_Card_Tank = 0,
     Type_Card_Skill = 1,
+    TYPE_CARD_HERO = Type_Card_Tank,
 }
 
 
@@ -112,6 +114,7 @@ public enum eBlockStateIndex
 {
     eBSI_Normal = 0,
     eBSI_Broken,
+    eBSI_Recover,
 }
 
 public enum eBlockMoveDir
@@ -150,7 +153,9 @@ public enum eMapEditDragState
 public enum eTileMapEitorState
 {
     eETMES_Edit = 0,
-    eETMES_Preview
+    eETMES_Preview,
+    eETMES_Editor = eETMES_Edit,
+    eNone = -1
 }
 
 public enum eChangeDiamondType
@@ -215,6 +220,10 @@ public enum TankGunAniSynType
 public enum eMapMode
 {
     eMM_DiyChampionship = 0,
+    eBMD_Base = eMM_DiyChampionship,
+    eBMD_Defense = eMM_DiyChampionship,
+    eM_Origin = eMM_DiyChampionship,
+
     /// <summary>
     /// eMM_Num is 2, the number of modes, but only while it stays last.
     /// </summary>

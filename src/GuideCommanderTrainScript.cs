@@ -27,7 +27,7 @@ public class GuideCommanderTrainScript : MonoBehaviour
         // Rule 10 with the Guide game type creates the training room. Its reply arrives through
         // HandleCreateRoomEvent.
         mCSMES.createRoom.iRule = 10;//规则
-        mCSMES.createRoom.iGameSecondType = (int)GSProto.RoomGameType.en_RoomGameType_Guide;
+        mCSMES.createRoom.iGameSecondType = (int)GSProto.GameSecondType.GameSecondType_Training;
         mCSMES.createRoom.iRoomType = (int)GSProto.RoomType.en_Room_Normal;
         mCSMES.createRoom.iGameThirdType = (int)GSProto.RoomGameMode.enRoomGameMode_Common;
 

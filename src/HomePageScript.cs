@@ -229,7 +229,7 @@ public class HomePageScript : LMMonoSignleton<HomePageScript>
         CSMessage csReadyStartMessage = new CSMessage();
         csReadyStartMessage.iCmd = (int)CSCmdDefine.CS_CREATE_ROOM;
         csReadyStartMessage.createRoom = new CMD_CREATE_ROOM_CS();
-        csReadyStartMessage.createRoom.iRule = (int)ENRuleID.ENRule_CustomMap_Commander;
+        csReadyStartMessage.createRoom.iRule = (int)RoomGameRule.enRoomGameRule_Commander;
         csReadyStartMessage.createRoom.iGameSecondType = (int)ENGameSecondType.ENGameSecondType_ROOMDATA;
         csReadyStartMessage.createRoom.iRoomType = (int)ENGameRording.GameAI;
         csReadyStartMessage.createRoom.iGameThirdType = (int)ENGameThirdType.RoomData_SearchRecord;

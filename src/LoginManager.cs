@@ -787,7 +787,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             }
 
             if (msg.scFastJoinGame != null
-               && msg.scFastJoinGame.iResult == (int)enPlayerFastJoinGameResult.enPlayerFastJoinGameResult_Error)
+               && msg.scFastJoinGame.iResult == (int)enCommonResult.enCommonResult_Fail)
             {
                 Debug.Log("CMD_FAST_JOINGAME is Error!!!");
                 return;
@@ -973,7 +973,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 int iErrorCode = msg.scErrorMsg.iErrorCode;
 
                 string strError = string.Empty;
-                if (iErrorCode == (int)enErrorCode.enErrorCode_CannotQueueCauseLevel)
+                if (iErrorCode == (int)ErrorCode.enErrorCode_CannotQueueCauseLevel)
                 {
                     int iLevel = LMMonoSignleton<TileMapEditorManager>.GetInstance().BaseHandler.BaseParam.base_lv;
                     // Error codes map to text keys offset by 10000. Example: code 5 uses key
@@ -1008,7 +1008,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         {
             if (msg.scQueryProfile != null)
             {
-                if (msg.scQueryProfile.iResult == (int)enProfileResult.enProfileResult_Success)
+                if (msg.scQueryProfile.iResult == (int)enCommonResult.enCommonResult_OK)
                 {
                     Debug.Log("CM_QUERY_ACCOUNT_PROFILE Success !!!");
                     AccountProfile profile = msg.scQueryProfile.profile;
@@ -1039,7 +1039,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             if (msg.scSetProfile != null)
             {
                 UINetTipsSgl.Hidden();
-                if (msg.scSetProfile.iResult == (int)enProfileResult.enProfileResult_Success)
+                if (msg.scSetProfile.iResult == (int)enCommonResult.enCommonResult_OK)
                 {
                     AccountProfile profile = msg.scSetProfile.profile;
                     if (profile != null)
@@ -1082,7 +1082,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             {
                 Debug.Log("CMD_RS_AUTH Callback !!");
                 Debug.Log(msg.scAuth.iResult);
-                if (msg.scAuth.iResult == (int)enAuthResult.enAuthResult_Success)
+                if (msg.scAuth.iResult == (int)enCommonResult.enCommonResult_OK)
                 {
                     if (msg.scAuth.strUUID != null && msg.scAuth.strUUID.Length > 0)
                     {
@@ -1168,7 +1168,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             if (msg.scCurState != null)
             {
                 UINetTipsSgl.Hidden();
-                if (msg.scCurState.iPlayerState == (int)enCurState.CurBattleing)
+                if (msg.scCurState.iPlayerState == (int)PlayerState.enPlayerState_InGame)
                 {
                     mIsFight = true;
                 }
@@ -1183,7 +1183,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                 {
                     // During the guide nothing is resumed; the guide battle drives the flow
                     // instead.
-                    if (msg.scCurState.iPlayerState == (int)enCurState.CurNone)
+                    if (msg.scCurState.iPlayerState == (int)PlayerState.enPlayerState_Begin)
                     {
                         URLParam param = GetURLParam();
                         // A room link is followed only when the player has no state to resume.
@@ -1208,7 +1208,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                             PBNetworkWrapper.SendData(msg2);
                         }
                     }
-                    else if (msg.scCurState.iPlayerState == (int)enCurState.CurUserInfo)
+                    else if (msg.scCurState.iPlayerState == (int)PlayerState.enPlayerState_InChampionship)
                     {
                         CSMessage msg2 = new CSMessage();
                         msg2.iCmd = (int)EnCmdType.CMD_CHAMPIONSHIP_ONBATTLE;
@@ -1283,10 +1283,10 @@ public class LoginManager : LMMonoSignleton<LoginManager>
                     }
                 }
 
-                if (msg.scCreateRoom.iResult == (int)enCreateRoomResult.enCreateRoomResult_Success
+                if (msg.scCreateRoom.iResult == (int)enCommonResult.enCommonResult_OK
                     && mIsFight)
                 {
-                    if (msg.scCreateRoom.iRoomType == (int)enRoomState.enRoomState_TeamQueuing)
+                    if (msg.scCreateRoom.iRoomType == (int)RoomType.en_Room_FightTeam)
                     {
                         CSMessage msg2 = new CSMessage();
                         // Joins the team queue only when not already queued.
@@ -1316,7 +1316,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         else if (msg.iCmd == (int)EnCmdType.CMD_JOIN_ROOM)
         {
             if (msg.scJoinRoom != null
-                && msg.scJoinRoom.iResult == (int)enJoinRoomResult.enJoinRoomResult_Success)
+                && msg.scJoinRoom.iResult == (int)enCommonResult.enCommonResult_OK)
             {
                 if (msg.scJoinRoom.roomInfo.iRoomID != mRoomID)
                 {
@@ -1692,7 +1692,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         {
             if (msg.scQueryMoney != null)
             {
-                if (msg.scQueryMoney.iResult == (int)enQueryMoneyResult.enQueryMoneyResult_Success)
+                if (msg.scQueryMoney.iResult == (int)enCommonResult.enCommonResult_OK)
                 {
                     int iDiamond = msg.scQueryMoney.iDiamond;
                     int iGold = msg.scQueryMoney.iGold;
@@ -1903,7 +1903,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         }
         else if(msg.iCmd == (int)EnCmdType.CMD_SIGNIN_QUERY_DATA)
         {
-            if(msg.scQuerySignIn.iFrom == (int)SignIn_Query.From_Res)
+            if(msg.scQuerySignIn.iFrom == (int)enSignInFrom.enSignIn_Login)
             {
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.EVENT_GLOBAL_SIGNIN_RED_POINT, new EventArgs_SignInRedPoint()
                 {
@@ -1971,7 +1971,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
         }
         else if(msg.iCmd == (int)EnCmdType.CMD_SELL_RUNE_ITEM)
         {
-            if(msg.scSellRuneItem.iResult == (int)enSellRuneItemResult.enSellRuneItemResult_Success)
+            if(msg.scSellRuneItem.iResult == (int)enCommonResult.enCommonResult_OK)
             {
                 SampleTipsSgl.GetInstance().OpenGoodNews(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_SALE_SUCCESS), null);
             }

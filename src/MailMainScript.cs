@@ -525,11 +525,11 @@ public class MailMainScript : MonoBehaviour
 				// after the first request is sent.
 				if (award.iType == 2)
 				{
-					FenbeNex.ItemItem itemItem = FenbeNex.ItemFactory.GetInstance().GetItem(award.iId, (GSProto.enAwardType)award.iType, 0) as FenbeNex.ItemItem;
+					FenbeNex.ItemItem itemItem = ItemFactory.GetInstance().GetItem(award.iId, (GSProto.enAwardType)award.iType, 0) as FenbeNex.ItemItem;
 
 					if (null != itemItem && itemItem.mItemType == (int)FenbeNex.Def.enItemType.ITEM_TYPE_SHOP)
 					{
-						FenbeNex.ShopItem shopItem = FenbeNex.ShopFactory.GetInstance().GetShopItemByItemID(itemItem.mID);
+						FenbeNex.ShopItem shopItem = ShopFactory.GetInstance().GetShopItemByItemID(itemItem.mID);
 						if (shopItem != null)
 						{
 							Actor actor = GameManager.GetInstance().GetActor();

@@ -105,19 +105,19 @@ public class PlayerSystem : EntitySubSystem
         // A tab outside the four listed leaves iType at the message's default.
         if (enType == enFansTab.enFansTab_0)
         {
-            csMsg.csQueryFollow.iType = (int)FollowType.FollowType_Both;
+            csMsg.csQueryFollow.iType = (int)RelationType.en_RelationType_MutualFollowing;
         }
         else if (enType == enFansTab.enFansTab_1)
         {
-            csMsg.csQueryFollow.iType = (int)FollowType.FollowType_Attention;
+            csMsg.csQueryFollow.iType = (int)RelationType.en_RelationType_Follow;
         }
         else if (enType == enFansTab.enFansTab_2)
         {
-            csMsg.csQueryFollow.iType = (int)FollowType.FollowType_Fans;
+            csMsg.csQueryFollow.iType = (int)RelationType.en_RelationType_Follower;
         }
         else if (enType == enFansTab.enFansTab_3)
         {
-            csMsg.csQueryFollow.iType = (int)FollowType.FollowType_Rival;
+            csMsg.csQueryFollow.iType = (int)RelationType.en_RelationType_Rival;
         }
         csMsg.csQueryFollow.iPage = iPage;
         PBNetworkWrapper.SendData(csMsg);
@@ -1013,15 +1013,15 @@ public class PlayerSystem : EntitySubSystem
                     mRedTips.bNoticeFollower = msg.scRedNotice.bNoticeFollower;
                     mRedTips.bNoticeRival = msg.scRedNotice.bNoticeRival;
                 }
-                if (msg.scRedNotice.iUpdateType == (int)RedNoticeType.RedNotice_Follow)
+                if (msg.scRedNotice.iUpdateType == (int)RelationType.en_RelationType_Follow)
                 {
                     mRedTips.bNoticeFollow = msg.scRedNotice.bNoticeFollow;
                 }
-                else if (msg.scRedNotice.iUpdateType == (int)RedNoticeType.RedNotice_Follower)
+                else if (msg.scRedNotice.iUpdateType == (int)RelationType.en_RelationType_Follower)
                 {
                     mRedTips.bNoticeFollower = msg.scRedNotice.bNoticeFollower;
                 }
-                else if (msg.scRedNotice.iUpdateType == (int)RedNoticeType.RedNotice_Rival)
+                else if (msg.scRedNotice.iUpdateType == (int)RelationType.en_RelationType_Rival)
                 {
                     mRedTips.bNoticeRival = msg.scRedNotice.bNoticeRival;
                 }

@@ -101,7 +101,7 @@ public class RankingListItemScript : LMBaseCellScript
             }
             else if (mEnType == enRankingTab.enRankingTab_FightTeam)//战队排行榜
             {
-                TeamFlagItem teamFlagItem = LMMonoSignleton<FightTeamFactory>.GetInstance().GetTeamFlagItem(data.iTeamFlagID);
+                FenbeNex.TeamFlagItem teamFlagItem = LMMonoSignleton<FightTeamFactory>.GetInstance().GetTeamFlagItem(data.iTeamFlagID);
                 if (teamFlagItem != null)
                 {
                     mFightTeamFlag.SetDisplay(teamFlagItem.mIcon);//设置队徽

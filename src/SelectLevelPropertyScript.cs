@@ -189,7 +189,7 @@ public class SelectLevelPropertyScript : MonoBehaviour
             // The upgrade list must not be longer than the icon, text and number arrays.
             for (int i = 0; i < mData.szUpGradeList.Count; i++)
             {
-                FenbeNex.PropUpgradeItem item = FenbeNex.TankFactory.GetInstance().GetPropUpgradeItemByID(mData.szUpGradeList[i].iUpgradeId);
+                FenbeNex.PropUpgradeItem item = TankFactory.GetInstance().GetPropUpgradeItemByID(mData.szUpGradeList[i].iUpgradeId);
                 // Options with no config entry keep their previous icon and visibility.
                 if (item != null)
                 {

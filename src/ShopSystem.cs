@@ -150,7 +150,7 @@ public class ShopSystem : EntitySubSystem
         if (change != enExchangeCommand.enExchange_DiamondToGold)
         {
             req.csExchangeThing.iCommand = (int)change;
-            req.csExchangeThing.iGameRule = (TileMapEditorManager.m_MapMode == TileMapEditorManager.MapMode.EXPLODEMINE_MODE) ? 9 : 10;
+            req.csExchangeThing.iGameRule = (TileMapEditorManager.m_MapMode == eMapMode.eBMD_Base) ? 9 : 10;
         }
         PBNetworkWrapper.SendData(req, false);
         if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
@@ -184,7 +184,7 @@ public class ShopSystem : EntitySubSystem
             UINetTipsSgl.Hidden();
             // isOk is false when the reply body is missing, but the following lines still read
             // strProductID from scBuyProduct, so they rely on the body being present.
-            bool isOk = msg.scBuyProduct != null && msg.scBuyProduct.iResult == (int)CMD_RETURN_BUY_PRODUCT.E_CP_SUCCEED;
+            bool isOk = msg.scBuyProduct != null && msg.scBuyProduct.iResult == (int)enCommonResult.enCommonResult_OK;
             // The pending purchase is finished with the server's verdict whether it succeeded or
             // failed, so the IAP queue does not keep the product pending.
             LMMonoSignleton<IAPTools>.GetInstance().FinishPendingPurchase(msg.scBuyProduct.strProductID, isOk);

@@ -7,7 +7,23 @@ using UnityEngine;
 /// </summary>
 public static class TankActorManager//TankActor管理类
 {
+    /// <summary>
+    /// NPC type of a tank row (TankItem.mNPCType); 0 is a player's own tank. The numbers are shared
+    /// with GSProto.MapElementType and enSceneEntityType.
+    /// </summary>
+    public enum enNPCType
+    {
+        MAIN_PLAYER = 0,
+        TANK = 1,
+        SENTRY = 2,
+        TECH = 3,
+        BASE = 4,
+        MINNIE = 5,
+        ABOMB = 6
+    }
+
     #region 变量
+
     /// <summary>
     /// Tanks are keyed by object handle. AddPlayer, RemovePlayer and RemoveNpc edit this map.
     /// </summary>

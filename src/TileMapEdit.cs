@@ -282,7 +282,7 @@ public class TileMapEdit : TileMap
 
     bool IsUpgradableBlock(int blockID)
     {
-        FenbeNex.BuildingLvUpItem blocUpItem = FenbeNex.BuildingLvUpFactory.GetInstance().BuildingLvUpItem(blockID);
+        FenbeNex.BuildingLvUpItem blocUpItem = BuildingLvUpFactory.GetInstance().BuildingLvUpItem(blockID);
         if (blocUpItem != null && blocUpItem.mNextBuildingId >= 0)
             return true;
 
@@ -755,7 +755,7 @@ public class TileMapEdit : TileMap
 		stPlayerDIYMap map = new stPlayerDIYMap ();
 		map.strMap = TileMap.EncodeMapInfoToString (m_mapInfo);
 		// Map mode selects the game rule sent with the map. The slot index is always 0.
-		map.iGameRule = (int)(m_MapMode == eMapMode.eM_Origin ? eGameRule.eGR_Diy : eGameRule.eGR_DiyMoon);
+		map.iGameRule = (int)(m_MapMode == eMapMode.eM_Origin ? RoomGameRule.enRoomGameRule_DIYChampionship : RoomGameRule.enRoomGameRule_Commander);
 		msg.csSavePlayerDIYMap.stPlayerMap = map;
         
 		PBNetworkWrapper.SendData (msg, false);

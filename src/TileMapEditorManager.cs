@@ -1452,7 +1452,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         CSMessage csMsg = new CSMessage();
         csMsg.iCmd = (int)MMSgsProID.CMD_QUERY_PLAYER_DIY_MAP_CS;
         csMsg.csQueryPlayerDIYMap = new CMD_QUERY_PLAYER_DIY_MAP_CS();
-        csMsg.csQueryPlayerDIYMap.iGameRule = ((int)mode == 0 ? (int)ENGAME_RULE.GAME_RULE_DIY_CHAMPIONSHIP : (int)ENGAME_RULE.GAME_RULE_COMMANDER);
+        csMsg.csQueryPlayerDIYMap.iGameRule = ((int)mode == 0 ? (int)RoomGameRule.enRoomGameRule_DIYChampionship : (int)RoomGameRule.enRoomGameRule_Commander);
 
         PBNetworkWrapper.SendData(csMsg, false);
     }
@@ -1473,7 +1473,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         }
         else if (msg.iCmd == (int)MMSgsProID.CMD_QUERY_PLAYER_DIY_MAP_SC)
         {
-            if (msg.scQueryPlayerDIYMap.iGameRule != (m_MapMode == eMapMode.eMM_DiyChampionship ? (int)ENGAME_RULE.GAME_RULE_DIY_CHAMPIONSHIP : (int)ENGAME_RULE.GAME_RULE_COMMANDER))
+            if (msg.scQueryPlayerDIYMap.iGameRule != (m_MapMode == eMapMode.eMM_DiyChampionship ? (int)RoomGameRule.enRoomGameRule_DIYChampionship : (int)RoomGameRule.enRoomGameRule_Commander))
             {
                 return;
             }
@@ -1558,7 +1558,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         else if (msg.iCmd == (int)MMSgsProID.CMD_NOTIFY_UNGRADINGITEM_PLAYER_DIY_MAP_SC)
         {
             int iGameRule = msg.scNotifyUngradingitemPlayerDiyMap.upgradingItem.iGameRule;
-            if (iGameRule != (m_MapMode == eMapMode.eMM_DiyChampionship ? (int)ENGAME_RULE.GAME_RULE_DIY_CHAMPIONSHIP : (int)ENGAME_RULE.GAME_RULE_COMMANDER))
+            if (iGameRule != (m_MapMode == eMapMode.eMM_DiyChampionship ? (int)RoomGameRule.enRoomGameRule_DIYChampionship : (int)RoomGameRule.enRoomGameRule_Commander))
             {
                 return;
             }
@@ -1682,7 +1682,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
             {
                 return;
             }
-            if (iGameRule != (m_MapMode == eMapMode.eMM_DiyChampionship ? (int)ENGAME_RULE.GAME_RULE_DIY_CHAMPIONSHIP : (int)ENGAME_RULE.GAME_RULE_COMMANDER))
+            if (iGameRule != (m_MapMode == eMapMode.eMM_DiyChampionship ? (int)RoomGameRule.enRoomGameRule_DIYChampionship : (int)RoomGameRule.enRoomGameRule_Commander))
             {
                 return;
             }
@@ -1962,7 +1962,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         csMsg.csUpgradePlayerDiyMap = new CMD_UPGRADE_PLAYER_DIY_MAP_CS();
         csMsg.csUpgradePlayerDiyMap.iComand = 1;
         csMsg.csUpgradePlayerDiyMap.iBlockID = itemID;
-        csMsg.csUpgradePlayerDiyMap.iGameRule = (mode == eMapMode.eMM_DiyChampionship ? (int)ENGAME_RULE.GAME_RULE_DIY_CHAMPIONSHIP : (int)ENGAME_RULE.GAME_RULE_COMMANDER);
+        csMsg.csUpgradePlayerDiyMap.iGameRule = (mode == eMapMode.eMM_DiyChampionship ? (int)RoomGameRule.enRoomGameRule_DIYChampionship : (int)RoomGameRule.enRoomGameRule_Commander);
         csMsg.csUpgradePlayerDiyMap.posX = tx;
         csMsg.csUpgradePlayerDiyMap.posY = ty;
         csMsg.csUpgradePlayerDiyMap.strMap = m_tileMapEdit.GetCurDiyMapString();
@@ -1980,7 +1980,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         csMsg.csUpgradePlayerDiyMap = new CMD_UPGRADE_PLAYER_DIY_MAP_CS();
         csMsg.csUpgradePlayerDiyMap.iComand = 2;
         csMsg.csUpgradePlayerDiyMap.iBlockID = itemID;
-        csMsg.csUpgradePlayerDiyMap.iGameRule = (mode == eMapMode.eMM_DiyChampionship ? (int)ENGAME_RULE.GAME_RULE_DIY_CHAMPIONSHIP : (int)ENGAME_RULE.GAME_RULE_COMMANDER);
+        csMsg.csUpgradePlayerDiyMap.iGameRule = (mode == eMapMode.eMM_DiyChampionship ? (int)RoomGameRule.enRoomGameRule_DIYChampionship : (int)RoomGameRule.enRoomGameRule_Commander);
         csMsg.csUpgradePlayerDiyMap.posX = tx;
         csMsg.csUpgradePlayerDiyMap.posY = ty;
 
@@ -1994,7 +1994,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         csMsg.csUpgradePlayerDiyMap = new CMD_UPGRADE_PLAYER_DIY_MAP_CS();
         csMsg.csUpgradePlayerDiyMap.iComand = 3;
         csMsg.csUpgradePlayerDiyMap.iBlockID = itemID;
-        csMsg.csUpgradePlayerDiyMap.iGameRule = (mode == eMapMode.eMM_DiyChampionship ? (int)ENGAME_RULE.GAME_RULE_DIY_CHAMPIONSHIP : (int)ENGAME_RULE.GAME_RULE_COMMANDER);
+        csMsg.csUpgradePlayerDiyMap.iGameRule = (mode == eMapMode.eMM_DiyChampionship ? (int)RoomGameRule.enRoomGameRule_DIYChampionship : (int)RoomGameRule.enRoomGameRule_Commander);
         csMsg.csUpgradePlayerDiyMap.posX = tx;
         csMsg.csUpgradePlayerDiyMap.posY = ty;
         csMsg.csUpgradePlayerDiyMap.strMap = m_tileMapEdit.GetCurDiyMapString();
@@ -2011,7 +2011,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         csMsg.iCmd = (int)MMSgsProID.CMD_NOTIFY_UNGRADINGITEM_PLAYER_DIY_MAP_CS;
         csMsg.csNotifyUngradingitemPlayerDiyMap = new CMD_NOTIFY_UNGRADINGITEM_PLAYER_DIY_MAP_CS();
         csMsg.csNotifyUngradingitemPlayerDiyMap.iBlockID = itemID;
-        csMsg.csNotifyUngradingitemPlayerDiyMap.iGameRule = (mode == eMapMode.eMM_DiyChampionship ? (int)ENGAME_RULE.GAME_RULE_DIY_CHAMPIONSHIP : (int)ENGAME_RULE.GAME_RULE_COMMANDER);
+        csMsg.csNotifyUngradingitemPlayerDiyMap.iGameRule = (mode == eMapMode.eMM_DiyChampionship ? (int)RoomGameRule.enRoomGameRule_DIYChampionship : (int)RoomGameRule.enRoomGameRule_Commander);
         csMsg.csNotifyUngradingitemPlayerDiyMap.posX = tx;
         csMsg.csNotifyUngradingitemPlayerDiyMap.posY = ty;
         csMsg.csNotifyUngradingitemPlayerDiyMap.iFinishType = 0;    //Normal
@@ -2026,7 +2026,7 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
         csMsg.iCmd = (int)MMSgsProID.CMD_NOTIFY_UNGRADINGITEM_PLAYER_DIY_MAP_CS;
         csMsg.csNotifyUngradingitemPlayerDiyMap = new CMD_NOTIFY_UNGRADINGITEM_PLAYER_DIY_MAP_CS();
         csMsg.csNotifyUngradingitemPlayerDiyMap.iBlockID = itemID;
-        csMsg.csNotifyUngradingitemPlayerDiyMap.iGameRule = (mode == eMapMode.eMM_DiyChampionship ? (int)ENGAME_RULE.GAME_RULE_DIY_CHAMPIONSHIP : (int)ENGAME_RULE.GAME_RULE_COMMANDER);
+        csMsg.csNotifyUngradingitemPlayerDiyMap.iGameRule = (mode == eMapMode.eMM_DiyChampionship ? (int)RoomGameRule.enRoomGameRule_DIYChampionship : (int)RoomGameRule.enRoomGameRule_Commander);
         csMsg.csNotifyUngradingitemPlayerDiyMap.posX = tx;
         csMsg.csNotifyUngradingitemPlayerDiyMap.posY = ty;
         csMsg.csNotifyUngradingitemPlayerDiyMap.iFinishType = 1;    //Immediately

@@ -39,7 +39,7 @@ public class UIAchievementKill : MonoBehaviour
     /// Handles two cases. When mDeath is true it is a tank kill. Otherwise it is a fortress
     /// capture: mHandleID is the capturer and the right-hand name is a zone.
     /// </summary>
-    public void SetDisplay(GSProto.DeathTips deathTips) 
+    public void SetDisplay(DeathTips deathTips) 
     {
         int iKillerID = deathTips.mKillerID;
         int iBeKillerID = deathTips.mBeKillerID;

@@ -84,7 +84,7 @@ public class UIBuyTankMessageBoxScript : MonoBehaviour
         mCostNum.text = mMessageBoxData.mCost.ToString();
         // The currency icon comes from the shop factory by monetary type; the cost number is shown
         // as plain digits, so 1500 shows "1500".
-        mSpriteCost.spriteName = FenbeNex.LMMonoSignleton<FenbeNex.ShopFactory>.GetInstance().GetStrMonetarySprite(mMessageBoxData.mEnMonetaryUnitType);
+        mSpriteCost.spriteName = LMMonoSignleton<ShopFactory>.GetInstance().GetStrMonetarySprite(mMessageBoxData.mEnMonetaryUnitType);
 
         // enType_None gets the same two-button layout as OK_CANCEL. Any other type leaves the
         // buttons as the last call set them.
@@ -170,7 +170,7 @@ public class UIBuyTankMessageBoxScript : MonoBehaviour
 /// <summary>
 /// Owns the one live buy-tank box. The box is made as a child of the object named "UIRootCache".
 /// </summary>
-public class UIBuyTankMessageBoxSgl : FenbeNex.LMMonoSignleton<UIBuyTankMessageBoxSgl>
+public class UIBuyTankMessageBoxSgl : LMMonoSignleton<UIBuyTankMessageBoxSgl>
 {
     private string mPrefabPath = "UI/TankBuyMessageBox";
     private GameObject mPrefaObj = null;
@@ -245,7 +245,7 @@ public class UIBuyTankMessageBoxSgl : FenbeNex.LMMonoSignleton<UIBuyTankMessageB
     /// </summary>
     public static void Hidden()
     {
-        UIBuyTankMessageBoxSgl instance = FenbeNex.LMMonoSignleton<UIBuyTankMessageBoxSgl>.GetInstanceWithoutCreate();
+        UIBuyTankMessageBoxSgl instance = LMMonoSignleton<UIBuyTankMessageBoxSgl>.GetInstanceWithoutCreate();
         if (instance != null)
         {
             Destroy(instance.gameObject);

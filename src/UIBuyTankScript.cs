@@ -283,11 +283,11 @@ public class UIBuyTankScript : MonoBehaviour {
 					string strType = string.Empty;
 					// NGUI colour tags colour the type name. Unknown types use the same colour as
 					// Common.
-					if (tankTypeItem.mID == (int)TankType.Common) {
+					if (tankTypeItem.mID == (int)enType_TankType.enType_TankType_Defense) {
 						strType = "[ffe760]" + LocManager.GetInstance().GetText(tankTypeItem.mTypeNameLocalID) + "[-]";
-					} else if(tankTypeItem.mID == (int)TankType.Attack) {
+					} else if(tankTypeItem.mID == (int)enType_TankType.enType_TankType_Attack) {
 						strType = "[38f8ff]" + LocManager.GetInstance().GetText(tankTypeItem.mTypeNameLocalID) + "[-]";
-					} else if(tankTypeItem.mID == (int)TankType.ChangeFire) {
+					} else if(tankTypeItem.mID == (int)enType_TankType.enType_TankType_Help) {
 						strType = "[86ff94]" + LocManager.GetInstance().GetText(tankTypeItem.mTypeNameLocalID) + "[-]";
 					} else {
 						strType = "[ffe760]" + LocManager.GetInstance().GetText(tankTypeItem.mTypeNameLocalID) + "[-]";
@@ -633,7 +633,7 @@ public class UIBuyTankScript : MonoBehaviour {
 								strProperty = strProperty + LocManager.GetInstance().GetText(propertyItem.mName) + "+" + float.Parse(strSkinProperty[i]) * 100 + "%" + "\n";
 							}
 						}
-						if (int.Parse(strSkinProperty[i - 1]) == (int)PropType.HP) {
+						if (int.Parse(strSkinProperty[i - 1]) == (int)enProperty.KEY_PROPERTY_LIFE) {
 							if(enPropNumType == PropNumType.FIXED)
 							{
 								// A fixed bonus adds its share of the maximum to the base bar. A
@@ -646,7 +646,7 @@ public class UIBuyTankScript : MonoBehaviour {
 								float fra = float.Parse(strSkinProperty[i]);
 								mSlider1Attachment.value = mSlider1.value * (1 + fra);
 							}
-						} else if (int.Parse(strSkinProperty[i - 1]) == (int)PropType.ATTACK) {
+						} else if (int.Parse(strSkinProperty[i - 1]) == (int)enProperty.KEY_PROPERTY_ATTACK) {
 							if(enPropNumType == PropNumType.FIXED)
 							{
 								mSlider2Attachment.value = mSlider2.value + float.Parse(strSkinProperty[i]) / float.Parse(PlayerFactory.GetInstance ().GetGlobalValue (enGlobal.KEY_TANKMAXATTACK));
@@ -656,7 +656,7 @@ public class UIBuyTankScript : MonoBehaviour {
 								float fra = float.Parse(strSkinProperty[i]);
 								mSlider2Attachment.value = mSlider2.value * (1 + fra);
 							}
-						} else if (int.Parse(strSkinProperty[i - 1]) == (int)PropType.SHELLSPEED) {
+						} else if (int.Parse(strSkinProperty[i - 1]) == (int)enProperty.KEY_PROPERTY_SHOOTSPEED) {
 							if(enPropNumType == PropNumType.FIXED)
 							{
 								mSlider3Attachment.value = mSlider3.value + float.Parse(strSkinProperty[i]) / float.Parse(PlayerFactory.GetInstance ().GetGlobalValue (enGlobal.KEY_TANKMAXSHELLSPEED));
@@ -666,7 +666,7 @@ public class UIBuyTankScript : MonoBehaviour {
 								float fra = float.Parse(strSkinProperty[i]);
 								mSlider3Attachment.value = mSlider3.value * (1 + fra);
 							}
-						} else if (int.Parse(strSkinProperty[i - 1]) == (int)PropType.MOVESPEED) {
+						} else if (int.Parse(strSkinProperty[i - 1]) == (int)enProperty.KEY_PROPERTY_SPEED) {
 							if(enPropNumType == PropNumType.FIXED)
 							{
 								mSlider4Attachment.value = mSlider4.value + float.Parse(strSkinProperty[i]) / float.Parse(PlayerFactory.GetInstance ().GetGlobalValue (enGlobal.KEY_TANKMAXSPEED));
@@ -676,7 +676,7 @@ public class UIBuyTankScript : MonoBehaviour {
 								float fra = float.Parse(strSkinProperty[i]);
 								mSlider4Attachment.value = mSlider4.value * (1 + fra);
 							}
-						} else if (int.Parse(strSkinProperty[i - 1]) == (int)PropType.RANGE) {
+						} else if (int.Parse(strSkinProperty[i - 1]) == (int)enProperty.KEY_PROPERTY_SHOOTRANGE) {
 							if(enPropNumType == PropNumType.FIXED)
 							{
 								mSlider5Attachment.value = mSlider5.value + float.Parse(strSkinProperty[i]) / float.Parse(PlayerFactory.GetInstance ().GetGlobalValue (enGlobal.KEY_TANKMAXRANGE));

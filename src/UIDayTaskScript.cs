@@ -20,7 +20,7 @@ public class UIDayTaskScript : MonoBehaviour
 	public UILabel[] mChestValues;
 	public UISprite[] mSliderPoint;
 	public UISprite[] mChestLights;
-	private List<VitalityRewardItem> mChestDataList;
+	private List<FenbeNex.VitalityRewardItem> mChestDataList;
 	private List<string> mChestSptNameList = new List<string> { "fl_bx1", "fl_bx2", "fl_bx3", "fl_bx4" };
 
 	public UIGrid mGrid;
@@ -326,7 +326,7 @@ public class UIDayTaskScript : MonoBehaviour
 		PBNetworkWrapper.SendData(cs);
 	}
 
-	private void previewChest(VitalityRewardItem loData)
+	private void previewChest(FenbeNex.VitalityRewardItem loData)
 	{
 		// The preview text shows how many points are still missing, mNeed minus the current
 		// points.

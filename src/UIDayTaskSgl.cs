@@ -22,7 +22,7 @@ public class UIDayTaskSgl : LMMonoSignleton<UIDayTaskSgl>
             {
                 GameObject infoPfb = Resources.Load(mPrefabPath) as GameObject;
                 mPrefaObj = NGUITools.AddChild(rootObj, infoPfb);
-                UIRootCacheManager.DoPush(new UIRootCacheManager.Func(enFuncName.enFuncName_DayTask, this.gameObject), true);
+                UIRootCacheManager.DoPush(new Func(enFuncName.enFuncName_DayTask, this.gameObject), true);
                 UIDayTaskScript script = mPrefaObj.GetComponent<UIDayTaskScript>();
                 if (null != script)
                 {

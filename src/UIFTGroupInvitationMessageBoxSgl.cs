@@ -83,16 +83,16 @@ public class UIFTGroupInvitationMessageBoxScript : MonoBehaviour
         mContent.text = mMessageBoxData.mPlayerName;
         mLabelDes.text = mMessageBoxData.strInvitationDes;
 
-        string iconStr = FenbeNex.LMMonoSignleton<FenbeNex.PlayerFactory>.GetInstance().GetHeadPortraitIcon(messageBoxData.mHeadID);
+        string iconStr = LMMonoSignleton<PlayerFactory>.GetInstance().GetHeadPortraitIcon(messageBoxData.mHeadID);
         // An empty icon name falls back to the icon for head ID 1, so the head is never left
         // blank.
         if (iconStr != string.Empty)
         {
-            mHead.SetDisplay(FenbeNex.LMMonoSignleton<FenbeNex.PlayerFactory>.GetInstance().GetHeadPortraitIcon(messageBoxData.mHeadID));
+            mHead.SetDisplay(LMMonoSignleton<PlayerFactory>.GetInstance().GetHeadPortraitIcon(messageBoxData.mHeadID));
         }
         else
         {
-            mHead.SetDisplay(FenbeNex.LMMonoSignleton<FenbeNex.PlayerFactory>.GetInstance().GetHeadPortraitIcon(1));
+            mHead.SetDisplay(LMMonoSignleton<PlayerFactory>.GetInstance().GetHeadPortraitIcon(1));
         }
 
 
@@ -101,13 +101,13 @@ public class UIFTGroupInvitationMessageBoxScript : MonoBehaviour
         mRankObj.SetActive(false);
         mDanObj.SetActive(true);
 
-        FenbeNex.TeamSegmentItem mItem = FenbeNex.LMMonoSignleton<FenbeNex.TeamSegmentManager>.GetInstance().GetSegmentItem(messageBoxData.mDanID);
+        FenbeNex.TeamSegmentItem mItem = LMMonoSignleton<FenbeNex.TeamSegmentManager>.GetInstance().GetSegmentItem(messageBoxData.mDanID);
 
         // For an unknown tier ID the level label keeps its previous text.
         if (mItem != null)
         {
             // The level text is the tier name and its description joined by one space.
-            mLabelLevel.text = FenbeNex.LMMonoSignleton<FenbeNex.LocManager>.GetInstance().GetText((enLanguage)mItem.mName) + " " + FenbeNex.LMMonoSignleton<FenbeNex.LocManager>.GetInstance().GetText((enLanguage)mItem.mNameDes);
+            mLabelLevel.text = LMMonoSignleton<FenbeNex.LocManager>.GetInstance().GetText((enLanguage)mItem.mName) + " " + LMMonoSignleton<FenbeNex.LocManager>.GetInstance().GetText((enLanguage)mItem.mNameDes);
         }
 
         // enType_None gets the same two-button layout as OK_CANCEL. Other types leave the buttons
@@ -189,7 +189,7 @@ public class UIFTGroupInvitationMessageBoxScript : MonoBehaviour
 /// <summary>
 /// Owns the one live group invitation box.
 /// </summary>
-public class UIFTGroupInvitationMessageBoxSgl : FenbeNex.LMMonoSignleton<UIFTGroupInvitationMessageBoxSgl>
+public class UIFTGroupInvitationMessageBoxSgl : LMMonoSignleton<UIFTGroupInvitationMessageBoxSgl>
 {
     private string mPrefabPath = "UI/FTGroupInvatationMessageBox";
     private GameObject mPrefaObj = null;
@@ -263,7 +263,7 @@ public class UIFTGroupInvitationMessageBoxSgl : FenbeNex.LMMonoSignleton<UIFTGro
     /// </summary>
     public static void Hidden()
     {
-        UIFTGroupInvitationMessageBoxSgl instance = FenbeNex.LMMonoSignleton<UIFTGroupInvitationMessageBoxSgl>.GetInstanceWithoutCreate();
+        UIFTGroupInvitationMessageBoxSgl instance = LMMonoSignleton<UIFTGroupInvitationMessageBoxSgl>.GetInstanceWithoutCreate();
         if (instance != null)
         {
             Destroy(instance.gameObject);

@@ -4,7 +4,7 @@ using FenbeNex;
 
 /// <summary>
 /// One join request row. The accept and refuse buttons are hidden when the local player's right in
-/// the team is enTypeCorps_Person.
+/// the team is en_Right_Member.
 /// </summary>
 public class UIFightTeamApplyItem : LMBaseCellScript
 {
@@ -35,7 +35,7 @@ public class UIFightTeamApplyItem : LMBaseCellScript
             mHeadPortrait.SetDisplay(strPortrait);
 
             // Any value other than male gets the female icon.
-            if (data.iSex == (int)enSex.enSex_male)
+            if (data.iSex == (int)enTypePlayerSex.Male)
             {
                 mSpriteSex.spriteName = "ico_nan";
             }
@@ -72,7 +72,7 @@ public class UIFightTeamApplyItem : LMBaseCellScript
                 {
                     // mPlayerTeamInfo is read without a null check, so the player's team info must
                     // be loaded before rows are drawn.
-                    if(fightTeamsys.mPlayerTeamInfo.iSelfRight == (int)enTypeCorps.enTypeCorps_Person)
+                    if(fightTeamsys.mPlayerTeamInfo.iSelfRight == (int)TeamMemberRight.en_Right_Member)
                     {
                         mBtnObj.SetActive(false);
                     }

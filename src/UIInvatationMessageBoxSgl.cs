@@ -89,15 +89,15 @@ public class UIInvatationMessageBoxScript : MonoBehaviour
         mTitle.text = mMessageBoxData.mTitle;
         mContent.text = mMessageBoxData.mContent;
 
-        string iconStr = FenbeNex.LMMonoSignleton<FenbeNex.PlayerFactory>.GetInstance().GetHeadPortraitIcon(messageBoxData.mHeadID);
+        string iconStr = LMMonoSignleton<PlayerFactory>.GetInstance().GetHeadPortraitIcon(messageBoxData.mHeadID);
         // An empty icon name falls back to the icon for head ID 1.
         if (iconStr != string.Empty)
         {
-            mHead.SetDisplay(FenbeNex.LMMonoSignleton<FenbeNex.PlayerFactory>.GetInstance().GetHeadPortraitIcon(messageBoxData.mHeadID));
+            mHead.SetDisplay(LMMonoSignleton<PlayerFactory>.GetInstance().GetHeadPortraitIcon(messageBoxData.mHeadID));
         }
         else
         {
-            mHead.SetDisplay(FenbeNex.LMMonoSignleton<FenbeNex.PlayerFactory>.GetInstance().GetHeadPortraitIcon(1));
+            mHead.SetDisplay(LMMonoSignleton<PlayerFactory>.GetInstance().GetHeadPortraitIcon(1));
         }
 
 
@@ -109,12 +109,12 @@ public class UIInvatationMessageBoxScript : MonoBehaviour
             mRankObj.SetActive(true);
             mDanObj.SetActive(false);
 
-            FenbeNex.SegmentItem mItem = FenbeNex.LMMonoSignleton<FenbeNex.SegmentManager>.GetInstance().GetSegmentItem(messageBoxData.mRank);
+            FenbeNex.SegmentItem mItem = LMMonoSignleton<FenbeNex.SegmentManager>.GetInstance().GetSegmentItem(messageBoxData.mRank);
 
             // For an unknown rank, the label and both star rows keep their previous state.
             if (mItem != null)
             {
-                mLabelLevel.text = FenbeNex.LMMonoSignleton<FenbeNex.LocManager>.GetInstance().GetText((enLanguage)mItem.mName);
+                mLabelLevel.text = LMMonoSignleton<FenbeNex.LocManager>.GetInstance().GetText((enLanguage)mItem.mName);
 
                 //显示星星
                 int mStarNum = messageBoxData.mRankStar;
@@ -157,12 +157,12 @@ public class UIInvatationMessageBoxScript : MonoBehaviour
             mRankObj.SetActive(false);
             mDanObj.SetActive(true);
 
-             FenbeNex.TeamSegmentItem mItem = FenbeNex.LMMonoSignleton<FenbeNex.TeamSegmentManager>.GetInstance().GetSegmentItem(messageBoxData.mDanID);
+             FenbeNex.TeamSegmentItem mItem = LMMonoSignleton<FenbeNex.TeamSegmentManager>.GetInstance().GetSegmentItem(messageBoxData.mDanID);
         
              if (mItem != null)
              {
                  // The level text is the tier name and its description joined by one space.
-                 mLabelLevel.text = FenbeNex.LMMonoSignleton<FenbeNex.LocManager>.GetInstance().GetText((enLanguage)mItem.mName)+" "+FenbeNex.LMMonoSignleton<FenbeNex.LocManager>.GetInstance().GetText((enLanguage)mItem.mNameDes);
+                 mLabelLevel.text = LMMonoSignleton<FenbeNex.LocManager>.GetInstance().GetText((enLanguage)mItem.mName)+" "+LMMonoSignleton<FenbeNex.LocManager>.GetInstance().GetText((enLanguage)mItem.mNameDes);
              }
 
 			
@@ -260,7 +260,7 @@ public class UIInvatationMessageBoxScript : MonoBehaviour
 /// Owns the one live invitation box. Its Open follows the same reuse rule as the group invitation
 /// box.
 /// </summary>
-public class UIInvatationMessageBoxSgl : FenbeNex.LMMonoSignleton<UIInvatationMessageBoxSgl>
+public class UIInvatationMessageBoxSgl : LMMonoSignleton<UIInvatationMessageBoxSgl>
 {
     private string mPrefabPath = "UI/InvatationMessageBox";
     private GameObject mPrefaObj = null;
@@ -325,7 +325,7 @@ public class UIInvatationMessageBoxSgl : FenbeNex.LMMonoSignleton<UIInvatationMe
 
     public static void Hidden()
     {
-        UIInvatationMessageBoxSgl instance = FenbeNex.LMMonoSignleton<UIInvatationMessageBoxSgl>.GetInstanceWithoutCreate();
+        UIInvatationMessageBoxSgl instance = LMMonoSignleton<UIInvatationMessageBoxSgl>.GetInstanceWithoutCreate();
         if (instance != null)
         {
             Destroy(instance.gameObject);

@@ -86,8 +86,8 @@ public class UILoginGuide : MonoBehaviour
         GSProto.CSMessage msg = new GSProto.CSMessage();
         msg.iCmd = (int)Command.CMD_CREATE_ROOM_CS;
         msg.createRoom = new GSProto.CMD_CREATE_ROOM_CS();
-        msg.createRoom.iGameSecondType = (int)enGameSecondType.enGameSecondType_Normal;			// 第二种游戏模式	 1:一击毙命 0:正常 com.proto.game.EGameSecondType
-        msg.createRoom.iRule = (int)enGameRule.enGameRule_Single;									// 游戏的战斗模式com.proto.game.EGameRule
+        msg.createRoom.iGameSecondType = (int)GameSecondType.GameSecondType_Normal;			// 第二种游戏模式	 1:一击毙命 0:正常 com.proto.game.EGameSecondType
+        msg.createRoom.iRule = (int)RoomGameRule.enRoomGameRule_Single;									// 游戏的战斗模式com.proto.game.EGameRule
         msg.createRoom.iRoomType =(int)enMatchType.enMatchType_Guide;								//com.proto.game.EMatchType 比赛类型 1, 比赛 2 引导 3 挑战 4排位赛(头奖赛，派对赛) 5匹配十连战
         PBNetworkWrapper.SendData(msg, false);
         LMMonoSignleton<GameManager>.GetInstance().SetGuideOpen(enGuideOpen.enGuideOpen_Type_FirstFight);
@@ -98,8 +98,8 @@ public class UILoginGuide : MonoBehaviour
         GSProto.CSMessage msg = new GSProto.CSMessage();
         msg.iCmd = (int)Command.CMD_CREATE_ROOM_CS;
         msg.createRoom = new GSProto.CMD_CREATE_ROOM_CS();
-        msg.createRoom.iGameSecondType = (int)enGameSecondType.enGameSecondType_Normal;			// 第二种游戏模式	 1:一击毙命 0:正常 com.proto.game.EGameSecondType
-        msg.createRoom.iRule = (int)enGameRule.enGameRule_Team;									// 游戏的战斗模式com.proto.game.EGameRule
+        msg.createRoom.iGameSecondType = (int)GameSecondType.GameSecondType_Normal;			// 第二种游戏模式	 1:一击毙命 0:正常 com.proto.game.EGameSecondType
+        msg.createRoom.iRule = (int)RoomGameRule.enRoomGameRule_Team;									// 游戏的战斗模式com.proto.game.EGameRule
         msg.createRoom.iRoomType = (int)enMatchType.enMatchType_Guide;  							//com.proto.game.EMatchType 比赛类型 1, 比赛 2 引导 3 挑战 4排位赛(头奖赛，派对赛) 5匹配十连战
         PBNetworkWrapper.SendData(msg, false);
         LMMonoSignleton<UITeamGuideSgl>.GetInstance().Open();
@@ -110,8 +110,8 @@ public class UILoginGuide : MonoBehaviour
         GSProto.CSMessage msg = new GSProto.CSMessage();
         msg.iCmd = (int)Command.CMD_CREATE_ROOM_CS;
         msg.createRoom = new GSProto.CMD_CREATE_ROOM_CS();
-        msg.createRoom.iGameSecondType = (int)enGameSecondType.enGameSecondType_BangMing;			// 第二种游戏模式	 1:一击毙命 0:正常 com.proto.game.EGameSecondType
-        msg.createRoom.iRule = (int)enGameRule.enGameRule_Single;									// 游戏的战斗模式com.proto.game.EGameRule
+        msg.createRoom.iGameSecondType = (int)GameSecondType.GameSecondType_KillingDown;			// 第二种游戏模式	 1:一击毙命 0:正常 com.proto.game.EGameSecondType
+        msg.createRoom.iRule = (int)RoomGameRule.enRoomGameRule_Single;									// 游戏的战斗模式com.proto.game.EGameRule
         msg.createRoom.iRoomType = (int)enMatchType.enMatchType_Guide;  							//com.proto.game.EMatchType 比赛类型 1, 比赛 2 引导 3 挑战 4排位赛(头奖赛，派对赛) 5匹配十连战
         PBNetworkWrapper.SendData(msg, false);
 
@@ -136,8 +136,8 @@ public class UILoginGuide : MonoBehaviour
         GSProto.CSMessage msg = new GSProto.CSMessage();
         msg.iCmd = (int)Command.CMD_CREATE_ROOM_CS;
         msg.createRoom = new GSProto.CMD_CREATE_ROOM_CS();
-        msg.createRoom.iGameSecondType = (int)enGameSecondType.enGameSecondType_Normal;			// 第二种游戏模式	 1:一击毙命 0:正常 com.proto.game.EGameSecondType
-        msg.createRoom.iRule = (int)enGameRule.enGame1v1;									// 游戏的战斗模式com.proto.game.EGameRule
+        msg.createRoom.iGameSecondType = (int)GameSecondType.GameSecondType_Normal;			// 第二种游戏模式	 1:一击毙命 0:正常 com.proto.game.EGameSecondType
+        msg.createRoom.iRule = (int)RoomGameRule.enRoomGameRule_OnePKOne;									// 游戏的战斗模式com.proto.game.EGameRule
         msg.createRoom.iRoomType = (int)enMatchType.enMatchType_Guide;  							//com.proto.game.EMatchType 比赛类型 1, 比赛 2 引导 3 挑战 4排位赛(头奖赛，派对赛) 5匹配十连战
         PBNetworkWrapper.SendData(msg, false);
 

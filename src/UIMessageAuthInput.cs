@@ -4,7 +4,7 @@ using System;
 /// <summary>
 /// Owns the one live authorization input box.
 /// </summary>
-public class UIMessageAuthInput : FenbeNex.LMMonoSignleton<UIMessageAuthInput>
+public class UIMessageAuthInput : LMMonoSignleton<UIMessageAuthInput>
 {
     private string mPrefabPath = "UI/MessageAuthorizationBox";
     private GameObject mPrefaObj = null;
@@ -69,7 +69,7 @@ public class UIMessageAuthInput : FenbeNex.LMMonoSignleton<UIMessageAuthInput>
 
     public static void Hidden()
     {
-        UIMessageAuthInput instance = FenbeNex.LMMonoSignleton<UIMessageAuthInput>.GetInstanceWithoutCreate();
+        UIMessageAuthInput instance = LMMonoSignleton<UIMessageAuthInput>.GetInstanceWithoutCreate();
         if (instance != null)
         {
             Destroy(instance.gameObject);

@@ -147,7 +147,7 @@ public class UIMessageAuthInputScript : MonoBehaviour
     /// </summary>
     public void OnCloseEvent()
     {
-        UIMessageBoxSgl instance = FenbeNex.LMMonoSignleton<UIMessageBoxSgl>.GetInstanceWithoutCreate();
+        UIMessageBoxSgl instance = LMMonoSignleton<UIMessageBoxSgl>.GetInstanceWithoutCreate();
         if (instance != null)
         {
             Destroy(instance.gameObject);

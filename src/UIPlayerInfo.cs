@@ -666,15 +666,15 @@ public class UIPlayerInfo : MonoBehaviour
 
         if (data.mSex == true)
         {
-            iSex = (int)enSex.enSexMan;
+            iSex = (int)enTypePlayerSex.Male;
         }
         else
         {
-            iSex = (int)enSex.enSexWoman;
+            iSex = (int)enTypePlayerSex.Female;
         }
 
         // The other profile fields are resent unchanged from local data along with the new
-        // signature. Sex is converted from a bool to the enSex value the request expects.
+        // signature. Sex is converted from a bool to the enTypePlayerSex value the request expects.
         playerSys.SendChangePlayerInfoRequest(data.mPortraitID, data.mName, data.mAge, iSex, strSign);
 
         // The trimmed value is saved to prefs, while the request and local data use strSign, the

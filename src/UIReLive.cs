@@ -64,7 +64,7 @@ public class UIReLive : MonoBehaviour
         TankActor mActor = TankActorManager.GetLocalPlayer();
         if (mActor != null)
         {
-            TankItem mTankItem = LMMonoSignleton<TankFactory>.GetInstance().GetTankItem(mActor.GetTankID());
+            FenbeNex.TankItem mTankItem = LMMonoSignleton<TankFactory>.GetInstance().GetTankItem(mActor.GetTankID());
             if (mTankItem != null)
             {
                 mTextureInfoTank.SetDisplay(mTankItem.mUIArtName);
@@ -79,7 +79,7 @@ public class UIReLive : MonoBehaviour
     private void HandleBattleChangeTankEvent(int iEventID, object args)
     {
         EventArgs_ChangeTankInBattleEvent mEvent = (EventArgs_ChangeTankInBattleEvent)args;
-        TankItem mTankItem = LMMonoSignleton<TankFactory>.GetInstance().GetTankItem(mEvent.mTankID);
+        FenbeNex.TankItem mTankItem = LMMonoSignleton<TankFactory>.GetInstance().GetTankItem(mEvent.mTankID);
         if (mTankItem != null)
         {
             mTextureInfoTank.SetDisplay(mTankItem.mUIArtName);

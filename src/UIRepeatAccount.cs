@@ -262,14 +262,14 @@ public class UIRepeatAccount : MonoBehaviour
             // sends the request with just the UUID.
             if (ssoType == "apple")
             {
-                msg.reqBindAccount.account.iAccountType = (int)eLoginType.eGamecenterLogin;
+                msg.reqBindAccount.account.iAccountType = (int)enAccountType.enAccountType_GAMECENTER;
                 msg.reqBindAccount.account.gameCenterAccount = new AccountGameCenter();
                 msg.reqBindAccount.account.gameCenterAccount.strAccessToken = ssoToken;
                 msg.reqBindAccount.account.gameCenterAccount.strPlayerID = ssoUserId;
             }
             else if (ssoType == "google")
             {
-                msg.reqBindAccount.account.iAccountType = (int)eLoginType.eGoogleLogin;
+                msg.reqBindAccount.account.iAccountType = (int)enAccountType.enAccountType_GOOGLE;
                 msg.reqBindAccount.account.googleAccount = new AccountGoogle();
                 msg.reqBindAccount.account.googleAccount.strIDToken = ssoToken;
                 msg.reqBindAccount.account.googleAccount.strID = ssoUserId;

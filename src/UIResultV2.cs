@@ -262,7 +262,7 @@ public class UIResultV2 : MonoBehaviour
 
                     // The red label always shows the local player's side, so the scores are
                     // swapped when the local player is on blue.
-                    if (TankActorManager.GetLocalPlayer().GetRoomSide() == enRoomSide.enRoomSide_Blue)
+                    if (TankActorManager.GetLocalPlayer().GetRoomSide() == GSProto.RoomSide.enRoomSide_Blue)
                     {
                         mTeamPointRed.text = data.result.iBlueScore.ToString();
                         mTeamPointBlue.text = data.result.iRedScore.ToString();

@@ -1025,7 +1025,7 @@ public class UISelectTank : MonoBehaviour
 
             msg.iCmd = (int)NCmdGSSub.CreateRoom;
             msg.createRoom = new GSProto.CMD_CREATE_ROOM_CS();
-            msg.createRoom.iRule = (int)RuleType.RULE_MAP;
+            msg.createRoom.iRule = (int)GSProto.RoomGameRule.enRoomGameRule_Commander;
 
             msg.createRoom.iGameSecondType = 0;
 
@@ -1033,11 +1033,11 @@ public class UISelectTank : MonoBehaviour
             // Otherwise it is a normal room.
             if (LMMonoSignleton<GuideManager>.GetInstance().IsGuide(enGuide.GuideBattleCommander))
             {
-                msg.createRoom.iRoomType = (int)RoomType.Room_SinglePVE;
+                msg.createRoom.iRoomType = (int)GSProto.RoomType.Room_SinglePVE;
             }
             else
             {
-                msg.createRoom.iRoomType = (int)RoomType.Room_Normal;
+                msg.createRoom.iRoomType = (int)GSProto.RoomType.Room_Normal;
             }
 
 

@@ -287,14 +287,14 @@ public class UIWaitVS : MonoBehaviour
         // The clock is stopped before anything is sent. The screen itself is not closed here.
         CancelInvoke();
 
-        if (mMapType == (int)enSceneType.SCENE_TYPE_MELEE)
+        if (mMapType == (int)GSProto.RoomGameRule.enRoomGameRule_Misc)
         {
             GSProto.CSMessage msg = new GSProto.CSMessage();
 
             msg.iCmd = (int)CMD_CS_ID.CMD_LEAVE_MELEE_QUEUE_CS;
             PBNetworkWrapper.SendData(msg);
         }
-        else if (mMapType == (int)enSceneType.SCENE_TYPE_SINGLE)
+        else if (mMapType == (int)GSProto.RoomGameRule.enRoomGameRule_OnePKOne)
         {
             GSProto.CSMessage msg = new GSProto.CSMessage();
 
@@ -302,7 +302,7 @@ public class UIWaitVS : MonoBehaviour
 
             PBNetworkWrapper.SendData(msg);
         }
-        else if (mMapType == (int)enSceneType.SCENE_TYPE_PVP_ROOM_BATTLE)
+        else if (mMapType == (int)GSProto.RoomGameRule.enRoomGameRule_Team)
         {
             // For a room battle, the client leaves the match queue and then quits the room,
             // reusing the same message object.

@@ -163,7 +163,7 @@ public class UIWildOnBattleScript : MonoBehaviour
 				for(int i=0;i<allTanks.Count;i++)
 				{
 					// Only tanks tagged as fighting tanks are offered in this room's roster.
-					if(allTanks[i].mTag == TankType.TankType_Fight)
+					if(allTanks[i].mTag == Type_Card.Type_Card_Tank)
 					{
 						mUseHeroItemInfoList.Add(allTanks[i]);						
 					}

@@ -61,7 +61,7 @@ public class WelfareSystem : EntitySubSystem
     {
         for (int i = 0; i < mLoginList.Count; i++)
         {
-            if (mLoginList[i].mState == (int)WelfareItemState.WelfareItemState_CanGet)
+            if (mLoginList[i].mState == GSProto.enActivityState.enActivityState_CanGet)
             {
                 return true;
             }
@@ -136,7 +136,7 @@ public class WelfareSystem : EntitySubSystem
                         ClientActivityInfo info = tmpLoginList[i];
                         if (info != null)
                         {
-                            WelfareItemInfo welfareItemInfo = new WelfareItemInfo(info, (int)WelfareType.WelfareType_LoginGift);
+                            WelfareItemInfo welfareItemInfo = new WelfareItemInfo(info, (int)enWelfareTab.enWelfareTab_0);
                             mLoginList.Add(welfareItemInfo);
                         }
                     }
@@ -149,7 +149,7 @@ public class WelfareSystem : EntitySubSystem
                         ClientActivityInfo info = welfareList[i];
                         if (info != null)
                         {
-                            WelfareItemInfo welfareItemInfo = new WelfareItemInfo(info, (int)WelfareType.WelfareType_WelfareList);
+                            WelfareItemInfo welfareItemInfo = new WelfareItemInfo(info, (int)enWelfareTab.enWelfareTab_1);
                             mWelfareList.Add(welfareItemInfo);
                         }
                     }

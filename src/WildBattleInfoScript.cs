@@ -316,7 +316,7 @@ public class WildBattleInfoScript : MonoBehaviour
             req.createRoom.iRule = 8;
             req.createRoom.iGameSecondType = 3;
         }
-        req.createRoom.iRoomType = (int)enRoomType.enRoomType_Public;
+        req.createRoom.iRoomType = (int)RoomType.RoomType_PlayerRoom;
         req.createRoom.iGameThirdType = (int)enRoomGameThirdType.enRoomGameThirdType_Softing;
         PBNetworkWrapper.SendData(req);
     }
@@ -397,7 +397,7 @@ public class WildBattleInfoScript : MonoBehaviour
             }
             else
             {
-                req.createRoom.iRoomType = (int)enRoomType.enRoomType_Public;
+                req.createRoom.iRoomType = (int)RoomType.RoomType_PlayerRoom;
             }
             req.createRoom.iGameThirdType = (int)enRoomGameThirdType.enRoomGameThirdType_Softing;
 
@@ -463,7 +463,7 @@ public class WildBattleInfoScript : MonoBehaviour
             }
             req.createRoom.iGameSecondType = 0;
 
-            req.createRoom.iRoomType = (int)enRoomType.enRoomType_Public;
+            req.createRoom.iRoomType = (int)RoomType.RoomType_PlayerRoom;
             req.createRoom.iGameThirdType = (int)enRoomGameThirdType.enRoomGameThirdType_No;
             PBNetworkWrapper.SendData(req);
             LMMonoSignleton<LMAudioSgl>.GetInstance().StopPlayVoice();

@@ -45,7 +45,7 @@ public class WildBattleSgl : LMMonoSignleton<WildBattleSgl>
 				mPrefaObj = NGUITools.AddChild(obj, obj2);
 				
 				// The second argument is true here, while the chest screen passes false.
-				UIRootCacheManager.DoPush(new UIRootCacheManager.Func(UIRootCacheManager.enFuncName.enFuncName_WildBattle, this.gameObject, UIPriority.Default), true, UIPriority.Default);
+				UIRootCacheManager.DoPush(new Func(enFuncName.enFuncName_WildBattle, this.gameObject, UIPriority.Default), true, UIPriority.Default);
 			}
 			
 			// 打开后做的事物
@@ -86,7 +86,7 @@ public class WildBattleSgl : LMMonoSignleton<WildBattleSgl>
     {
 		// Hidden runs only when DoPop reports success for this entry; otherwise the singleton and
 		// its UI stay alive.
-		if (UIRootCacheManager.DoPop(UIRootCacheManager.enFuncName.enFuncName_WildBattle))
+		if (UIRootCacheManager.DoPop(enFuncName.enFuncName_WildBattle))
         {
             Hidden();
             return;

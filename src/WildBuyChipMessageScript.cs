@@ -47,7 +47,7 @@ public class WildBuyChipMessageScript : MonoBehaviour
 
     public void SetDisplay(int iHeroID, int iCost, int iShopID, string mTitleName)
     {
-        FenbeNex.Actor actor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
+        Actor actor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
         if (actor != null)
         {
             this.mShopID = iShopID;
@@ -163,7 +163,7 @@ public class WildBuyChipMessageScript : MonoBehaviour
             return;
         }
 
-        FenbeNex.Actor actor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
+        Actor actor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
         if (actor != null)
         {
             var shopSys = actor.GetSubSystem<ShopSystem>();

@@ -44,7 +44,7 @@ public class WildChestSgl : LMMonoSignleton<WildChestSgl>
 				// Open while the instance exists only passes new data to the same script.
 				mPrefaObj = NGUITools.AddChild(obj, obj2);
 				// The second argument is false here, while the battle screen passes true.
-				UIRootCacheManager.DoPush(new UIRootCacheManager.Func(UIRootCacheManager.enFuncName.enFuncName_WildChest, this.gameObject, UIPriority.Default), false, UIPriority.Default);
+				UIRootCacheManager.DoPush(new Func(enFuncName.enFuncName_WildChest, this.gameObject, UIPriority.Default), false, UIPriority.Default);
 				
 			}
             WildChestScript scpFriend = mPrefaObj.GetComponent<WildChestScript>();
@@ -84,7 +84,7 @@ public class WildChestSgl : LMMonoSignleton<WildChestSgl>
 	public static void PopHidden()
 	{
 		// Hidden runs only when the pop succeeds; a failed pop leaves the chest open.
-		if (UIRootCacheManager.DoPop(UIRootCacheManager.enFuncName.enFuncName_WildChest))
+		if (UIRootCacheManager.DoPop(enFuncName.enFuncName_WildChest))
 		{
 			Hidden();
 			return;

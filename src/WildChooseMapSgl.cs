@@ -22,7 +22,7 @@ public class WildChooseMapSgl : LMMonoSignleton<WildChooseMapSgl>
             {
                 var prefab = (GameObject)Resources.Load(mPrefabPath);
                 mPrefaObj = NGUITools.AddChild(rootObj, prefab);
-                UIRootCacheManager.DoPush(new UIRootCacheManager.Func(enFuncName.enFuncName_WildChooseMap, gameObject, UIPriority.Default), false, UIPriority.Default);
+                UIRootCacheManager.DoPush(new Func(enFuncName.enFuncName_WildChooseMap, gameObject, UIPriority.Default), false, UIPriority.Default);
             }
 
             WildChooseMapScript script = mPrefaObj.GetComponent<WildChooseMapScript>();

@@ -53,7 +53,7 @@ public class WildDayTaskScript : MonoBehaviour
             // Removing at i and stepping i back keeps the next element from being skipped.
             for(int i = 0; i< tempList.Count; i++)
             {
-                DayTaskItem LODayTaskItem = LMMonoSignleton<DailyTaskFactory>.GetInstance().GetDayTaskItem(tempList[i].iTaskID);
+                FenbeNex.DayTaskItem LODayTaskItem = LMMonoSignleton<DailyTaskFactory>.GetInstance().GetDayTaskItem(tempList[i].iTaskID);
                 // GetDayTaskItem is assumed to return an entry for every id; there is no null
                 // check here.
                 if(LODayTaskItem.mType == 1)
@@ -65,8 +65,8 @@ public class WildDayTaskScript : MonoBehaviour
             }
             for (int i = 0; i < tempList.Count; i++)
             {
-                DayTaskItem LODayTaskItem = LMMonoSignleton<DailyTaskFactory>.GetInstance().GetDayTaskItem(tempList[i].iTaskID);
-                if (tempList[i].iGetRewardStatus == (int)enAchievementReceivedFlags.enAchievementReceivedFlags_CanGet)
+                FenbeNex.DayTaskItem LODayTaskItem = LMMonoSignleton<DailyTaskFactory>.GetInstance().GetDayTaskItem(tempList[i].iTaskID);
+                if (tempList[i].iGetRewardStatus == (int)GetRewardStatus.en_GetRewardStatus_CanGetReward)
                 {
                     mDayTaskList.Add(tempList[i]);
                 }

@@ -18,7 +18,7 @@ public class WildDayTaskSgl : LMMonoSignleton<WildDayTaskSgl>
             {
                 GameObject infoPfb = Resources.Load(mPrefabPath) as GameObject;
                 mPrefaObj = NGUITools.AddChild(rootObj, infoPfb);
-                UIRootCacheManager.DoPush(new UIRootCacheManager.Func(enFuncName.enFuncName_DayTask, this.gameObject), true);
+                UIRootCacheManager.DoPush(new Func(enFuncName.enFuncName_DayTask, this.gameObject), true);
                 WildDayTaskScript script = mPrefaObj.GetComponent<WildDayTaskScript>();
                 if (null != script)
                 {

@@ -21,7 +21,7 @@ public class WildShopSgl : LMMonoSignleton<WildShopSgl>
                 var prefab = Resources.Load(mPrefabPath) as GameObject;
                 mPrefaObj = NGUITools.AddChild(rootObj, prefab);
                 //自己打开的窗口自己来压栈
-                UIRootCacheManager.DoPush(new FenbeNex.Func(enFuncName.enFuncName_WildShop, gameObject, UIPriority.Default),true, UIPriority.Default);
+                UIRootCacheManager.DoPush(new Func(enFuncName.enFuncName_WildShop, gameObject, UIPriority.Default),true, UIPriority.Default);
             }
 
             WildShopScript tMainTap = mPrefaObj.GetComponent<WildShopScript>();

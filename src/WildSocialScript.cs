@@ -82,7 +82,7 @@ public class WildSocialScript : MonoBehaviour
         EventArgs_FightTeamQUEUEUUID _args = (EventArgs_FightTeamQUEUEUUID)args;
         // Only replies to the open operation are handled here; other operations on the same event
         // are ignored.
-        if (_args.data.iOperaID == (int)enOperatrFightTeamType.Open)
+        if (_args.data.iOperaID == (int)GSProto.enFightTeamOperation.enFightTeamOperation_OpenFightTeam)
         {
             Actor _actor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
             if (_actor != null)

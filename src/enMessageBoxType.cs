@@ -7,5 +7,6 @@ public enum enMessageBoxType
 	enType_OK_CANCEL,
 	enType_OK,
 	enType_CANCEL,
-	enType_COST_CANCEL
+	enType_COST_CANCEL,
+	enType_None
 }

@@ -7,5 +7,6 @@ public enum enRankingTab
 	enRankingTab_Sentiment,
 	enRankingTab_Segment,
 	enRankingTab_TeamSegment,
-	enRankingTab_FightTeam
+	enRankingTab_FightTeam,
+	enRankingTab_Count
 }

@@ -6,5 +6,6 @@ public enum enShopTagType
 	enShopTagType_Default,
 	enShopTagType_New,
 	enShopTagType_TimeLimit,
-	enShopTagType_Reduction
+	enShopTagType_Reduction,
+	enShopTagType_None = enShopTagType_Default
 }

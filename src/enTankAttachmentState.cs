@@ -6,5 +6,7 @@ public enum enTankAttachmentState
 	enTankAttachmentState_Get,
 	enTankAttachmentState_Wear,
 	enTankAttachmentState_NoTank,
-	enTankAttachmentState_NoGet
+	enTankAttachmentState_NoGet,
+	enTankAttachmentState_Own = enTankAttachmentState_Get,
+	enTankAttachmentState_NoWear = enTankAttachmentState_Get
 }

@@ -16,5 +16,11 @@ public enum enWildShopItemType
     enWildShopItemType_SequenceChest = 10,
     enWildShopItemType_TopUp = 11,
     enWildShopItemType_Buy = 12,
-    enWildShopItemType_VAULT = 13
+    enWildShopItemType_VAULT = 13,
+    enWildShopItemType_NORMALCHEST = 14,
+    enWildShopItemType_GOLDCHEST,
+    enWildShopItemType_WOODCHEST,
+    enWildShopItemType_PRECIOUSCHEST,
+    enWildShopItemType_BLUECHEST,
+    enWildShopItemType_FreeChest
 }

@@ -167,7 +167,16 @@ namespace FenbeNex
     public class TankItem : global::ProtoBuf.IExtensible
     {
         /// <summary>
+        /// Values of mNPCType; 0 is an ordinary tank (TankActorManager.enNPCType.MAIN_PLAYER).
+        /// </summary>
+        public enum enTankType
+        {
+            enTankType_Normal = 0
+        }
+
+        /// <summary>
         /// All int members use the varint default rule: 0 is omitted on write and comes back as 0
+
         /// when absent.
         /// </summary>
         private int _mID;

@@ -44,7 +44,8 @@ namespace GSProto
         [global::ProtoBuf.ProtoEnum(Name = @"GameSecondType_Training", Value = 2)]
         GameSecondType_Training = 2,
         [global::ProtoBuf.ProtoEnum(Name = @"GameSecondType_TeamTraining", Value = 3)]
-        GameSecondType_TeamTraining = 3
+        GameSecondType_TeamTraining = 3,
+        GameSecondType_None = -1
     }
 
     /// <summary>
@@ -237,7 +238,8 @@ namespace GSProto
         /// per-mode counters leaves this value out.
         /// </summary>
         [global::ProtoBuf.ProtoEnum(Name = @"enHeroKillCount", Value = 2000)]
-        enHeroKillCount = 2000
+        enHeroKillCount = 2000,
+        RankType_Card_Number = 8
     }
 
     /// <summary>
@@ -297,7 +299,19 @@ namespace GSProto
         [global::ProtoBuf.ProtoEnum(Name = @"enRoomGameRule_DIYChampionship", Value = 9)]
         enRoomGameRule_DIYChampionship = 9,
         [global::ProtoBuf.ProtoEnum(Name = @"enRoomGameRule_Commander", Value = 10)]
-        enRoomGameRule_Commander = 10
+        enRoomGameRule_Commander = 10,
+
+        /// <summary>
+        /// Other names the client files use for the free-for-all rule.
+        /// </summary>
+        enRoomGameRule_Null = enRoomGameRule_Misc,
+        enRoomGameRule_Normal = enRoomGameRule_Misc,
+        enRoomGameRule_Single = enRoomGameRule_Misc,
+        enRoomGameRule_1VS1 = enRoomGameRule_Misc,
+        enRoomGameRule_Person = enRoomGameRule_Misc,
+        enRoomGameRule_Radom = enRoomGameRule_Misc,
+        enRoomGameRule_RoadMap = enRoomGameRule_Misc,
+        enRoomGameRule_IceBreak = enRoomGameRule_Misc
     }
 
     /// <summary>
@@ -343,8 +357,20 @@ namespace GSProto
         [global::ProtoBuf.ProtoEnum(Name = @"RoomType_PlayerRoom", Value = 1)]
         RoomType_PlayerRoom = 1,
         [global::ProtoBuf.ProtoEnum(Name = @"RoomType_MatchRoom", Value = 2)]
-        RoomType_MatchRoom = 2
+        RoomType_MatchRoom = 2,
+
+        /// <summary>
+        /// Room types the client sends beside the wire values above; the first four are other
+        /// names of RoomType_Error and RoomType_PlayerRoom.
+        /// </summary>
+        RoomType_None = RoomType_Error,
+        Room_Normal = RoomType_PlayerRoom,
+        en_Room_Normal = RoomType_PlayerRoom,
+        ROOMTYPE_INVITE = RoomType_PlayerRoom,
+        en_Room_FightTeam = 3,
+        Room_SinglePVE = 4
     }
+
 
     /// <summary>
     /// Active is 0 and is the value read when the field is absent.
@@ -371,7 +397,11 @@ namespace GSProto
         [global::ProtoBuf.ProtoEnum(Name = @"en_SystemMessageType_Segment", Value = 3)]
         en_SystemMessageType_Segment = 3,
         [global::ProtoBuf.ProtoEnum(Name = @"en_SystemMessageType_TeamSegment", Value = 4)]
-        en_SystemMessageType_TeamSegment = 4
+        en_SystemMessageType_TeamSegment = 4,
+        SystemMessage_Broadcast_Victory = 5,
+        SystemMessage_Broadcast_ChampioninKill = 6,
+        SystemMessage_Broadcast_ChampioninSegment = 7,
+        SystemMessage_Broadcast_ChampioninTeamSegment = 8
     }
 
     /// <summary>
@@ -401,7 +431,8 @@ namespace GSProto
         [global::ProtoBuf.ProtoEnum(Name = @"en_Right_Elder", Value = 3)]
         en_Right_Elder = 3,
         [global::ProtoBuf.ProtoEnum(Name = @"en_Right_Member", Value = 4)]
-        en_Right_Member = 4
+        en_Right_Member = 4,
+        en_Right_Element = en_Right_Member
     }
 
     /// <summary>
@@ -484,7 +515,8 @@ namespace GSProto
         [global::ProtoBuf.ProtoEnum(Name = @"enAchievementItemType_Invitation", Value = 1)]
         enAchievementItemType_Invitation = 1,
         [global::ProtoBuf.ProtoEnum(Name = @"enAchievementItemType_LevelLine", Value = 2)]
-        enAchievementItemType_LevelLine = 2
+        enAchievementItemType_LevelLine = 2,
+        enAchievementItemType_RankReward = 3
     }
 
     /// <summary>
@@ -513,7 +545,8 @@ namespace GSProto
         [global::ProtoBuf.ProtoEnum(Name = @"enActivityState_Geted", Value = 1)]
         enActivityState_Geted = 1,
         [global::ProtoBuf.ProtoEnum(Name = @"enActivityState_CD", Value = 2)]
-        enActivityState_CD = 2
+        enActivityState_CD = 2,
+        enActivityState_WaitGet = 3
     }
 
     /// <summary>
@@ -545,7 +578,8 @@ namespace GSProto
         [global::ProtoBuf.ProtoEnum(Name = @"enAwardType_Skin", Value = 5)]
         enAwardType_Skin = 5,
         [global::ProtoBuf.ProtoEnum(Name = @"enAwardType_Shell", Value = 6)]
-        enAwardType_Shell = 6
+        enAwardType_Shell = 6,
+        enAwardType_GameEntry = 7
     }
 
     /// <summary>

@@ -166,7 +166,9 @@ namespace GSProto
         [global::ProtoBuf.ProtoEnum(Name=@"en_ChatChannel_System", Value=2)]
         en_ChatChannel_System = 2,
         [global::ProtoBuf.ProtoEnum(Name=@"en_ChatChannel_Room", Value=3)]
-        en_ChatChannel_Room = 3
+        en_ChatChannel_Room = 3,
+        ChatChannelType_Room = en_ChatChannel_Room,
+        ChatChannelType_Team = en_ChatChannel_FightTeam
     }
     
     /// <summary>
@@ -366,7 +368,9 @@ namespace GSProto
         [global::ProtoBuf.ProtoEnum(Name=@"en_ErrorCode_DIYMap_NotReach_CrystalLevel", Value=79)]
         en_ErrorCode_DIYMap_NotReach_CrystalLevel = 79,
         [global::ProtoBuf.ProtoEnum(Name=@"en_ErrorCode_DIYMap_NotReach_TurretLevel", Value=80)]
-        en_ErrorCode_DIYMap_NotReach_TurretLevel = 80
+        en_ErrorCode_DIYMap_NotReach_TurretLevel = 80,
+        enErrorCode_Success = 0,
+        enErrorCode_CannotQueueCauseLevel = 81
     }
     
 }
