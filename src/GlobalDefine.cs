@@ -74,6 +74,8 @@ public delegate void OnEventCallBack(enClickType type);
 public delegate void OnInputEventCallBack(enClickType type, string strInput);
 public delegate void OnFightTeamFlagClick(int iTeamFlagID);
 public delegate void OnPlayerInfoHeadPorataitClick(int iPlayerInfoHeadID);
+public delegate void ChangeSelectCard(bool isRight, int iCardID);
+
 
 public delegate void SimulationOpr();
 
