@@ -7,6 +7,7 @@ public class ShopSystem : EntitySubSystem
     private List<GSProto.StoreItem> mTankShopItemInfoList = new List<StoreItem>();
     private List<ShopItemInfo> mVaultShopItemInfoList = new List<ShopItemInfo>();
 	private List<StoreItem> mStoreItemList = new List<StoreItem>();
+    private Dictionary<enShopTab, List<ShopItemInfo>> mShopItemInfoDic = new Dictionary<enShopTab, List<ShopItemInfo>>();
 
     public override bool Create(Entity master, object createCtx)
     {
@@ -160,8 +161,35 @@ public class ShopSystem : EntitySubSystem
     }
 
     /// <summary>
+    /// The entries of the last shop reply for the skin or shell tab; with a tank id, only the
+    /// skins of that tank.
+    /// </summary>
+    public List<ShopItemInfo> GetShopItemInfoList(enShopTab shopTab, int iTankID = 0)
+    {
+        List<ShopItemInfo> list = new List<ShopItemInfo>();
+        List<ShopItemInfo> tabList;
+        if (mShopItemInfoDic.TryGetValue(shopTab, out tabList))
+        {
+            for (int i = 0; i < tabList.Count; i++)
+            {
+                if (iTankID > 0 && shopTab == enShopTab.enShopTab_Skin)
+                {
+                    FenbeNex.TankSkinItem skincfg = LMMonoSignleton<TankFactory>.GetInstance().GetTankSkinItemByID(tabList[i].mID);
+                    if (skincfg == null || skincfg.mTankID != iTankID)
+                    {
+                        continue;
+                    }
+                }
+                list.Add(tabList[i]);
+            }
+        }
+        return list;
+    }
+
+    /// <summary>
     /// 请求查询每日商店
     /// </summary>
+
     public void SendQueryEveryDayShop()
     {
         CSMessage req = new CSMessage();
@@ -495,6 +523,7 @@ public class ShopSystem : EntitySubSystem
                     // Skin entries are built but never added to this list, so the event goes out
                     // with no data for this tab.
                     List<StoreItem> mSkinItemInfoList = new List<StoreItem>();
+                    mShopItemInfoDic[enShopTab.enShopTab_Skin] = new List<ShopItemInfo>();
                     List<GoodInfo> goodsList = msg.scQueryShop.szGoodList;
                     for (int i = 0; i < goodsList.Count; i++)
                     {
@@ -539,6 +568,7 @@ public class ShopSystem : EntitySubSystem
                                 nItemInfo.mEnShopType = enShopItemType.enShopItemType_SKIN;
                                 nItemInfo.mTextureIcon = skincfg.mUIArtName;
                                 nItemInfo.mName = LMMonoSignleton<LocManager>.GetInstance().GetText((enLanguage)skincfg.mNameLocID);
+                                mShopItemInfoDic[enShopTab.enShopTab_Skin].Add(nItemInfo);
                             }
                         }
                     }
@@ -550,6 +580,7 @@ public class ShopSystem : EntitySubSystem
                     // Shell and equipment entries are collected in local lists that are not copied
                     // into the event data, so these tabs also send an empty refresh.
                     List<ShopItemInfo> mShellItemInfoList = new List<ShopItemInfo>();
+                    mShopItemInfoDic[enShopTab.enShopTab_Shell] = mShellItemInfoList;
                     List<GoodInfo> goodsList = msg.scQueryShop.szGoodList;
                     for (int i = 0; i < goodsList.Count; i++)
                     {

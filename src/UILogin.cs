@@ -963,6 +963,21 @@ public partial class UILogin : LMMonoSignleton<UILogin> {
         }
     }
 
+    // A window opened or closed over the home screen: the money may have changed meanwhile.
+    private void HandleUIStackChangeEvent(int iEventID, System.Object args) {
+        if(mUIProperty != null) {
+            mUIProperty.SetDisplay();
+        }
+    }
+
+    // Follows changed: the head's follow red point is checked again.
+    private void HandleFocusRefreshEvent(int iEventID, System.Object args) {
+        if(mUIActorInfo != null) {
+            mUIActorInfo.CheckNoticeRed();
+        }
+    }
+
+
     private void HandleChampionshipInviteEvent(int iEventID, System.Object args) {
         EventArgs_ChampionshipInvite eventArgs = (EventArgs_ChampionshipInvite)args;
         MessageBoxData data = new MessageBoxData();
