@@ -1,7 +1,6 @@
 using UnityEngine;
 using ProtoBuf;
 using GSProto;
-using Events;
 
 /// <summary>
 /// 每日任务系统

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DataTable;
 using GSProto;
 using FenbeNex;
-using Stores;
 /// <summary>
 /// 首页
 /// </summary>

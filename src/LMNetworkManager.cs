@@ -3,7 +3,6 @@ using System;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
-using LordZero;
 
 ///
 /// @brief 	Network socket class

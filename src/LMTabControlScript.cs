@@ -1,6 +1,4 @@
 using UnityEngine;
-using NGUI.DragCell;
-using BestHTTP;
 using FenbeNex;
 
 /// <summary>

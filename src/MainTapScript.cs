@@ -4,7 +4,6 @@ using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 using GSProto;
-using GSGame;
 
 /// <summary>
 /// Home-screen controller, one instance via the singleton base. Start subscribes to the global

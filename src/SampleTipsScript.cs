@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using Core;
 
 /// <summary>
 /// Short coloured tip that hides itself after a set time.

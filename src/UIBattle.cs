@@ -5,7 +5,6 @@ using System;
 using System.Net.Sockets;
 using GSProto;
 using FenbeNex;
-using LM;
 
 public class UIBattle : LMMonoSignleton<UIBattle>
 {

@@ -1,9 +1,5 @@
 using UnityEngine;
-using Thrift.Protocol;
-using msg_system;
-using Network;
 using GSProto;
-using SkillConfig;
 
 public class GuideMessage
 {

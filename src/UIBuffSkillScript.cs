@@ -1,7 +1,4 @@
 using UnityEngine;
-using Thrift.Protocol;
-using msg_system;
-using Network;
 using FenbeNex;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using GSProto;
-using GameCmd;
 
 /// <summary>
 /// Singleton that owns one championship panel instance; the panel is kept in a static field so it

@@ -1,4 +1,3 @@
-using Games.GlobeDefine;
 using UnityEngine;
 
 public class UIChooseShootModBtn : MonoBehaviour

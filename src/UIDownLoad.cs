@@ -1,5 +1,4 @@
 using UnityEngine;
-using Stores;
 using System.Collections;
 using Facebook.Unity;
 using System.Collections.Generic;

@@ -1,10 +1,6 @@
 using UnityEngine;
 
-using GCGame.Table;
-using GCGame;
 using FenbeNex;
-using FenbeNex.UIDelegate;
-using GCGame.GuideSystem;
 public class UIFightTeamFlagListItem : LMBaseCellScript
 {
     public UIHeadPortrait mFlag;

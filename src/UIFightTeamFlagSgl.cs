@@ -1,6 +1,4 @@
 using System;
-using GCGame.Table;
-using GCGame;
 using UnityEngine;
 
 /// <summary>

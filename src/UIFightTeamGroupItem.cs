@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GCGame.Table;
-using GCGame;
 using FenbeNex;
 using UnityEngine;
 /// <summary>

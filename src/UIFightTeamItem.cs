@@ -1,10 +1,6 @@
 using UnityEngine;
 using FenbeNex;
 
-using GCGame.GuideSystem;
-using GCGame.Table;
-using FenbeNex.UIDelegate;
-using FenbeNex.UIDelegate.LocalNotification;
 
 /// <summary>
 /// One row in the list of teams to join: flag, name, cup count, members over capacity, and an apply

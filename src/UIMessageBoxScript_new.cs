@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Core;
-using LMWildProto;
 
 /// <summary>
 /// Chest pop-up: shows contents, opening cost and countdown, and reports button presses to the

@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using TPM_PLUGIN;
-using Core;
-using LMWildProto;
 
 /// <summary>
 /// Owns the single "MessageBox" pop-up instance and its entry on the UI root stack.

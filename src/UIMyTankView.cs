@@ -4,9 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
-using GameSparks.Core;
 using System.Linq;
-using GameSparks.Api.Requests;
 using FenbeNex;
 
 public class CompareHeroItemInfo : IComparer<TankItemInfo>

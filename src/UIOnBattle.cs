@@ -1,5 +1,4 @@
 using UnityEngine;
-using Common;
 using GSProto;
 
 public class UIOnBattleInfoItem : MonoBehaviour

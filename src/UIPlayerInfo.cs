@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Protocol;
 using GSProto;
 
 using EventNotify = System.Action<int, object>;

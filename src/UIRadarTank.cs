@@ -1,6 +1,5 @@
 using UnityEngine.SceneManagement;
 using UnityEngine;
-using EC;
 using GSProto;
 
 /// <summary>

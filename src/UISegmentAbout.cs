@@ -1,5 +1,4 @@
 using UnityEngine;
-using lContractSpace;
 
 /// <summary>
 /// Rank rules page. It expects at least six group labels and three description labels.

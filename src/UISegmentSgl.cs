@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using lContractSpace;
 /// <summary>
 /// Owns the rank rules popup under "UIRootCache".
 /// </summary>

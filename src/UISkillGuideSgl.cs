@@ -1,5 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
 /// <summary>
 /// Singleton that owns the controls-guide prefab, created lazily under UIRootCache.
 /// </summary>

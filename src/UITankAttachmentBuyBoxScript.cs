@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Core;
-using LMWildProto;
 
 /// <summary>
 /// Purchase box for a tank add-on; the buy button shows the title text.

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using TPM_PLUGIN;
-using Core;
 
 /// <summary>
 /// Owns the single add-on purchase pop-up, placed under UIRootCache.

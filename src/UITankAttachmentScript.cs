@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using FenbeNex;
 using GSProto;
-using GCGame;
 
 /// <summary>
 /// Carousel of skin or shell items for one tank, with a row of dot sprites that marks the centred

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
 
 /// <summary>
 /// Team-mode tutorial. The Animator drives the steps through callbacks; each step sets labels and

@@ -1,7 +1,5 @@
 using GSProto;
 using FenbeNex;
-using LMMessageBox;
-using LMScene.Component;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

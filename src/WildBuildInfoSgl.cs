@@ -1,4 +1,3 @@
-using LMScene.Component;
 using System;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using GSProto;
 using FenbeNex;
-using Protocol;
 
 /// <summary>
 /// One grid row showing an applicant, with accept and refuse buttons.

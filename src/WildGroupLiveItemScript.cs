@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using FenbeNex;
-using minelor;
 using GSProto;
-using GameEvent;
 
 /// <summary>
 /// One live-stream group: a coloured banner plus a grid of entries that fade in one after another.

@@ -1,8 +1,6 @@
 using UnityEngine;
 using FenbeNex;
-using minelor;
 using GSProto;
-using GameEvent;
 
 /// <summary>
 /// Row cell that shows two live entries side by side.

@@ -1,8 +1,6 @@
 using UnityEngine;
 using FenbeNex;
-using minelor;
 using GSProto;
-using GameEvent;
 
 /// <summary>
 /// One cell of the level track: shows a single milestone's reward, stars, progress bar and claim

@@ -1,8 +1,6 @@
 using UnityEngine;
 using FenbeNex;
-using minelor;
 using GSProto;
-using GameEvent;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
 using FenbeNex;
-using minelor;
 using GSProto;
-using GameEvent;
 
 /// <summary>
 /// Singleton that owns the level-track window instance under UIRootCache. Destroying the singleton

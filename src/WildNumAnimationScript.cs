@@ -1,5 +1,4 @@
 using UnityEngine;
-using Wild;
 
 /// <summary>
 /// Counts a label up to a target in 0.1 s steps over mTime seconds, pulsing the label and bumping

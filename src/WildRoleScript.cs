@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using DataContract;
 
 /// <summary>
 /// Card collection grid with a tank tab and a skill tab; a cell's index is row * mGrid.mCacheCol +

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using GameClient;
-using ProtoTable;
-using Network;
 using GSProto;
 
 /// <summary>
@@ -233,7 +230,7 @@ public class WildSelectHeroScript : MonoBehaviour {
         // Misc rooms match through fast join with an empty name and the stored second game type.
         if (mMapType == RoomGameRule.enRoomGameRule_Misc)
         {
-            bool queueStatus = GameClient.LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().mQueueStatus;
+            bool queueStatus = LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().mQueueStatus;
             if (!queueStatus)
             {
                 request.iCmd = (int)CMD.FAST_JOINGAME_CS;
@@ -246,7 +243,7 @@ public class WildSelectHeroScript : MonoBehaviour {
         else if (mMapType == RoomGameRule.enRoomGameRule_Team || mMapType == RoomGameRule.enRoomGameRule_Survive || mMapType == RoomGameRule.enRoomGameRule_Defense ||
             mMapType == RoomGameRule.enRoomGameRule_DIYChampionship || mMapType == RoomGameRule.enRoomGameRule_Commander || mMapType == RoomGameRule.enRoomGameRule_StarFight)
         {
-            bool queueStatus = GameClient.LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().mQueueStatus;
+            bool queueStatus = LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().mQueueStatus;
             if (!queueStatus)
             {
                 queueStatus = false;

@@ -1,8 +1,5 @@
 using System;
-using GameClient;
-using ProtoTable;
 using UnityEngine;
-using Zenberen;
 using GSProto;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Facebook.Unity;
-using GameSrv.Lobby;
 using GSProto;
 using GooglePlayGames;
 using UnityEngine;

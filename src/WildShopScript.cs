@@ -1,8 +1,6 @@
 using UnityEngine;
-using GF.ProtoUirequest;
 using UnityEngine.Purchasing;
 using System;
-using Protocol;
 using FenbeNex;
 
 /// <summary>

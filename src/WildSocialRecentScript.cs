@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using GSProto;
-using Carriage;
 using ProtoBuf;
 /// <summary>
 /// Fills one tab of the social panel from a follow query response; the same class may serve each

@@ -1,4 +1,3 @@
-using Carriage;
 using ProtoBuf;
 using System;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameClient;
 using System;
 
 /// <summary>
