@@ -37,7 +37,7 @@ public class UIWeaponSys : MonoBehaviour {
         Vector2 normalizedPosition = joystickArg.normalizedPosition;
         bool bCancel = joystickArg.bCancel;
         // Only a fresh fire-joystick press acts; cancels and other joysticks are ignored.
-        if (joystickArg.joystickType != EasyJoystickType.FIRE || bCancel)
+        if (joystickArg.joystickType != JOYSTICK_TYPE.ATTACK || bCancel)
         {
             return;
         }
