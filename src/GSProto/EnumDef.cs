@@ -699,7 +699,18 @@ namespace GSProto
         [global::ProtoBuf.ProtoEnum(Name = @"enClientAtt_HP_Damage_Crit", Value = 15)]
         enClientAtt_HP_Damage_Crit = 15,
         [global::ProtoBuf.ProtoEnum(Name = @"enClientAtt_HP_Damage_Self", Value = 16)]
-        enClientAtt_HP_Damage_Self = 16
+        enClientAtt_HP_Damage_Self = 16,
+
+        /// <summary>
+        /// Other names TankActor uses for the values above, and the invincible flag the guide battle
+        /// sets locally.
+        /// </summary>
+        enClientAtt_Angr = enClientAtt_CurAnger,
+        enClientAtt_BulletMaxDis = enClientAtt_BulletMaxDistance,
+        enClientAtt_Exp = enClientAtt_CurExp,
+        enClientAtt_Invisible = enClientAtt_InVisible,
+        enClientAtt_MaxHp = enClientAtt_MaxHP,
+        enClientAtt_Invincible = 17
     }
 
     /// <summary>
@@ -712,7 +723,9 @@ namespace GSProto
         [global::ProtoBuf.ProtoEnum(Name = @"enClientAtt_Int", Value = 0)]
         enClientAtt_Int = 0,
         [global::ProtoBuf.ProtoEnum(Name = @"enClientAtt_Float", Value = 1)]
-        enClientAtt_Float = 1
+        enClientAtt_Float = 1,
+        EN_ATTDATA_INT = enClientAtt_Int,
+        EN_ATTDATA_FLOAT = enClientAtt_Float
     }
 
     /// <summary>
