@@ -55,7 +55,7 @@ public class CommanderSystem : EntitySubSystem
         msg.csUseCommanderTank = new CMD_USE_COMMANDER_TANK_CS();
         msg.csUseCommanderTank.tankCommander = new TankInfoCommander();
         msg.csUseCommanderTank.tankCommander.iTankID = iTankID;
-        msg.csUseCommanderTank.tankPos = new PBVector3();
+        msg.csUseCommanderTank.tankPos = new GSProto.PBVector3();
         msg.csUseCommanderTank.tankPos.x = vPos.x;
         msg.csUseCommanderTank.tankPos.y = vPos.y;
         msg.csUseCommanderTank.tankPos.z = vPos.z;

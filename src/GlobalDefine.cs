@@ -184,7 +184,9 @@ public enum TypeModeState
     TypeModeState_Normal,//可以选择坦克
     TypeModeState_LevelLimit, //系统屏蔽坦克选择界面、过场、弹出升级吧界面
     TypeModeState_TankLimit,//领导者选择界面，选坦克和上场按钮屏蔽，换阵容显示
+    TypeModeState_LevelOpen, //等级后第二天开启
 }
+
 
 public enum SlotChangeType
 {

@@ -72,7 +72,7 @@ public class Skill
         msg.iCmd = (int)CMDGame.CMD_USE_SKILL;
         msg.useSkill = new CMD_USE_SKILL_CS();
         msg.useSkill.iSkillID = mSkillID;
-        PBVector3 vec = new PBVector3();
+        GSProto.PBVector3 vec = new GSProto.PBVector3();
         vec.x = pos.x;
         vec.y = pos.y;
         vec.z = pos.z;

@@ -3267,7 +3267,7 @@ public class TankActor : MonoBehaviour, ICollision
         return mAngle;
     }
 
-    public void SetPostion(PBVector3 pbV3)
+    public void SetPostion(GSProto.PBVector3 pbV3)
     {
         mCacheTransform.position = new Vector3(pbV3.x, pbV3.y, pbV3.z);
     }

@@ -917,7 +917,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 {
                     if (null != goList5[i])
                     {
-                        PBVector3 pos = new PBVector3();
+                        GSProto.PBVector3 pos = new GSProto.PBVector3();
                         pos.x = goList5[i].transform.position.x;
                         pos.y = goList5[i].transform.position.y;
                         pos.z = goList5[i].transform.position.z;
@@ -978,7 +978,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 {
                     if (null != goList7[i])
                     {
-                        PBVector3 pos = new PBVector3();
+                        GSProto.PBVector3 pos = new GSProto.PBVector3();
                         pos.x = goList7[i].transform.position.x;
                         pos.y = goList7[i].transform.position.y;
                         pos.z = goList7[i].transform.position.z;
@@ -1659,7 +1659,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 if (null != msg.scResumePlayerCtrl)
                 {
                     UIAIMessageBoxSgl.Hidden();
-                    PBVector3 postion = msg.scResumePlayerCtrl.pos;
+                    GSProto.PBVector3 postion = msg.scResumePlayerCtrl.pos;
                     float rotaion = msg.scResumePlayerCtrl.rotation;
                     float gunRotaion = msg.scResumePlayerCtrl.shootRotation;
 

@@ -5,14 +5,8 @@ using UnityEngine;
 /// be opened.
 /// </summary>
 public class WildModelInfo {
-    //是否开启，在那个阶段开启
-    public enum TypeModeState
-    {
-        TypeModeState_Normal = 0,            //直接开启
-        TypeModeState_LevelOpen = 1,         //等级后第二天开启
-        TypeModeState_LevelLimit = 2,        //开启不了
-    }
     //主要变量
+
     public int iCurColumnID;
     public int iCurModID;
     public int iCurMapID;
