@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Protocol;
 using GSProto;
 
 using EventNotify = System.Action<int, object>;
@@ -66,7 +65,7 @@ public class UIPlayerInfo : MonoBehaviour
     public LMGridScript mGrid;
 
     private bool bIsFightTeam;
-    private  List<AchievementItem> mAchievementList = new  List<AchievementItem>();
+    private  List<GSProto.AchievementItem> mAchievementList = new  List<GSProto.AchievementItem>();
 
     private bool IsListTween = true;
 	// Use this for initialization
@@ -666,15 +665,15 @@ public class UIPlayerInfo : MonoBehaviour
 
         if (data.mSex == true)
         {
-            iSex = (int)enSex.enSexMan;
+            iSex = (int)enTypePlayerSex.Male;
         }
         else
         {
-            iSex = (int)enSex.enSexWoman;
+            iSex = (int)enTypePlayerSex.Female;
         }
 
         // The other profile fields are resent unchanged from local data along with the new
-        // signature. Sex is converted from a bool to the enSex value the request expects.
+        // signature. Sex is converted from a bool to the enTypePlayerSex value the request expects.
         playerSys.SendChangePlayerInfoRequest(data.mPortraitID, data.mName, data.mAge, iSex, strSign);
 
         // The trimmed value is saved to prefs, while the request and local data use strSign, the
@@ -805,9 +804,9 @@ public class UIPlayerInfo : MonoBehaviour
             // so the SetDisplay call below draws the grid.
             mTabIndex = enPlayerInfoTab.enPlayerInfoTab_1;
             List<GSProto.AchievementItem> achievementItems = _eventArgs.data.szAchievementList;
-            List<GSProto.AchievementItem> achievementReceiveItems = new List<AchievementItem>();
-            List<GSProto.AchievementItem> achievementReceivedItems = new List<AchievementItem>();
-            List<GSProto.AchievementItem> achievementDoingItems = new List<AchievementItem>();
+            List<GSProto.AchievementItem> achievementReceiveItems = new List<GSProto.AchievementItem>();
+            List<GSProto.AchievementItem> achievementReceivedItems = new List<GSProto.AchievementItem>();
+            List<GSProto.AchievementItem> achievementDoingItems = new List<GSProto.AchievementItem>();
             // The list is rebuilt in three groups: claimable (progress at or past max and not yet
             // rewarded), then in progress, then already claimed. Items with no local config entry
             // are dropped and never shown.
