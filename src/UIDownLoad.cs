@@ -20,8 +20,8 @@ public class UIDownLoad : MonoBehaviour
     [HideInInspector]
     public HanleDownloadFinishDelegate OnDownloadFinish;
 
-    private string mStrPreUrlDirectory = "http://203.0.113.10/gameDownload";
-    private string mStrRealUrlDirectory = "http://203.0.113.10/gameDownload";
+    private string mStrPreUrlDirectory = System.Environment.GetEnvironmentVariable("GAME_DOWNLOAD_URL") ?? "http://203.0.113.10/gameDownload";
+    private string mStrRealUrlDirectory = System.Environment.GetEnvironmentVariable("GAME_DOWNLOAD_URL") ?? "http://203.0.113.10/gameDownload";
 
     private float mStartTime = 0.0f;
 
