@@ -1,0 +1,87 @@
+// Stand-in for the game's server: what it keeps in memory (players by UUID, rooms) and its start values from data/.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GSProto;
+
+namespace GameServer
+{
+    public class Player
+    {
+        public string UUID;
+        public bool HasProfile;
+        public AccountProfile Profile = new AccountProfile();
+        public int Level = 1;
+        public int Exp;
+        public int Gold;
+        public int Diamond;
+        public int CurTank;
+        public List<TankInfo> Tanks = new List<TankInfo>();
+        public List<ItemInfo> Items = new List<ItemInfo>();
+        public List<int> Follows = new List<int>();
+        public string TeamUUID = string.Empty;
+        public string TeamName = string.Empty;
+        public int RoomID;
+        public List<string> Chat = new List<string>();
+    }
+
+    public class Game
+    {
+        public const string ZoneNameKey = "8001"; // enLanguage.KEY_ZONE_ALPHATEST: the zone's name
+        public readonly string DataDir;
+        public readonly Dictionary<string, Player> Players = new Dictionary<string, Player>();
+        public readonly Dictionary<int, string> Global = new Dictionary<int, string>();
+        public readonly List<string> RoomChat = new List<string>();
+        public int NextRoomID = 1001;
+        public const int StartGold = 1000;
+        public const int StartDiamond = 100;
+
+        public Game(string dataDir)
+        {
+            DataDir = dataDir;
+            var global = Tables.Load(Path.Combine(dataDir, "Global.json")) as FenbeNex.Global;
+            if (global != null)
+                foreach (var row in global.mSzDataList)
+                    Global[row.mID] = row.mValue1;
+        }
+
+        public string News(string lang)
+        {
+            string file = Path.Combine(DataDir, "news.txt");
+            return File.Exists(file) ? File.ReadAllText(file) : "Welcome.";
+        }
+
+        // A guest that brings no UUID, or one this server has not seen, gets a new role.
+        public Player Login(string uuid, out bool newRole)
+        {
+            lock (Players)
+            {
+                Player p;
+                if (!string.IsNullOrEmpty(uuid) && Players.TryGetValue(uuid, out p))
+                {
+                    newRole = !p.HasProfile;
+                    return p;
+                }
+                p = new Player { UUID = string.IsNullOrEmpty(uuid) ? Guid.NewGuid().ToString("N") : uuid };
+                p.Gold = StartGold;
+                p.Diamond = StartDiamond;
+                int tank = GlobalInt(enGlobal.KEY_DEFALT_TANK, 1);
+                p.Tanks.Add(new TankInfo { iTankID = tank, iLevel = 1 });
+                p.CurTank = tank;
+                Players[p.UUID] = p;
+                newRole = true;
+                return p;
+            }
+        }
+
+        public int GlobalInt(enGlobal key, int otherwise)
+        {
+            string v;
+            int n;
+            if (Global.TryGetValue((int)key, out v) && int.TryParse(v.Split('#')[0], out n))
+                return n;
+            return otherwise;
+        }
+    }
+}
