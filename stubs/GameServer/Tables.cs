@@ -28,7 +28,7 @@ namespace GameServer
         public static Type TableType(string name)
         {
             var types = typeof(GSProto.CSMessage).Assembly.GetTypes()
-                .Where(t => t.Name == name && t.GetProperty("mSzDataList") != null).ToList();
+                .Where(t => t.Name == name && (t.GetProperty("mSzDataList") != null || t.GetField("mSzDataList") != null)).ToList();
             return types.FirstOrDefault(t => t.Namespace == "FenbeNex") ?? types.FirstOrDefault();
         }
 
@@ -39,7 +39,7 @@ namespace GameServer
             if (table == null)
                 return null;
             object obj = Activator.CreateInstance(table);
-            var list = (IList)table.GetProperty("mSzDataList").GetValue(obj);
+            var list = (IList)(table.GetProperty("mSzDataList")?.GetValue(obj) ?? table.GetField("mSzDataList").GetValue(obj));
             Type row = list.GetType().GetGenericArguments()[0];
             using (var doc = JsonDocument.Parse(File.ReadAllText(file), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }))
                 foreach (var e in doc.RootElement.EnumerateArray())
