@@ -1,1 +1,197 @@
-class Program { static void Main(string[] args) { } }
+// The host example: does Unity's part for the game's scripts. It points the server setting at the local
+// stand-in, says which start script each scene holds, loads the boot scene, runs frames (~30 a second) and
+// reads typed commands: show, click <object>, type <object> <text>, call <object> <method>, wait <seconds>, quit.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+namespace PlayerHost
+{
+    public class Host
+    {
+        public const float FrameTime = 1f / 30f;
+        readonly Stopwatch mClock = Stopwatch.StartNew();
+        double mLast;
+
+        // The scenes in build order (the first is the boot scene) and the start script each holds.
+        public static void RegisterScenes(string dataDir)
+        {
+            EngineHost.RegisterScene("Boot", typeof(LoginManager));
+            EngineHost.RegisterScene("UILogo", typeof(UILogo));
+            EngineHost.RegisterScene("UILogin", typeof(UILogin), typeof(MainTapScript), typeof(HomePageScript), typeof(UIHomeMenu));
+            EngineHost.RegisterScene("UIBattle", typeof(UIBattle));
+            EngineHost.RegisterScene("EditMap", typeof(WildEditMapScript));
+            // Map scenes: the Scene table's mMapID names them; they hold level art, no start script.
+            var scenes = GameServer.Tables.Load(Path.Combine(dataDir, "Scene.json")) as FenbeNex.Scene;
+            if (scenes != null)
+                foreach (string map in scenes.mSzDataList.Select(s => s.mMapID).Distinct())
+                    EngineHost.RegisterScene(map);
+        }
+
+        public void Start(string dataDir)
+        {
+            RegisterScenes(dataDir);
+            EngineHost.LoadBootScene();
+            mLast = mClock.Elapsed.TotalSeconds;
+        }
+
+        // One frame with the real time passed since the last one.
+        public void Frame()
+        {
+            double now = mClock.Elapsed.TotalSeconds;
+            EngineHost.Step((float)(now - mLast));
+            mLast = now;
+        }
+
+        public void Wait(float seconds)
+        {
+            double end = mClock.Elapsed.TotalSeconds + seconds;
+            while (mClock.Elapsed.TotalSeconds < end)
+            {
+                Frame();
+                Thread.Sleep((int)(FrameTime * 1000));
+            }
+        }
+
+        // Runs one typed command and returns what it prints; null for quit.
+        public string Execute(string line)
+        {
+            string[] parts = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0)
+                return string.Empty;
+            GameObject go;
+            switch (parts[0])
+            {
+                case "show":
+                    return Show();
+                case "click":
+                    if (parts.Length < 2 || (go = Find(string.Join(" ", parts.Skip(1)))) == null)
+                        return "no such object";
+                    UICamera.Click(go);
+                    return "clicked " + PathOf(go);
+                case "type":
+                    if (parts.Length < 3 || (go = Find(parts[1])) == null)
+                        return "no such object";
+                    UIInput input = go.GetComponents<Component>().OfType<UIInput>().FirstOrDefault();
+                    if (input == null)
+                        return PathOf(go) + " has no UIInput";
+                    input.value = parts[2];
+                    input.Submit();
+                    return "typed into " + PathOf(go);
+                case "call":
+                    if (parts.Length < 3 || (go = Find(parts[1])) == null)
+                        return "no such object";
+                    go.SendMessage(parts[2]);
+                    return "called " + parts[2] + " on " + PathOf(go);
+                case "wait":
+                    float seconds;
+                    if (parts.Length < 2 || !float.TryParse(parts[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
+                        return "wait <seconds>";
+                    Wait(seconds);
+                    return "waited " + seconds + " s";
+                case "quit":
+                    return null;
+                default:
+                    return "commands: show, click <object>, type <object> <text>, call <object> <method>, wait <seconds>, quit";
+            }
+        }
+
+        // The active objects, one a line by path, with the text of their labels.
+        public string Show()
+        {
+            var sb = new StringBuilder();
+            foreach (GameObject go in All().Where(g => g.activeInHierarchy))
+            {
+                sb.Append(PathOf(go));
+                foreach (UILabel label in go.GetComponents<Component>().OfType<UILabel>())
+                    if (!string.IsNullOrEmpty(label.text))
+                        sb.Append("  \"" + label.text + "\"");
+                sb.AppendLine();
+            }
+            return sb.ToString();
+        }
+
+        // An object by its full path (Root/Child/...), the end of its path, or its name; active ones first.
+        public GameObject Find(string name)
+        {
+            var all = All().OrderByDescending(g => g.activeInHierarchy).ToList();
+            return all.FirstOrDefault(g => PathOf(g) == name)
+                ?? all.FirstOrDefault(g => PathOf(g).EndsWith("/" + name))
+                ?? all.FirstOrDefault(g => g.name == name);
+        }
+
+        public static IEnumerable<GameObject> All()
+        {
+            var stack = new Stack<Transform>(EngineHost.RootObjects.Select(g => g.transform).Reverse());
+            while (stack.Count > 0)
+            {
+                Transform t = stack.Pop();
+                yield return t.gameObject;
+                for (int i = t.childCount - 1; i >= 0; i--)
+                    stack.Push(t.GetChild(i));
+            }
+        }
+
+        public static string PathOf(GameObject go)
+        {
+            string path = go.name;
+            for (Transform t = go.transform.parent; t != null; t = t.parent)
+                path = t.name + "/" + path;
+            return path;
+        }
+    }
+
+    class Program
+    {
+        // Args: [--server <config url>] [--serve] (also start the game server stand-in here, on free ports).
+        static int Main(string[] args)
+        {
+            string dataDir = GameServer.Tables.FindDataDir();
+            GameServer.Server server = null;
+            int at = Array.IndexOf(args, "--server");
+            if (at >= 0 && at + 1 < args.Length)
+                Environment.SetEnvironmentVariable("GAME_SERVER_HOST", args[at + 1]);
+            if (args.Contains("--serve"))
+            {
+                server = new GameServer.Server(0, 0, dataDir);
+                server.Start();
+                Environment.SetEnvironmentVariable("GAME_SERVER_HOST", server.ConfigUrl);
+                Environment.SetEnvironmentVariable("GAME_DOWNLOAD_URL", server.DownloadUrl);
+            }
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_SERVER_HOST")))
+                Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "http://127.0.0.1:8080/tank2/1.3.7-google.json");
+            Console.WriteLine("Player: config at " + Environment.GetEnvironmentVariable("GAME_SERVER_HOST"));
+
+            var host = new Host();
+            host.Start(dataDir);
+            var lines = new BlockingCollection<string>();
+            new Thread(() =>
+            {
+                string l;
+                while ((l = Console.ReadLine()) != null)
+                    lines.Add(l);
+                lines.Add("quit");
+            }) { IsBackground = true }.Start();
+            while (true)
+            {
+                string line;
+                if (lines.TryTake(out line, (int)(Host.FrameTime * 1000)))
+                {
+                    string output = host.Execute(line);
+                    if (output == null)
+                        break;
+                    Console.WriteLine(output);
+                }
+                host.Frame();
+            }
+            server?.Stop();
+            return 0;
+        }
+    }
+}
