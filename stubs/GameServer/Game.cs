@@ -20,10 +20,19 @@ namespace GameServer
         public List<TankInfo> Tanks = new List<TankInfo>();
         public List<ItemInfo> Items = new List<ItemInfo>();
         public List<int> Follows = new List<int>();
+        public List<MailUnit> Mails = new List<MailUnit>();
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
         public int RoomID;
         public List<string> Chat = new List<string>();
+    }
+
+    // A DiamondToGold row: mDiamond buys mGold.
+    public class Exchange
+    {
+        public int mID;
+        public int mGold;
+        public int mDiamond;
     }
 
     public class Game
@@ -32,7 +41,11 @@ namespace GameServer
         public readonly string DataDir;
         public readonly Dictionary<string, Player> Players = new Dictionary<string, Player>();
         public readonly Dictionary<int, string> Global = new Dictionary<int, string>();
-        public readonly List<string> RoomChat = new List<string>();
+        public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
+        public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
+        public readonly List<FenbeNex.ShopItem> Shop = new List<FenbeNex.ShopItem>();
+        public readonly List<Exchange> DiamondToGold = new List<Exchange>();
+        public int RoundSeconds = 60;
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
         public const int StartDiamond = 100;
@@ -44,6 +57,15 @@ namespace GameServer
             if (global != null)
                 foreach (var row in global.mSzDataList)
                     Global[row.mID] = row.mValue1;
+            var shop = Tables.Load(Path.Combine(dataDir, "Shop.json")) as FenbeNex.Shop;
+            if (shop != null)
+                Shop.AddRange(shop.mSzDataList);
+            string exchange = Path.Combine(dataDir, "DiamondToGold.json");
+            if (File.Exists(exchange))
+                DiamondToGold.AddRange(System.Text.Json.JsonSerializer.Deserialize<List<Exchange>>(File.ReadAllText(exchange), new System.Text.Json.JsonSerializerOptions { IncludeFields = true }));
+            var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
+            if (rule != null && rule.mSzDataList.Count > 0)
+                RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;
         }
 
         public string News(string lang)
@@ -69,6 +91,10 @@ namespace GameServer
                 int tank = GlobalInt(enGlobal.KEY_DEFALT_TANK, 1);
                 p.Tanks.Add(new TankInfo { iTankID = tank, iLevel = 1 });
                 p.CurTank = tank;
+                // A welcome mail (Mail table row 1) with 100 gold attached.
+                var mail = new MailUnit { strMailUUID = Guid.NewGuid().ToString("N"), iMailId = 1, iSendSec = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), iRemaindSec = 30 * 24 * 3600 };
+                mail.szAttachment.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = 100 });
+                p.Mails.Add(mail);
                 Players[p.UUID] = p;
                 newRole = true;
                 return p;

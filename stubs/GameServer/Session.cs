@@ -24,6 +24,8 @@ namespace GameServer
 
         public void Close()
         {
+            mRound?.Dispose();
+            mRound = null;
         }
 
         public void Handle(CSMessage req)
@@ -139,12 +141,229 @@ namespace GameServer
                     chat.iSendName = p.Profile.strName;
                     chat.iSendTimestamp = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                     return true;
+                case CMD_BUY_SHOPITEM_SC buy:
+                    {
+                        FenbeNex.ShopItem row = mGame.Shop.FirstOrDefault(r => r.mID == req.buyShopItem.iShopID);
+                        if (p == null || row == null || !Pay(p, row.mShopCost))
+                            return Fail(buy);
+                        if (row.mItemType == (int)enShopItemType.enShopItemType_TANK)
+                        {
+                            if (!p.Tanks.Any(t => t.iTankID == row.mItemID))
+                                p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1 });
+                            buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Tank, iId = row.mItemID, iVal = 1 });
+                        }
+                        else
+                        {
+                            AddItem(p, row.mItemID, row.mCount);
+                            buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Item, iId = row.mItemID, iVal = row.mCount });
+                        }
+                        buy.iShopID = row.mID;
+                        buy.iChestColumn = req.buyShopItem.iChestColumn;
+                        buy.updateAssets = Assets(p);
+                        return true;
+                    }
+                case CMD_EXCHANGE_SOMETHING_SC exchange:
+                    {
+                        Exchange row = mGame.DiamondToGold.FirstOrDefault(r => r.mID == req.csExchangeThing.iReqID);
+                        exchange.iCommand = req.csExchangeThing.iCommand;
+                        exchange.iReqID = req.csExchangeThing.iReqID;
+                        exchange.iGameRule = req.csExchangeThing.iGameRule;
+                        if (p == null || row == null || p.Diamond < row.mDiamond)
+                            return Fail(exchange);
+                        p.Diamond -= row.mDiamond;
+                        p.Gold += row.mGold;
+                        exchange.assets = Assets(p);
+                        return true;
+                    }
+                case CMD_MAIL_LIST_SC mails:
+                    if (p == null)
+                        return Fail(mails);
+                    mails.mailList.AddRange(p.Mails);
+                    return true;
+                case CMD_MAIL_READ_SC read:
+                    {
+                        MailUnit mail = p?.Mails.FirstOrDefault(m => m.strMailUUID == req.csReadMail.strMailUUID);
+                        if (mail == null)
+                            return Fail(read);
+                        mail.bHaveRead = true;
+                        return true;
+                    }
+                case CMD_MAIL_GET_ATTACHMENT_SC take:
+                    {
+                        MailUnit mail = p?.Mails.FirstOrDefault(m => m.strMailUUID == req.csMailGetAttachment.strMailUUID);
+                        if (mail == null)
+                            return Fail(take);
+                        foreach (AwardUnit award in mail.szAttachment)
+                            Award(p, award);
+                        take.strMailUUID = mail.strMailUUID;
+                        take.szAwardList.AddRange(mail.szAttachment);
+                        mail.szAttachment.Clear();
+                        mail.bHaveRead = true;
+                        return true;
+                    }
+                case CMD_MAIL_DELETE_SC delete:
+                    if (p == null)
+                        return true;
+                    p.Mails.RemoveAll(m => req.csMailDelete.mailList.Contains(m.strMailUUID));
+                    delete.mailList.AddRange(req.csMailDelete.mailList);
+                    return true;
+                case CMD_MAIL_RED_NOTICE_SC notice:
+                    notice.bNeedNotice = p != null && p.Mails.Any(m => !m.bHaveRead);
+                    return true;
+                case CMD_FOLLOW_SC follow:
+                    return true;
+                case CMD_CREATE_ROOM_SC room:
+                    if (p == null)
+                        return Fail(room);
+                    p.RoomID = mGame.NextRoomID++;
+                    mGame.Rooms[p.RoomID] = req.createRoom;
+                    room.iRoomID = p.RoomID;
+                    room.iPassWD = req.createRoom.iPasswd;
+                    room.strRoomName = req.createRoom.strRoomName;
+                    room.iRule = req.createRoom.iRule;
+                    room.bRequirePassWD = req.createRoom.bRequirePassWD;
+                    room.iMapID = req.createRoom.iMap;
+                    room.iRoomType = req.createRoom.iRoomType;
+                    room.iGameSecondType = req.createRoom.iGameSecondType;
+                    room.iGameThirdType = req.createRoom.iGameThirdType;
+                    room.ownerData = Member(p, true);
+                    return true;
+                case CMD_JOIN_ROOM_SC join:
+                    {
+                        CMD_CREATE_ROOM_CS found;
+                        if (p == null || !mGame.Rooms.TryGetValue(req.joinRoom.iRoomID, out found) || (found.bRequirePassWD && found.iPasswd != req.joinRoom.iPassWD))
+                            return Fail(join);
+                        p.RoomID = req.joinRoom.iRoomID;
+                        join.roomInfo = new RoomListItem { iRoomID = p.RoomID, strRoomName = found.strRoomName, iRule = found.iRule, iMapID = found.iMap, iRoomType = found.iRoomType, bRequirePassWD = found.bRequirePassWD };
+                        join.szMemberList.Add(Member(p, false));
+                        join.iMemberID = 1;
+                        join.iGameThirdType = found.iGameThirdType;
+                        return true;
+                    }
+                case CMD_QUIT_ROOM_SC quit:
+                    if (p != null && p.RoomID != 0)
+                    {
+                        mGame.Rooms.Remove(p.RoomID);
+                        p.RoomID = 0;
+                        quit.bRoomCancel = true;
+                    }
+                    FinishBattle();
+                    return true;
+                case CMD_ROOM_START_SC start:
+                    if (p == null)
+                        return Fail(start);
+                    mSend(new SCMessage { iCmd = req.iCmd, scStartRoom = start });
+                    JoinBattle(p);
+                    return false;
+                case CMD_CREATE_TEAM_SC team:
+                    {
+                        if (p == null || p.TeamUUID != string.Empty || req.csCreateTeam == null)
+                            return Fail(team);
+                        var info = new TeamInfo { strTeamUUID = Guid.NewGuid().ToString("N"), strTeamName = req.csCreateTeam.strTeamName, iTeamFlagID = req.csCreateTeam.iTeamFlagID, strTeamNotice = req.csCreateTeam.strTeamNotice, strCreaterUUID = p.UUID, strCreaetName = p.Profile.strName, iTeamLevel = 1, iTeamMaxMemberCount = 20, iTeamType = req.csCreateTeam.iTeamType, iTeamCumNumMin = req.csCreateTeam.iTeamCupNumMin };
+                        mGame.Teams[info.strTeamUUID] = info;
+                        p.TeamUUID = info.strTeamUUID;
+                        p.TeamName = info.strTeamName;
+                        team.stTeamInfo = info;
+                        return true;
+                    }
+                case CMD_QUIT_TEAM_SC leave:
+                    if (p == null || p.TeamUUID == string.Empty)
+                        return Fail(leave);
+                    p.TeamUUID = string.Empty;
+                    p.TeamName = string.Empty;
+                    return true;
+                case CMD_TEAM_LOGIN_SC teamLogin:
+                    teamLogin.strTeamUUID = p?.TeamUUID ?? string.Empty;
+                    teamLogin.strTeamName = p?.TeamName ?? string.Empty;
+                    return true;
                 case null:
                     // Ping: answered with the same command; anything else without a reply type goes unanswered.
                     return req.iCmd == (int)GAMECMD.CMD_PING;
                 default:
                     return true; // the blank reply: success with empty lists
             }
+        }
+
+        // The battle: the client is sent into the room's map (or the first Scene row) and gets its
+        // result when it quits or the round time (rule table) runs out. No fighting is simulated.
+        System.Threading.Timer mRound;
+
+        void JoinBattle(Player p)
+        {
+            CMD_CREATE_ROOM_CS room;
+            mGame.Rooms.TryGetValue(p.RoomID, out room);
+            TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
+            var join = new CMD_FAST_JOINGAME_SC
+            {
+                iSceneID = room != null && room.iMap != 0 ? room.iMap : 1,
+                iRule = room != null ? room.iRule : 1,
+                iSecondRule = room != null ? room.iGameSecondType : 0,
+                gameScene = new GameScene(),
+                playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = 1, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = 1000, iMaxHP = 1000, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new PBVector3(), bulletCount = 5, maxBulletCount = 5 },
+            };
+            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
+            mRound = new System.Threading.Timer(_ => { lock (mGame) FinishBattle(); }, null, mGame.RoundSeconds * 1000, System.Threading.Timeout.Infinite);
+        }
+
+        void FinishBattle()
+        {
+            if (mRound == null || mPlayer == null)
+                return;
+            mRound.Dispose();
+            mRound = null;
+            Player p = mPlayer;
+            AccountSegment old = Segment(p);
+            p.Gold += 50;
+            p.Exp += 20;
+            var result = new PlayerGameResult { iRank = 1, iGameResult = 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = 1, iSelfSide = 1 };
+            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = new CMD_GAME_FINISH_SC { result = result } });
+        }
+
+        static RoomMember Member(Player p, bool owner)
+        {
+            TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
+            return new RoomMember { iMemberID = 1, strName = p.Profile.strName, bOwner = owner, iSide = 1, iTankID = p.CurTank, iTankSkinID = tank != null ? tank.iCurSkin : 0, iTankShellID = tank != null ? tank.iCurShell : 0, segmentInfo = new AccountSegment { iPlayerLevel = p.Level } };
+        }
+
+        // A cost "x#currency#price" (enMonetaryUnitType: 1 gold, 2 diamonds).
+        static bool Pay(Player p, string cost)
+        {
+            string[] parts = cost.Split('#');
+            int currency, price;
+            if (parts.Length < 3 || !int.TryParse(parts[1], out currency) || !int.TryParse(parts[2], out price))
+                return false;
+            if (currency == (int)enMonetaryUnitType.enMonetaryUnitType_GEM)
+            {
+                if (p.Diamond < price)
+                    return false;
+                p.Diamond -= price;
+                return true;
+            }
+            if (p.Gold < price)
+                return false;
+            p.Gold -= price;
+            return true;
+        }
+
+        static void AddItem(Player p, int id, int count)
+        {
+            ItemInfo item = p.Items.FirstOrDefault(i => i.iItemID == id);
+            if (item == null)
+                p.Items.Add(item = new ItemInfo { iItemID = id });
+            item.iCount += count;
+        }
+
+        // Prop awards: id 1 gold, 2 diamonds.
+        static void Award(Player p, AwardUnit award)
+        {
+            if (award.iType == (int)enAwardType.enAwardType_Prop && award.iId == 1)
+                p.Gold += award.iVal;
+            else if (award.iType == (int)enAwardType.enAwardType_Prop && award.iId == 2)
+                p.Diamond += award.iVal;
+            else if (award.iType == (int)enAwardType.enAwardType_Item)
+                AddItem(p, award.iId, award.iVal);
+            else if (award.iType == (int)enAwardType.enAwardType_Tank && !p.Tanks.Any(t => t.iTankID == award.iId))
+                p.Tanks.Add(new TankInfo { iTankID = award.iId, iLevel = 1 });
         }
 
         static bool Fail(object reply)
