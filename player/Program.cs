@@ -52,7 +52,7 @@ namespace PlayerHost
         public void Wait(float seconds)
         {
             double end = mClock.Elapsed.TotalSeconds + seconds;
-            while (mClock.Elapsed.TotalSeconds < end)
+            while (mClock.Elapsed.TotalSeconds < end && !EngineHost.QuitRequested)
             {
                 Frame();
                 Thread.Sleep((int)(FrameTime * 1000));
@@ -178,7 +178,7 @@ namespace PlayerHost
                     lines.Add(l);
                 lines.Add("quit");
             }) { IsBackground = true }.Start();
-            while (true)
+            while (!EngineHost.QuitRequested)
             {
                 string line;
                 if (lines.TryTake(out line, (int)(Host.FrameTime * 1000)))

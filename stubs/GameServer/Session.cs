@@ -255,6 +255,17 @@ namespace GameServer
                     mSend(new SCMessage { iCmd = req.iCmd, scStartRoom = start });
                     JoinBattle(p);
                     return false;
+                case CMD_QUERY_SHOP_SC shop:
+                    {
+                        // A shop tab (enShopTab: tank, skin, shell, equip) lists the Shop rows of its item type.
+                        int tab = req.csQueryShop != null ? req.csQueryShop.iType : 0;
+                        int[] types = { (int)enShopItemType.enShopItemType_TANK, (int)enShopItemType.enShopItemType_SKIN, (int)enShopItemType.enShopItemType_SHELL, (int)enShopItemType.enShopItemType_ITEM };
+                        shop.iType = tab;
+                        foreach (FenbeNex.ShopItem row in mGame.Shop)
+                            if (tab >= 0 && tab < types.Length && row.mItemType == types[tab])
+                                shop.szGoodList.Add(new GoodInfo { iId = row.mID, discount = 1 });
+                        return true;
+                    }
                 case CMD_CREATE_TEAM_SC team:
                     {
                         if (p == null || p.TeamUUID != string.Empty || req.csCreateTeam == null)
