@@ -19,12 +19,12 @@ namespace GameServer
         public int CurTank;
         public List<TankInfo> Tanks = new List<TankInfo>();
         public List<ItemInfo> Items = new List<ItemInfo>();
-        public List<int> Follows = new List<int>();
+        public List<string> Follows = new List<string>();
+        public SortedDictionary<int, stPlayerDIYMap> Maps = new SortedDictionary<int, stPlayerDIYMap>();
         public List<MailUnit> Mails = new List<MailUnit>();
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
         public int RoomID;
-        public List<string> Chat = new List<string>();
     }
 
     // A DiamondToGold row: mDiamond buys mGold.
@@ -41,6 +41,7 @@ namespace GameServer
         public readonly string DataDir;
         public readonly Dictionary<string, Player> Players = new Dictionary<string, Player>();
         public readonly Dictionary<int, string> Global = new Dictionary<int, string>();
+        public readonly List<TeamChatMessage> ChatHistory = new List<TeamChatMessage>();
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
         public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
         public readonly List<FenbeNex.ShopItem> Shop = new List<FenbeNex.ShopItem>();

@@ -211,6 +211,33 @@ namespace GameServer
                     notice.bNeedNotice = p != null && p.Mails.Any(m => !m.bHaveRead);
                     return true;
                 case CMD_FOLLOW_SC follow:
+                    if (p == null || req.csFollow == null || !mGame.Players.ContainsKey(req.csFollow.strUUID ?? string.Empty))
+                        return Fail(follow);
+                    p.Follows.Remove(req.csFollow.strUUID);
+                    if (req.csFollow.bIsFollow)
+                        p.Follows.Add(req.csFollow.strUUID);
+                    return true;
+                case CMD_QUERY_FOLLOW_SC follows:
+                    follows.iType = req.csQueryFollow != null ? req.csQueryFollow.iType : 0;
+                    follows.iTotalPage = 1;
+                    if (p != null)
+                        foreach (string uuid in p.Follows)
+                        {
+                            Player who = mGame.Players[uuid];
+                            follows.szList.Add(new RelationUnit { strUUID = who.UUID, strName = who.Profile.strName, iHeadId = who.Profile.iHeadId, iSex = who.Profile.iSex, accountSegmentInfo = Segment(who) });
+                        }
+                    return true;
+                case CMD_TEAM_CHATHISTORY_QUEUE_SC history:
+                    history.szChatHistoryList.AddRange(mGame.ChatHistory);
+                    return true;
+                case CMD_SAVE_PLAYER_DIY_MAP_SC saveMap:
+                    if (p == null || req.csSavePlayerDIYMap == null || req.csSavePlayerDIYMap.stPlayerMap == null)
+                        return Fail(saveMap);
+                    p.Maps[req.csSavePlayerDIYMap.iIndex] = req.csSavePlayerDIYMap.stPlayerMap;
+                    return true;
+                case CMD_QUERY_PLAYER_DIY_MAP_SC maps:
+                    if (p != null)
+                        maps.lstPlayerMap.AddRange(p.Maps.Values);
                     return true;
                 case CMD_CREATE_ROOM_SC room:
                     if (p == null)
@@ -288,6 +315,19 @@ namespace GameServer
                     teamLogin.strTeamName = p?.TeamName ?? string.Empty;
                     return true;
                 case null:
+                    if (p != null && req.csTeamChatSend != null)
+                    {
+                        // Team and world chat: kept for the history query and sent back as the notice.
+                        var said = new TeamChatMessage { iChatChannel = req.csTeamChatSend.iChatChannel, strChatSend = req.csTeamChatSend.strChatSend, strSendUserUUID = p.UUID, iSendName = p.Profile.strName, iSendTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+                        mGame.ChatHistory.Add(said);
+                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_CHAT_NOTICE, scTeamChatNotice = new CMD_TEAM_CHAT_NOTICE_SC { iChatChannel = said.iChatChannel, strChatSend = said.strChatSend, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName } });
+                        return false;
+                    }
+                    if (p != null && req.csRoomChatSend != null)
+                    {
+                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ROOM_CHAT_NOTICE, scRoomChatNotice = new CMD_ROOM_CHAT_NOTICE_SC { iChatChannel = req.csRoomChatSend.iChatChannel, strChatSend = req.csRoomChatSend.strChatSend, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName } });
+                        return false;
+                    }
                     // Ping: answered with the same command; anything else without a reply type goes unanswered.
                     return req.iCmd == (int)GAMECMD.CMD_PING;
                 default:
