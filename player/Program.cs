@@ -19,14 +19,20 @@ namespace PlayerHost
         readonly Stopwatch mClock = Stopwatch.StartNew();
         double mLast;
 
+        // A game script by its class name, as a scene file names it.
+        static Type Script(string name)
+        {
+            return typeof(GSProto.CSMessage).Assembly.GetType(name, true);
+        }
+
         // The scenes in build order (the first is the boot scene) and the start script each holds.
         public static void RegisterScenes(string dataDir)
         {
-            EngineHost.RegisterScene("Boot", typeof(LoginManager));
-            EngineHost.RegisterScene("UILogo", typeof(UILogo));
-            EngineHost.RegisterScene("UILogin", typeof(UILogin), typeof(MainTapScript), typeof(HomePageScript), typeof(UIHomeMenu));
-            EngineHost.RegisterScene("UIBattle", typeof(UIBattle));
-            EngineHost.RegisterScene("EditMap", typeof(WildEditMapScript));
+            EngineHost.RegisterScene("Boot", Script("LoginManager"));
+            EngineHost.RegisterScene("UILogo", Script("UILogo"));
+            EngineHost.RegisterScene("UILogin", Script("UILogin"), Script("MainTapScript"), Script("HomePageScript"), Script("UIHomeMenu"));
+            EngineHost.RegisterScene("UIBattle", Script("UIBattle"));
+            EngineHost.RegisterScene("EditMap", Script("WildEditMapScript"));
             // Map scenes: the Scene table's mMapID names them; they hold level art, no start script.
             var scenes = GameServer.Tables.Load(Path.Combine(dataDir, "Scene.json")) as FenbeNex.Scene;
             if (scenes != null)
