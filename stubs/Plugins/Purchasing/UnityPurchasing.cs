@@ -4,9 +4,9 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Purchasing
 {
-	public enum ProductType { Consumable, NonConsumable, Subscription }
-	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
-	public enum PurchaseFailureReason { PurchasingUnavailable, ProductUnavailable, PaymentDeclined, Unknown }
+	public enum ProductType { Consumable }
+	public enum InitializationFailureReason { PurchasingUnavailable }
+	public enum PurchaseFailureReason { ProductUnavailable, PaymentDeclined }
 	public enum PurchaseProcessingResult { Complete, Pending }
 
 	public interface IPurchasingModule { }
@@ -24,7 +24,6 @@ namespace UnityEngine.Purchasing
 	{
 		ProductCollection products { get; }
 		void InitiatePurchase(string productId);
-		void InitiatePurchase(Product product);
 		void ConfirmPendingPurchase(Product product);
 	}
 
@@ -41,7 +40,7 @@ namespace UnityEngine.Purchasing
 
 		public ConfigurationBuilder AddProduct(string id, ProductType type)
 		{
-			mProducts.Add(new ProductDefinition(id, type));
+			mProducts.Add(new ProductDefinition(id));
 			return this;
 		}
 	}
@@ -49,8 +48,7 @@ namespace UnityEngine.Purchasing
 	public class ProductDefinition
 	{
 		public string id { get; private set; }
-		public ProductType type { get; private set; }
-		public ProductDefinition(string id, ProductType type) { this.id = id; this.type = type; }
+		internal ProductDefinition(string id) { this.id = id; }
 	}
 
 	// No store answers here, so there are no localized names or prices.
@@ -66,10 +64,7 @@ namespace UnityEngine.Purchasing
 	{
 		public ProductDefinition definition { get; private set; }
 		public ProductMetadata metadata { get; private set; }
-		public bool availableToPurchase { get { return true; } }
-		public bool hasReceipt { get { return receipt != null; } }
 		public string receipt { get; internal set; }
-		public string transactionID { get; internal set; }
 		internal Product(ProductDefinition definition) { this.definition = definition; metadata = new ProductMetadata(); }
 	}
 
@@ -77,7 +72,6 @@ namespace UnityEngine.Purchasing
 	{
 		public Product[] all { get; private set; }
 		internal ProductCollection(Product[] all) { this.all = all; }
-		public Product WithID(string id) { return Array.Find(all, p => p.definition.id == id); }
 	}
 
 	public class PurchaseEventArgs
@@ -121,20 +115,10 @@ namespace UnityEngine.Purchasing
 
 			public void InitiatePurchase(string productId)
 			{
-				Product product = products.WithID(productId);
-				if (product == null) mListener.OnPurchaseFailed(null, PurchaseFailureReason.ProductUnavailable);
-				else InitiatePurchase(product);
-			}
-
-			public void InitiatePurchase(Product product)
-			{
-				if (!TakePaid(product.definition.id))
-				{
-					mListener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
-					return;
-				}
-				product.transactionID = Guid.NewGuid().ToString("N");
-				product.receipt = "{\"Store\":\"Test\",\"TransactionID\":\"" + product.transactionID + "\",\"Payload\":\"" + product.definition.id + "\"}";
+				Product product = Array.Find(products.all, p => p.definition.id == productId);
+				if (product == null) { mListener.OnPurchaseFailed(null, PurchaseFailureReason.ProductUnavailable); return; }
+				if (!TakePaid(productId)) { mListener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined); return; }
+				product.receipt = "{\"Store\":\"Test\",\"TransactionID\":\"" + Guid.NewGuid().ToString("N") + "\",\"Payload\":\"" + productId + "\"}";
 				if (mListener.ProcessPurchase(new PurchaseEventArgs(product)) == PurchaseProcessingResult.Complete) ConfirmPendingPurchase(product);
 			}
 
