@@ -1,5 +1,8 @@
 using UnityEngine;
+using msg_system;
+using Network;
 using GSProto;
+using SkillConfig;
 
 public class GuideMessage
 {

@@ -1,4 +1,6 @@
 using UnityEngine;
+using msg_system;
+using Network;
 using FenbeNex;
 
 /// <summary>
