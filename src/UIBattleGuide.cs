@@ -1,8 +1,5 @@
 using UnityEngine;
-using msg_system;
-using Network;
 using GSProto;
-using SkillConfig;
 
 public class GuideMessage
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using msg_system;
-using Network;
 using FenbeNex;
 
 /// <summary>
