@@ -1,6 +1,4 @@
 using UnityEngine;
-using BattleGlobal;
-using BattActor;
 using FenbeNex;
 
 /// <summary>
