@@ -83,16 +83,16 @@ public class UIFTGroupInvitationMessageBoxScript : MonoBehaviour
         mContent.text = mMessageBoxData.mPlayerName;
         mLabelDes.text = mMessageBoxData.strInvitationDes;
 
-        string iconStr = FenbeNex.LMMonoSignleton<FenbeNex.PlayerFactory>.GetInstance().GetHeadPortraitIcon(messageBoxData.mHeadID);
+        string iconStr = LMMonoSignleton<PlayerFactory>.GetInstance().GetHeadPortraitIcon(messageBoxData.mHeadID);
         // An empty icon name falls back to the icon for head ID 1, so the head is never left
         // blank.
         if (iconStr != string.Empty)
         {
-            mHead.SetDisplay(FenbeNex.LMMonoSignleton<FenbeNex.PlayerFactory>.GetInstance().GetHeadPortraitIcon(messageBoxData.mHeadID));
+            mHead.SetDisplay(LMMonoSignleton<PlayerFactory>.GetInstance().GetHeadPortraitIcon(messageBoxData.mHeadID));
         }
         else
         {
-            mHead.SetDisplay(FenbeNex.LMMonoSignleton<FenbeNex.PlayerFactory>.GetInstance().GetHeadPortraitIcon(1));
+            mHead.SetDisplay(LMMonoSignleton<PlayerFactory>.GetInstance().GetHeadPortraitIcon(1));
         }
 
 
@@ -189,7 +189,7 @@ public class UIFTGroupInvitationMessageBoxScript : MonoBehaviour
 /// <summary>
 /// Owns the one live group invitation box.
 /// </summary>
-public class UIFTGroupInvitationMessageBoxSgl : FenbeNex.LMMonoSignleton<UIFTGroupInvitationMessageBoxSgl>
+public class UIFTGroupInvitationMessageBoxSgl : LMMonoSignleton<UIFTGroupInvitationMessageBoxSgl>
 {
     private string mPrefabPath = "UI/FTGroupInvatationMessageBox";
     private GameObject mPrefaObj = null;
@@ -263,7 +263,7 @@ public class UIFTGroupInvitationMessageBoxSgl : FenbeNex.LMMonoSignleton<UIFTGro
     /// </summary>
     public static void Hidden()
     {
-        UIFTGroupInvitationMessageBoxSgl instance = FenbeNex.LMMonoSignleton<UIFTGroupInvitationMessageBoxSgl>.GetInstanceWithoutCreate();
+        UIFTGroupInvitationMessageBoxSgl instance = LMMonoSignleton<UIFTGroupInvitationMessageBoxSgl>.GetInstanceWithoutCreate();
         if (instance != null)
         {
             Destroy(instance.gameObject);

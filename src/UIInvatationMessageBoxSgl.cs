@@ -89,15 +89,15 @@ public class UIInvatationMessageBoxScript : MonoBehaviour
         mTitle.text = mMessageBoxData.mTitle;
         mContent.text = mMessageBoxData.mContent;
 
-        string iconStr = FenbeNex.LMMonoSignleton<FenbeNex.PlayerFactory>.GetInstance().GetHeadPortraitIcon(messageBoxData.mHeadID);
+        string iconStr = LMMonoSignleton<PlayerFactory>.GetInstance().GetHeadPortraitIcon(messageBoxData.mHeadID);
         // An empty icon name falls back to the icon for head ID 1.
         if (iconStr != string.Empty)
         {
-            mHead.SetDisplay(FenbeNex.LMMonoSignleton<FenbeNex.PlayerFactory>.GetInstance().GetHeadPortraitIcon(messageBoxData.mHeadID));
+            mHead.SetDisplay(LMMonoSignleton<PlayerFactory>.GetInstance().GetHeadPortraitIcon(messageBoxData.mHeadID));
         }
         else
         {
-            mHead.SetDisplay(FenbeNex.LMMonoSignleton<FenbeNex.PlayerFactory>.GetInstance().GetHeadPortraitIcon(1));
+            mHead.SetDisplay(LMMonoSignleton<PlayerFactory>.GetInstance().GetHeadPortraitIcon(1));
         }
 
 
@@ -260,7 +260,7 @@ public class UIInvatationMessageBoxScript : MonoBehaviour
 /// Owns the one live invitation box. Its Open follows the same reuse rule as the group invitation
 /// box.
 /// </summary>
-public class UIInvatationMessageBoxSgl : FenbeNex.LMMonoSignleton<UIInvatationMessageBoxSgl>
+public class UIInvatationMessageBoxSgl : LMMonoSignleton<UIInvatationMessageBoxSgl>
 {
     private string mPrefabPath = "UI/InvatationMessageBox";
     private GameObject mPrefaObj = null;
@@ -325,7 +325,7 @@ public class UIInvatationMessageBoxSgl : FenbeNex.LMMonoSignleton<UIInvatationMe
 
     public static void Hidden()
     {
-        UIInvatationMessageBoxSgl instance = FenbeNex.LMMonoSignleton<UIInvatationMessageBoxSgl>.GetInstanceWithoutCreate();
+        UIInvatationMessageBoxSgl instance = LMMonoSignleton<UIInvatationMessageBoxSgl>.GetInstanceWithoutCreate();
         if (instance != null)
         {
             Destroy(instance.gameObject);
