@@ -1,0 +1,114 @@
+// Stand-in for the game's server: what it keeps in memory (players by UUID, rooms) and its start values from data/.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GSProto;
+
+namespace GameServer
+{
+    public class Player
+    {
+        public string UUID;
+        public bool HasProfile;
+        public AccountProfile Profile = new AccountProfile();
+        public int Level = 1;
+        public int Exp;
+        public int Gold;
+        public int Diamond;
+        public int CurTank;
+        public List<TankInfo> Tanks = new List<TankInfo>();
+        public List<ItemInfo> Items = new List<ItemInfo>();
+        public List<string> Follows = new List<string>();
+        public SortedDictionary<int, stPlayerDIYMap> Maps = new SortedDictionary<int, stPlayerDIYMap>();
+        public List<MailUnit> Mails = new List<MailUnit>();
+        public string TeamUUID = string.Empty;
+        public string TeamName = string.Empty;
+        public int RoomID;
+    }
+
+    // A DiamondToGold row: mDiamond buys mGold.
+    public class Exchange
+    {
+        public int mID;
+        public int mGold;
+        public int mDiamond;
+    }
+
+    public class Game
+    {
+        public const string ZoneNameKey = "8001"; // enLanguage.KEY_ZONE_ALPHATEST: the zone's name
+        public readonly string DataDir;
+        public readonly Dictionary<string, Player> Players = new Dictionary<string, Player>();
+        public readonly Dictionary<int, string> Global = new Dictionary<int, string>();
+        public readonly List<TeamChatMessage> ChatHistory = new List<TeamChatMessage>();
+        public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
+        public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
+        public readonly List<FenbeNex.ShopItem> Shop = new List<FenbeNex.ShopItem>();
+        public readonly List<Exchange> DiamondToGold = new List<Exchange>();
+        public int RoundSeconds = 60;
+        public int NextRoomID = 1001;
+        public const int StartGold = 1000;
+        public const int StartDiamond = 100;
+
+        public Game(string dataDir)
+        {
+            DataDir = dataDir;
+            var global = Tables.Load(Path.Combine(dataDir, "Global.json")) as FenbeNex.Global;
+            if (global != null)
+                foreach (var row in global.mSzDataList)
+                    Global[row.mID] = row.mValue1;
+            var shop = Tables.Load(Path.Combine(dataDir, "Shop.json")) as FenbeNex.Shop;
+            if (shop != null)
+                Shop.AddRange(shop.mSzDataList);
+            string exchange = Path.Combine(dataDir, "DiamondToGold.json");
+            if (File.Exists(exchange))
+                DiamondToGold.AddRange(System.Text.Json.JsonSerializer.Deserialize<List<Exchange>>(File.ReadAllText(exchange), new System.Text.Json.JsonSerializerOptions { IncludeFields = true }));
+            var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
+            if (rule != null && rule.mSzDataList.Count > 0)
+                RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;
+        }
+
+        public string News(string lang)
+        {
+            string file = Path.Combine(DataDir, "news.txt");
+            return File.Exists(file) ? File.ReadAllText(file) : "Welcome.";
+        }
+
+        // A guest that brings no UUID, or one this server has not seen, gets a new role.
+        public Player Login(string uuid, out bool newRole)
+        {
+            lock (Players)
+            {
+                Player p;
+                if (!string.IsNullOrEmpty(uuid) && Players.TryGetValue(uuid, out p))
+                {
+                    newRole = !p.HasProfile;
+                    return p;
+                }
+                p = new Player { UUID = string.IsNullOrEmpty(uuid) ? Guid.NewGuid().ToString("N") : uuid };
+                p.Gold = StartGold;
+                p.Diamond = StartDiamond;
+                int tank = GlobalInt(enGlobal.KEY_DEFALT_TANK, 1);
+                p.Tanks.Add(new TankInfo { iTankID = tank, iLevel = 1 });
+                p.CurTank = tank;
+                // A welcome mail (Mail table row 1) with 100 gold attached.
+                var mail = new MailUnit { strMailUUID = Guid.NewGuid().ToString("N"), iMailId = 1, iSendSec = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), iRemaindSec = 30 * 24 * 3600 };
+                mail.szAttachment.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = 100 });
+                p.Mails.Add(mail);
+                Players[p.UUID] = p;
+                newRole = true;
+                return p;
+            }
+        }
+
+        public int GlobalInt(enGlobal key, int otherwise)
+        {
+            string v;
+            int n;
+            if (Global.TryGetValue((int)key, out v) && int.TryParse(v.Split('#')[0], out n))
+                return n;
+            return otherwise;
+        }
+    }
+}
