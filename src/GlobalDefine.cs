@@ -6,6 +6,7 @@ public enum OPER
 {
     OPER_ADD,//欢乐模式"加"
     OPER_PLUS,//欢乐模式"乘"
+    OPER_MINUS,
 }
 
 public enum State
@@ -45,15 +46,7 @@ public enum Type_Card
     Type_Card_None = -1,
     Type_Card_Tank = 0,
     Type_Card_Skill = 1,
-}
-
-/// <summary>
-/// A default instance has mRoomID set to 0 and mValue set to null.
-/// </summary>
-public struct UIPassworldData
-{
-    public int mRoomID;
-    public string mValue;
+    TYPE_CARD_HERO = Type_Card_Tank,
 }
 
 
@@ -81,6 +74,8 @@ public delegate void OnEventCallBack(enClickType type);
 public delegate void OnInputEventCallBack(enClickType type, string strInput);
 public delegate void OnFightTeamFlagClick(int iTeamFlagID);
 public delegate void OnPlayerInfoHeadPorataitClick(int iPlayerInfoHeadID);
+public delegate void ChangeSelectCard(bool isRight, int iCardID);
+
 
 public delegate void SimulationOpr();
 
@@ -121,6 +116,7 @@ public enum eBlockStateIndex
 {
     eBSI_Normal = 0,
     eBSI_Broken,
+    eBSI_Recover,
 }
 
 public enum eBlockMoveDir
@@ -159,7 +155,9 @@ public enum eMapEditDragState
 public enum eTileMapEitorState
 {
     eETMES_Edit = 0,
-    eETMES_Preview
+    eETMES_Preview,
+    eETMES_Editor = eETMES_Edit,
+    eNone = -1
 }
 
 public enum eChangeDiamondType
@@ -186,7 +184,9 @@ public enum TypeModeState
     TypeModeState_Normal,//可以选择坦克
     TypeModeState_LevelLimit, //系统屏蔽坦克选择界面、过场、弹出升级吧界面
     TypeModeState_TankLimit,//领导者选择界面，选坦克和上场按钮屏蔽，换阵容显示
+    TypeModeState_LevelOpen, //等级后第二天开启
 }
+
 
 public enum SlotChangeType
 {
@@ -224,6 +224,10 @@ public enum TankGunAniSynType
 public enum eMapMode
 {
     eMM_DiyChampionship = 0,
+    eBMD_Base = eMM_DiyChampionship,
+    eBMD_Defense = eMM_DiyChampionship,
+    eM_Origin = eMM_DiyChampionship,
+
     /// <summary>
     /// eMM_Num is 2, the number of modes, but only while it stays last.
     /// </summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using FenbeNex;
-using minelor;
 using GSProto;
 
 /// <summary>

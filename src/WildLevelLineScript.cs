@@ -1,6 +1,5 @@
 using UnityEngine;
 using FenbeNex;
-using minelor;
 using GSProto;
 using System.Collections.Generic;
 
