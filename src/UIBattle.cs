@@ -901,7 +901,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 LMMonoSignleton<LoginManager>.GetInstance().mBanMove = true;
                 // 向服务器发送引导触发点信息
                 GSProto.CSMessage guideStepMsg5 = new GSProto.CSMessage();
-                guideStepMsg5.iCmd = GSProto.GAMECMD.CMD_GUIDE_STEP;
+                guideStepMsg5.iCmd = (int)GSProto.GAMECMD.CMD_GUIDE_STEP;
                 guideStepMsg5.csGuideStep = new GSProto.CMD_GUIDE_STEP_CS();
                 // The server's guide step number differs from the client step: client step 5 sends
                 // 2, and client step 7 sends 4. Each sends the world positions of whichever spawn
@@ -969,7 +969,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 }
                 // 向服务器发送引导触发点信息
                 GSProto.CSMessage guideStepMsg7 = new GSProto.CSMessage();
-                guideStepMsg7.iCmd = GSProto.GAMECMD.CMD_GUIDE_STEP;
+                guideStepMsg7.iCmd = (int)GSProto.GAMECMD.CMD_GUIDE_STEP;
                 guideStepMsg7.csGuideStep = new GSProto.CMD_GUIDE_STEP_CS();
                 guideStepMsg7.csGuideStep.iStep = 4;
                 List<GameObject> goList7 = new List<GameObject>();
@@ -1145,7 +1145,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
     {
         //发送teamTrain
         GSProto.CSMessage csMsg = new GSProto.CSMessage();
-        csMsg.iCmd = GSProto.GAMECMD.CMD_CREATE_ROOM;
+        csMsg.iCmd = (int)GSProto.GAMECMD.CMD_CREATE_ROOM;
         csMsg.createRoom = new GSProto.CMD_CREATE_ROOM_CS();
         // These room-creation values are fixed protocol numbers that the server expects for the
         // team-training room.
@@ -1172,7 +1172,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
     {
         Debug.Log("发送结束引导协议");
         GSProto.CSMessage csMsg = new GSProto.CSMessage();
-        csMsg.iCmd = GSProto.GAMECMD.CMD_FINISH_GUIDE;
+        csMsg.iCmd = (int)GSProto.GAMECMD.CMD_FINISH_NEW_GUIDE;
         PBNetworkWrapper.SendData(csMsg, false);
     }
 
@@ -1391,7 +1391,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
     }
     void OnUIBattleRecvPackage(SCMessage msg)
     {
-        if (msg.iCmd == GSProto.GAMECMD.CMD_EMOTION)
+        if (msg.iCmd == (int)GSProto.GAMECMD.CMD_EMOTION)
         {
             CMD_EMOTION_SC sc = (CMD_EMOTION_SC)msg.scEmotion;
             if (null != sc)
@@ -1404,7 +1404,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 }
             }
         }
-        else if (msg.iCmd == GSProto.GAMECMD.CMD_RELIVE_SC)
+        else if (msg.iCmd == (int)GSProto.GAMECMD.CMD_RELIVE)
         {
             if (null != msg.scRelive)
             {
@@ -1439,7 +1439,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 }
             }
         }
-        else if (msg.iCmd == GSProto.GAMECMD.CMD_DEATH)
+        else if (msg.iCmd == (int)GSProto.GAMECMD.CMD_DEATH)
         {
             if (null != msg.scDeath)
             {
@@ -1517,7 +1517,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
 				}
             }
         }
-        else if (msg.iCmd == GSProto.GAMECMD.CMD_RESULT_START_FIGHT)
+        else if (msg.iCmd == (int)GSProto.GAMECMD.CMD_SCENE_LOADFINISH)
         {
             bool bIsGuide = LMMonoSignleton<LoginManager>.GetInstance().mIsGuide;
             bool bBanMove = LMMonoSignleton<LoginManager>.GetInstance().mBanMove;
@@ -1554,13 +1554,13 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 }              
             }
         }
-        else if (msg.iCmd == GSProto.GAMECMD.CMD_SCORE_ADD)
+        else if (msg.iCmd == (int)GSProto.GAMECMD.CMD_SCORE_ADD)
         { 
             DeathTips deathTips = new DeathTips();
             deathTips.mNotice = Type_Notice.Type_Notice_Common;
             mDeathList.Add(deathTips);
         }
-        else if (msg.iCmd == GSProto.GAMECMD.CMD_UPDATE_TEAM_SCORE)
+        else if (msg.iCmd == (int)GSProto.GAMECMD.CMD_UPDATE_TEAMSCORTE)
         {
             if (null != msg.scUpdateTeamScore)
             {
@@ -1630,7 +1630,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 GlobalEventManager.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_UPDATE_TEAMSCORTE, eventArg);
             }
         }
-        else if (msg.iCmd == GSProto.GAMECMD.CMD_NOTIFY_AICONTROL)
+        else if (msg.iCmd == (int)GSProto.GAMECMD.CMD_NOTIFY_AICONTROL)
         {
             if (LMMonoSignleton<LoginManager>.GetInstance().mWatch)
             {
@@ -1648,7 +1648,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 mEasyTouchObj.SetActive(false);
             }
         }
-        else if (msg.iCmd == GSProto.GAMECMD.CMD_RESUME_PLAYER_CTRL)
+        else if (msg.iCmd == (int)GSProto.GAMECMD.CMD_RESUME_PLAYCONTROL)
         {
             if (LMMonoSignleton<LoginManager>.GetInstance().mWatch)
             {
@@ -1673,7 +1673,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 }
             }
         }
-        else if (msg.iCmd == GAMECMD.CMD_QUIT_WATCH)
+        else if (msg.iCmd == (int)GAMECMD.CMD_QUIT_WATCH)
         {
             // An iResult of 0 means leaving spectator mode succeeded. All tanks are then cleared
             // and the login scene loads.
@@ -1687,7 +1687,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 Debug.Log("Quit Watch Failed !!!");
             }
         }
-        else if (msg.iCmd == GAMECMD.CMD_SEND_DANMU)
+        else if (msg.iCmd == (int)GAMECMD.CMD_SEND_DANMU)
         {
             if (null != msg.scSendDanmu && msg.scSendDanmu.iResult == 0)
             {
@@ -1723,7 +1723,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 LMMonoSignleton<UIBattle>.GetInstance().ShowMacthTips(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_LOOKAT_INPUT_TIPS_2));
             }
         }
-        else if (msg.iCmd == GAMECMD.CMD_NOTIFY_SPECTATOR_COUNT)
+        else if (msg.iCmd == (int)GAMECMD.CMD_UPDATE_SPECTATOR_COUNT)
         {
             if (null != msg.scSpectatorCount)
             {
@@ -1740,7 +1740,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 Debug.Log("Update Spectator Failed !!!");
             }
         }
-        else if (msg.iCmd == GSProto.GAMECMD.CMD_FIGHT_COMMAND)
+        else if (msg.iCmd == (int)GSProto.GAMECMD.CMD_FIGHT_COMMAND)
         {
             if (null != msg.scFightCommand)
             {
@@ -1752,7 +1752,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 Debug.Log("CMD_FIGHT_COMMAND Error !!!");
             }
         }
-        else if (msg.iCmd == GSProto.GAMECMD.CMD_FINISH_GUIDE)
+        else if (msg.iCmd == (int)GSProto.GAMECMD.CMD_FINISH_NEW_GUIDE)
         {
             if (null != msg.scFinishGuide)
             {
@@ -1891,7 +1891,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
                 }
             }
         }
-        else if (msg.iCmd == GSProto.GAMECMD.CMD_GAME_FINISH)
+        else if (msg.iCmd == (int)GSProto.GAMECMD.CMD_GAME_FINISH)
         {
             // The finish sequence runs as a coroutine on Coroutiner, not on this object, so it can
             // keep yielding independently. The joysticks are hidden right away.
@@ -2172,7 +2172,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
         {
             Debug.Log("AIMessage Click");
             GSProto.CSMessage resumeMsg = new GSProto.CSMessage();
-            resumeMsg.iCmd = GSProto.GAMECMD.CMD_RESUME_PLAYER_CTRL;
+            resumeMsg.iCmd = (int)GSProto.GAMECMD.CMD_RESUME_PLAYCONTROL;
             PBNetworkWrapper.SendData(resumeMsg, false);
             mEasyTouchObj.SetActive(true);
         }
@@ -2794,7 +2794,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
             if (null != uiFixTalkItem)
             {
                 GSProto.CSMessage csMsg = new GSProto.CSMessage();
-                csMsg.iCmd = GSProto.GAMECMD.CMD_FIGHT_COMMAND;
+                csMsg.iCmd = (int)GSProto.GAMECMD.CMD_FIGHT_COMMAND;
                 csMsg.csFightCommand = new GSProto.CMD_FIGHT_COMMAND_CS();
                 csMsg.csFightCommand.iCommandId = (int)uiFixTalkItem.mType;
                 PBNetworkWrapper.SendData(csMsg, false);
@@ -2852,7 +2852,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
         UIWaitVSSgl.PopHidden();
 
         GSProto.CSMessage csMsg = new GSProto.CSMessage();
-        csMsg.iCmd = (GSProto.GAMECMD.CMD_QUIT_ROOM);
+        csMsg.iCmd = ((int)GSProto.GAMECMD.CMD_QUIT_ROOM);
         csMsg.quitRoom = new GSProto.CMD_QUIT_ROOM_CS();
         PBNetworkWrapper.SendData(csMsg, false);
 

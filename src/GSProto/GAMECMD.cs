@@ -570,6 +570,8 @@ namespace GSProto
 		CMD_MARKET_RED_NOTICE = 12047,
 		[ProtoEnum(Name = "CMD_CHAMPIONSHIP_CALL", Value = 12048)]
 		CMD_CHAMPIONSHIP_CALL = 12048,
+		[ProtoEnum(Name = "CMD_SCORE_ADD", Value = 12050)]
+		CMD_SCORE_ADD = 12050,
 		/// <summary>
 		/// This is the last member, so it has no trailing comma. A new member added after it needs
 		/// a comma put on this line first, and a number not used anywhere above.
