@@ -106,7 +106,7 @@ public class WildLvUpInfoScript : MonoBehaviour
     {
         if (isUpgrade)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_HERO_PROPERTY_UP, null);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_LOCAL_UPGRADE_FINISH, null);
             isUpgrade = false;
         }
     }
