@@ -401,7 +401,7 @@ public class HomePageScript : LMMonoSignleton<HomePageScript>
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, new EventNotify(HandleBuyShopFinishEvent));
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_DAYTASK_REDPOINT, new EventNotify(HandleDayTaskRedPoint));
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, new EventNotify(HandleCreateRoomEvent));
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, new EventNotify(HandleNewsRedEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_NEWS_RED, new EventNotify(HandleNewsRedEvent));
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_GETUSERINFO, new EventNotify(HandleRefreshPlayerInfo));
         }
         // References are cleared after unsubscribing, so a late event cannot touch destroyed
