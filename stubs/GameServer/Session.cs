@@ -350,7 +350,7 @@ namespace GameServer
                 iRule = room != null ? room.iRule : 1,
                 iSecondRule = room != null ? room.iGameSecondType : 0,
                 gameScene = new GameScene(),
-                playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = 1, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = 1000, iMaxHP = 1000, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new PBVector3(), bulletCount = 5, maxBulletCount = 5 },
+                playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = 1, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = 1000, iMaxHP = 1000, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
             };
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
             mRound = new System.Threading.Timer(_ => { lock (mGame) FinishBattle(); }, null, mGame.RoundSeconds * 1000, System.Threading.Timeout.Infinite);
