@@ -45,7 +45,7 @@ public class HomePageScript : LMMonoSignleton<HomePageScript>
                     mFreeChestRedRotation.enabled = false;
                     mFreeChestRedObj.SetActive(false);
                 }
-                mLabelFreeChestDsc.text = LMMonoSignleton<GameTool>.GetInstance().GetFreeChestDscTimeBySecond(iLeftTime);
+                mLabelFreeChestDsc.text = LMMonoSignleton<GameTool>.GetInstance().GetFreeChestDscTimeBySecond((int)iLeftTime);
 
             }
             else

@@ -38,7 +38,7 @@ public class PageRuneUnitScript : MonoBehaviour {
 	/// <summary>
 	/// State and rune id are stored before drawing because SetFillSlot reads mRuneId.
 	/// </summary>
-	public void RefreshUI(SlotState stat,int runeId,bool highLight)
+	public void RefreshUI(SlotState stat,int runeId = 0,bool highLight = false)
 	{
 		state = stat;
 

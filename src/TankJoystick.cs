@@ -455,7 +455,7 @@ public class TankJoystick : UnityEngine.MonoBehaviour
             System.Collections.Generic.List<GSProto.BuffInfo> playerBuffList = localPlayer.GetPlayerBuffList();
             for (int i = 0; i < playerBuffList.Count; i++)
             {
-                uint iBuffID = playerBuffList[i].iBuffID;
+                uint iBuffID = (uint)playerBuffList[i].iBuffID;
                 if (iBuffID == 19u)
                 {
                     bool result2 = true;

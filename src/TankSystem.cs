@@ -675,7 +675,7 @@ public class TankSystem : EntitySubSystem
         createCtx.mSubSystemCreateCtx[typeof(EquipSystem)] = equipSysCreateCtx;
 
         // 生成整个hero
-        Entity retStuff = LMMonoSignleton<EntityManager>.GetInstance().CreateTank(createCtx);
+        Entity retStuff = LMMonoSignleton<EntityManager>.GetInstance().CreateTank(createCtx, false);
         if (retStuff != null)
         {
             mTankDic[tankInfo.iTankID] = retStuff;
@@ -684,7 +684,7 @@ public class TankSystem : EntitySubSystem
 
 
     //战斗结束刷新玩家数据
-    public void RefreshTankSystem(AccountAssets assets, bool isOpen)
+    public void RefreshTankSystem(AccountAssets assets, bool isOpen = false)
     {
         // With null assets nothing is refreshed, but the red-point check below still runs.
         if (assets != null)

@@ -12,7 +12,7 @@ public class UIBuyTankSgl : LMMonoSignleton<UIBuyTankSgl>
 	/// The prefab is created under UIRootCache and pushed on the stack only on first open. Later
 	/// calls reuse it and just call Open again.
 	/// </summary>
-	public void Open(int iTankID, enSrcShop enType,bool isGetSkin,AdditionData data = null)
+	public void Open(int iTankID, enSrcShop enType,bool isGetSkin = false,AdditionData data = null)
 	{
 		GameObject rootObj = GameObject.Find ("UIRootCache");
 		if(null != rootObj)

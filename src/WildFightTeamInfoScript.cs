@@ -301,7 +301,7 @@ public class WildFightTeamInfoScript : MonoBehaviour
 						if(chestItem != null)
 						{
 							mLabelChestName.text = LMMonoSignleton<LocManager>.GetInstance().GetText(chestItem.mNameLocID);
-							mTextureChest.SetDisplay(chestItem.mUIArtID, billboard:true);
+							mTextureChest.SetDisplay(chestItem.mUIArtID);
 						}
 					}
 					//取得宝箱时间

@@ -690,7 +690,7 @@ public class WildRoleDetailScript : MonoBehaviour
                         TankSystem ts = actor.GetSubSystem<TankSystem>();
                         if (ts != null)
                         {
-                            ts.SendSelectTankSkinAndShellRequest(mHeroItemInfo.mTankID, skinItem.mID);
+                            ts.SendSelectTankSkinAndShellRequest(mHeroItemInfo.mTankID, skinItem.mID, mHeroItemInfo.iCurShell);
                         }
                     }
                 }

@@ -9,7 +9,7 @@ public class WildRoleDetailSgl :LMMonoSignleton<WildRoleDetailSgl>
     private GameObject mPrefaObj;
     private string mPrefabPath = "UI/WildClient/RoleDetail";
 
-    public void Open(TankItemInfo heroItemInfo, ChangeSelectCard selectCard, bool isShowmEnergyPoint = false)
+    public void Open(TankItemInfo heroItemInfo, ChangeSelectCard selectCard = null, bool isShowmEnergyPoint = false)
     {
         GameObject rootObj = GameObject.Find("UIRootCache");
         if (rootObj != null)

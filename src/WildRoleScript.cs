@@ -48,7 +48,7 @@ public class WildRoleScript : MonoBehaviour
 		Open();
 	}
 
-	public void OpenWithData(List<TankItemInfo> tankDataList, List<TankItemInfo> skillDataList)
+	public void OpenWithData(List<TankItemInfo> tankDataList, List<TankItemInfo> skillDataList = null)
 	{
 		// Data mode shows lists handed in from outside: cells get no upgrade hints and clicks are
 		// ignored.

@@ -9,7 +9,7 @@ public class WildRoleUnLockSgl : LMMonoSignleton<WildRoleUnLockSgl>
     private static GameObject mPrefaObj;
     private static string mPrefabPath = "UI/WildClient/UnLockTank";
 
-    public void Open(bool bIsAutoQueue, int iTankID)
+    public void Open(bool bIsAutoQueue, int iTankID = 0)
     {
         GameObject rootObj = GameObject.Find("UIRootCache");
         if (rootObj != null)

@@ -75,8 +75,7 @@ namespace UnityEngine
 			velocity += force * dt / m;
 		}
 		public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) { AddForce(transform.TransformDirection(force), mode); }
-		public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { }
-		public void AddRelativeTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { }
+		public void AddRelativeTorque(float x, float y, float z, ForceMode mode) { }
 		public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode = ForceMode.Force) { AddForce(force, mode); }
 		public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
 		public void WakeUp() { }
