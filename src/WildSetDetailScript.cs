@@ -147,7 +147,7 @@ public class WildSetDetailScript : MonoBehaviour
         // Saving the hash here clears the unread state for this news text on later opens.
         PlayerPrefs.SetString("NewsJsonMD5", GameTool.CalcStringMd5(LMMonoSignleton<LoginManager>.GetInstance().mNewsJosn));
         mNewRedObj.SetActive(false);
-        PBNetworkWrapper.SendData(new CSMessage() { iCmd = (int)enMessageType.MSG_TYPE_UPDATE_NEWS_INFO }, false);
+        PBNetworkWrapper.SendData(new CSMessage() { iCmd = (int)GAMECMD.CMD_UPDATE_NEWS_INFO }, false);
     }
 
     //直播设置
@@ -156,7 +156,7 @@ public class WildSetDetailScript : MonoBehaviour
         mLive.SetDisplay(LMMonoSignleton<LoginManager>.GetInstance().mLiveInfoJosn);
         PlayerPrefs.SetString("LiveInfoMD5", GameTool.CalcStringMd5(LMMonoSignleton<LoginManager>.GetInstance().mLiveInfoJosn));
         mLiveRedObj.SetActive(false);
-        PBNetworkWrapper.SendData(new CSMessage() { iCmd = (int)enMessageType.MSG_TYPE_UPDATE_NEWS_INFO }, false);
+        PBNetworkWrapper.SendData(new CSMessage() { iCmd = (int)GAMECMD.CMD_UPDATE_NEWS_INFO }, false);
     }
     public void OnCloseClick()
     {

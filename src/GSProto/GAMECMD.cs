@@ -570,13 +570,15 @@ namespace GSProto
 		CMD_MARKET_RED_NOTICE = 12047,
 		[ProtoEnum(Name = "CMD_CHAMPIONSHIP_CALL", Value = 12048)]
 		CMD_CHAMPIONSHIP_CALL = 12048,
+		[ProtoEnum(Name = "CMD_QUERY_REEL_LIST", Value = 12049)]
+		CMD_QUERY_REEL_LIST = 12049,
 		[ProtoEnum(Name = "CMD_SCORE_ADD", Value = 12050)]
 		CMD_SCORE_ADD = 12050,
 		/// <summary>
 		/// This is the last member, so it has no trailing comma. A new member added after it needs
 		/// a comma put on this line first, and a number not used anywhere above.
 		/// </summary>
-		[ProtoEnum(Name = "CMD_QUERY_REEL_LIST", Value = 12049)]
-		CMD_QUERY_REEL_LIST = 12049
+		[ProtoEnum(Name = "CMD_UPDATE_NEWS_INFO", Value = 12051)]
+		CMD_UPDATE_NEWS_INFO = 12051
 	}
 }
