@@ -24,6 +24,7 @@ namespace Game.Tests
             Server.Start();
             Environment.SetEnvironmentVariable("GAME_SERVER_HOST", Server.ConfigUrl);
             Environment.SetEnvironmentVariable("GAME_DOWNLOAD_URL", Server.DownloadUrl);
+            BuildSystemConfig.GAME_SERVER_HOST = Server.ConfigUrl; // read once, when the process started
             Host.Start(Server.DataDir);
         }
 
