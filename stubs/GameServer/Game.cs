@@ -20,6 +20,14 @@ namespace GameServer
         public List<TankInfo> Tanks = new List<TankInfo>();
         public List<ItemInfo> Items = new List<ItemInfo>();
         public List<string> Follows = new List<string>();
+        public List<RuneItem> Runes = new List<RuneItem>();
+        public List<RunePageInfo> RunePages = new List<RunePageInfo>();
+        public int NextRuneBagID = 1;
+        public DateTime Created = DateTime.Now;
+        public int LoginDays { get { return (int)(DateTime.Now.Date - Created.Date).TotalDays + 1; } }
+        public int SignIns;
+        public DateTime LastSignIn;
+        public List<int> SevenDayGot = new List<int>();
         public SortedDictionary<int, stPlayerDIYMap> Maps = new SortedDictionary<int, stPlayerDIYMap>();
         public List<MailUnit> Mails = new List<MailUnit>();
         public string TeamUUID = string.Empty;
@@ -27,12 +35,31 @@ namespace GameServer
         public int RoomID;
     }
 
-    // A DiamondToGold row: mDiamond buys mGold.
+    // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.
     public class Exchange
     {
         public int mID;
         public int mGold;
         public int mDiamond;
+    }
+
+    public class RuneRow
+    {
+        public int mID;
+        public int mPrice;
+    }
+
+    public class SignInRow
+    {
+        public int mMonth;
+        public int mDay;
+        public string mAward;
+    }
+
+    public class SevenDayRow
+    {
+        public int mDayID;
+        public string mLoginRewared;
     }
 
     public class Game
@@ -45,7 +72,10 @@ namespace GameServer
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
         public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
         public readonly List<FenbeNex.ShopItem> Shop = new List<FenbeNex.ShopItem>();
-        public readonly List<Exchange> DiamondToGold = new List<Exchange>();
+        public readonly List<Exchange> DiamondToGold;
+        public readonly List<RuneRow> Runes;
+        public readonly List<SignInRow> SignIn;
+        public readonly List<SevenDayRow> SevenDayAward;
         public int RoundSeconds = 60;
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
@@ -61,12 +91,31 @@ namespace GameServer
             var shop = Tables.Load(Path.Combine(dataDir, "Shop.json")) as FenbeNex.Shop;
             if (shop != null)
                 Shop.AddRange(shop.mSzDataList);
-            string exchange = Path.Combine(dataDir, "DiamondToGold.json");
-            if (File.Exists(exchange))
-                DiamondToGold.AddRange(System.Text.Json.JsonSerializer.Deserialize<List<Exchange>>(File.ReadAllText(exchange), new System.Text.Json.JsonSerializerOptions { IncludeFields = true }));
+            DiamondToGold = Rows<Exchange>("DiamondToGold");
+            Runes = Rows<RuneRow>("Rune");
+            SignIn = Rows<SignInRow>("SignIn");
+            SevenDayAward = Rows<SevenDayRow>("SevenDayAward");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;
+        }
+
+        List<T> Rows<T>(string table)
+        {
+            string file = Path.Combine(DataDir, table + ".json");
+            if (!File.Exists(file))
+                return new List<T>();
+            return System.Text.Json.JsonSerializer.Deserialize<List<T>>(File.ReadAllText(file), new System.Text.Json.JsonSerializerOptions { IncludeFields = true });
+        }
+
+        // An award string of the tables: groups of type#id#value (enAwardType).
+        public static List<AwardUnit> Awards(string s)
+        {
+            var list = new List<AwardUnit>();
+            string[] parts = (s ?? string.Empty).Split('#');
+            for (int i = 0; i + 2 < parts.Length; i += 3)
+                list.Add(new AwardUnit { iType = int.Parse(parts[i]), iId = int.Parse(parts[i + 1]), iVal = int.Parse(parts[i + 2]) });
+            return list;
         }
 
         public string News(string lang)
@@ -96,6 +145,7 @@ namespace GameServer
                 var mail = new MailUnit { strMailUUID = Guid.NewGuid().ToString("N"), iMailId = 1, iSendSec = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), iRemaindSec = 30 * 24 * 3600 };
                 mail.szAttachment.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = 100 });
                 p.Mails.Add(mail);
+                p.RunePages.Add(new RunePageInfo { iRunePageId = 1, strRuneName = string.Empty });
                 Players[p.UUID] = p;
                 newRole = true;
                 return p;

@@ -293,6 +293,128 @@ namespace GameServer
                                 shop.szGoodList.Add(new GoodInfo { iId = row.mID, discount = 1 });
                         return true;
                     }
+                case CMD_REQ_ITEMBAG_INFO_SC bag:
+                    if (p != null)
+                        bag.stRuneItemList.AddRange(p.Runes);
+                    return true;
+                case CMD_REQ_RUNEPAGE_INFO_SC pages:
+                    if (p != null)
+                    {
+                        pages.stRunePageInfoList.AddRange(p.RunePages);
+                        pages.stRuneItemList.AddRange(p.Runes);
+                    }
+                    return true;
+                case CMD_OPEN_CHEST_SC chest:
+                    {
+                        // One rune per opening, the Rune rows in turn, for the one-open gold cost.
+                        int cost = mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_LOONECOST, 0);
+                        if (p == null || mGame.Runes.Count == 0 || p.Gold < cost)
+                            return Fail(chest);
+                        p.Gold -= cost;
+                        int runeID = mGame.Runes[(p.NextRuneBagID - 1) % mGame.Runes.Count].mID;
+                        p.Runes.Add(new RuneItem { iRuneItemBagID = p.NextRuneBagID++, iRuneItemID = runeID, iRuneItemCount = 1 });
+                        chest.stResultList.Add(new OpenChestResult { iRuneItemID = runeID, iRuneItemCount = 1 });
+                        return true;
+                    }
+                case CMD_RUNE_ON_ITEM_SC on:
+                    {
+                        RuneItem rune = p?.Runes.FirstOrDefault(r => r.iRuneItemBagID == req.csRuneOnItem.iRuneItemBagID && r.iRuneItemCount > 0);
+                        RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csRuneOnItem.iRunePageID);
+                        if (rune == null || page == null)
+                            return Fail(on);
+                        page.stRunePageInfoDetailList.RemoveAll(d => d.iRuneSlotId == req.csRuneOnItem.iRuneSlotID);
+                        page.stRunePageInfoDetailList.Add(new RunePageInfoDetail { iRuneSlotId = req.csRuneOnItem.iRuneSlotID, iRuneEquipItemId = rune.iRuneItemID });
+                        on.iRuneItemBagID = rune.iRuneItemBagID;
+                        on.iRuneSlotID = req.csRuneOnItem.iRuneSlotID;
+                        on.iRunePageID = page.iRunePageId;
+                        on.iRuneItemID = rune.iRuneItemID;
+                        return true;
+                    }
+                case CMD_RUNE_DOWN_ITEM_SC down:
+                    {
+                        RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csRuneDownItem.iRunePageID);
+                        if (page == null)
+                            return Fail(down);
+                        page.stRunePageInfoDetailList.RemoveAll(d => d.iRuneSlotId == req.csRuneDownItem.iRuneSlotID);
+                        down.iRuneSlotID = req.csRuneDownItem.iRuneSlotID;
+                        down.iRunePageID = page.iRunePageId;
+                        return true;
+                    }
+                case CMD_SELL_RUNEITEM_SC sell:
+                    if (p == null)
+                        return Fail(sell);
+                    foreach (SellRuneItemInfo s in req.csSellRuneItem.stSellRuneItemInfoList)
+                    {
+                        RuneItem rune = p.Runes.FirstOrDefault(r => r.iRuneItemBagID == s.iItemBagID);
+                        if (rune == null)
+                            continue;
+                        int count = Math.Min(s.iSellCount, rune.iRuneItemCount);
+                        rune.iRuneItemCount -= count;
+                        p.Gold += count * (mGame.Runes.FirstOrDefault(r => r.mID == rune.iRuneItemID)?.mPrice ?? 0);
+                        if (rune.iRuneItemCount <= 0)
+                            p.Runes.Remove(rune);
+                    }
+                    return true;
+                case CMD_CREATE_NEW_RUNE_PAGE_SC newPage:
+                    if (p == null)
+                        return Fail(newPage);
+                    p.RunePages.Add(new RunePageInfo { iRunePageId = p.RunePages.Max(r => r.iRunePageId) + 1, strRuneName = req.csCreateNewRunePage.strRunePageName });
+                    return true;
+                case CMD_CHANGE_RUNE_PAGE_NAME_SC rename:
+                    {
+                        RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csChangeRunePageName.iRunePageId);
+                        if (page == null)
+                            return Fail(rename);
+                        page.strRuneName = req.csChangeRunePageName.strNewName;
+                        return true;
+                    }
+                case CMD_QUERY_SIGNIN_SC signIn:
+                    signIn.iCurMonth = DateTime.Now.Month;
+                    signIn.iFrom = req.csQuerySignin != null ? req.csQuerySignin.iFrom : 0;
+                    if (p != null)
+                    {
+                        signIn.iAccSignIn = p.SignIns;
+                        signIn.bCanGetAward = p.LastSignIn.Date != DateTime.Now.Date;
+                    }
+                    return true;
+                case CMD_SIGNIN_GETAWARD_SC signAward:
+                    {
+                        // Today's award: the SignIn row of this month and the next day in the count.
+                        SignInRow row = mGame.SignIn.FirstOrDefault(r => r.mMonth == DateTime.Now.Month && r.mDay == (p != null ? p.SignIns + 1 : 0));
+                        if (p == null || row == null || p.LastSignIn.Date == DateTime.Now.Date)
+                            return true;
+                        p.SignIns++;
+                        p.LastSignIn = DateTime.Now;
+                        foreach (AwardUnit award in Game.Awards(row.mAward))
+                        {
+                            Award(p, award);
+                            signAward.szAwadList.Add(award);
+                        }
+                        return true;
+                    }
+                case CMD_QUERY_SEVEN_DAYAWARD_SC seven:
+                    seven.bIsClickQuery = true;
+                    seven.bHaveBtn = true;
+                    if (p != null)
+                    {
+                        seven.iHaveLoginDays = p.LoginDays;
+                        seven.szHaveGetAwardList.AddRange(p.SevenDayGot);
+                    }
+                    return true;
+                case CMD_SEVEN_DAYAWARD_GETAWARD_SC sevenAward:
+                    {
+                        int day = req.csSevenDayAwardGet != null ? req.csSevenDayAwardGet.iGetAwardDay : 0;
+                        SevenDayRow row = mGame.SevenDayAward.FirstOrDefault(r => r.mDayID == day);
+                        if (p == null || row == null || day > p.LoginDays || p.SevenDayGot.Contains(day))
+                            return true;
+                        p.SevenDayGot.Add(day);
+                        foreach (AwardUnit award in Game.Awards(row.mLoginRewared))
+                        {
+                            Award(p, award);
+                            sevenAward.szAwardList.Add(award);
+                        }
+                        return true;
+                    }
                 case CMD_CREATE_TEAM_SC team:
                     {
                         if (p == null || p.TeamUUID != string.Empty || req.csCreateTeam == null)
