@@ -25,6 +25,9 @@ namespace GameServer
         public int NextRuneBagID = 1;
         public DateTime Created = DateTime.Now;
         public int LoginDays { get { return (int)(DateTime.Now.Date - Created.Date).TotalDays + 1; } }
+        public int Battles;
+        public List<int> TasksDone = new List<int>();
+        public List<int> AchievementsDone = new List<int>();
         public int SignIns;
         public DateTime LastSignIn;
         public List<int> SevenDayGot = new List<int>();
@@ -56,6 +59,24 @@ namespace GameServer
         public string mAward;
     }
 
+    public class TaskRow
+    {
+        public int mID;
+        public int mGoal;
+        public string mAward;
+        public int mType;
+        public int mAchievementID;
+        public int mMaxProgress;
+        public string mReward;
+        public int mAchievementType;
+    }
+
+    public class ExpRow
+    {
+        public int mID;
+        public int mPlayerExp;
+    }
+
     public class SevenDayRow
     {
         public int mDayID;
@@ -76,6 +97,9 @@ namespace GameServer
         public readonly List<RuneRow> Runes;
         public readonly List<SignInRow> SignIn;
         public readonly List<SevenDayRow> SevenDayAward;
+        public readonly List<TaskRow> DayTask;
+        public readonly List<ExpRow> Exp;
+        public readonly List<TaskRow> Achievement;
         public int RoundSeconds = 60;
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
@@ -95,6 +119,9 @@ namespace GameServer
             Runes = Rows<RuneRow>("Rune");
             SignIn = Rows<SignInRow>("SignIn");
             SevenDayAward = Rows<SevenDayRow>("SevenDayAward");
+            DayTask = Rows<TaskRow>("DayTask");
+            Exp = Rows<ExpRow>("Exp");
+            Achievement = Rows<TaskRow>("Achievement");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;

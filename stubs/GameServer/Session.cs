@@ -415,6 +415,52 @@ namespace GameServer
                         }
                         return true;
                     }
+                case CMD_DAY_TASK_REQ_SC tasks:
+                    // Daily tasks and achievements count finished battles.
+                    if (p != null)
+                        foreach (TaskRow row in mGame.DayTask)
+                            tasks.stTaskDataList.Add(new DayTaskData { iTaskID = row.mID, iType = row.mType, iCurGoal = Math.Min(p.Battles, row.mGoal), iGetRewardStatus = (int)(p.TasksDone.Contains(row.mID) ? GetRewardStatus.en_GetRewardStatus_AlreadyGetReward : p.Battles >= row.mGoal ? GetRewardStatus.en_GetRewardStatus_CanGetReward : GetRewardStatus.en_GetRewardStatus_NotGetReward) });
+                    return true;
+                case CMD_DAY_TASK_GET_REWARD_SC taskReward:
+                    {
+                        TaskRow row = mGame.DayTask.FirstOrDefault(r => r.mID == req.csDayTaskGetReward.iTaskID);
+                        taskReward.iTaskID = req.csDayTaskGetReward.iTaskID;
+                        if (p == null || row == null || p.Battles < row.mGoal || p.TasksDone.Contains(row.mID))
+                            return Fail(taskReward);
+                        p.TasksDone.Add(row.mID);
+                        foreach (AwardUnit award in Game.Awards(row.mAward))
+                            Award(p, award);
+                        taskReward.iGetRewardStatus = (int)GetRewardStatus.en_GetRewardStatus_AlreadyGetReward;
+                        return true;
+                    }
+                case CMD_PLAYERINFO_ACHIEVEMENT_SC achievements:
+                    if (p != null)
+                        foreach (TaskRow row in mGame.Achievement)
+                            achievements.szAchievementList.Add(new AchievementItem { iAchievementID = row.mAchievementID, iAchievementItemType = row.mAchievementType, iCurProgress = Math.Min(p.Battles, row.mMaxProgress), bGetReward = p.AchievementsDone.Contains(row.mAchievementID) });
+                    return true;
+                case CMD_PLAYERINFO_ACHIEVEMENT_RECEIVE_SC achievementReward:
+                    {
+                        TaskRow row = mGame.Achievement.FirstOrDefault(r => r.mAchievementID == req.csPlayerInfoAchievementReceive.iAchievementID);
+                        achievementReward.iAchievementID = req.csPlayerInfoAchievementReceive.iAchievementID;
+                        if (p == null || row == null || p.Battles < row.mMaxProgress || p.AchievementsDone.Contains(row.mAchievementID))
+                            return Fail(achievementReward);
+                        p.AchievementsDone.Add(row.mAchievementID);
+                        foreach (AwardUnit award in Game.Awards(row.mReward))
+                            Award(p, award);
+                        achievementReward.iGetRewardCount = 1;
+                        return true;
+                    }
+                case CMD_RANK_SC rank:
+                    {
+                        // Everyone this server knows, by level and experience.
+                        var order = mGame.Players.Values.Where(w => w.HasProfile).OrderByDescending(w => w.Level).ThenByDescending(w => w.Exp).ToList();
+                        rank.iRankType = req.csRankCommand != null ? req.csRankCommand.iRankType : 0;
+                        rank.iRankStatPeriod = req.csRankCommand != null ? req.csRankCommand.iRankStatPeriod : 0;
+                        for (int i = 0; i < order.Count; i++)
+                            rank.szRankList.Add(new RankPlayerInfo { strUUID = order[i].UUID, strName = order[i].Profile.strName, iRankPos = i + 1, iHeadID = order[i].Profile.iHeadId, iSex = order[i].Profile.iSex, iRankData = order[i].Exp, sTeamName = order[i].TeamName });
+                        rank.iSelfRank = p != null ? order.IndexOf(p) + 1 : 0;
+                        return true;
+                    }
                 case CMD_CREATE_TEAM_SC team:
                     {
                         if (p == null || p.TeamUUID != string.Empty || req.csCreateTeam == null)
@@ -488,6 +534,13 @@ namespace GameServer
             AccountSegment old = Segment(p);
             p.Gold += 50;
             p.Exp += 20;
+            p.Battles++;
+            // The Exp row of the current level holds the experience that level needs.
+            for (ExpRow row; (row = mGame.Exp.FirstOrDefault(r => r.mID == p.Level)) != null && p.Exp >= row.mPlayerExp && mGame.Exp.Any(r => r.mID == p.Level + 1);)
+            {
+                p.Exp -= row.mPlayerExp;
+                p.Level++;
+            }
             var result = new PlayerGameResult { iRank = 1, iGameResult = 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = 1, iSelfSide = 1 };
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = new CMD_GAME_FINISH_SC { result = result } });
         }
