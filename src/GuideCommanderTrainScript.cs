@@ -8,9 +8,9 @@ public class GuideCommanderTrainScript : MonoBehaviour
     {
         // Unsubscribing first means the handler is registered only once, even if Awake runs again
         // on a reused manager.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventEnum.EventEnum_CreateRoom, HandleCreateRoomEvent); 
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, HandleCreateRoomEvent); 
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventEnum.EventEnum_CreateRoom, HandleCreateRoomEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, HandleCreateRoomEvent);
     }
     //更新界面
     public void SetDisplay()
@@ -27,7 +27,7 @@ public class GuideCommanderTrainScript : MonoBehaviour
         // Rule 10 with the Guide game type creates the training room. Its reply arrives through
         // HandleCreateRoomEvent.
         mCSMES.createRoom.iRule = 10;//规则
-        mCSMES.createRoom.iGameSecondType = (int)GSProto.RoomGameType.en_RoomGameType_Guide;
+        mCSMES.createRoom.iGameSecondType = (int)GSProto.GameSecondType.GameSecondType_Training;
         mCSMES.createRoom.iRoomType = (int)GSProto.RoomType.en_Room_Normal;
         mCSMES.createRoom.iGameThirdType = (int)GSProto.RoomGameMode.enRoomGameMode_Common;
 
@@ -70,7 +70,7 @@ public class GuideCommanderTrainScript : MonoBehaviour
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventEnum.EventEnum_CreateRoom, HandleCreateRoomEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, HandleCreateRoomEvent);
         }
     }
 }

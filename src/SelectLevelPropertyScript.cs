@@ -20,10 +20,10 @@ public class SelectLevelPropertyScript : MonoBehaviour
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(
-                    (int)enEvent.enEvent_LevelUpSelectProperty,
+                    (int)GlobalEventDef.EVENT_LEVELUP_SELECTPROPERTY,
                     HandleSelectLevelPropertyEvent);
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(
-                    (int)enEvent.enEvent_LevelUpSelectPropertyFinish,
+                    (int)GlobalEventDef.EVENT_LEVELUP_SELECTPROPERTY_FINISH,
                     HandleSelectLevelPropertyFinishEvent);
         }
         for (int i = 0; i < mGameObjs.Length; i++)
@@ -52,10 +52,10 @@ public class SelectLevelPropertyScript : MonoBehaviour
     void Start () 
     {
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(
-            (int)enEvent.enEvent_LevelUpSelectProperty,
+            (int)GlobalEventDef.EVENT_LEVELUP_SELECTPROPERTY,
             HandleSelectLevelPropertyEvent);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(
-            (int)enEvent.enEvent_LevelUpSelectPropertyFinish,
+            (int)GlobalEventDef.EVENT_LEVELUP_SELECTPROPERTY_FINISH,
             HandleSelectLevelPropertyFinishEvent);
     }
 
@@ -189,7 +189,7 @@ public class SelectLevelPropertyScript : MonoBehaviour
             // The upgrade list must not be longer than the icon, text and number arrays.
             for (int i = 0; i < mData.szUpGradeList.Count; i++)
             {
-                FenbeNex.PropUpgradeItem item = FenbeNex.TankFactory.GetInstance().GetPropUpgradeItemByID(mData.szUpGradeList[i].iUpgradeId);
+                FenbeNex.PropUpgradeItem item = TankFactory.GetInstance().GetPropUpgradeItemByID(mData.szUpGradeList[i].iUpgradeId);
                 // Options with no config entry keep their previous icon and visibility.
                 if (item != null)
                 {

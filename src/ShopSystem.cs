@@ -7,6 +7,7 @@ public class ShopSystem : EntitySubSystem
     private List<GSProto.StoreItem> mTankShopItemInfoList = new List<StoreItem>();
     private List<ShopItemInfo> mVaultShopItemInfoList = new List<ShopItemInfo>();
 	private List<StoreItem> mStoreItemList = new List<StoreItem>();
+    private Dictionary<enShopTab, List<ShopItemInfo>> mShopItemInfoDic = new Dictionary<enShopTab, List<ShopItemInfo>>();
 
     public override bool Create(Entity master, object createCtx)
     {
@@ -22,8 +23,8 @@ public class ShopSystem : EntitySubSystem
         PBNetworkWrapper.mRecvEvent += new PBNetworkWrapper.OnRecvPackage(OnShopSystemRecvPackage);
         // Unsubscribing first gives the same guarantee for the purchase-queue event, so repeated
         // Create calls leave exactly one subscription.
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.enGlobalEvent_ProcessPurchasePendingQueue, HandleProcessPurchaseEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)enGlobalEvent.enGlobalEvent_ProcessPurchasePendingQueue, HandleProcessPurchaseEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_PROCESSPURCHASE, HandleProcessPurchaseEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_PROCESSPURCHASE, HandleProcessPurchaseEvent);
         return true;
     }
 
@@ -33,7 +34,7 @@ public class ShopSystem : EntitySubSystem
         // create a new event manager just to unsubscribe from it.
         if(LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.enGlobalEvent_ProcessPurchasePendingQueue, HandleProcessPurchaseEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_PROCESSPURCHASE, HandleProcessPurchaseEvent);
         }
 		// Mirrors the registration in Create; the network handler is removed by name and by
 		// delegate so that no packets reach this system after release.
@@ -150,7 +151,7 @@ public class ShopSystem : EntitySubSystem
         if (change != enExchangeCommand.enExchange_DiamondToGold)
         {
             req.csExchangeThing.iCommand = (int)change;
-            req.csExchangeThing.iGameRule = (TileMapEditorManager.m_MapMode == TileMapEditorManager.MapMode.EXPLODEMINE_MODE) ? 9 : 10;
+            req.csExchangeThing.iGameRule = (TileMapEditorManager.m_MapMode == eMapMode.eBMD_Base) ? 9 : 10;
         }
         PBNetworkWrapper.SendData(req, false);
         if (LMMonoSignleton<UILogin>.GetInstanceWithoutCreate() != null)
@@ -160,8 +161,35 @@ public class ShopSystem : EntitySubSystem
     }
 
     /// <summary>
+    /// The entries of the last shop reply for the skin or shell tab; with a tank id, only the
+    /// skins of that tank.
+    /// </summary>
+    public List<ShopItemInfo> GetShopItemInfoList(enShopTab shopTab, int iTankID = 0)
+    {
+        List<ShopItemInfo> list = new List<ShopItemInfo>();
+        List<ShopItemInfo> tabList;
+        if (mShopItemInfoDic.TryGetValue(shopTab, out tabList))
+        {
+            for (int i = 0; i < tabList.Count; i++)
+            {
+                if (iTankID > 0 && shopTab == enShopTab.enShopTab_Skin)
+                {
+                    FenbeNex.TankSkinItem skincfg = LMMonoSignleton<TankFactory>.GetInstance().GetTankSkinItemByID(tabList[i].mID);
+                    if (skincfg == null || skincfg.mTankID != iTankID)
+                    {
+                        continue;
+                    }
+                }
+                list.Add(tabList[i]);
+            }
+        }
+        return list;
+    }
+
+    /// <summary>
     /// 请求查询每日商店
     /// </summary>
+
     public void SendQueryEveryDayShop()
     {
         CSMessage req = new CSMessage();
@@ -184,7 +212,7 @@ public class ShopSystem : EntitySubSystem
             UINetTipsSgl.Hidden();
             // isOk is false when the reply body is missing, but the following lines still read
             // strProductID from scBuyProduct, so they rely on the body being present.
-            bool isOk = msg.scBuyProduct != null && msg.scBuyProduct.iResult == (int)CMD_RETURN_BUY_PRODUCT.E_CP_SUCCEED;
+            bool isOk = msg.scBuyProduct != null && msg.scBuyProduct.iResult == (int)enCommonResult.enCommonResult_OK;
             // The pending purchase is finished with the server's verdict whether it succeeded or
             // failed, so the IAP queue does not keep the product pending.
             LMMonoSignleton<IAPTools>.GetInstance().FinishPendingPurchase(msg.scBuyProduct.strProductID, isOk);
@@ -195,7 +223,7 @@ public class ShopSystem : EntitySubSystem
             EventArgs_Buy_Product_Finish arg = new EventArgs_Buy_Product_Finish();
             arg.mProductID = msg.scBuyProduct.strProductID;
             arg.bIsOk = isOk;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.enGlobalEvent_CashBuyResult, arg);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BUY_PRODUCT_FINISH, arg);
         }
         else if (msg.iCmd == (int)CMDGame.CMD_BUY_RECEIPT)
         {
@@ -275,7 +303,7 @@ public class ShopSystem : EntitySubSystem
                     arg.shopType = (enWildShopItemType)shopItemCfg.mItemType;
                 }
                 arg.assets = msg.scBuyShopItem.updateAssets;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.enGlobalEvent_Buy_ShopItem_Finish, arg);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, arg);
             }
         }
         else if (msg.iCmd == (int)CMDGame.CMD_EXCHANGE_SOMETHING)
@@ -316,7 +344,7 @@ public class ShopSystem : EntitySubSystem
                         arg.mCocoaBeans = kekedou;
                         arg.mGold = gold;
 
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.enGlobalEvent_RefreshProperty, arg);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, arg);
                     }
                     else
                     {
@@ -331,7 +359,7 @@ public class ShopSystem : EntitySubSystem
                     arg2.shopType = enWildShopItemType.enWildShopItemType_VAULT;
                     arg2.command = msg.scExchangeThing.iCommand;
                     arg2.gameRule = msg.scExchangeThing.iGameRule;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.enGlobalEvent_Buy_ShopItem_Finish, arg2);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, arg2);
                 }
                 else
                 {
@@ -360,7 +388,7 @@ public class ShopSystem : EntitySubSystem
                 // message's own collection.
                 arg.data.AddRange(msg.scStoreList.szStoreList);
 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.enGlobalEvent_Shop_Refresh, arg);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_REFRESH, arg);
             }
         }
         else if (msg.iCmd == (int)CMDGame.CMD_QUERY_EVERYDAYSHOP)
@@ -375,7 +403,7 @@ public class ShopSystem : EntitySubSystem
             {
                 EventArgs_ShopEveryDayRefresh arg = new EventArgs_ShopEveryDayRefresh();
                 arg.data = msg.scQueryEverydayShop;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.enGlobalEvent_Shop_EveryDay_Open, arg);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_EVERYDAY_REFRESH, arg);
             }
         }
         else if (msg.iCmd == (int)CMDGame.CMD_QUERY_SHOP)
@@ -495,6 +523,7 @@ public class ShopSystem : EntitySubSystem
                     // Skin entries are built but never added to this list, so the event goes out
                     // with no data for this tab.
                     List<StoreItem> mSkinItemInfoList = new List<StoreItem>();
+                    mShopItemInfoDic[enShopTab.enShopTab_Skin] = new List<ShopItemInfo>();
                     List<GoodInfo> goodsList = msg.scQueryShop.szGoodList;
                     for (int i = 0; i < goodsList.Count; i++)
                     {
@@ -539,6 +568,7 @@ public class ShopSystem : EntitySubSystem
                                 nItemInfo.mEnShopType = enShopItemType.enShopItemType_SKIN;
                                 nItemInfo.mTextureIcon = skincfg.mUIArtName;
                                 nItemInfo.mName = LMMonoSignleton<LocManager>.GetInstance().GetText((enLanguage)skincfg.mNameLocID);
+                                mShopItemInfoDic[enShopTab.enShopTab_Skin].Add(nItemInfo);
                             }
                         }
                     }
@@ -550,6 +580,7 @@ public class ShopSystem : EntitySubSystem
                     // Shell and equipment entries are collected in local lists that are not copied
                     // into the event data, so these tabs also send an empty refresh.
                     List<ShopItemInfo> mShellItemInfoList = new List<ShopItemInfo>();
+                    mShopItemInfoDic[enShopTab.enShopTab_Shell] = mShellItemInfoList;
                     List<GoodInfo> goodsList = msg.scQueryShop.szGoodList;
                     for (int i = 0; i < goodsList.Count; i++)
                     {
@@ -653,7 +684,7 @@ public class ShopSystem : EntitySubSystem
                 }
                 // One refresh event is raised for every shop type, whether or not its data list
                 // was filled.
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)enGlobalEvent.enGlobalEvent_Shop_Refresh, arg);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_REFRESH, arg);
             }
             else
             {

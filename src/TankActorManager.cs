@@ -7,7 +7,23 @@ using UnityEngine;
 /// </summary>
 public static class TankActorManager//TankActor管理类
 {
+    /// <summary>
+    /// NPC type of a tank row (TankItem.mNPCType); 0 is a player's own tank. The numbers are shared
+    /// with GSProto.MapElementType and enSceneEntityType.
+    /// </summary>
+    public enum enNPCType
+    {
+        MAIN_PLAYER = 0,
+        TANK = 1,
+        SENTRY = 2,
+        TECH = 3,
+        BASE = 4,
+        MINNIE = 5,
+        ABOMB = 6
+    }
+
     #region 变量
+
     /// <summary>
     /// Tanks are keyed by object handle. AddPlayer, RemovePlayer and RemoveNpc edit this map.
     /// </summary>
@@ -589,7 +605,7 @@ public static class TankActorManager//TankActor管理类
     {
         entity.CreateEntity();
         mTankActorMap[entity.GetHandle()] = entity;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.REFRESH_TRACKER, null);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_PLAYER_NUM_CHANGE, null);
 
         //存活玩家数增加
         if (entity.NPC == false)
@@ -1154,13 +1170,13 @@ public static class TankActorManager//TankActor管理类
     public static void RemoveNpc(int iHandleID)
     {
         mTankActorMap.Remove(iHandleID);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.REFRESH_TRACKER, null);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_PLAYER_NUM_CHANGE, null);
     }
 
     public static void RemovePlayer(int iHandleID)
     {
         mTankActorMap.Remove(iHandleID);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEventType.REFRESH_TRACKER, null);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_PLAYER_NUM_CHANGE, null);
     }
 
     public static TankActor GetPlayer(int iHandle)

@@ -20,7 +20,7 @@ public class UIDayTaskScript : MonoBehaviour
 	public UILabel[] mChestValues;
 	public UISprite[] mSliderPoint;
 	public UISprite[] mChestLights;
-	private List<VitalityRewardItem> mChestDataList;
+	private List<FenbeNex.VitalityRewardItem> mChestDataList;
 	private List<string> mChestSptNameList = new List<string> { "fl_bx1", "fl_bx2", "fl_bx3", "fl_bx4" };
 
 	public UIGrid mGrid;
@@ -41,16 +41,16 @@ public class UIDayTaskScript : MonoBehaviour
 
 	void Start()
 	{
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(enEventType.AchievementReceiveRequest, HandleDataReq);
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(enEventType.CDKeyConvertReq, HandleCDKeyConvertFinishReq);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_DAYTASK_REQ, HandleDataReq);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_TANK_CDKEY_CONVERT_FINISH, HandleCDKeyConvertFinishReq);
 	}
 
 	void OnDestroy()
 	{
 		if (null != LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate())
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(enEventType.AchievementReceiveRequest, HandleDataReq);
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(enEventType.CDKeyConvertReq, HandleCDKeyConvertFinishReq);
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_DAYTASK_REQ, HandleDataReq);
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_TANK_CDKEY_CONVERT_FINISH, HandleCDKeyConvertFinishReq);
 		}
 
         mTopMoney = null;
@@ -326,7 +326,7 @@ public class UIDayTaskScript : MonoBehaviour
 		PBNetworkWrapper.SendData(cs);
 	}
 
-	private void previewChest(VitalityRewardItem loData)
+	private void previewChest(FenbeNex.VitalityRewardItem loData)
 	{
 		// The preview text shows how many points are still missing, mNeed minus the current
 		// points.
@@ -354,7 +354,7 @@ public class UIDayTaskScript : MonoBehaviour
 	/// </summary>
 	void HandleDataReq(int iEventID, object args)
 	{
-		if ((int)enEventType.AchievementReceiveRequest == iEventID)
+		if ((int)GlobalEventDef.EVENT_DAYTASK_REQ == iEventID)
 		{
 			Invoke("DataReq", 0.3f);
 		}
@@ -362,7 +362,7 @@ public class UIDayTaskScript : MonoBehaviour
 
 	void HandleCDKeyConvertFinishReq(int iEventID, object args)
 	{
-		if ((int)enEventType.CDKeyConvertReq == iEventID)
+		if ((int)GlobalEventDef.EVENT_TANK_CDKEY_CONVERT_FINISH == iEventID)
 		{
 			EventArgs_CDKEYConvertReq data = (EventArgs_CDKEYConvertReq)args;
 			LMMonoSignleton<UIRewardsShowSgl>.GetInstance().Open(data.data.szAwardList, string.Empty, string.Empty, null);

@@ -1,17 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Tab order; the numeric values double as indexes into mSpriteTaps, mSpriteTapIcons and
-/// mLabelTaps, so entries must stay in the same order as those arrays.
-/// </summary>
-public enum enTypeFightTeamDetail
-{
-    enTypeFightTeamDetail_Info = 0,
-    enTypeFightTeamDetail_Member,
-    enTypeFightTeamDetail_Group,
-    enTypeFightTeamDetail_Honor,
-    enTypeFightTeamDetail_Apply,
-}
 
 /// <summary>
 /// Root of the team detail screen; owns the five tab panels and switches between them, sending one
@@ -42,9 +30,9 @@ public class UIFightTeamDetail : MonoBehaviour
     /// </summary>
     public void Open(string strTeamUUID,bool bRedPoint, enTypeFightTeamDetail enType)
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.FIGHTTEAM_FIGHTTEAM_QUIT, HandleQuitFightTeamEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.FIGHTTEAM_APPLYLIST_RED, HandleFightTeamApplyRedEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)EventID.FIGHTTEAM_ANSWEINVITATION, HandleFightTeamInvitationAnswerEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_QUIT_FIGHTTEAM, HandleQuitFightTeamEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYREDPOINT, HandleFightTeamApplyRedEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_INVITATION_ANSWER, HandleFightTeamInvitationAnswerEvent);
 
         mStrTeamUUID = strTeamUUID;
         mEnType = enType;
@@ -312,9 +300,9 @@ public class UIFightTeamDetail : MonoBehaviour
     {        
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.FIGHTTEAM_FIGHTTEAM_QUIT, HandleQuitFightTeamEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.FIGHTTEAM_APPLYLIST_RED, HandleFightTeamApplyRedEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)EventID.FIGHTTEAM_ANSWEINVITATION, HandleFightTeamInvitationAnswerEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_QUIT_FIGHTTEAM, HandleQuitFightTeamEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYREDPOINT, HandleFightTeamApplyRedEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_INVITATION_ANSWER, HandleFightTeamInvitationAnswerEvent);
         }
 
         mFightTeamDetailInfo = null;

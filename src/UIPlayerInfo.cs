@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Protocol;
 using GSProto;
 
 using EventNotify = System.Action<int, object>;
@@ -66,7 +65,7 @@ public class UIPlayerInfo : MonoBehaviour
     public LMGridScript mGrid;
 
     private bool bIsFightTeam;
-    private  List<AchievementItem> mAchievementList = new  List<AchievementItem>();
+    private  List<GSProto.AchievementItem> mAchievementList = new  List<GSProto.AchievementItem>();
 
     private bool IsListTween = true;
 	// Use this for initialization
@@ -80,12 +79,12 @@ public class UIPlayerInfo : MonoBehaviour
 	    // event manager again when it is already gone.
 	    if (GlobalEventManager.GetInstanceWithoutCreate() != null)
 	    {
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.enPlayerInfoRefresh, HandlePlayerInfoRefreshEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.enFocusRefresh, HandleFocusRefreshEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.enHandleFightTeamUUIDQueueEvent, HandleFightTeamUUIDRefreshEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.enPlayerAchievementQueue, HandlePlayerRefreshAchievementEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.enAchievementRedEvent, HandleAchievementRedEvent);
-            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGlobalEvent.enAchievementReceiveEvent,HandleAchievementReceiveEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandlePlayerInfoRefreshEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, HandleFocusRefreshEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_UUID_QUEUE, HandleFightTeamUUIDRefreshEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT, HandlePlayerRefreshAchievementEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
+            GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENT_RECEIVE,HandleAchievementReceiveEvent);
 	    }
 	    mSpriteSex = null;
         mPlayerPortrait = null;
@@ -160,12 +159,12 @@ public class UIPlayerInfo : MonoBehaviour
         bIsFightTeam = IsFightTeam;
 
 
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enGlobalEvent.enPlayerInfoRefresh, HandlePlayerInfoRefreshEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enGlobalEvent.enFocusRefresh, HandleFocusRefreshEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enGlobalEvent.enHandleFightTeamUUIDQueueEvent, HandleFightTeamUUIDRefreshEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enGlobalEvent.enPlayerAchievementQueue, HandlePlayerRefreshAchievementEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enGlobalEvent.enAchievementRedEvent, HandleAchievementRedEvent);
-        GlobalEventManager.GetInstance().SubscribeEvent((int)enGlobalEvent.enAchievementReceiveEvent, HandleAchievementReceiveEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandlePlayerInfoRefreshEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, HandleFocusRefreshEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_UUID_QUEUE, HandleFightTeamUUIDRefreshEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT, HandlePlayerRefreshAchievementEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
+        GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENT_RECEIVE, HandleAchievementReceiveEvent);
 
         mStrUUID = strUUID;
 	    
@@ -666,15 +665,15 @@ public class UIPlayerInfo : MonoBehaviour
 
         if (data.mSex == true)
         {
-            iSex = (int)enSex.enSexMan;
+            iSex = (int)enTypePlayerSex.Male;
         }
         else
         {
-            iSex = (int)enSex.enSexWoman;
+            iSex = (int)enTypePlayerSex.Female;
         }
 
         // The other profile fields are resent unchanged from local data along with the new
-        // signature. Sex is converted from a bool to the enSex value the request expects.
+        // signature. Sex is converted from a bool to the enTypePlayerSex value the request expects.
         playerSys.SendChangePlayerInfoRequest(data.mPortraitID, data.mName, data.mAge, iSex, strSign);
 
         // The trimmed value is saved to prefs, while the request and local data use strSign, the
@@ -805,9 +804,9 @@ public class UIPlayerInfo : MonoBehaviour
             // so the SetDisplay call below draws the grid.
             mTabIndex = enPlayerInfoTab.enPlayerInfoTab_1;
             List<GSProto.AchievementItem> achievementItems = _eventArgs.data.szAchievementList;
-            List<GSProto.AchievementItem> achievementReceiveItems = new List<AchievementItem>();
-            List<GSProto.AchievementItem> achievementReceivedItems = new List<AchievementItem>();
-            List<GSProto.AchievementItem> achievementDoingItems = new List<AchievementItem>();
+            List<GSProto.AchievementItem> achievementReceiveItems = new List<GSProto.AchievementItem>();
+            List<GSProto.AchievementItem> achievementReceivedItems = new List<GSProto.AchievementItem>();
+            List<GSProto.AchievementItem> achievementDoingItems = new List<GSProto.AchievementItem>();
             // The list is rebuilt in three groups: claimable (progress at or past max and not yet
             // rewarded), then in progress, then already claimed. Items with no local config entry
             // are dropped and never shown.
@@ -856,7 +855,7 @@ public class UIPlayerInfo : MonoBehaviour
     void HandlePlayerInfoRefreshEvent(int iEventID, object args)
     {
         // The event ID is checked again so that only player-info refresh events pass.
-        if (iEventID != (int)enGlobalEvent.enPlayerInfoRefresh)
+        if (iEventID != (int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH)
         {
             return;
         }

@@ -19,13 +19,13 @@ public class UIReLive : MonoBehaviour
     {
         // The event manager must already exist when Awake runs, because GetInstanceWithoutCreate
         // is not null-checked here.
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)enGameEvent.enGameEvent_BattleChangeTank, HandleBattleChangeTankEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_CHANGE_TANK_IN_BATTLE, HandleBattleChangeTankEvent);
     }
     void OnDestroy()
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)enGameEvent.enGameEvent_BattleChangeTank, HandleBattleChangeTankEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_CHANGE_TANK_IN_BATTLE, HandleBattleChangeTankEvent);
         }
         base.CancelInvoke();
         mReLiveLabel = null;
@@ -64,7 +64,7 @@ public class UIReLive : MonoBehaviour
         TankActor mActor = TankActorManager.GetLocalPlayer();
         if (mActor != null)
         {
-            TankItem mTankItem = LMMonoSignleton<TankFactory>.GetInstance().GetTankItem(mActor.GetTankID());
+            FenbeNex.TankItem mTankItem = LMMonoSignleton<TankFactory>.GetInstance().GetTankItem(mActor.GetTankID());
             if (mTankItem != null)
             {
                 mTextureInfoTank.SetDisplay(mTankItem.mUIArtName);
@@ -79,7 +79,7 @@ public class UIReLive : MonoBehaviour
     private void HandleBattleChangeTankEvent(int iEventID, object args)
     {
         EventArgs_ChangeTankInBattleEvent mEvent = (EventArgs_ChangeTankInBattleEvent)args;
-        TankItem mTankItem = LMMonoSignleton<TankFactory>.GetInstance().GetTankItem(mEvent.mTankID);
+        FenbeNex.TankItem mTankItem = LMMonoSignleton<TankFactory>.GetInstance().GetTankItem(mEvent.mTankID);
         if (mTankItem != null)
         {
             mTextureInfoTank.SetDisplay(mTankItem.mUIArtName);

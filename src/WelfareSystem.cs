@@ -61,7 +61,7 @@ public class WelfareSystem : EntitySubSystem
     {
         for (int i = 0; i < mLoginList.Count; i++)
         {
-            if (mLoginList[i].mState == (int)WelfareItemState.WelfareItemState_CanGet)
+            if (mLoginList[i].mState == GSProto.enActivityState.enActivityState_CanGet)
             {
                 return true;
             }
@@ -136,7 +136,7 @@ public class WelfareSystem : EntitySubSystem
                         ClientActivityInfo info = tmpLoginList[i];
                         if (info != null)
                         {
-                            WelfareItemInfo welfareItemInfo = new WelfareItemInfo(info, (int)WelfareType.WelfareType_LoginGift);
+                            WelfareItemInfo welfareItemInfo = new WelfareItemInfo(info, (int)enWelfareTab.enWelfareTab_0);
                             mLoginList.Add(welfareItemInfo);
                         }
                     }
@@ -149,14 +149,14 @@ public class WelfareSystem : EntitySubSystem
                         ClientActivityInfo info = welfareList[i];
                         if (info != null)
                         {
-                            WelfareItemInfo welfareItemInfo = new WelfareItemInfo(info, (int)WelfareType.WelfareType_WelfareList);
+                            WelfareItemInfo welfareItemInfo = new WelfareItemInfo(info, (int)enWelfareTab.enWelfareTab_1);
                             mWelfareList.Add(welfareItemInfo);
                         }
                     }
                 }
                 // Raised only when the payload was present, after both lists are filled, so
                 // listeners see the new data.
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEvent.GE_WelfareSystem_QueryActivityInfo, null);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_WELFARE, null);
             }
         }
         else if (msg.iCmd == (int)CMD.CMD_GET_ACTIVITY_SC)
@@ -192,7 +192,7 @@ public class WelfareSystem : EntitySubSystem
                         EventArgs_Get_Welfare eventArgs;
                         eventArgs = new EventArgs_Get_Welfare();
                         eventArgs.mActivityInfo = activityInfo;
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEvent.GE_WelfareSystem_GetActivity, eventArgs);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_GET_WELFARE, eventArgs);
                     }
                     // Re-queries after a successful claim so item states, such as CanGet, come
                     // from the server again.

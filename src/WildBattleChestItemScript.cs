@@ -60,7 +60,7 @@ public class WildBattleChestItemScript : MonoBehaviour
     {
         // Unsubscribed in OnDestroy; without that the global manager would keep calling a
         // destroyed slot after a language switch.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(enEventType.enEventType_Language_Switch, OnLanguageConfigChange);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, OnLanguageConfigChange);
     }
 
     protected void OnLanguageConfigChange(int iEventID, System.Object args)
@@ -137,7 +137,7 @@ public class WildBattleChestItemScript : MonoBehaviour
             mIndex = iIndex;
             mChestItem = chestItem;
 
-            ShopItem shopPro;
+            FenbeNex.ShopItem shopPro;
             // A negative chest id marks an empty slot; shop item 157 supplies the artwork shown
             // for it.
             if (mChestItem.iChestId >= 0)
@@ -305,7 +305,7 @@ public class WildBattleChestItemScript : MonoBehaviour
 
         enMessageBoxType messageBoxType = enMessageBoxType.enType_COST_CANCEL; 
 
-        ShopItem shopItem = LMMonoSignleton<ShopFactory>.GetInstance().GetShopItem(mChestItem.iChestId);
+        FenbeNex.ShopItem shopItem = LMMonoSignleton<ShopFactory>.GetInstance().GetShopItem(mChestItem.iChestId);
 
         // (2)时间不足
         if (mLeftSec < 0)
@@ -392,7 +392,7 @@ public class WildBattleChestItemScript : MonoBehaviour
         {
             EventArgs_MainTap_ChangeEnType args = new EventArgs_MainTap_ChangeEnType();
             args.enShopType = enMessageGetMoreType.enType_Chest;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(enEventType.enEventType_Request_Jump_To_Shop, args);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAINTAP_CHANGE, args);
         }
         else
         {
@@ -443,7 +443,7 @@ public class WildBattleChestItemScript : MonoBehaviour
     {
         if(LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() !=null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(enEventType.enEventType_Language_Switch, OnLanguageConfigChange);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, OnLanguageConfigChange);
         }
         // Stops a countdown still running so it cannot fire on a destroyed object.
         this.CancelInvoke();

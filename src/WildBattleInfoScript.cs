@@ -39,7 +39,7 @@ public class WildBattleInfoScript : MonoBehaviour
     {
         // Turns the background blur on while this panel exists; OnDestroy sends the matching
         // blur-off event.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEvent.Event_Blur_Up, new EventArgs_Blur_Up() { mBlur = true });
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_MAIN_CAMERA_BLUR, new EventArgs_Blur_Up() { mBlur = true });
     }
 
     /// <summary>
@@ -316,7 +316,7 @@ public class WildBattleInfoScript : MonoBehaviour
             req.createRoom.iRule = 8;
             req.createRoom.iGameSecondType = 3;
         }
-        req.createRoom.iRoomType = (int)enRoomType.enRoomType_Public;
+        req.createRoom.iRoomType = (int)RoomType.RoomType_PlayerRoom;
         req.createRoom.iGameThirdType = (int)enRoomGameThirdType.enRoomGameThirdType_Softing;
         PBNetworkWrapper.SendData(req);
     }
@@ -397,7 +397,7 @@ public class WildBattleInfoScript : MonoBehaviour
             }
             else
             {
-                req.createRoom.iRoomType = (int)enRoomType.enRoomType_Public;
+                req.createRoom.iRoomType = (int)RoomType.RoomType_PlayerRoom;
             }
             req.createRoom.iGameThirdType = (int)enRoomGameThirdType.enRoomGameThirdType_Softing;
 
@@ -463,7 +463,7 @@ public class WildBattleInfoScript : MonoBehaviour
             }
             req.createRoom.iGameSecondType = 0;
 
-            req.createRoom.iRoomType = (int)enRoomType.enRoomType_Public;
+            req.createRoom.iRoomType = (int)RoomType.RoomType_PlayerRoom;
             req.createRoom.iGameThirdType = (int)enRoomGameThirdType.enRoomGameThirdType_No;
             PBNetworkWrapper.SendData(req);
             LMMonoSignleton<LMAudioSgl>.GetInstance().StopPlayVoice();
@@ -551,7 +551,7 @@ public class WildBattleInfoScript : MonoBehaviour
     /// </summary>
     void OnDestroy()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(GlobalEvent.Event_Blur_Up, new EventArgs_Blur_Up() { mBlur = false });
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_MAIN_CAMERA_BLUR, new EventArgs_Blur_Up() { mBlur = false });
 
         playerSys = null;
         mLabelMapName = null;

@@ -16,10 +16,10 @@ public class WildSocialScript : MonoBehaviour
     /// </summary>
     void Start()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((GameEventID)EventID_FightTeaQUEUEUUID.EventID, HandleFihgtTeamQueueUUIDEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((GameEventID)EventID_CreateFightTeamFinish.EventID, HandleCreateFihtTeamFinishEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((GameEventID)EventID_QuitFightTeamFinish.EventID, HandleQuitFihtTeamFinishEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((GameEventID)EventID_FightTeamInfoChangeOpen.EventID, HandleFightTeamInfoChangeOpenEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_UUID_QUEUE, HandleFihgtTeamQueueUUIDEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_CREATE_FIGHTTEAM, HandleCreateFihtTeamFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_QUIT_FIGHTTEAM, HandleQuitFihtTeamFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_FIGHTTEAMINFO_CHANGEWINDOW_OPEN, HandleFightTeamInfoChangeOpenEvent);
 
         //发送请求获取战队信息
         Actor _actor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
@@ -82,7 +82,7 @@ public class WildSocialScript : MonoBehaviour
         EventArgs_FightTeamQUEUEUUID _args = (EventArgs_FightTeamQUEUEUUID)args;
         // Only replies to the open operation are handled here; other operations on the same event
         // are ignored.
-        if (_args.data.iOperaID == (int)enOperatrFightTeamType.Open)
+        if (_args.data.iOperaID == (int)GSProto.enFightTeamOperation.enFightTeamOperation_OpenFightTeam)
         {
             Actor _actor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
             if (_actor != null)
@@ -262,10 +262,10 @@ public class WildSocialScript : MonoBehaviour
         // already gone.
         if(LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((GameEventID)EventID_FightTeaQUEUEUUID.EventID, HandleFihgtTeamQueueUUIDEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((GameEventID)EventID_CreateFightTeamFinish.EventID, HandleCreateFihtTeamFinishEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((GameEventID)EventID_QuitFightTeamFinish.EventID, HandleQuitFihtTeamFinishEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((GameEventID)EventID_FightTeamInfoChangeOpen.EventID, HandleFightTeamInfoChangeOpenEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_UUID_QUEUE, HandleFihgtTeamQueueUUIDEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_CREATE_FIGHTTEAM, HandleCreateFihtTeamFinishEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_QUIT_FIGHTTEAM, HandleQuitFihtTeamFinishEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_FIGHTTEAMINFO_CHANGEWINDOW_OPEN, HandleFightTeamInfoChangeOpenEvent);
         }
         // References are cleared so that this destroyed component holds no scene objects.
         mMyClanLabel = null;
