@@ -165,6 +165,7 @@ namespace PlayerHost
                 Environment.SetEnvironmentVariable("GAME_SERVER_HOST", args[at + 1]);
             if (args.Contains("--serve"))
             {
+                GameServer.Server.Log = TextWriter.Null; // keep the console for the game
                 server = new GameServer.Server(0, 0, dataDir);
                 server.Start();
                 Environment.SetEnvironmentVariable("GAME_SERVER_HOST", server.ConfigUrl);

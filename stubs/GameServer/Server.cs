@@ -11,6 +11,7 @@ namespace GameServer
 {
     public class Server
     {
+        public static TextWriter Log = Console.Out; // where the server tells what it does
         public int HttpPort;
         public int TcpPort;
         public readonly string DataDir;
@@ -137,7 +138,7 @@ namespace GameServer
                 status = 404;
                 reply = Encoding.UTF8.GetBytes("not found");
             }
-            Console.WriteLine("GameServer: HTTP " + method + " " + path + " -> " + status);
+            Server.Log.WriteLine("GameServer: HTTP " + method + " " + path + " -> " + status);
             string header = "HTTP/1.1 " + status + (status == 200 ? " OK" : " Not Found") + "\r\nContent-Type: " + type
                 + "\r\nContent-Length: " + reply.Length + "\r\nConnection: close\r\n\r\n";
             var h = Encoding.ASCII.GetBytes(header);
@@ -205,7 +206,7 @@ namespace GameServer
             client.NoDelay = true;
             var stream = client.GetStream();
             var session = new Session(Game, msg => Send(stream, msg));
-            Console.WriteLine("GameServer: client connected");
+            Server.Log.WriteLine("GameServer: client connected");
             byte[] len = new byte[2];
             while (mRunning)
             {
@@ -219,11 +220,11 @@ namespace GameServer
                     continue; // raw move batch: positions are not simulated
                 GSProto.CSMessage msg;
                 try { msg = ProtoBuf.Serializer.Deserialize<GSProto.CSMessage>(new MemoryStream(body)); }
-                catch (ProtoBuf.ProtoException e) { Console.WriteLine("GameServer: bad frame: " + e.Message); continue; }
+                catch (ProtoBuf.ProtoException e) { Server.Log.WriteLine("GameServer: bad frame: " + e.Message); continue; }
                 session.Handle(msg);
             }
             session.Close();
-            Console.WriteLine("GameServer: client disconnected");
+            Server.Log.WriteLine("GameServer: client disconnected");
         }
 
         static bool ReadFull(NetworkStream stream, byte[] buf, int count)

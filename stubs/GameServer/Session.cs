@@ -31,7 +31,7 @@ namespace GameServer
         public void Handle(CSMessage req)
         {
             PropertyInfo field = ReplyField(req);
-            Console.WriteLine("GameServer: cmd " + req.iCmd + " (" + Enum.GetName(typeof(GAMECMD), req.iCmd) + ") -> " + (field != null ? field.Name : "-"));
+            Server.Log.WriteLine("GameServer: cmd " + req.iCmd + " (" + Enum.GetName(typeof(GAMECMD), req.iCmd) + ") -> " + (field != null ? field.Name : "-"));
             var sc = new SCMessage { iCmd = req.iCmd };
             object payload = field != null ? Blank(field.PropertyType, 0) : null;
             if (payload != null)

@@ -57,7 +57,7 @@ namespace GameServer
                     object table = Load(file);
                     if (table == null)
                     {
-                        Console.WriteLine("GameServer: no table class for " + Path.GetFileName(file));
+                        Server.Log.WriteLine("GameServer: no table class for " + Path.GetFileName(file));
                         continue;
                     }
                     using (var s = zip.CreateEntry(Path.GetFileNameWithoutExtension(file)).Open())
