@@ -45,7 +45,7 @@ public class HomePageScript : LMMonoSignleton<HomePageScript>
                     mFreeChestRedRotation.enabled = false;
                     mFreeChestRedObj.SetActive(false);
                 }
-                mLabelFreeChestDsc.text = LMMonoSignleton<GameTool>.GetInstance().GetFreeChestDscTimeBySecond(iLeftTime);
+                mLabelFreeChestDsc.text = LMMonoSignleton<GameTool>.GetInstance().GetFreeChestDscTimeBySecond((int)iLeftTime);
 
             }
             else
@@ -99,7 +99,7 @@ public class HomePageScript : LMMonoSignleton<HomePageScript>
     {
         InitEvents();
         CSMessage csMessage = new CSMessage();
-        csMessage.iCmd = (int)CSCmdDefine.ECSCMD_QUERY_ROOM;
+        csMessage.iCmd = (int)GAMECMD.CMD_QUERY_ROOM;
         csMessage.csQueryRoom = new CMD_QUERY_ROOM_CS();
         // Queries the room id that LoginManager holds.
         csMessage.csQueryRoom.iRoomID = LMMonoSignleton<LoginManager>.GetInstance().mRoomID;
@@ -174,7 +174,7 @@ public class HomePageScript : LMMonoSignleton<HomePageScript>
             pss.SendAchievementRedRequest(iWildTask);
             pss.SendAchievementRedRequest(iDayTask);
             CSMessage csPlayerGrowthMessage = new CSMessage();
-            csPlayerGrowthMessage.iCmd = (int)CSCmdDefine.ECSCMD_PLAYERGROWTH;
+            csPlayerGrowthMessage.iCmd = (int)GAMECMD.CMD_NOTIFY_PLAYER_LEVELANDEXP;
             PBNetworkWrapper.SendData(csPlayerGrowthMessage, false);
         }
         mDiyMapObj.SetActive(false);
@@ -225,7 +225,7 @@ public class HomePageScript : LMMonoSignleton<HomePageScript>
     public void OnClickDiyMapFight()
     {
         CSMessage csReadyStartMessage = new CSMessage();
-        csReadyStartMessage.iCmd = (int)CSCmdDefine.CS_CREATE_ROOM;
+        csReadyStartMessage.iCmd = (int)GAMECMD.CMD_CREATE_ROOM;
         csReadyStartMessage.createRoom = new CMD_CREATE_ROOM_CS();
         csReadyStartMessage.createRoom.iRule = (int)RoomGameRule.enRoomGameRule_Commander;
         csReadyStartMessage.createRoom.iGameSecondType = (int)ENGameSecondType.ENGameSecondType_ROOMDATA;
@@ -265,7 +265,7 @@ public class HomePageScript : LMMonoSignleton<HomePageScript>
     public void OnCreatRoom()
     {
         CSMessage csReadyStartMessage = new CSMessage();
-        csReadyStartMessage.iCmd = (int)CSCmdDefine.CS_CREATE_ROOM;
+        csReadyStartMessage.iCmd = (int)GAMECMD.CMD_CREATE_ROOM;
         csReadyStartMessage.createRoom = new CMD_CREATE_ROOM_CS();
         csReadyStartMessage.createRoom.iGameSecondType = (int)ENGameSecondType.ENGameSecondType_ROOMDATA;
         csReadyStartMessage.createRoom.iRoomType = (int)ENGameRording.GameAI;
@@ -401,7 +401,7 @@ public class HomePageScript : LMMonoSignleton<HomePageScript>
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, new EventNotify(HandleBuyShopFinishEvent));
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_DAYTASK_REDPOINT, new EventNotify(HandleDayTaskRedPoint));
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_CREATE_ROOM, new EventNotify(HandleCreateRoomEvent));
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, new EventNotify(HandleNewsRedEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_NEWS_RED, new EventNotify(HandleNewsRedEvent));
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_GETUSERINFO, new EventNotify(HandleRefreshPlayerInfo));
         }
         // References are cleared after unsubscribing, so a late event cannot touch destroyed
