@@ -166,8 +166,8 @@ public static class LMNetworkManager
 			mSocket.NoDelay = true;
 			mSending = false;
 			mTotalRcvLen = 0;
-			mSocket.BeginConnect(strServerIP,iPort, new AsyncCallback(OnConnectCallback), null);
 			mState = enSocketState.enSocketState_Connecting;
+			mSocket.BeginConnect(strServerIP,iPort, new AsyncCallback(OnConnectCallback), null);
 		}
 	}
 

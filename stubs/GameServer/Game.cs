@@ -166,7 +166,7 @@ namespace GameServer
                 p.Gold = StartGold;
                 p.Diamond = StartDiamond;
                 int tank = GlobalInt(enGlobal.KEY_DEFALT_TANK, 1);
-                p.Tanks.Add(new TankInfo { iTankID = tank, iLevel = 1 });
+                p.Tanks.Add(new TankInfo { iTankID = tank, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
                 p.CurTank = tank;
                 // A welcome mail (Mail table row 1) with 100 gold attached.
                 var mail = new MailUnit { strMailUUID = Guid.NewGuid().ToString("N"), iMailId = 1, iSendSec = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), iRemaindSec = 30 * 24 * 3600 };

@@ -149,7 +149,7 @@ namespace GameServer
                         if (row.mItemType == (int)enShopItemType.enShopItemType_TANK)
                         {
                             if (!p.Tanks.Any(t => t.iTankID == row.mItemID))
-                                p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1 });
+                                p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
                             buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Tank, iId = row.mItemID, iVal = 1 });
                         }
                         else
@@ -415,6 +415,19 @@ namespace GameServer
                         }
                         return true;
                     }
+                case CMD_NOTIFY_PLAYER_LEVELANDEXP_SC level:
+                    if (p != null)
+                    {
+                        level.iPlayerLevel = p.Level;
+                        level.iPlayerExp = p.Exp;
+                    }
+                    return true;
+                case CMD_DAY_TASK_REQ_RED_SC taskRed:
+                    taskRed.bRed = p != null && mGame.DayTask.Any(r => p.Battles >= r.mGoal && !p.TasksDone.Contains(r.mID));
+                    return true;
+                case CMD_PLAYERINFO_ACHIEVEMENT_RED_SC achievementRed:
+                    achievementRed.bIsRed = p != null && mGame.Achievement.Any(r => p.Battles >= r.mMaxProgress && !p.AchievementsDone.Contains(r.mAchievementID));
+                    return true;
                 case CMD_DAY_TASK_REQ_SC tasks:
                     // Daily tasks and achievements count finished battles.
                     if (p != null)
@@ -543,6 +556,7 @@ namespace GameServer
             }
             var result = new PlayerGameResult { iRank = 1, iGameResult = 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = 1, iSelfSide = 1 };
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = new CMD_GAME_FINISH_SC { result = result } });
+            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_PLAYER_LEVELANDEXP, scNotifyPlayerLevelAndExp = new CMD_NOTIFY_PLAYER_LEVELANDEXP_SC { iPlayerLevel = p.Level, iPlayerExp = p.Exp } });
         }
 
         static RoomMember Member(Player p, bool owner)
@@ -589,7 +603,7 @@ namespace GameServer
             else if (award.iType == (int)enAwardType.enAwardType_Item)
                 AddItem(p, award.iId, award.iVal);
             else if (award.iType == (int)enAwardType.enAwardType_Tank && !p.Tanks.Any(t => t.iTankID == award.iId))
-                p.Tanks.Add(new TankInfo { iTankID = award.iId, iLevel = 1 });
+                p.Tanks.Add(new TankInfo { iTankID = award.iId, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
         }
 
         static bool Fail(object reply)
