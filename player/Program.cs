@@ -33,6 +33,13 @@ namespace PlayerHost
             EngineHost.RegisterScene("UILogin", Script("UILogin"), Script("MainTapScript"), Script("HomePageScript"), Script("UIHomeMenu"));
             EngineHost.RegisterScene("UIBattle", Script("UIBattle"));
             EngineHost.RegisterScene("EditMap", Script("WildEditMapScript"));
+            // Each UI scene also holds the UI root "UIRootCache", under which the windows (the *Sgl prefabs) open.
+            string[] uiScenes = { "UILogo", "UILogin", "UIBattle", "EditMap" };
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
+            {
+                if (uiScenes.Contains(scene.name) && GameObject.Find("UIRootCache") == null)
+                    new GameObject("UIRootCache");
+            };
             // Map scenes: the Scene table's mMapID names them; they hold level art, no start script.
             var scenes = GameServer.Tables.Load(Path.Combine(dataDir, "Scene.json")) as FenbeNex.Scene;
             if (scenes != null)
