@@ -276,6 +276,12 @@ namespace GameServer
                     }
                     FinishBattle();
                     return true;
+                case CMD_FAST_JOINGAME_SC fast:
+                    // Quick play: straight into a battle on the first map.
+                    if (p == null)
+                        return Fail(fast);
+                    JoinBattle(p);
+                    return false;
                 case CMD_ROOM_START_SC start:
                     if (p == null)
                         return Fail(start);
