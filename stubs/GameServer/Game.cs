@@ -20,6 +20,17 @@ namespace GameServer
         public List<TankInfo> Tanks = new List<TankInfo>();
         public List<ItemInfo> Items = new List<ItemInfo>();
         public List<string> Follows = new List<string>();
+        public List<RuneItem> Runes = new List<RuneItem>();
+        public List<RunePageInfo> RunePages = new List<RunePageInfo>();
+        public int NextRuneBagID = 1;
+        public DateTime Created = DateTime.Now;
+        public int LoginDays { get { return (int)(DateTime.Now.Date - Created.Date).TotalDays + 1; } }
+        public int Battles;
+        public List<int> TasksDone = new List<int>();
+        public List<int> AchievementsDone = new List<int>();
+        public int SignIns;
+        public DateTime LastSignIn;
+        public List<int> SevenDayGot = new List<int>();
         public SortedDictionary<int, stPlayerDIYMap> Maps = new SortedDictionary<int, stPlayerDIYMap>();
         public List<MailUnit> Mails = new List<MailUnit>();
         public string TeamUUID = string.Empty;
@@ -27,12 +38,49 @@ namespace GameServer
         public int RoomID;
     }
 
-    // A DiamondToGold row: mDiamond buys mGold.
+    // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.
     public class Exchange
     {
         public int mID;
         public int mGold;
         public int mDiamond;
+    }
+
+    public class RuneRow
+    {
+        public int mID;
+        public int mPrice;
+    }
+
+    public class SignInRow
+    {
+        public int mMonth;
+        public int mDay;
+        public string mAward;
+    }
+
+    public class TaskRow
+    {
+        public int mID;
+        public int mGoal;
+        public string mAward;
+        public int mType;
+        public int mAchievementID;
+        public int mMaxProgress;
+        public string mReward;
+        public int mAchievementType;
+    }
+
+    public class ExpRow
+    {
+        public int mID;
+        public int mPlayerExp;
+    }
+
+    public class SevenDayRow
+    {
+        public int mDayID;
+        public string mLoginRewared;
     }
 
     public class Game
@@ -45,7 +93,13 @@ namespace GameServer
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
         public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
         public readonly List<FenbeNex.ShopItem> Shop = new List<FenbeNex.ShopItem>();
-        public readonly List<Exchange> DiamondToGold = new List<Exchange>();
+        public readonly List<Exchange> DiamondToGold;
+        public readonly List<RuneRow> Runes;
+        public readonly List<SignInRow> SignIn;
+        public readonly List<SevenDayRow> SevenDayAward;
+        public readonly List<TaskRow> DayTask;
+        public readonly List<ExpRow> Exp;
+        public readonly List<TaskRow> Achievement;
         public int RoundSeconds = 60;
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
@@ -61,12 +115,34 @@ namespace GameServer
             var shop = Tables.Load(Path.Combine(dataDir, "Shop.json")) as FenbeNex.Shop;
             if (shop != null)
                 Shop.AddRange(shop.mSzDataList);
-            string exchange = Path.Combine(dataDir, "DiamondToGold.json");
-            if (File.Exists(exchange))
-                DiamondToGold.AddRange(System.Text.Json.JsonSerializer.Deserialize<List<Exchange>>(File.ReadAllText(exchange), new System.Text.Json.JsonSerializerOptions { IncludeFields = true }));
+            DiamondToGold = Rows<Exchange>("DiamondToGold");
+            Runes = Rows<RuneRow>("Rune");
+            SignIn = Rows<SignInRow>("SignIn");
+            SevenDayAward = Rows<SevenDayRow>("SevenDayAward");
+            DayTask = Rows<TaskRow>("DayTask");
+            Exp = Rows<ExpRow>("Exp");
+            Achievement = Rows<TaskRow>("Achievement");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;
+        }
+
+        List<T> Rows<T>(string table)
+        {
+            string file = Path.Combine(DataDir, table + ".json");
+            if (!File.Exists(file))
+                return new List<T>();
+            return System.Text.Json.JsonSerializer.Deserialize<List<T>>(File.ReadAllText(file), new System.Text.Json.JsonSerializerOptions { IncludeFields = true });
+        }
+
+        // An award string of the tables: groups of type#id#value (enAwardType).
+        public static List<AwardUnit> Awards(string s)
+        {
+            var list = new List<AwardUnit>();
+            string[] parts = (s ?? string.Empty).Split('#');
+            for (int i = 0; i + 2 < parts.Length; i += 3)
+                list.Add(new AwardUnit { iType = int.Parse(parts[i]), iId = int.Parse(parts[i + 1]), iVal = int.Parse(parts[i + 2]) });
+            return list;
         }
 
         public string News(string lang)
@@ -90,12 +166,13 @@ namespace GameServer
                 p.Gold = StartGold;
                 p.Diamond = StartDiamond;
                 int tank = GlobalInt(enGlobal.KEY_DEFALT_TANK, 1);
-                p.Tanks.Add(new TankInfo { iTankID = tank, iLevel = 1 });
+                p.Tanks.Add(new TankInfo { iTankID = tank, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
                 p.CurTank = tank;
                 // A welcome mail (Mail table row 1) with 100 gold attached.
                 var mail = new MailUnit { strMailUUID = Guid.NewGuid().ToString("N"), iMailId = 1, iSendSec = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), iRemaindSec = 30 * 24 * 3600 };
                 mail.szAttachment.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = 100 });
                 p.Mails.Add(mail);
+                p.RunePages.Add(new RunePageInfo { iRunePageId = 1, strRuneName = string.Empty });
                 Players[p.UUID] = p;
                 newRole = true;
                 return p;
