@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using UnityEngine;
@@ -43,11 +44,47 @@ namespace PlayerHost
                 else if (!uiScenes.Contains(scene.name) && scene.buildIndex > 0)
                     new GameObject("ActorHelper").AddComponent(Script("PlayerCreateHelper"));
             };
+            // The prefabs' lists that the scripts index by position (a placeholder's are empty).
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
+            {
+                foreach (string[] list in PrefabLists)
+                    FillList(Script(list[0]), list[1], int.Parse(list[2]));
+            };
             // Map scenes: the Scene table's mMapID names them; they hold level art, no start script.
             var scenes = GameServer.Tables.Load(Path.Combine(dataDir, "Scene.json")) as FenbeNex.Scene;
             if (scenes != null)
                 foreach (string map in scenes.mSzDataList.Select(s => s.mMapID).Distinct())
                     EngineHost.RegisterScene(map);
+        }
+
+        // Script, field, items: the zone list's three login buttons and its zone rows; the hall's pairs of
+        // unlocked and locked art for the commander, championship and battle entries, and their seven entrance backgrounds.
+        static readonly string[][] PrefabLists =
+        {
+            new[] { "LMZoneList", "mLoginBtns", "3" }, new[] { "LMZoneList", "mZones", "4" },
+            new[] { "MainTapScript", "mCommanderObj", "2" }, new[] { "MainTapScript", "mChampionshipObj", "2" }, new[] { "MainTapScript", "mBattleObj", "2" },
+            new[] { "MainTapScript", "mEntranceBg", "7" },
+        };
+
+        public static void FillList(Type script, string field, int count)
+        {
+            FieldInfo f = script.GetField(field);
+            foreach (GameObject go in All().ToList())
+                foreach (Component owner in go.GetComponents<Component>().Where(c => c.GetType() == script))
+                {
+                    var array = (Array)f.GetValue(owner);
+                    if (array != null && array.Length > 0)
+                        continue;
+                    Type type = f.FieldType.GetElementType();
+                    array = Array.CreateInstance(type, count);
+                    for (int i = 0; i < count; i++)
+                    {
+                        GameObject item = NGUITools.AddChild(go, Resources.Load<GameObject>(field + i));
+                        item.name = field + i;
+                        array.SetValue(type == typeof(GameObject) ? (object)item : item.GetComponent(type), i);
+                    }
+                    f.SetValue(owner, array);
+                }
         }
 
         public void Start(string dataDir)

@@ -86,6 +86,7 @@ namespace GameServer
     public class Game
     {
         public const string ZoneNameKey = "8001"; // enLanguage.KEY_ZONE_ALPHATEST: the zone's name
+        public const string ZoneNameKey2 = "8002"; // enLanguage.KEY_ZONE_BETATEST: a second zone, on the same server here
         public readonly string DataDir;
         public readonly Dictionary<string, Player> Players = new Dictionary<string, Player>();
         public readonly Dictionary<int, string> Global = new Dictionary<int, string>();
@@ -104,6 +105,7 @@ namespace GameServer
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
         public const int StartDiamond = 100;
+        public const int MedalsToOpenChest = 10;
 
         public Game(string dataDir)
         {

@@ -194,7 +194,8 @@ namespace GameServer
                 ["manifest_url"] = DownloadUrl + "/manifest.txt",
                 ["asserts_url"] = DownloadUrl,
                 ["tv_url"] = self + "/tv",
-                ["ip_data"] = new[] { new Dictionary<string, string> { ["ip"] = "127.0.0.1", ["port"] = TcpPort.ToString(), ["arraignment"] = "0", ["zoneId"] = "1", ["locId"] = Game.ZoneNameKey } },
+                ["ip_data"] = new[] { new Dictionary<string, string> { ["ip"] = "127.0.0.1", ["port"] = TcpPort.ToString(), ["arraignment"] = "0", ["zoneId"] = "1", ["locId"] = Game.ZoneNameKey },
+                    new Dictionary<string, string> { ["ip"] = "127.0.0.1", ["port"] = TcpPort.ToString(), ["arraignment"] = "0", ["zoneId"] = "2", ["locId"] = Game.ZoneNameKey2 } },
             };
             return System.Text.Json.JsonSerializer.Serialize(fields);
         }

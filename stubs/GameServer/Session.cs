@@ -636,6 +636,7 @@ namespace GameServer
             var a = new AccountAssets { iGold = p.Gold, iDiamond = p.Diamond, iCurrentTank = p.CurTank };
             a.szTankList.AddRange(p.Tanks);
             a.szItemList.AddRange(p.Items);
+            a.szChestList.Add(new ChestItem { iChestId = 1, iMedalToOpen = Game.MedalsToOpenChest }); // the hall's medal chest
             return a;
         }
 
