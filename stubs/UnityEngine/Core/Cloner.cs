@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -150,13 +151,48 @@ namespace UnityEngine
 				Type t = f.FieldType;
 				object v = null;
 				if (t == typeof(string)) v = "";
-				else if (t.IsArray) v = Array.CreateInstance(t.GetElementType(), 0);
+				else if (t.IsArray) v = BlankArray(c, f, depth);
 				else if (t.IsGenericType) v = Activator.CreateInstance(t);
 				else if (t == typeof(GameObject) || t == typeof(Object)) v = Child(c, f.Name, depth);
 				else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !OnAncestor(c.transform, t)) v = Child(c, f.Name, depth).GetComponent(t);
 				else if (typeof(Object).IsAssignableFrom(t) && !typeof(Component).IsAssignableFrom(t) && !t.IsAbstract) v = Blank(t, f.Name);
 				if (v != null) f.SetValue(c, v);
 			}
+		}
+
+		// a scene's array holds as many entries as the script's code reads by a constant index
+		static Array BlankArray(Component c, FieldInfo f, int depth)
+		{
+			Type e = f.FieldType.GetElementType();
+			bool objects = typeof(Object).IsAssignableFrom(e) && !e.IsAbstract && (!typeof(Component).IsAssignableFrom(e) || !OnAncestor(c.transform, e));
+			Array a = Array.CreateInstance(e, objects ? HighestIndex(f) + 1 : 0);
+			for (int i = 0; i < a.Length; i++)
+			{
+				string name = f.Name + i;
+				a.SetValue(e == typeof(GameObject) || e == typeof(Object) ? Child(c, name, depth) : typeof(Component).IsAssignableFrom(e) ? (object)Child(c, name, depth).GetComponent(e) : Blank(e, name), i);
+			}
+			return a;
+		}
+
+		// IL "ldfld f; ldc.i4 n; ldelem.ref/ldelema" in the methods of the field's class
+		static int HighestIndex(FieldInfo f)
+		{
+			int max = -1;
+			const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+			foreach (MethodBase m in f.DeclaringType.GetMethods(all).Cast<MethodBase>().Concat(f.DeclaringType.GetConstructors(all)))
+			{
+				byte[] il = m.GetMethodBody()?.GetILAsByteArray();
+				for (int i = 0; il != null && i + 6 < il.Length; i++)
+				{
+					if (il[i] != 0x7B || BitConverter.ToInt32(il, i + 1) != f.MetadataToken) continue;
+					int j = i + 5, n;
+					if (il[j] >= 0x16 && il[j] <= 0x1E) { n = il[j] - 0x16; j += 1; }
+					else if (il[j] == 0x1F && j + 1 < il.Length) { n = il[j + 1]; j += 2; }
+					else continue;
+					if (j < il.Length && (il[j] == 0x9A || il[j] == 0x8F) && n > max) max = n;
+				}
+			}
+			return max;
 		}
 
 		// a placeholder's own kind is not made again below it
