@@ -31,7 +31,7 @@ namespace GameServer
         public void Handle(CSMessage req)
         {
             PropertyInfo field = ReplyField(req);
-            Console.WriteLine("GameServer: cmd " + req.iCmd + " (" + Enum.GetName(typeof(GAMECMD), req.iCmd) + ") -> " + (field != null ? field.Name : "-"));
+            Server.Log.WriteLine("GameServer: cmd " + req.iCmd + " (" + Enum.GetName(typeof(GAMECMD), req.iCmd) + ") -> " + (field != null ? field.Name : "-"));
             var sc = new SCMessage { iCmd = req.iCmd };
             object payload = field != null ? Blank(field.PropertyType, 0) : null;
             if (payload != null)
@@ -149,7 +149,7 @@ namespace GameServer
                         if (row.mItemType == (int)enShopItemType.enShopItemType_TANK)
                         {
                             if (!p.Tanks.Any(t => t.iTankID == row.mItemID))
-                                p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1 });
+                                p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
                             buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Tank, iId = row.mItemID, iVal = 1 });
                         }
                         else
@@ -276,6 +276,12 @@ namespace GameServer
                     }
                     FinishBattle();
                     return true;
+                case CMD_FAST_JOINGAME_SC fast:
+                    // Quick play: straight into a battle on the first map.
+                    if (p == null)
+                        return Fail(fast);
+                    JoinBattle(p);
+                    return false;
                 case CMD_ROOM_START_SC start:
                     if (p == null)
                         return Fail(start);
@@ -291,6 +297,187 @@ namespace GameServer
                         foreach (FenbeNex.ShopItem row in mGame.Shop)
                             if (tab >= 0 && tab < types.Length && row.mItemType == types[tab])
                                 shop.szGoodList.Add(new GoodInfo { iId = row.mID, discount = 1 });
+                        return true;
+                    }
+                case CMD_REQ_ITEMBAG_INFO_SC bag:
+                    if (p != null)
+                        bag.stRuneItemList.AddRange(p.Runes);
+                    return true;
+                case CMD_REQ_RUNEPAGE_INFO_SC pages:
+                    if (p != null)
+                    {
+                        pages.stRunePageInfoList.AddRange(p.RunePages);
+                        pages.stRuneItemList.AddRange(p.Runes);
+                    }
+                    return true;
+                case CMD_OPEN_CHEST_SC chest:
+                    {
+                        // One rune per opening, the Rune rows in turn, for the one-open gold cost.
+                        int cost = mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_LOONECOST, 0);
+                        if (p == null || mGame.Runes.Count == 0 || p.Gold < cost)
+                            return Fail(chest);
+                        p.Gold -= cost;
+                        int runeID = mGame.Runes[(p.NextRuneBagID - 1) % mGame.Runes.Count].mID;
+                        p.Runes.Add(new RuneItem { iRuneItemBagID = p.NextRuneBagID++, iRuneItemID = runeID, iRuneItemCount = 1 });
+                        chest.stResultList.Add(new OpenChestResult { iRuneItemID = runeID, iRuneItemCount = 1 });
+                        return true;
+                    }
+                case CMD_RUNE_ON_ITEM_SC on:
+                    {
+                        RuneItem rune = p?.Runes.FirstOrDefault(r => r.iRuneItemBagID == req.csRuneOnItem.iRuneItemBagID && r.iRuneItemCount > 0);
+                        RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csRuneOnItem.iRunePageID);
+                        if (rune == null || page == null)
+                            return Fail(on);
+                        page.stRunePageInfoDetailList.RemoveAll(d => d.iRuneSlotId == req.csRuneOnItem.iRuneSlotID);
+                        page.stRunePageInfoDetailList.Add(new RunePageInfoDetail { iRuneSlotId = req.csRuneOnItem.iRuneSlotID, iRuneEquipItemId = rune.iRuneItemID });
+                        on.iRuneItemBagID = rune.iRuneItemBagID;
+                        on.iRuneSlotID = req.csRuneOnItem.iRuneSlotID;
+                        on.iRunePageID = page.iRunePageId;
+                        on.iRuneItemID = rune.iRuneItemID;
+                        return true;
+                    }
+                case CMD_RUNE_DOWN_ITEM_SC down:
+                    {
+                        RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csRuneDownItem.iRunePageID);
+                        if (page == null)
+                            return Fail(down);
+                        page.stRunePageInfoDetailList.RemoveAll(d => d.iRuneSlotId == req.csRuneDownItem.iRuneSlotID);
+                        down.iRuneSlotID = req.csRuneDownItem.iRuneSlotID;
+                        down.iRunePageID = page.iRunePageId;
+                        return true;
+                    }
+                case CMD_SELL_RUNEITEM_SC sell:
+                    if (p == null)
+                        return Fail(sell);
+                    foreach (SellRuneItemInfo s in req.csSellRuneItem.stSellRuneItemInfoList)
+                    {
+                        RuneItem rune = p.Runes.FirstOrDefault(r => r.iRuneItemBagID == s.iItemBagID);
+                        if (rune == null)
+                            continue;
+                        int count = Math.Min(s.iSellCount, rune.iRuneItemCount);
+                        rune.iRuneItemCount -= count;
+                        p.Gold += count * (mGame.Runes.FirstOrDefault(r => r.mID == rune.iRuneItemID)?.mPrice ?? 0);
+                        if (rune.iRuneItemCount <= 0)
+                            p.Runes.Remove(rune);
+                    }
+                    return true;
+                case CMD_CREATE_NEW_RUNE_PAGE_SC newPage:
+                    if (p == null)
+                        return Fail(newPage);
+                    p.RunePages.Add(new RunePageInfo { iRunePageId = p.RunePages.Max(r => r.iRunePageId) + 1, strRuneName = req.csCreateNewRunePage.strRunePageName });
+                    return true;
+                case CMD_CHANGE_RUNE_PAGE_NAME_SC rename:
+                    {
+                        RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csChangeRunePageName.iRunePageId);
+                        if (page == null)
+                            return Fail(rename);
+                        page.strRuneName = req.csChangeRunePageName.strNewName;
+                        return true;
+                    }
+                case CMD_QUERY_SIGNIN_SC signIn:
+                    signIn.iCurMonth = DateTime.Now.Month;
+                    signIn.iFrom = req.csQuerySignin != null ? req.csQuerySignin.iFrom : 0;
+                    if (p != null)
+                    {
+                        signIn.iAccSignIn = p.SignIns;
+                        signIn.bCanGetAward = p.LastSignIn.Date != DateTime.Now.Date;
+                    }
+                    return true;
+                case CMD_SIGNIN_GETAWARD_SC signAward:
+                    {
+                        // Today's award: the SignIn row of this month and the next day in the count.
+                        SignInRow row = mGame.SignIn.FirstOrDefault(r => r.mMonth == DateTime.Now.Month && r.mDay == (p != null ? p.SignIns + 1 : 0));
+                        if (p == null || row == null || p.LastSignIn.Date == DateTime.Now.Date)
+                            return true;
+                        p.SignIns++;
+                        p.LastSignIn = DateTime.Now;
+                        foreach (AwardUnit award in Game.Awards(row.mAward))
+                        {
+                            Award(p, award);
+                            signAward.szAwadList.Add(award);
+                        }
+                        return true;
+                    }
+                case CMD_QUERY_SEVEN_DAYAWARD_SC seven:
+                    seven.bIsClickQuery = true;
+                    seven.bHaveBtn = true;
+                    if (p != null)
+                    {
+                        seven.iHaveLoginDays = p.LoginDays;
+                        seven.szHaveGetAwardList.AddRange(p.SevenDayGot);
+                    }
+                    return true;
+                case CMD_SEVEN_DAYAWARD_GETAWARD_SC sevenAward:
+                    {
+                        int day = req.csSevenDayAwardGet != null ? req.csSevenDayAwardGet.iGetAwardDay : 0;
+                        SevenDayRow row = mGame.SevenDayAward.FirstOrDefault(r => r.mDayID == day);
+                        if (p == null || row == null || day > p.LoginDays || p.SevenDayGot.Contains(day))
+                            return true;
+                        p.SevenDayGot.Add(day);
+                        foreach (AwardUnit award in Game.Awards(row.mLoginRewared))
+                        {
+                            Award(p, award);
+                            sevenAward.szAwardList.Add(award);
+                        }
+                        return true;
+                    }
+                case CMD_NOTIFY_PLAYER_LEVELANDEXP_SC level:
+                    if (p != null)
+                    {
+                        level.iPlayerLevel = p.Level;
+                        level.iPlayerExp = p.Exp;
+                    }
+                    return true;
+                case CMD_DAY_TASK_REQ_RED_SC taskRed:
+                    taskRed.bRed = p != null && mGame.DayTask.Any(r => p.Battles >= r.mGoal && !p.TasksDone.Contains(r.mID));
+                    return true;
+                case CMD_PLAYERINFO_ACHIEVEMENT_RED_SC achievementRed:
+                    achievementRed.bIsRed = p != null && mGame.Achievement.Any(r => p.Battles >= r.mMaxProgress && !p.AchievementsDone.Contains(r.mAchievementID));
+                    return true;
+                case CMD_DAY_TASK_REQ_SC tasks:
+                    // Daily tasks and achievements count finished battles.
+                    if (p != null)
+                        foreach (TaskRow row in mGame.DayTask)
+                            tasks.stTaskDataList.Add(new DayTaskData { iTaskID = row.mID, iType = row.mType, iCurGoal = Math.Min(p.Battles, row.mGoal), iGetRewardStatus = (int)(p.TasksDone.Contains(row.mID) ? GetRewardStatus.en_GetRewardStatus_AlreadyGetReward : p.Battles >= row.mGoal ? GetRewardStatus.en_GetRewardStatus_CanGetReward : GetRewardStatus.en_GetRewardStatus_NotGetReward) });
+                    return true;
+                case CMD_DAY_TASK_GET_REWARD_SC taskReward:
+                    {
+                        TaskRow row = mGame.DayTask.FirstOrDefault(r => r.mID == req.csDayTaskGetReward.iTaskID);
+                        taskReward.iTaskID = req.csDayTaskGetReward.iTaskID;
+                        if (p == null || row == null || p.Battles < row.mGoal || p.TasksDone.Contains(row.mID))
+                            return Fail(taskReward);
+                        p.TasksDone.Add(row.mID);
+                        foreach (AwardUnit award in Game.Awards(row.mAward))
+                            Award(p, award);
+                        taskReward.iGetRewardStatus = (int)GetRewardStatus.en_GetRewardStatus_AlreadyGetReward;
+                        return true;
+                    }
+                case CMD_PLAYERINFO_ACHIEVEMENT_SC achievements:
+                    if (p != null)
+                        foreach (TaskRow row in mGame.Achievement)
+                            achievements.szAchievementList.Add(new AchievementItem { iAchievementID = row.mAchievementID, iAchievementItemType = row.mAchievementType, iCurProgress = Math.Min(p.Battles, row.mMaxProgress), bGetReward = p.AchievementsDone.Contains(row.mAchievementID) });
+                    return true;
+                case CMD_PLAYERINFO_ACHIEVEMENT_RECEIVE_SC achievementReward:
+                    {
+                        TaskRow row = mGame.Achievement.FirstOrDefault(r => r.mAchievementID == req.csPlayerInfoAchievementReceive.iAchievementID);
+                        achievementReward.iAchievementID = req.csPlayerInfoAchievementReceive.iAchievementID;
+                        if (p == null || row == null || p.Battles < row.mMaxProgress || p.AchievementsDone.Contains(row.mAchievementID))
+                            return Fail(achievementReward);
+                        p.AchievementsDone.Add(row.mAchievementID);
+                        foreach (AwardUnit award in Game.Awards(row.mReward))
+                            Award(p, award);
+                        achievementReward.iGetRewardCount = 1;
+                        return true;
+                    }
+                case CMD_RANK_SC rank:
+                    {
+                        // Everyone this server knows, by level and experience.
+                        var order = mGame.Players.Values.Where(w => w.HasProfile).OrderByDescending(w => w.Level).ThenByDescending(w => w.Exp).ToList();
+                        rank.iRankType = req.csRankCommand != null ? req.csRankCommand.iRankType : 0;
+                        rank.iRankStatPeriod = req.csRankCommand != null ? req.csRankCommand.iRankStatPeriod : 0;
+                        for (int i = 0; i < order.Count; i++)
+                            rank.szRankList.Add(new RankPlayerInfo { strUUID = order[i].UUID, strName = order[i].Profile.strName, iRankPos = i + 1, iHeadID = order[i].Profile.iHeadId, iSex = order[i].Profile.iSex, iRankData = order[i].Exp, sTeamName = order[i].TeamName });
+                        rank.iSelfRank = p != null ? order.IndexOf(p) + 1 : 0;
                         return true;
                     }
                 case CMD_CREATE_TEAM_SC team:
@@ -366,8 +553,16 @@ namespace GameServer
             AccountSegment old = Segment(p);
             p.Gold += 50;
             p.Exp += 20;
+            p.Battles++;
+            // The Exp row of the current level holds the experience that level needs.
+            for (ExpRow row; (row = mGame.Exp.FirstOrDefault(r => r.mID == p.Level)) != null && p.Exp >= row.mPlayerExp && mGame.Exp.Any(r => r.mID == p.Level + 1);)
+            {
+                p.Exp -= row.mPlayerExp;
+                p.Level++;
+            }
             var result = new PlayerGameResult { iRank = 1, iGameResult = 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = 1, iSelfSide = 1 };
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = new CMD_GAME_FINISH_SC { result = result } });
+            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_PLAYER_LEVELANDEXP, scNotifyPlayerLevelAndExp = new CMD_NOTIFY_PLAYER_LEVELANDEXP_SC { iPlayerLevel = p.Level, iPlayerExp = p.Exp } });
         }
 
         static RoomMember Member(Player p, bool owner)
@@ -414,7 +609,7 @@ namespace GameServer
             else if (award.iType == (int)enAwardType.enAwardType_Item)
                 AddItem(p, award.iId, award.iVal);
             else if (award.iType == (int)enAwardType.enAwardType_Tank && !p.Tanks.Any(t => t.iTankID == award.iId))
-                p.Tanks.Add(new TankInfo { iTankID = award.iId, iLevel = 1 });
+                p.Tanks.Add(new TankInfo { iTankID = award.iId, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
         }
 
         static bool Fail(object reply)
