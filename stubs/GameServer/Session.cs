@@ -41,6 +41,10 @@ namespace GameServer
                 send = Answer(req, payload);
             if (send)
                 mSend(sc);
+            // Once the role has its profile the player's assets follow, so the hall opens with them.
+            if (send && (payload is CM_QUERY_ACCOUNT_PROFILE_SC || payload is CM_SET_ACCOUNT_PROFILE_SC) && mPlayer != null)
+                lock (mGame)
+                    mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_QUERY_ASSETS, scQueryAssets = new CMD_QUERY_ASSETS_SC { assets = Assets(mPlayer) } });
         }
 
         // Fills the reply; false: nothing goes back.
@@ -636,6 +640,7 @@ namespace GameServer
             var a = new AccountAssets { iGold = p.Gold, iDiamond = p.Diamond, iCurrentTank = p.CurTank };
             a.szTankList.AddRange(p.Tanks);
             a.szItemList.AddRange(p.Items);
+            a.szChestList.AddRange(p.Chests);
             return a;
         }
 

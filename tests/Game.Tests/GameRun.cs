@@ -2,6 +2,7 @@
 // simulated frames of 1/30 s, and a PlayerPrefs folder of its own.
 using System;
 using System.IO;
+using System.Reflection;
 using PlayerHost;
 using UnityEngine;
 using Xunit;
@@ -80,6 +81,13 @@ namespace Game.Tests
         {
             EngineHost.Reset();
             Server.Stop();
+            // What a new process would start with: no socket, and no handler of the scripts just destroyed
+            // left on the static network events.
+            LMNetworkManager.Close();
+            foreach (Type type in typeof(LoginManager).Assembly.GetTypes())
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (typeof(Delegate).IsAssignableFrom(field.FieldType) && !type.ContainsGenericParameters && !field.IsLiteral && !field.IsInitOnly)
+                        field.SetValue(null, null);
             try { Directory.Delete(mPrefs, true); } catch (IOException) { }
         }
     }

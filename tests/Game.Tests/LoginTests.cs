@@ -1,18 +1,62 @@
+using System.Linq;
 using Xunit;
 
 namespace Game.Tests
 {
     public class LoginTests
     {
+        const string RenameBox = "UIRootCache/SetNameMessageBox(Clone)";
+
+        // A new guest gets a "PLAYER..." role, names it in the rename box, and the hall shows that name and the
+        // server's gold and diamonds.
         [Fact]
-        public void GuestLoginFromTheBootSceneReachesTheHall()
+        public void GuestLoginFromTheBootSceneReachesTheHallWithTheTypedName()
         {
             using (var run = new GameRun())
             {
                 run.LoginAsGuest();
-                GameServer.Player player = System.Linq.Enumerable.Single(run.Server.Game.Players.Values);
-                Assert.Equal(player.Profile.strName, run.Text("mActorName"));
+                GameServer.Player player = run.Server.Game.Players.Values.Single();
+                Assert.StartsWith("PLAYER", player.Profile.strName);
+                run.Do("type " + RenameBox + "/mInput Tanker");
+                run.Do("call " + RenameBox + " OnOkEvent");
+                Assert.True(run.RunUntil(() => run.Text("mActorName") == "Tanker", 5f));
+                Assert.Equal("Tanker", player.Profile.strName);
                 Assert.Equal(player.Gold.ToString(), run.Text("MainTapScript/mLabelGold"));
+                Assert.Equal(player.Diamond.ToString(), run.Text("MainTapScript/mLabelDiamond"));
+            }
+        }
+
+        // An empty name and a reserved word each show their tip in the rename box and send nothing.
+        [Fact]
+        public void RenameBoxRefusesAnEmptyOrReservedName()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                GameServer.Player player = run.Server.Game.Players.Values.Single();
+                string before = player.Profile.strName;
+                run.Do("type " + RenameBox + "/mInput admin");
+                run.Do("call " + RenameBox + " OnOkEvent");
+                run.Run(1f);
+                Assert.Equal("That name is not allowed", run.Text(RenameBox + "/mNotice"));
+                run.Host.Find(RenameBox + "/mInput").GetComponent<UIInput>().value = string.Empty;
+                run.Do("call " + RenameBox + " OnOkEvent");
+                run.Run(1f);
+                Assert.Equal("A name is required", run.Text(RenameBox + "/mNotice"));
+                Assert.Equal(before, player.Profile.strName);
+            }
+        }
+
+        // The keep-alive ping gets no answer once the server is gone, and the hall shows the reconnect tip.
+        [Fact]
+        public void StoppingTheServerShowsTheReconnectTip()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                Assert.Null(run.Find("UIRootCache/NetTips(Clone)"));
+                run.Server.Stop();
+                Assert.True(run.RunUntil(() => run.Find("UIRootCache/NetTips(Clone)") != null, 30f), "no reconnect tip");
             }
         }
 
