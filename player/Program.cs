@@ -33,12 +33,15 @@ namespace PlayerHost
             EngineHost.RegisterScene("UILogin", Script("UILogin"), Script("MainTapScript"), Script("HomePageScript"), Script("UIHomeMenu"));
             EngineHost.RegisterScene("UIBattle", Script("UIBattle"));
             EngineHost.RegisterScene("EditMap", Script("WildEditMapScript"));
-            // Each UI scene also holds the UI root "UIRootCache", under which the windows (the *Sgl prefabs) open.
+            // Each UI scene also holds the UI root "UIRootCache", under which the windows (the *Sgl prefabs) open, and
+            // "PopUIRootCache", under which the message boxes open.
             string[] uiScenes = { "UILogo", "UILogin", "UIBattle", "EditMap" };
             UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
             {
                 if (uiScenes.Contains(scene.name) && GameObject.Find("UIRootCache") == null)
                     new GameObject("UIRootCache");
+                if (uiScenes.Contains(scene.name) && GameObject.Find("PopUIRootCache") == null)
+                    new GameObject("PopUIRootCache");
             };
             // Map scenes: the Scene table's mMapID names them; they hold level art, no start script.
             var scenes = GameServer.Tables.Load(Path.Combine(dataDir, "Scene.json")) as FenbeNex.Scene;

@@ -36,6 +36,9 @@ namespace GameServer
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
         public int RoomID;
+        public int MemberID; // in the room: 1 is the one who made it
+        public int Side;
+        public Action<SCMessage> Send; // to this player's client
     }
 
     // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.

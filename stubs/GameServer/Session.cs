@@ -56,6 +56,7 @@ namespace GameServer
                         bool newRole;
                         GameAccount account = req.reqAuth != null ? req.reqAuth.accountInfo : null;
                         mPlayer = mGame.Login(account != null ? account.strUUID : null, out newRole);
+                        mPlayer.Send = mSend;
                         auth.strUUID = mPlayer.UUID;
                         auth.bNewRole = newRole;
                         auth.strToken = mPlayer.UUID;
@@ -243,6 +244,8 @@ namespace GameServer
                     if (p == null)
                         return Fail(room);
                     p.RoomID = mGame.NextRoomID++;
+                    p.MemberID = 1;
+                    p.Side = 1;
                     mGame.Rooms[p.RoomID] = req.createRoom;
                     room.iRoomID = p.RoomID;
                     room.iPassWD = req.createRoom.iPasswd;
@@ -252,6 +255,9 @@ namespace GameServer
                     room.iMapID = req.createRoom.iMap;
                     room.iRoomType = req.createRoom.iRoomType;
                     room.iGameSecondType = req.createRoom.iGameSecondType;
+                    // A room made without a third type (no matching) is one the owner invites others into.
+                    if (req.createRoom.iGameThirdType == 0)
+                        req.createRoom.iGameThirdType = (int)RoomGameThirdType.RoomGameThirdType_InvitationRoom;
                     room.iGameThirdType = req.createRoom.iGameThirdType;
                     room.ownerData = Member(p, true);
                     return true;
@@ -260,19 +266,31 @@ namespace GameServer
                         CMD_CREATE_ROOM_CS found;
                         if (p == null || !mGame.Rooms.TryGetValue(req.joinRoom.iRoomID, out found) || (found.bRequirePassWD && found.iPasswd != req.joinRoom.iPassWD))
                             return Fail(join);
+                        List<Player> members = mGame.Players.Values.Where(o => o.RoomID == req.joinRoom.iRoomID).ToList();
                         p.RoomID = req.joinRoom.iRoomID;
+                        p.MemberID = members.Count == 0 ? 1 : members.Max(o => o.MemberID) + 1;
+                        p.Side = members.Count(o => o.Side == 0) < members.Count(o => o.Side == 1) ? 0 : 1;
                         join.roomInfo = new RoomListItem { iRoomID = p.RoomID, strRoomName = found.strRoomName, iRule = found.iRule, iMapID = found.iMap, iRoomType = found.iRoomType, bRequirePassWD = found.bRequirePassWD };
+                        foreach (Player o in members)
+                            join.szMemberList.Add(Member(o, o.MemberID == 1));
                         join.szMemberList.Add(Member(p, false));
-                        join.iMemberID = 1;
+                        join.iMemberID = p.MemberID;
+                        ToRoom(p, new SCMessage { iCmd = (int)GAMECMD.CMD_ROOM_OTHERJOIN, scRoomOtherJoin = new CMD_ROOM_OTHERJOIN_SC { newMember = Member(p, false) } });
                         join.iGameThirdType = found.iGameThirdType;
                         return true;
                     }
                 case CMD_QUIT_ROOM_SC quit:
                     if (p != null && p.RoomID != 0)
                     {
-                        mGame.Rooms.Remove(p.RoomID);
-                        p.RoomID = 0;
-                        quit.bRoomCancel = true;
+                        // The owner leaving closes the room for all; another member just leaves it.
+                        quit.iQuitMemberID = p.MemberID;
+                        quit.bRoomCancel = p.MemberID == 1;
+                        ToRoom(p, new SCMessage { iCmd = req.iCmd, scQuitRoom = quit });
+                        int id = p.RoomID;
+                        foreach (Player o in mGame.Players.Values.Where(o => o == p || (quit.bRoomCancel && o.RoomID == id)))
+                            o.RoomID = 0;
+                        if (quit.bRoomCancel)
+                            mGame.Rooms.Remove(id);
                     }
                     FinishBattle();
                     return true;
@@ -495,6 +513,39 @@ namespace GameServer
                     teamLogin.strTeamUUID = p?.TeamUUID ?? string.Empty;
                     teamLogin.strTeamName = p?.TeamName ?? string.Empty;
                     return true;
+                // Rooms (jobs 28, 29): the tank picked in the room, the side, the owner sending a member out.
+                case CMD_ROOM_SELECT_TANK_SC pick:
+                    {
+                        TankInfo tank = p?.Tanks.FirstOrDefault(t => t.iTankID == req.csRoomSelectTank.iTankID);
+                        if (tank == null || p.RoomID == 0)
+                            return Fail(pick);
+                        p.CurTank = tank.iTankID;
+                        pick.iTankID = tank.iTankID;
+                        pick.iTankSkinID = tank.iCurSkin;
+                        pick.iTankShellID = tank.iCurShell;
+                        return true;
+                    }
+                case CMD_CHANGE_TEAMSIDE_SC side:
+                    if (p == null || p.RoomID == 0)
+                        return Fail(side);
+                    p.Side = 1 - p.Side;
+                    side.iMemberID = p.MemberID;
+                    side.iResultSide = p.Side;
+                    ToRoom(p, new SCMessage { iCmd = req.iCmd, scChangeTeamSide = new CMD_CHANGE_TEAMSIDE_SC { iMemberID = p.MemberID, iResultSide = p.Side } });
+                    return true;
+                case CMD_ROOM_FORCELEAVE_SC kick:
+                    {
+                        Player who = mGame.Players.Values.FirstOrDefault(o => p != null && p.RoomID != 0 && o != p && o.RoomID == p.RoomID && o.MemberID == req.csRoomForceLeave.iMemberID);
+                        if (who == null || p.MemberID != 1)
+                            return Fail(kick);
+                        // The one sent out and everyone left (the owner too) hear it as that member quitting the room.
+                        var left = new CMD_QUIT_ROOM_SC { iQuitMemberID = who.MemberID, bForceLeave = true };
+                        who.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_QUIT_ROOM, scQuitRoom = left });
+                        who.RoomID = 0;
+                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_QUIT_ROOM, scQuitRoom = left });
+                        ToRoom(p, new SCMessage { iCmd = (int)GAMECMD.CMD_QUIT_ROOM, scQuitRoom = left });
+                        return true;
+                    }
                 case null:
                     if (p != null && req.csTeamChatSend != null)
                     {
@@ -559,10 +610,19 @@ namespace GameServer
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_PLAYER_LEVELANDEXP, scNotifyPlayerLevelAndExp = new CMD_NOTIFY_PLAYER_LEVELANDEXP_SC { iPlayerLevel = p.Level, iPlayerExp = p.Exp } });
         }
 
+        // To the other members of p's room.
+        void ToRoom(Player p, SCMessage msg)
+        {
+            foreach (Player o in mGame.Players.Values)
+                if (o != p && o.RoomID == p.RoomID && o.Send != null)
+                    o.Send(msg);
+        }
+
         static RoomMember Member(Player p, bool owner)
         {
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
-            return new RoomMember { iMemberID = 1, strName = p.Profile.strName, bOwner = owner, iSide = 1, iTankID = p.CurTank, iTankSkinID = tank != null ? tank.iCurSkin : 0, iTankShellID = tank != null ? tank.iCurShell : 0, segmentInfo = new AccountSegment { iPlayerLevel = p.Level } };
+            return new RoomMember { iMemberID = p.MemberID, strName = p.Profile.strName, bOwner = owner, iSide = p.Side, iTankID = p.CurTank, iTankSkinID = tank != null ? tank.iCurSkin : 0, iTankShellID = tank != null ? tank.iCurShell : 0, segmentInfo = new AccountSegment { iPlayerLevel = p.Level },
+                iHealthLv = tank != null ? tank.iHealthLv : 0, iCommonAttackLv = tank != null ? tank.iCommonAttackLv : 0, iSuperSkillLv = tank != null ? tank.iSuperSkillLv : 0 };
         }
 
         // A cost "x#currency#price" (enMonetaryUnitType: 1 gold, 2 diamonds).
