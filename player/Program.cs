@@ -34,12 +34,15 @@ namespace PlayerHost
             EngineHost.RegisterScene("UIBattle", Script("UIBattle"));
             EngineHost.RegisterScene("EditMap", Script("WildEditMapScript"));
             // Each UI scene also holds the UI root "UIRootCache", under which the windows (the *Sgl prefabs) open, and
-            // "PopUIRootCache", under which the message boxes open.
+            // "PopUIRootCache", under which the message boxes open; each map scene holds "ActorHelper", whose
+            // PlayerCreateHelper puts the players in.
             string[] uiScenes = { "UILogo", "UILogin", "UIBattle", "EditMap" };
             UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
             {
                 if (uiScenes.Contains(scene.name) && GameObject.Find("UIRootCache") == null)
                     new GameObject("UIRootCache");
+                else if (!uiScenes.Contains(scene.name) && scene.buildIndex > 0)
+                    new GameObject("ActorHelper").AddComponent(Script("PlayerCreateHelper"));
                 if (uiScenes.Contains(scene.name) && GameObject.Find("PopUIRootCache") == null)
                     new GameObject("PopUIRootCache");
             };
