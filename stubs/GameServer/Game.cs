@@ -94,6 +94,7 @@ namespace GameServer
         public readonly Dictionary<int, string> Global = new Dictionary<int, string>();
         public readonly List<TeamChatMessage> ChatHistory = new List<TeamChatMessage>();
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
+        public readonly Dictionary<string, List<string>> MatchTeams = new Dictionary<string, List<string>>(); // championship "match<id>" -> who signed up
         public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
         public readonly List<FenbeNex.ShopItem> Shop = new List<FenbeNex.ShopItem>();
         public readonly List<Exchange> DiamondToGold;

@@ -552,6 +552,36 @@ namespace GameServer
                         ToRoom(p, new SCMessage { iCmd = (int)GAMECMD.CMD_QUIT_ROOM, scQuitRoom = left });
                         return true;
                     }
+                // Championship (job 27): the Championship table's official rows, open for sign-up; signing up puts the player
+                // on the match's list.
+                case CMD_CHAMPIONSHIP_QUERY_LIST_SC cups:
+                    {
+                        int type = req.csQueryChampionshipList != null ? req.csQueryChampionshipList.iQueryTyep : (int)enChampionshipType.enChampionshipType_Official;
+                        cups.iReqPage = 0;
+                        cups.iTatolPage = 1;
+                        foreach (FenbeNex.ChampionshipItem row in Cups())
+                        {
+                            string id = "match" + row.mID;
+                            List<string> teams;
+                            mGame.MatchTeams.TryGetValue(id, out teams);
+                            bool mine = p != null && teams != null && teams.Contains(p.UUID);
+                            if (type == row.mCreateType || (type == (int)enChampionshipType.enChampionshipType_Self && mine))
+                                cups.szList.Add(new ChampionshipUnit { strMatchId = id, iId = row.mID, iState = (int)enChampionshipState.enState_InReport, iCurGroupCount = teams != null ? teams.Count : 0, iRemaindSec = row.mSignUpTime, iTotalSec = row.mSignUpTime, bHaveReport = mine, iType = row.mCreateType, strName = string.Empty, strKey = string.Empty, strCreater = string.Empty, strHaveReportMatchId = mine ? id : string.Empty });
+                        }
+                        return true;
+                    }
+                case CMD_TEAM_JOIN_MATCH_SC signUp:
+                    {
+                        List<string> teams;
+                        signUp.strMatchId = req.csTeamJoinMatch.strMatchId;
+                        if (p == null || !Cups().Any(r => "match" + r.mID == req.csTeamJoinMatch.strMatchId))
+                            return Fail(signUp);
+                        if (!mGame.MatchTeams.TryGetValue(signUp.strMatchId, out teams))
+                            mGame.MatchTeams[req.csTeamJoinMatch.strMatchId] = teams = new List<string>();
+                        if (!teams.Contains(p.UUID))
+                            teams.Add(p.UUID);
+                        return true;
+                    }
                 case null:
                     if (p != null && req.csTeamChatSend != null)
                     {
@@ -614,6 +644,12 @@ namespace GameServer
             var result = new PlayerGameResult { iRank = 1, iGameResult = 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = 1, iSelfSide = 1 };
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = new CMD_GAME_FINISH_SC { result = result } });
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_PLAYER_LEVELANDEXP, scNotifyPlayerLevelAndExp = new CMD_NOTIFY_PLAYER_LEVELANDEXP_SC { iPlayerLevel = p.Level, iPlayerExp = p.Exp } });
+        }
+
+        List<FenbeNex.ChampionshipItem> Cups()
+        {
+            var table = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "Championship.json")) as FenbeNex.Championship;
+            return table != null ? table.mSzDataList : new List<FenbeNex.ChampionshipItem>();
         }
 
         // To the other members of p's room.

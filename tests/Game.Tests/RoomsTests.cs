@@ -11,6 +11,15 @@ namespace Game.Tests
     {
         // The prefab content the scripts index into (fixed slot arrays and lists) is not in the placeholders, so each
         // test gives the prefab it opens those slots, as the prefab's own children.
+        // A run whose client holds no network handlers left over from an earlier test in this process: the game
+        // registers them in PBNetworkWrapper's static events, which the engine's reset does not reach.
+        static GameRun NewRun()
+        {
+            foreach (string name in new[] { "mRecvEvent", "mConnectEvent", "mCloseEvent" })
+                typeof(PBNetworkWrapper).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            return new GameRun();
+        }
+
         static T Prefab<T>(string path) where T : Component
         {
             return ((GameObject)Resources.Load(path)).GetComponent<T>();
@@ -90,7 +99,7 @@ namespace Game.Tests
         [Fact]
         public void BattleModePicksATankAndStartsTheBattle()
         {
-            using (var run = new GameRun())
+            using (var run = NewRun())
             {
                 run.LoginAsGuest();
                 WildBattleInfoScript info = BattleMode(run);
@@ -111,7 +120,7 @@ namespace Game.Tests
         [Fact]
         public void CustomRoomShowsWhoJoinsTheirSidesAndTheOneKickedOut()
         {
-            using (var run = new GameRun())
+            using (var run = NewRun())
             {
                 run.LoginAsGuest();
                 BattleMode(run).OnClickCreateRoom();
