@@ -573,10 +573,9 @@ namespace GameServer
                 case CMD_TEAM_JOIN_MATCH_SC signUp:
                     {
                         List<string> teams;
-                        signUp.strMatchId = req.csTeamJoinMatch.strMatchId;
                         if (p == null || !Cups().Any(r => "match" + r.mID == req.csTeamJoinMatch.strMatchId))
                             return Fail(signUp);
-                        if (!mGame.MatchTeams.TryGetValue(signUp.strMatchId, out teams))
+                        if (!mGame.MatchTeams.TryGetValue(req.csTeamJoinMatch.strMatchId, out teams))
                             mGame.MatchTeams[req.csTeamJoinMatch.strMatchId] = teams = new List<string>();
                         if (!teams.Contains(p.UUID))
                             teams.Add(p.UUID);

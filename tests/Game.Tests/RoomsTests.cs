@@ -155,5 +155,27 @@ namespace Game.Tests
                 Assert.Equal(me.Profile.strName, room.mWildHeroTeamItems2[1].mLabelName.text);
             }
         }
+    
+        [Fact]
+        public void ChampionshipListSignsUpAndCountsTheTeam()
+        {
+            using (var run = NewRun())
+            {
+                run.LoginAsGuest();
+                Hall();
+                // The official tab's query, as the window sends it: its reply opens the window.
+                PBNetworkWrapper.SendData(new CSMessage { iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_QUERY_LIST, csQueryChampionshipList = new CMD_CHAMPIONSHIP_QUERY_LIST_CS { iQueryTyep = (int)enChampionshipType.enChampionshipType_Official, iQueryID = -1 } });
+                Assert.True(run.RunUntil(() => Object.FindObjectOfType<ChampionshipItemScript>() != null), "the championship list did not show");
+                var item = Object.FindObjectOfType<ChampionshipItemScript>();
+                Assert.Equal("Weekly Cup", item.mName.text);
+                Assert.Equal("0/16", item.mPeople.text);
+                Assert.Equal("1/1", Object.FindObjectOfType<UIChampionshipScript>().mLblPage.text);
+
+                item.OnBtnClick();
+                GameServer.Player me = Me(run);
+                Assert.True(run.RunUntil(() => Object.FindObjectOfType<ChampionshipItemScript>().mPeople.text == "1/16"), "the sign-up did not count");
+                Assert.Contains(me.UUID, run.Server.Game.MatchTeams["match1"]);
+            }
+        }
     }
 }
