@@ -38,6 +38,9 @@ namespace GameServer
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
         public int RoomID;
+        public int MemberID; // in the room: 1 is the one who made it
+        public int Side;
+        public Action<SCMessage> Send; // to this player's client
     }
 
     // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.
@@ -93,6 +96,7 @@ namespace GameServer
         public readonly Dictionary<int, string> Global = new Dictionary<int, string>();
         public readonly List<TeamChatMessage> ChatHistory = new List<TeamChatMessage>();
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
+        public readonly Dictionary<string, List<string>> MatchTeams = new Dictionary<string, List<string>>(); // championship "match<id>" -> who signed up
         public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
         public readonly List<FenbeNex.ShopItem> Shop = new List<FenbeNex.ShopItem>();
         public readonly List<Exchange> DiamondToGold;
