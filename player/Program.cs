@@ -40,11 +40,43 @@ namespace PlayerHost
                 if (uiScenes.Contains(scene.name) && GameObject.Find("UIRootCache") == null)
                     new GameObject("UIRootCache");
             };
-            // Map scenes: the Scene table's mMapID names them; they hold level art, no start script.
+            // In "UIBattle" the move and attack joysticks are the objects "TankJoystick_Move" and
+            // "TankJoystick_Attack" (the names the tank's controller answers to).
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
+            {
+                UIBattle battle = scene.name == "UIBattle" ? UnityEngine.Object.FindObjectOfType<UIBattle>() : null;
+                if (battle == null)
+                    return;
+                battle.mEasyJoystickMove.name = "TankJoystick_Move";
+                battle.mEasyJoystickAttack.name = "TankJoystick_Attack";
+            };
+            // Map scenes: the Scene table's mMapID names them. Besides level art each holds "ActorHelper", whose
+            // PlayerCreateHelper creates the player once UIBattle is loaded on top, the camera rig
+            // "CameraMove/MainCamera" and the camera's bounds "CameraEdge/Left|Right|Up|Down" at the
+            // map's edges (mMapSize "width#depth", centred on the origin).
             var scenes = GameServer.Tables.Load(Path.Combine(dataDir, "Scene.json")) as FenbeNex.Scene;
-            if (scenes != null)
-                foreach (string map in scenes.mSzDataList.Select(s => s.mMapID).Distinct())
-                    EngineHost.RegisterScene(map);
+            var maps = scenes != null ? scenes.mSzDataList.GroupBy(s => s.mMapID).ToDictionary(g => g.Key, g => g.First()) : new Dictionary<string, FenbeNex.SceneItem>();
+            foreach (string map in maps.Keys)
+                EngineHost.RegisterScene(map);
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
+            {
+                FenbeNex.SceneItem item;
+                if (!maps.TryGetValue(scene.name, out item))
+                    return;
+                new GameObject("ActorHelper").AddComponent(Script("PlayerCreateHelper"));
+                var rig = new GameObject("CameraMove");
+                rig.AddComponent<TweenPosition>().enabled = false; // its camera moves (a kill, a goal) are tweens
+                new GameObject("MainCamera", typeof(Camera)).transform.parent = rig.transform;
+                string[] size = item.mMapSize.Split('#');
+                float x = float.Parse(size[0], System.Globalization.CultureInfo.InvariantCulture) / 2, z = float.Parse(size[1], System.Globalization.CultureInfo.InvariantCulture) / 2;
+                var edges = new GameObject("CameraEdge");
+                foreach (var edge in new[] { ("Left", new Vector3(-x, 0, 0)), ("Right", new Vector3(x, 0, 0)), ("Up", new Vector3(0, 0, z)), ("Down", new Vector3(0, 0, -z)) })
+                {
+                    var go = new GameObject(edge.Item1);
+                    go.transform.parent = edges.transform;
+                    go.transform.position = edge.Item2;
+                }
+            };
         }
 
         public void Start(string dataDir)

@@ -36,6 +36,9 @@ namespace GameServer
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
         public int RoomID;
+        // In battle (helper battle): the last position from the client's move batches, in hundredths
+        // of a unit, its heading and gun heading in degrees, and the shots it reported.
+        public int BattleX, BattleZ, BattleRotation, BattleShootRotation, BattleShots;
     }
 
     // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.
@@ -77,6 +80,14 @@ namespace GameServer
         public int mPlayerExp;
     }
 
+    // A Tank row: what a battle starts the tank with.
+    public class TankRow
+    {
+        public int mID;
+        public int mHp;
+        public float mSpeed;
+    }
+
     public class SevenDayRow
     {
         public int mDayID;
@@ -100,6 +111,7 @@ namespace GameServer
         public readonly List<TaskRow> DayTask;
         public readonly List<ExpRow> Exp;
         public readonly List<TaskRow> Achievement;
+        public readonly List<TankRow> TankRows;
         public int RoundSeconds = 60;
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
@@ -122,6 +134,7 @@ namespace GameServer
             DayTask = Rows<TaskRow>("DayTask");
             Exp = Rows<ExpRow>("Exp");
             Achievement = Rows<TaskRow>("Achievement");
+            TankRows = Rows<TankRow>("Tank");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -120,10 +121,15 @@ namespace GameServer
                 type = "application/json";
             }
             else if (path == "/gameDownload/manifest.txt")
-                reply = Encoding.UTF8.GetBytes("Export\n");
+                reply = Encoding.UTF8.GetBytes("Export\n" + string.Concat(Tables.ArtBundles(DataDir).Select(b => b + "\n")));
             else if (path == "/gameDownload/Export")
             {
                 reply = mExport;
+                type = "application/octet-stream";
+            }
+            else if (path.StartsWith("/gameDownload/") && Tables.ArtBundles(DataDir).Contains(path.Substring(14)))
+            {
+                reply = Tables.BuildArtBundle(DataDir, path.Substring(14));
                 type = "application/octet-stream";
             }
             else if (path == "/news")
@@ -216,8 +222,11 @@ namespace GameServer
                 byte[] body = new byte[Math.Max(size, 0)];
                 if (!ReadFull(stream, body, body.Length))
                     break;
-                if (body.Length >= 4 && BitConverter.ToUInt32(body, 0) == 0xFFFFFFFF)
-                    continue; // raw move batch: positions are not simulated
+                if (body.Length >= 8 && BitConverter.ToUInt32(body, 0) == 0xFFFFFFFF)
+                {
+                    session.Move(body); // raw move batch: kept, not simulated
+                    continue;
+                }
                 GSProto.CSMessage msg;
                 try { msg = ProtoBuf.Serializer.Deserialize<GSProto.CSMessage>(new MemoryStream(body)); }
                 catch (ProtoBuf.ProtoException e) { Server.Log.WriteLine("GameServer: bad frame: " + e.Message); continue; }

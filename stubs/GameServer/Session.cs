@@ -495,6 +495,19 @@ namespace GameServer
                     teamLogin.strTeamUUID = p?.TeamUUID ?? string.Empty;
                     teamLogin.strTeamName = p?.TeamName ?? string.Empty;
                     return true;
+                // ---- battle (helper battle) ----
+                case null when req.iCmd == (int)GAMECMD.CMD_SCENE_LOADFINISH:
+                    {
+                        // The map is loaded: the fight starts and the player may move (attribute BanMove 0).
+                        if (p == null || mRound == null)
+                            return false;
+                        var att = new CMD_ATT_CHANGE_SC { iHandle = PlayerHandle };
+                        att.szChangeList.Add(new AttData { iPropID = (int)enClientAtt.enClientAtt_BanMove, iType = (int)enClientAttType.EN_ATTDATA_INT, iIntValue = 0 });
+                        mSend(new SCMessage { iCmd = req.iCmd });
+                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ATT_CHANGE, scAttChange = att });
+                        return false;
+                    }
+                // ---- end battle ----
                 case null:
                     if (p != null && req.csTeamChatSend != null)
                     {
@@ -519,19 +532,47 @@ namespace GameServer
         // The battle: the client is sent into the room's map (or the first Scene row) and gets its
         // result when it quits or the round time (rule table) runs out. No fighting is simulated.
         System.Threading.Timer mRound;
+        const int PlayerHandle = 1; // the player's entity handle in its battle
+
+        // A raw move batch (after the 0xFFFFFFFF marker: int32 CMD_MOVE, int32 count, count x {float time,
+        // int x, int z, int rotation, bool move, bool fire, int shootRotation}, little-endian): the player's
+        // position is the last one, each fire flag a shot.
+        public void Move(byte[] body)
+        {
+            var r = new System.IO.BinaryReader(new System.IO.MemoryStream(body, 4, body.Length - 4));
+            if (r.ReadInt32() != (int)GAMECMD.CMD_MOVE)
+                return;
+            lock (mGame)
+            {
+                Player p = mPlayer;
+                for (int n = r.ReadInt32(), i = 0; i < n && p != null; i++)
+                {
+                    r.ReadSingle();
+                    p.BattleX = r.ReadInt32();
+                    p.BattleZ = r.ReadInt32();
+                    p.BattleRotation = r.ReadInt32();
+                    r.ReadBoolean();
+                    if (r.ReadBoolean())
+                        p.BattleShots++;
+                    p.BattleShootRotation = r.ReadInt32();
+                }
+            }
+        }
 
         void JoinBattle(Player p)
         {
             CMD_CREATE_ROOM_CS room;
             mGame.Rooms.TryGetValue(p.RoomID, out room);
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
+            TankRow row = mGame.TankRows.FirstOrDefault(t => t.mID == p.CurTank);
+            p.BattleX = p.BattleZ = p.BattleShots = 0;
             var join = new CMD_FAST_JOINGAME_SC
             {
                 iSceneID = room != null && room.iMap != 0 ? room.iMap : 1,
                 iRule = room != null ? room.iRule : 1,
                 iSecondRule = room != null ? room.iGameSecondType : 0,
                 gameScene = new GameScene(),
-                playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = 1, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = 1000, iMaxHP = 1000, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
+                playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = PlayerHandle, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = row != null ? row.mHp : 1000, iMaxHP = row != null ? row.mHp : 1000, speed = row != null ? row.mSpeed : 4f, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
             };
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
             mRound = new System.Threading.Timer(_ => { lock (mGame) FinishBattle(); }, null, mGame.RoundSeconds * 1000, System.Threading.Timeout.Infinite);

@@ -67,6 +67,24 @@ namespace GameServer
             return mem.ToArray();
         }
 
+        // The art bundles (enResType names: Tank, Effect, ...): one folder each under data/bundles, holding
+        // a blank file per asset (e.g. tank_light.prefab); the game loads each as blank art.
+        public static string[] ArtBundles(string dataDir)
+        {
+            string dir = Path.Combine(dataDir, "bundles");
+            return Directory.Exists(dir) ? Directory.GetDirectories(dir).Select(Path.GetFileName).OrderBy(n => n).ToArray() : new string[0];
+        }
+
+        public static byte[] BuildArtBundle(string dataDir, string name)
+        {
+            var mem = new MemoryStream();
+            using (var zip = new ZipArchive(mem, ZipArchiveMode.Create, true))
+                foreach (string file in Directory.GetFiles(Path.Combine(dataDir, "bundles", name)).OrderBy(f => f))
+                    using (var s = zip.CreateEntry(Path.GetFileName(file)).Open())
+                        s.Write(File.ReadAllBytes(file));
+            return mem.ToArray();
+        }
+
         // data/ beside the program or in a folder above it (the repository root), unless env GAME_DATA_DIR says.
         public static string FindDataDir()
         {

@@ -153,7 +153,7 @@ namespace UnityEngine
 				else if (t.IsArray) v = Array.CreateInstance(t.GetElementType(), 0);
 				else if (t.IsGenericType) v = Activator.CreateInstance(t);
 				else if (t == typeof(GameObject) || t == typeof(Object)) v = Child(c, f.Name, depth);
-				else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !OnAncestor(c.transform, t)) v = Child(c, f.Name, depth).GetComponent(t);
+				else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && (t == typeof(Transform) || !OnAncestor(c.transform, t))) v = Child(c, f.Name, depth).GetComponent(t);
 				else if (typeof(Object).IsAssignableFrom(t) && !typeof(Component).IsAssignableFrom(t) && !t.IsAbstract) v = Blank(t, f.Name);
 				if (v != null) f.SetValue(c, v);
 			}

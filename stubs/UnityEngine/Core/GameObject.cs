@@ -104,7 +104,7 @@ namespace UnityEngine
 		{
 			List<Component> list = new List<Component>();
 			Collect(type, true, includeInactive, list, true);
-			return list.Count > 0 ? list[0] : null;
+			return list.Count > 0 ? list[0] : GetComponent(type); // a placeholder gets a blank one
 		}
 
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }

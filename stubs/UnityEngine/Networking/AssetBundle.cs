@@ -9,6 +9,7 @@ namespace UnityEngine
 	public class AssetBundle : Object
 	{
 		readonly Dictionary<string, byte[]> m_Entries = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
+		readonly Dictionary<string, Object> m_Prefabs = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
 
 		AssetBundle() { }
 
@@ -61,6 +62,13 @@ namespace UnityEngine
 		{
 			string key = Key(name);
 			if (key == null) return null;
+			// a prefab entry is blank art: one placeholder GameObject per entry, the same on each load
+			if (key.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase) && (type == typeof(Object) || type == typeof(GameObject)))
+			{
+				Object prefab;
+				if (!m_Prefabs.TryGetValue(key, out prefab)) m_Prefabs[key] = prefab = Placeholders.Blank(typeof(GameObject), Path.GetFileNameWithoutExtension(key));
+				return prefab;
+			}
 			if (type == typeof(Object) || type == typeof(TextAsset)) return new TextAsset(m_Entries[key]) { name = Path.GetFileNameWithoutExtension(key) };
 			return Placeholders.Blank(type, Path.GetFileNameWithoutExtension(key));
 		}
