@@ -74,6 +74,7 @@ public partial class UILogin : LMMonoSignleton<UILogin> {
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REDNOTICE, HandleRedNoticeEvent);
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_U9SDK_MYINFO_EVENT, HandleU9SDKMyInfoEvent);
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, HandleMailNoticeEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAIL_OPEN, HandleOpenMailEvent);
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_STACK_CHANGE, HandleUIStackChangeEvent);
             
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_OPEN, HandleChampionshipOpenEvent);
@@ -187,6 +188,7 @@ public partial class UILogin : LMMonoSignleton<UILogin> {
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REDNOTICE, HandleRedNoticeEvent);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_U9SDK_MYINFO_EVENT, HandleU9SDKMyInfoEvent);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, HandleMailNoticeEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAIL_OPEN, HandleOpenMailEvent);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_STACK_CHANGE, HandleUIStackChangeEvent);
         
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_CHAMPIONSHIP_OPEN, HandleChampionshipOpenEvent);

@@ -33,6 +33,8 @@ namespace GameServer
         public List<int> SevenDayGot = new List<int>();
         public SortedDictionary<int, stPlayerDIYMap> Maps = new SortedDictionary<int, stPlayerDIYMap>();
         public List<MailUnit> Mails = new List<MailUnit>();
+        public List<ChestItem> Chests = new List<ChestItem>();
+        public HashSet<string> Receipts = new HashSet<string>();
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
         public int RoomID;
@@ -172,6 +174,11 @@ namespace GameServer
                 var mail = new MailUnit { strMailUUID = Guid.NewGuid().ToString("N"), iMailId = 1, iSendSec = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), iRemaindSec = 30 * 24 * 3600 };
                 mail.szAttachment.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = 100 });
                 p.Mails.Add(mail);
+                // Chest slots: the win-point (sequence) chest, a locked battle chest (Shop row 20), two empty slots.
+                p.Chests.Add(new ChestItem { iChestId = 20, iType = 1, iChestLeftSec = -1, iMedalToOpen = 10 });
+                p.Chests.Add(new ChestItem { iChestId = 20, iChestLeftSec = -1, iTimeToOpen = 3600, iMedalToOpen = -1 });
+                p.Chests.Add(new ChestItem { iChestId = -1, iChestLeftSec = -1, iMedalToOpen = -1 });
+                p.Chests.Add(new ChestItem { iChestId = -1, iChestLeftSec = -1, iMedalToOpen = -1 });
                 p.RunePages.Add(new RunePageInfo { iRunePageId = 1, strRuneName = string.Empty });
                 Players[p.UUID] = p;
                 newRole = true;

@@ -144,9 +144,25 @@ namespace GameServer
                 case CMD_BUY_SHOPITEM_SC buy:
                     {
                         FenbeNex.ShopItem row = mGame.Shop.FirstOrDefault(r => r.mID == req.buyShopItem.iShopID);
-                        if (p == null || row == null || !Pay(p, row.mShopCost))
+                        // A chest in the given slot opens free once unlocked.
+                        ChestItem slot = p?.Chests.ElementAtOrDefault(req.buyShopItem.iChestColumn);
+                        bool fromSlot = slot != null && row != null && slot.iChestId == row.mID;
+                        if (p == null || row == null || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= DateTimeOffset.UtcNow.ToUnixTimeSeconds()) && !Pay(p, row.mShopCost))
                             return Fail(buy);
-                        if (row.mItemType == (int)enShopItemType.enShopItemType_TANK)
+                        if (row.mItemType >= (int)enWildShopItemType.enWildShopItemType_NORMALCHEST && row.mItemType <= (int)enWildShopItemType.enWildShopItemType_BLUECHEST)
+                        {
+                            // A chest gives the gold of its detail's first field and leaves its slot empty.
+                            var gold = new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = int.Parse(row.mChestDetail.Split('#')[0]) };
+                            Award(p, gold);
+                            buy.szAwardList.Add(gold);
+                            if (fromSlot && slot.iType != 1)
+                            {
+                                slot.iChestId = -1;
+                                slot.iChestStartTime = 0;
+                                slot.iChestLeftSec = -1;
+                            }
+                        }
+                        else if (row.mItemType == (int)enShopItemType.enShopItemType_TANK)
                         {
                             if (!p.Tanks.Any(t => t.iTankID == row.mItemID))
                                 p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
@@ -474,6 +490,16 @@ namespace GameServer
                         rank.iSelfRank = p != null ? order.IndexOf(p) + 1 : 0;
                         return true;
                     }
+                // Economy (shop, chests, welfare, CDKeys).
+                case CMD_CHEST_COUNTDOWN_SC countdown:
+                    {
+                        ChestItem slot = p?.Chests.ElementAtOrDefault(req.csChestCountdown.iChestColumn);
+                        if (slot == null || slot.iChestId != req.csChestCountdown.iChestID || slot.iChestStartTime > 0 || p.Chests.Any(c => c.iChestStartTime > 0 && c.iChestLeftSec > 0))
+                            return Fail(countdown);
+                        slot.iChestStartTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                        slot.iChestLeftSec = slot.iTimeToOpen;
+                        return true;
+                    }
                 case CMD_CREATE_TEAM_SC team:
                     {
                         if (p == null || p.TeamUUID != string.Empty || req.csCreateTeam == null)
@@ -630,6 +656,11 @@ namespace GameServer
             var a = new AccountAssets { iGold = p.Gold, iDiamond = p.Diamond, iCurrentTank = p.CurTank };
             a.szTankList.AddRange(p.Tanks);
             a.szItemList.AddRange(p.Items);
+            // An unlocking chest counts down from its start time to 0 (ready).
+            foreach (ChestItem chest in p.Chests)
+                if (chest.iChestStartTime > 0)
+                    chest.iChestLeftSec = Math.Max(0, chest.iChestStartTime + chest.iTimeToOpen - (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+            a.szChestList.AddRange(p.Chests);
             return a;
         }
 

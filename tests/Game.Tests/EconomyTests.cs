@@ -1,0 +1,105 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Jobs 12-19: shop, chests and rewards, welfare, sign-in, seven-day rewards, daily tasks, achievements, mail.
+    public class EconomyTests
+    {
+        // The hall, with the two-state entrance objects its prefab gives MainTapScript (the placeholder has none).
+        static GameRun Hall()
+        {
+            var run = new GameRun();
+            BuildSystemConfig.GAME_SERVER_HOST = run.Server.ConfigUrl; // read once per process, and each test has its own server
+            run.LoginAsGuest();
+            var tap = Object.FindObjectOfType<MainTapScript>();
+            tap.mCommanderObj = Slots<Transform>(tap, 2).Select(t => t.gameObject).ToArray();
+            tap.mChampionshipObj = Slots<Transform>(tap, 2).Select(t => t.gameObject).ToArray();
+            tap.mBattleObj = Slots<Transform>(tap, 2).Select(t => t.gameObject).ToArray();
+            tap.mEntranceBg = Slots<UISprite>(tap, 7);
+            return run;
+        }
+
+        // n cells of a screen's list, as its prefab holds them.
+        static T[] Slots<T>(Component screen, int n) where T : Component
+        {
+            return Enumerable.Range(0, n).Select(i => NGUITools.AddChild(screen.gameObject, ((Component)Resources.Load(typeof(T).Name + i, typeof(T))).gameObject).GetComponent<T>()).ToArray();
+        }
+
+        static T Screen<T>(GameRun run) where T : Object
+        {
+            T screen = null;
+            Assert.True(run.RunUntil(() => (screen = Object.FindObjectOfType<T>()) != null), typeof(T).Name + " did not open");
+            return screen;
+        }
+
+        static GameServer.Player Me(GameRun run)
+        {
+            return run.Server.Game.Players.Values.Single();
+        }
+
+        [Fact]
+        public void SignInFromTheHallMenuPaysTodaysAwardOnce()
+        {
+            using (var run = Hall())
+            {
+                run.Do("call UIHomeMenu OnSignIn");
+                SignInScript screen = Screen<SignInScript>(run);
+                screen.mSignInItems = Slots<SignInItemScript>(screen, 31);
+                run.Do("call UIHomeMenu OnSignIn");
+                Assert.True(run.RunUntil(() => !screen.mSignInItems[3].gameObject.activeSelf)); // SignIn.json has three days a month
+                Assert.True(screen.mSignInItems[2].gameObject.activeSelf);
+                Assert.True(screen.mBtn.gameObject.activeSelf);
+                int gold = Me(run).Gold;
+                screen.OnSignIn();
+                Screen<UIRewardsShowScript>(run);
+                Assert.Equal(1, Me(run).SignIns);
+                Assert.Equal(gold + 50, Me(run).Gold);
+                Assert.Contains("1", screen.mSignCount.text);
+                screen.OnSignIn();
+                run.Run(2f);
+                Assert.Equal(1, Me(run).SignIns);
+                Assert.Equal(gold + 50, Me(run).Gold);
+            }
+        }
+
+        [Fact]
+        public void SevenDayRewardsPayTheFirstDayAndNotADayNotReached()
+        {
+            using (var run = Hall())
+            {
+                run.Do("call UILogin OnSevenLoginClick");
+                SevenRewardScript screen = Screen<SevenRewardScript>(run);
+                screen.mSzSevenRewardList = Slots<SevenRewardItem>(screen, 7);
+                run.Do("call UILogin OnSevenLoginClick");
+                run.Run(2f);
+                int gold = Me(run).Gold;
+                screen.OnReceiveClick();
+                Screen<UIRewardsShowScript>(run);
+                Assert.Equal(new[] { 1 }, Me(run).SevenDayGot);
+                Assert.Equal(gold + 100, Me(run).Gold);
+            }
+        }
+
+        [Fact]
+        public void MailOpensFromTheHallAndItsAttachmentIsTakenOnce()
+        {
+            using (var run = Hall())
+            {
+                run.Do("call UILogin OpenMail");
+                MailMainScript screen = Screen<MailMainScript>(run);
+                Assert.True(run.RunUntil(() => screen.mHaveMail != null && screen.mMailListObj.activeSelf));
+                int gold = Me(run).Gold;
+                screen.OnSelectMail(0);
+                Assert.True(run.RunUntil(() => Me(run).Mails[0].bHaveRead));
+                screen.OnGetAwards();
+                Assert.True(run.RunUntil(() => Me(run).Gold == gold + 100));
+                screen.OnSelectMail(0);
+                screen.OnGetAwards();
+                run.Run(2f);
+                Assert.Equal(gold + 100, Me(run).Gold);
+            }
+        }
+    }
+}
