@@ -19,8 +19,6 @@ namespace GameServer
         public int CurTank;
         public List<TankInfo> Tanks = new List<TankInfo>();
         public List<ItemInfo> Items = new List<ItemInfo>();
-        // The battle chest slots; -1 is an empty slot, and the first slot's medal count fills the hall's chest bar.
-        public List<ChestItem> Chests = new List<ChestItem>();
         public List<string> Follows = new List<string>();
         public List<RuneItem> Runes = new List<RuneItem>();
         public List<RunePageInfo> RunePages = new List<RunePageInfo>();
@@ -199,8 +197,6 @@ namespace GameServer
                 p.Chests.Add(new ChestItem { iChestId = -1, iChestLeftSec = -1, iMedalToOpen = -1 });
                 p.Chests.Add(new ChestItem { iChestId = -1, iChestLeftSec = -1, iMedalToOpen = -1 });
                 p.RunePages.Add(new RunePageInfo { iRunePageId = 1, strRuneName = string.Empty });
-                for (int i = 0; i < 4; i++)
-                    p.Chests.Add(new ChestItem { iChestId = -1, iMedalToOpen = 10, iType = i == 0 ? 1 : 0 });
                 Players[p.UUID] = p;
                 newRole = true;
                 return p;
