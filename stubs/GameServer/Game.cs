@@ -35,6 +35,7 @@ namespace GameServer
         public List<MailUnit> Mails = new List<MailUnit>();
         public List<ChestItem> Chests = new List<ChestItem>();
         public HashSet<string> Receipts = new HashSet<string>();
+        public bool GotGift;
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
         public int RoomID;
@@ -117,6 +118,7 @@ namespace GameServer
         public readonly List<TaskRow> DayTask;
         public readonly List<ExpRow> Exp;
         public readonly List<TaskRow> Achievement;
+        public readonly List<FenbeNex.StoreItem> Store = new List<FenbeNex.StoreItem>();
         public readonly List<TankRow> TankRows;
         public int RoundSeconds = 60;
         public int NextRoomID = 1001;
@@ -133,6 +135,9 @@ namespace GameServer
             var shop = Tables.Load(Path.Combine(dataDir, "Shop.json")) as FenbeNex.Shop;
             if (shop != null)
                 Shop.AddRange(shop.mSzDataList);
+            var store = Tables.Load(Path.Combine(dataDir, "Store.json")) as FenbeNex.Store;
+            if (store != null)
+                Store.AddRange(store.mSzDataList);
             DiamondToGold = Rows<Exchange>("DiamondToGold");
             Runes = Rows<RuneRow>("Rune");
             SignIn = Rows<SignInRow>("SignIn");

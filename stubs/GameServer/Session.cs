@@ -528,6 +528,25 @@ namespace GameServer
                         slot.iChestLeftSec = slot.iTimeToOpen;
                         return true;
                     }
+                case CMD_QUERY_STORELIST_SC stores:
+                    // The top-up products (Store table); the new-player gift (type 1) is sold once.
+                    foreach (FenbeNex.StoreItem row in mGame.Store)
+                        if (p != null && (row.mType != 1 || !p.GotGift))
+                            stores.szStoreList.Add(new StoreItem { strProductID = row.mID, price = row.mPrice, currentPrice = row.mPrice, discount = 1, iType = row.mType });
+                    return true;
+                case CMD_BUY_PRODUCT_SC product:
+                    {
+                        // A paid top-up: only a receipt the billing service gave for this product, and each once.
+                        string id = req.csBuyProduct.strProductID;
+                        FenbeNex.StoreItem row = mGame.Store.FirstOrDefault(r => r.mID == IAPTools.productIDToShort(id));
+                        product.strProductID = id;
+                        if (p == null || row == null || string.IsNullOrEmpty(req.csBuyProduct.receiptdata) || !req.csBuyProduct.receiptdata.Contains("\"" + id + "\"") || !p.Receipts.Add(req.csBuyProduct.receiptdata))
+                            return Fail(product);
+                        p.Diamond += row.mValue;
+                        p.GotGift |= row.mType == 1;
+                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_PUSH_ASSERT, scPushAsset = new CMD_PUSH_ASSERT_SC { updateAssets = Assets(p) } });
+                        return true;
+                    }
                 case CMD_CREATE_TEAM_SC team:
                     {
                         if (p == null || p.TeamUUID != string.Empty || req.csCreateTeam == null)
@@ -807,6 +826,7 @@ namespace GameServer
                 if (chest.iChestStartTime > 0)
                     chest.iChestLeftSec = Math.Max(0, chest.iChestStartTime + chest.iTimeToOpen - (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
             a.szChestList.AddRange(p.Chests);
+            a.bIsGetNewPlayerGiftBag = p.GotGift;
             return a;
         }
 

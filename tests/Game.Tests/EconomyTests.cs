@@ -27,6 +27,15 @@ namespace Game.Tests
             return Enumerable.Range(0, n).Select(i => NGUITools.AddChild(screen.gameObject, ((Component)Resources.Load(typeof(T).Name + i, typeof(T))).gameObject).GetComponent<T>()).ToArray();
         }
 
+        // A list screen's grid as its prefab sets it: one column of cells made from a template carrying T.
+        static T Grid<T>(LMGridScript grid) where T : LMBaseCellScript
+        {
+            grid.mCol = grid.mCacheCol = 1;
+            var cell = (T)Resources.Load(typeof(T).Name, typeof(T));
+            grid.mCell = cell.gameObject;
+            return cell;
+        }
+
         static T Screen<T>(GameRun run) where T : Object
         {
             T screen = null;
@@ -99,6 +108,94 @@ namespace Game.Tests
                 screen.OnGetAwards();
                 run.Run(2f);
                 Assert.Equal(gold + 100, Me(run).Gold);
+            }
+        }
+
+        [Fact]
+        public void DailyTaskIsPaidOnlyOnceItsGoalIsReached()
+        {
+            using (var run = Hall())
+            {
+                run.Do("call HomePageScript OnClickTask");
+                WildDayTaskScript tasks = Object.FindObjectOfType<WildTaskScript>().mWildDayTask;
+                Grid<UIDayTaskItemScript>(tasks.mGrid);
+                Assert.True(run.RunUntil(() => tasks.mGrid.GetListData().Count == 2)); // DayTask.json
+                var first = tasks.mGrid.GetListData().Cast<UIDayTaskItemScript>().Single(c => c.GetDayTaskID() == 1);
+                int gold = Me(run).Gold;
+                first.OnReceiveAchievementClick(); // no battle yet
+                run.Run(2f);
+                Assert.Empty(Me(run).TasksDone);
+                Assert.Equal(gold, Me(run).Gold);
+                Me(run).Battles = 1;
+                first.OnReceiveAchievementClick();
+                Assert.True(run.RunUntil(() => Me(run).Gold == gold + 100));
+                Assert.Equal(new[] { 1 }, Me(run).TasksDone);
+            }
+        }
+
+        [Fact]
+        public void AchievementTabListsAchievementsAndPaysAReachedOne()
+        {
+            using (var run = Hall())
+            {
+                run.Do("call HomePageScript OnClickTask");
+                var task = Object.FindObjectOfType<WildTaskScript>();
+                Grid<UIAchievementItemScript>(task.mWildAchievement.mGrid).mStars = Slots<UISprite>(task, 3);
+                Me(run).Battles = 1;
+                task.OnTab2Click();
+                Assert.True(run.RunUntil(() => task.mWildAchievement.mGrid.GetListData().Count == 1)); // Achievement.json
+                int gold = Me(run).Gold;
+                ((UIAchievementItemScript)task.mWildAchievement.mGrid.GetListData()[0]).OnReceiveAchievementClick();
+                Assert.True(run.RunUntil(() => Me(run).Gold == gold + 100));
+                Assert.Equal(new[] { 1 }, Me(run).AchievementsDone);
+            }
+        }
+
+        [Fact]
+        public void NewPlayerGiftIsCreditedOnlyWhenBillingPaidIt()
+        {
+            using (var run = Hall())
+            {
+                run.Do("call MainTapScript OnShopClick");
+                WildShopScript shop = Screen<WildShopScript>(run);
+                Assert.True(run.RunUntil(() => shop.mNewPlayerGiftObj.gameObject.activeSelf)); // the store list offers the gift
+                int diamond = Me(run).Diamond;
+                shop.mNewPlayerGiftObj.OnBuyNewPlayerGiftClick(); // the billing service declines
+                run.Run(2f);
+                Assert.Equal(diamond, Me(run).Diamond);
+                UnityEngine.Purchasing.UnityPurchasing.MarkPaid(IAPTools.productIDToStore("diamond_60"));
+                shop.mNewPlayerGiftObj.OnBuyNewPlayerGiftClick();
+                Assert.True(run.RunUntil(() => run.Text("MainTapScript/mLabelDiamond") == (diamond + 60).ToString()));
+                Assert.True(Me(run).GotGift);
+                Assert.True(run.RunUntil(() => !IAPTools.GetInstance().PurchaseInProgress())); // the server's answer closes the purchase
+            }
+        }
+
+        [Fact]
+        public void GoldButtonOpensTheShopWhereDiamondsBuyGoldWhileThereAreEnough()
+        {
+            using (var run = Hall())
+            {
+                run.Do("call MainTapScript OnGetMoreGoldClick");
+                WildShopScript shop = Screen<WildShopScript>(run);
+                shop.mDiamondToGoldItems = Slots<WildShopItemScript>(shop, 2);
+                foreach (WildShopItemScript slot in shop.mDiamondToGoldItems)
+                    slot.mLabelAlreadyBuy.gameObject.SetActive(false); // shown by the prefab only for a bought hero
+                shop.Open(enMessageGetMoreType.enType_Gold); // fills the exchange slots from DiamondToGold.json
+                int gold = Me(run).Gold, diamond = Me(run).Diamond;
+                shop.mDiamondToGoldItems[1].OnBuyClick(); // 50 diamonds for 5500 gold
+                Screen<UIMessageBoxScript>(run).OnRightBtnEvent();
+                Assert.True(run.RunUntil(() => Me(run).Gold == gold + 5500));
+                Assert.Equal(diamond - 50, Me(run).Diamond);
+                Assert.True(run.RunUntil(() => LMMonoSignleton<GameManager>.GetInstance().GetActor().GetDiamond() == diamond - 50));
+                run.Run(1f);
+                shop.mDiamondToGoldItems[1].OnBuyClick(); // 50 left: enough once more
+                Screen<UIMessageBoxScript>(run).OnRightBtnEvent();
+                Assert.True(run.RunUntil(() => Me(run).Diamond == diamond - 100));
+                run.Run(1f);
+                shop.mDiamondToGoldItems[1].OnBuyClick(); // none left: a tip, nothing sent
+                run.Run(2f);
+                Assert.Equal(gold + 11000, Me(run).Gold);
             }
         }
     }
