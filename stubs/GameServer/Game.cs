@@ -36,6 +36,7 @@ namespace GameServer
         public List<ChestItem> Chests = new List<ChestItem>();
         public HashSet<string> Receipts = new HashSet<string>();
         public bool GotGift;
+        public long FreeChestAt; // unix seconds: the free chest (Shop row 19) can be taken again from then
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
         public int RoomID;

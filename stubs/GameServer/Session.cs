@@ -152,7 +152,15 @@ namespace GameServer
                         // A chest in the given slot opens free once unlocked.
                         ChestItem slot = p?.Chests.ElementAtOrDefault(req.buyShopItem.iChestColumn);
                         bool fromSlot = slot != null && row != null && slot.iChestId == row.mID;
-                        if (p == null || row == null || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= DateTimeOffset.UtcNow.ToUnixTimeSeconds()) && !Pay(p, row.mShopCost))
+                        // The free chest comes back its unlock time after it was taken.
+                        long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                        if (row != null && row.mID == (int)enWildShopItemType.enWildShopItemType_FreeChest)
+                        {
+                            if (p == null || now < p.FreeChestAt)
+                                return Fail(buy);
+                            p.FreeChestAt = now + row.mUnLockTime;
+                        }
+                        if (p == null || row == null || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= now) && !Pay(p, row.mShopCost))
                             return Fail(buy);
                         if (row.mItemType >= (int)enWildShopItemType.enWildShopItemType_NORMALCHEST && row.mItemType <= (int)enWildShopItemType.enWildShopItemType_BLUECHEST)
                         {
@@ -827,6 +835,7 @@ namespace GameServer
                     chest.iChestLeftSec = Math.Max(0, chest.iChestStartTime + chest.iTimeToOpen - (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
             a.szChestList.AddRange(p.Chests);
             a.bIsGetNewPlayerGiftBag = p.GotGift;
+            a.iOnlineChestLeftTime = (int)Math.Max(0, p.FreeChestAt - DateTimeOffset.UtcNow.ToUnixTimeSeconds());
             return a;
         }
 

@@ -11,7 +11,6 @@ namespace Game.Tests
         static GameRun Hall()
         {
             var run = new GameRun();
-            BuildSystemConfig.GAME_SERVER_HOST = run.Server.ConfigUrl; // read once per process, and each test has its own server
             run.LoginAsGuest();
             var tap = Object.FindObjectOfType<MainTapScript>();
             tap.mCommanderObj = Slots<Transform>(tap, 2).Select(t => t.gameObject).ToArray();
@@ -196,6 +195,22 @@ namespace Game.Tests
                 shop.mDiamondToGoldItems[1].OnBuyClick(); // none left: a tip, nothing sent
                 run.Run(2f);
                 Assert.Equal(gold + 11000, Me(run).Gold);
+            }
+        }
+
+        [Fact]
+        public void FreeChestFromTheHallShowsTheChestAndPaysItsGold()
+        {
+            using (var run = Hall())
+            {
+                int gold = Me(run).Gold;
+                run.Do("call HomePageScript OnClickFreeChest");
+                Screen<WildChestScript>(run);
+                Assert.Equal(gold + 50, Me(run).Gold); // Shop row 19's chest detail
+                run.Do("call HomePageScript OnClickFreeChest"); // back only after its unlock time
+                run.Run(2f);
+                Assert.Equal(gold + 50, Me(run).Gold);
+                Assert.True(run.RunUntil(() => Object.FindObjectOfType<MainTapScript>().GetFreeChestLeftTime() > 14000));
             }
         }
     }
