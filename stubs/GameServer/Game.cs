@@ -36,6 +36,7 @@ namespace GameServer
         public List<ChestItem> Chests = new List<ChestItem>();
         public HashSet<string> Receipts = new HashSet<string>();
         public bool GotGift;
+        public Dictionary<int, DateTime> WelfareTaken = new Dictionary<int, DateTime>(); // activity id -> when its gift was last taken
         public long FreeChestAt; // unix seconds: the free chest (Shop row 19) can be taken again from then
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
@@ -120,6 +121,7 @@ namespace GameServer
         public readonly List<ExpRow> Exp;
         public readonly List<TaskRow> Achievement;
         public readonly List<FenbeNex.StoreItem> Store = new List<FenbeNex.StoreItem>();
+        public readonly List<FenbeNex.ActivityItem> Activity = new List<FenbeNex.ActivityItem>();
         public readonly List<TankRow> TankRows;
         public int RoundSeconds = 60;
         public int NextRoomID = 1001;
@@ -139,6 +141,9 @@ namespace GameServer
             var store = Tables.Load(Path.Combine(dataDir, "Store.json")) as FenbeNex.Store;
             if (store != null)
                 Store.AddRange(store.mSzDataList);
+            var activity = Tables.Load(Path.Combine(dataDir, "Activity.json")) as FenbeNex.Activity;
+            if (activity != null)
+                Activity.AddRange(activity.mSzDataList);
             DiamondToGold = Rows<Exchange>("DiamondToGold");
             Runes = Rows<RuneRow>("Rune");
             SignIn = Rows<SignInRow>("SignIn");

@@ -555,6 +555,32 @@ namespace GameServer
                         mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_PUSH_ASSERT, scPushAsset = new CMD_PUSH_ASSERT_SC { updateAssets = Assets(p) } });
                         return true;
                     }
+                case CMD_QUERY_ACTIVITY_SC activities:
+                    // Welfare: type 1 rows are gifts taken once a day; type 2 rows are ad gifts, listed but never
+                    // paid here, as no ad is ever watched.
+                    foreach (FenbeNex.ActivityItem row in mGame.Activity)
+                    {
+                        DateTime taken;
+                        bool today = p != null && p.WelfareTaken.TryGetValue(row.mActivityID, out taken) && taken.Date == DateTime.Now.Date;
+                        var info = new ClientActivityInfo { iID = row.mActivityID, iState = (int)(today ? enActivityState.enActivityState_Geted : row.mActivityType == 1 ? enActivityState.enActivityState_WaitGet : enActivityState.enActivityState_CD) };
+                        (row.mActivityType == 1 ? activities.szLoginList : activities.szWelfareList).Add(info);
+                    }
+                    return true;
+                case CMD_GET_ACTIVITY_SC welfare:
+                    {
+                        FenbeNex.ActivityItem row = mGame.Activity.FirstOrDefault(r => r.mActivityID == req.getActivity.iID);
+                        DateTime taken;
+                        if (p == null || row == null || row.mActivityType != 1 || (p.WelfareTaken.TryGetValue(row.mActivityID, out taken) && taken.Date == DateTime.Now.Date))
+                            return Fail(welfare);
+                        p.WelfareTaken[row.mActivityID] = DateTime.Now;
+                        p.Gold += row.mGold;
+                        p.Diamond += row.mDiamond;
+                        if (row.mItemID != 0)
+                            AddItem(p, row.mItemID, row.mItemCnt);
+                        welfare.updateAssets = Assets(p);
+                        welfare.activityInfo = new ClientActivityInfo { iID = row.mActivityID, iState = (int)enActivityState.enActivityState_Geted };
+                        return true;
+                    }
                 case CMD_CREATE_TEAM_SC team:
                     {
                         if (p == null || p.TeamUUID != string.Empty || req.csCreateTeam == null)

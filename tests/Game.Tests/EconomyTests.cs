@@ -213,5 +213,28 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => Object.FindObjectOfType<MainTapScript>().GetFreeChestLeftTime() > 14000));
             }
         }
+
+        [Fact]
+        public void WelfareDailyGiftIsPaidOnceAndTheAdGiftNeverWithoutAnAd()
+        {
+            using (var run = Hall())
+            {
+                run.Do("call UIHomeMenu OnWelfareClick"); // the hall asks for the welfare lists
+                run.Run(2f);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_OPEN_WELFARE, null); // and opens the screen
+                UIWelfare screen = Screen<UIWelfare>(run);
+                UIWelfareListItem gift = screen.mWelfareList.mContainer.GetComponentsInChildren<UIWelfareListItem>().Single(); // Activity.json: one daily gift
+                int gold = Me(run).Gold;
+                gift.OnBtnEvent();
+                Assert.True(run.RunUntil(() => Me(run).Gold == gold + 200));
+                gift.OnBtnEvent(); // taken today
+                run.Run(2f);
+                Assert.Equal(gold + 200, Me(run).Gold);
+                int diamond = Me(run).Diamond;
+                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<WelfareSystem>().SendGetActivityRequest(2, 0); // what a watched ad would send
+                run.Run(2f);
+                Assert.Equal(diamond, Me(run).Diamond);
+            }
+        }
     }
 }
