@@ -160,7 +160,7 @@ namespace GameServer
                                 return Fail(buy);
                             p.FreeChestAt = now + row.mUnLockTime;
                         }
-                        if (p == null || row == null || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= now) && !Pay(p, row.mShopCost))
+                        if (p == null || row == null || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= now) && !Pay(p, fromSlot && slot.iMedalToOpen >= 0 ? MedalPrice(slot) : row.mShopCost))
                             return Fail(buy);
                         if (row.mItemType >= (int)enWildShopItemType.enWildShopItemType_NORMALCHEST && row.mItemType <= (int)enWildShopItemType.enWildShopItemType_BLUECHEST)
                         {
@@ -808,6 +808,13 @@ namespace GameServer
                 return false;
             p.Gold -= price;
             return true;
+        }
+
+        // A win-point chest opened early: a diamond for each Global KEY_DIAMOND_MEDAL medals it lacks (the stand-in counts no medals).
+        string MedalPrice(ChestItem chest)
+        {
+            int per = Math.Max(1, mGame.GlobalInt(enGlobal.KEY_DIAMOND_MEDAL, 1));
+            return "0#" + (int)enMonetaryUnitType.enMonetaryUnitType_GEM + "#" + (chest.iMedalToOpen + per - 1) / per;
         }
 
         static void AddItem(Player p, int id, int count)

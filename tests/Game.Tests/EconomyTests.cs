@@ -236,5 +236,24 @@ namespace Game.Tests
                 Assert.Equal(diamond, Me(run).Diamond);
             }
         }
+
+        [Fact]
+        public void WinPointChestOpensEarlyForItsMissingMedalsInDiamonds()
+        {
+            using (var run = Hall())
+            {
+                var home = Object.FindObjectOfType<HomePageScript>();
+                home.mWildBattleChestItems = Slots<WildBattleChestItemScript>(home, 4);
+                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().SendQueryAssetsRequest(); // the slots show the chest list
+                run.Run(2f);
+                int gold = Me(run).Gold, diamond = Me(run).Diamond;
+                home.mWildBattleChestItems[0].OnOpenChestClick(); // 10 medals short: 1 diamond (Global 127)
+                Screen<UIMessageBoxScript_new>(run).OnRightBtnEvent();
+                Screen<WildChestScript>(run);
+                Assert.Equal(gold + 200, Me(run).Gold); // Shop row 20's chest detail
+                Assert.Equal(diamond - 1, Me(run).Diamond);
+                Assert.Equal(20, Me(run).Chests[0].iChestId); // the win-point chest stays in its slot
+            }
+        }
     }
 }
