@@ -87,6 +87,12 @@ namespace Game.Tests
                 Screen<UIRewardsShowScript>(run);
                 Assert.Equal(new[] { 1 }, Me(run).SevenDayGot);
                 Assert.Equal(gold + 100, Me(run).Gold);
+                run.Do("call UILogin OnSevenLoginClick");
+                run.Run(2f);
+                screen.OnReceiveClick(); // day 2 is not reached on the first day
+                run.Run(2f);
+                Assert.Equal(new[] { 1 }, Me(run).SevenDayGot);
+                Assert.Equal(gold + 100, Me(run).Gold);
             }
         }
 
