@@ -15,7 +15,7 @@ public class BuildSystemConfig
 	/// Repeats the last part of BUILD_VERSION, so keep the two in step.
 	/// </summary>
 	public static int  IDENTITY_VERSION = 6121; 
-	public static string GAME_SERVER_HOST = System.Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "http://203.0.113.10/tank2/1.3.7-google.json";
+	public static string GAME_SERVER_HOST { get { return System.Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "http://203.0.113.10/tank2/1.3.7-google.json"; } }
 	public static string TARGET_banshu = "banshu";
 	public static string TARGET_android = "android";
 	public static string TARGET_google = "google";

@@ -161,7 +161,7 @@ public class ShopSystem : EntitySubSystem
     }
 
     /// <summary>
-    /// The entries of the last shop reply for the skin or shell tab; with a tank id, only the
+    /// The entries of the last shop reply for the tank, skin or shell tab; with a tank id, only the
     /// skins of that tank.
     /// </summary>
     public List<ShopItemInfo> GetShopItemInfoList(enShopTab shopTab, int iTankID = 0)
@@ -425,8 +425,8 @@ public class ShopSystem : EntitySubSystem
 
                 if (msg.scQueryShop.iType == (int)enShopTab.enShopTab_Tank)
                 {
-                    // Owned and unowned tank entries are sorted into temporary lists, but the
-                    // event receives mTankShopItemInfoList, which has just been cleared.
+                    // Owned and unowned tank entries are sorted into temporary lists and kept for the
+                    // tank tab, unowned first; the event receives mTankShopItemInfoList, which has just been cleared.
                     mTankShopItemInfoList.Clear();
                     List<GoodInfo> goodsList = msg.scQueryShop.szGoodList;
                     List<ShopItemInfo> tempUnownedList = new List<ShopItemInfo>();
@@ -516,6 +516,8 @@ public class ShopSystem : EntitySubSystem
                         }
                     }
 
+                    mShopItemInfoDic[enShopTab.enShopTab_Tank] = tempUnownedList;
+                    tempUnownedList.AddRange(tempOwnedList);
                     arg.data.AddRange(mTankShopItemInfoList);
                 }
                 else if (msg.scQueryShop.iType == (int)enShopTab.enShopTab_Skin)

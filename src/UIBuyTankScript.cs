@@ -159,7 +159,7 @@ public class UIBuyTankScript : MonoBehaviour {
 			return;
 
 		mTankID = iTankID;
-		List<ShopItemInfo> lstTankInfo = null;
+		List<ShopItemInfo> lstTankInfo = ntShopSystem.GetShopItemInfoList(enShopTab.enShopTab_Tank);
 			
 		// Upper bound for OnLeftClick and OnRightClick wrapping.
 		iMaxTankIndex = lstTankInfo.Count - 1;
@@ -247,7 +247,7 @@ public class UIBuyTankScript : MonoBehaviour {
 			ShopSystem ntShopSystem = ntAcor.GetSubSystem<ShopSystem>();
 			if (ntShopSystem == null)
 				return;
-			List<ShopItemInfo> lstTankInfo = null;
+			List<ShopItemInfo> lstTankInfo = ntShopSystem.GetShopItemInfoList(enShopTab.enShopTab_Tank);
 		
 			// Cleared so an index with no matching entry leaves no earlier tank shown.
 			mCurShowTank = null;

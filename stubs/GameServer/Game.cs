@@ -52,6 +52,28 @@ namespace GameServer
         public int mPrice;
     }
 
+    // A TankSkin or TankShell row: the tank it belongs to.
+    public class TankRow
+    {
+        public int mID;
+        public int mTankID;
+    }
+
+    // A PropLvUp row: the gold#chips cost of raising a hero of quality mQuality from level mID.
+    public class PropLvUpRow
+    {
+        public int mID;
+        public int mQuality;
+        public string mUpLevelCost;
+        public string mUpSkillLevelCost;
+    }
+
+    public class TankQualityRow
+    {
+        public int mID;
+        public int mQuilty;
+    }
+
     public class SignInRow
     {
         public int mMonth;
@@ -100,6 +122,10 @@ namespace GameServer
         public readonly List<TaskRow> DayTask;
         public readonly List<ExpRow> Exp;
         public readonly List<TaskRow> Achievement;
+        public readonly List<TankRow> TankSkin;
+        public readonly List<TankRow> TankShell;
+        public readonly List<PropLvUpRow> PropLvUp;
+        public readonly List<TankQualityRow> Tank;
         public int RoundSeconds = 60;
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
@@ -122,6 +148,10 @@ namespace GameServer
             DayTask = Rows<TaskRow>("DayTask");
             Exp = Rows<ExpRow>("Exp");
             Achievement = Rows<TaskRow>("Achievement");
+            TankSkin = Rows<TankRow>("TankSkin");
+            TankShell = Rows<TankRow>("TankShell");
+            PropLvUp = Rows<PropLvUpRow>("PropLvUp");
+            Tank = Rows<TankQualityRow>("Tank");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;

@@ -152,6 +152,17 @@ namespace GameServer
                                 p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
                             buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Tank, iId = row.mItemID, iVal = 1 });
                         }
+                        else if (row.mItemType == (int)enShopItemType.enShopItemType_SKIN || row.mItemType == (int)enShopItemType.enShopItemType_SHELL)
+                        {
+                            // A skin or shell belongs to its tank (TankSkin / TankShell mTankID), which must be owned.
+                            bool skin = row.mItemType == (int)enShopItemType.enShopItemType_SKIN;
+                            TankRow owner = (skin ? mGame.TankSkin : mGame.TankShell).FirstOrDefault(r => r.mID == row.mItemID);
+                            TankInfo tank = owner != null ? p.Tanks.FirstOrDefault(t => t.iTankID == owner.mTankID) : null;
+                            if (tank == null)
+                                return Fail(buy);
+                            (skin ? tank.szSkinList : tank.szShellList).Add(row.mItemID);
+                            buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Item, iId = row.mItemID, iVal = 1 });
+                        }
                         else
                         {
                             AddItem(p, row.mItemID, row.mCount);
@@ -294,6 +305,7 @@ namespace GameServer
                         return true;
                     }
                 case CMD_REQ_ITEMBAG_INFO_SC bag:
+                    bag.iSource = req.csReqItemBagInfo != null ? req.csReqItemBagInfo.iSource : 0; // 1 opens the rune bag
                     if (p != null)
                         bag.stRuneItemList.AddRange(p.Runes);
                     return true;
@@ -356,8 +368,13 @@ namespace GameServer
                     }
                     return true;
                 case CMD_CREATE_NEW_RUNE_PAGE_SC newPage:
-                    if (p == null)
-                        return Fail(newPage);
+                    {
+                        // The next page costs the diamonds at its index in the cost list (KEY_RUNAPAGECOSTLIST).
+                        string[] costs = mGame.Global.TryGetValue((int)enGlobal.KEY_RUNAPAGECOSTLIST, out string list) ? list.Split('#') : new string[0];
+                        if (p == null || p.RunePages.Count >= costs.Length || p.Diamond < int.Parse(costs[p.RunePages.Count]))
+                            return Fail(newPage);
+                        p.Diamond -= int.Parse(costs[p.RunePages.Count]);
+                    }
                     p.RunePages.Add(new RunePageInfo { iRunePageId = p.RunePages.Max(r => r.iRunePageId) + 1, strRuneName = req.csCreateNewRunePage.strRunePageName });
                     return true;
                 case CMD_CHANGE_RUNE_PAGE_NAME_SC rename:
@@ -472,6 +489,37 @@ namespace GameServer
                         for (int i = 0; i < order.Count; i++)
                             rank.szRankList.Add(new RankPlayerInfo { strUUID = order[i].UUID, strName = order[i].Profile.strName, iRankPos = i + 1, iHeadID = order[i].Profile.iHeadId, iSex = order[i].Profile.iSex, iRankData = order[i].Exp, sTeamName = order[i].TeamName });
                         rank.iSelfRank = p != null ? order.IndexOf(p) + 1 : 0;
+                        return true;
+                    }
+                // Tanks (jobs 6-8): hero property upgrade.
+                case CMD_TANK_PROP_UPGRADE_SC up:
+                    {
+                        // Type 4 raises the hero's three levels together for the PropLvUp row's mUpLevelCost; types 1-3
+                        // raise one level for mUpSkillLevelCost. The row is the one of the hero's highest level and quality.
+                        CMD_TANK_PROP_UPGRADE_CS ask = req.csTankPropUpgrade;
+                        TankInfo tank = p?.Tanks.FirstOrDefault(t => t.iTankID == ask.iTankID);
+                        up.iTankID = ask.iTankID;
+                        up.iUpgradeType = ask.iUpgradeType;
+                        if (tank == null)
+                            return Fail(up);
+                        int level = Math.Max(tank.iHealthLv, Math.Max(tank.iCommonAttackLv, tank.iSuperSkillLv));
+                        int quality = mGame.Tank.FirstOrDefault(r => r.mID == tank.iTankID)?.mQuilty ?? 1;
+                        PropLvUpRow row = mGame.PropLvUp.FirstOrDefault(r => r.mID == level && r.mQuality == quality);
+                        string[] cost = (row == null ? "" : ask.iUpgradeType == 4 ? row.mUpLevelCost : row.mUpSkillLevelCost).Split('#');
+                        if (row == null || cost.Length < 2 || level >= mGame.GlobalInt(enGlobal.KEY_CARD_MAX_PROPLEVEL, int.MaxValue)
+                            || p.Gold < int.Parse(cost[0]) || tank.iChip < int.Parse(cost[1]))
+                            return Fail(up);
+                        p.Gold -= int.Parse(cost[0]);
+                        tank.iChip -= int.Parse(cost[1]);
+                        up.iOldLv = level;
+                        up.iNewLv = level + 1;
+                        if (ask.iUpgradeType == 1 || ask.iUpgradeType == 4)
+                            tank.iHealthLv = up.iNewLv;
+                        if (ask.iUpgradeType == 2 || ask.iUpgradeType == 4)
+                            tank.iCommonAttackLv = up.iNewLv;
+                        if (ask.iUpgradeType == 3 || ask.iUpgradeType == 4)
+                            tank.iSuperSkillLv = up.iNewLv;
+                        up.iChip = tank.iChip;
                         return true;
                     }
                 case CMD_CREATE_TEAM_SC team:
@@ -630,6 +678,7 @@ namespace GameServer
             var a = new AccountAssets { iGold = p.Gold, iDiamond = p.Diamond, iCurrentTank = p.CurTank };
             a.szTankList.AddRange(p.Tanks);
             a.szItemList.AddRange(p.Items);
+            a.szChestList.Add(new ChestItem { iType = 1, iMedalToOpen = 10 }); // the medal chest slot the hall's medal bar reads
             return a;
         }
 

@@ -153,13 +153,13 @@ namespace UnityEngine
 				else if (t.IsArray) v = Array.CreateInstance(t.GetElementType(), 0);
 				else if (t.IsGenericType) v = Activator.CreateInstance(t);
 				else if (t == typeof(GameObject) || t == typeof(Object)) v = Child(c, f.Name, depth);
-				else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !OnAncestor(c.transform, t)) v = Child(c, f.Name, depth).GetComponent(t);
+				else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && (t == typeof(Transform) || !OnAncestor(c.transform, t))) v = Child(c, f.Name, depth).GetComponent(t);
 				else if (typeof(Object).IsAssignableFrom(t) && !typeof(Component).IsAssignableFrom(t) && !t.IsAbstract) v = Blank(t, f.Name);
 				if (v != null) f.SetValue(c, v);
 			}
 		}
 
-		// a placeholder's own kind is not made again below it
+		// a placeholder's own kind is not made again below it (a Transform field gets a child all the same)
 		static bool OnAncestor(Transform t, Type type)
 		{
 			for (; t != null && t.gameObject.m_Placeholder > 0; t = t.m_Parent)
