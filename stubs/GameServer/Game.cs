@@ -72,6 +72,13 @@ namespace GameServer
     {
         public int mID;
         public int mQuilty;
+        public int mSkillItem;
+    }
+
+    public class ItemRow
+    {
+        public int mID;
+        public int mGoldPrice;
     }
 
     public class SignInRow
@@ -126,6 +133,7 @@ namespace GameServer
         public readonly List<TankRow> TankShell;
         public readonly List<PropLvUpRow> PropLvUp;
         public readonly List<TankQualityRow> Tank;
+        public readonly List<ItemRow> Item;
         public int RoundSeconds = 60;
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
@@ -152,6 +160,7 @@ namespace GameServer
             TankShell = Rows<TankRow>("TankShell");
             PropLvUp = Rows<PropLvUpRow>("PropLvUp");
             Tank = Rows<TankQualityRow>("Tank");
+            Item = Rows<ItemRow>("Item");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;

@@ -144,7 +144,12 @@ namespace GameServer
                 case CMD_BUY_SHOPITEM_SC buy:
                     {
                         FenbeNex.ShopItem row = mGame.Shop.FirstOrDefault(r => r.mID == req.buyShopItem.iShopID);
-                        if (p == null || row == null || !Pay(p, row.mShopCost))
+                        // A skin or shell belongs to its tank (TankSkin / TankShell mTankID), which must be owned.
+                        bool skin = row != null && row.mItemType == (int)enShopItemType.enShopItemType_SKIN;
+                        TankRow owner = row == null ? null : (skin ? mGame.TankSkin : mGame.TankShell).FirstOrDefault(r => r.mID == row.mItemID);
+                        TankInfo tank = owner != null && p != null ? p.Tanks.FirstOrDefault(t => t.iTankID == owner.mTankID) : null;
+                        bool attachment = row != null && (skin || row.mItemType == (int)enShopItemType.enShopItemType_SHELL);
+                        if (p == null || row == null || (attachment && tank == null) || !Pay(p, row.mShopCost))
                             return Fail(buy);
                         if (row.mItemType == (int)enShopItemType.enShopItemType_TANK)
                         {
@@ -152,14 +157,8 @@ namespace GameServer
                                 p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
                             buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Tank, iId = row.mItemID, iVal = 1 });
                         }
-                        else if (row.mItemType == (int)enShopItemType.enShopItemType_SKIN || row.mItemType == (int)enShopItemType.enShopItemType_SHELL)
+                        else if (attachment)
                         {
-                            // A skin or shell belongs to its tank (TankSkin / TankShell mTankID), which must be owned.
-                            bool skin = row.mItemType == (int)enShopItemType.enShopItemType_SKIN;
-                            TankRow owner = (skin ? mGame.TankSkin : mGame.TankShell).FirstOrDefault(r => r.mID == row.mItemID);
-                            TankInfo tank = owner != null ? p.Tanks.FirstOrDefault(t => t.iTankID == owner.mTankID) : null;
-                            if (tank == null)
-                                return Fail(buy);
                             (skin ? tank.szSkinList : tank.szShellList).Add(row.mItemID);
                             buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Item, iId = row.mItemID, iVal = 1 });
                         }
@@ -491,7 +490,24 @@ namespace GameServer
                         rank.iSelfRank = p != null ? order.IndexOf(p) + 1 : 0;
                         return true;
                     }
-                // Tanks (jobs 6-8): hero property upgrade.
+                // Tanks (jobs 6-8): ammo refill and hero property upgrade.
+                case CMD_FILL_BULLET_SC fill:
+                    {
+                        // The tank's skill item (Tank mSkillItem) is filled up to 100 at the item's gold price each.
+                        TankQualityRow row = p != null && p.Tanks.Any(t => t.iTankID == req.fillTank.iTankID) ? mGame.Tank.FirstOrDefault(r => r.mID == req.fillTank.iTankID) : null;
+                        ItemInfo have = row != null ? p.Items.FirstOrDefault(i => i.iItemID == row.mSkillItem) : null;
+                        int missing = 100 - (have != null ? have.iCount : 0);
+                        int price = row != null ? missing * (mGame.Item.FirstOrDefault(i => i.mID == row.mSkillItem)?.mGoldPrice ?? 0) : 0;
+                        fill.iTankID = req.fillTank.iTankID;
+                        if (row == null || missing <= 0 || p.Gold < price)
+                            return Fail(fill);
+                        p.Gold -= price;
+                        AddItem(p, row.mSkillItem, missing);
+                        fill.iSpeicalCount = 100;
+                        fill.iGold = p.Gold;
+                        fill.iDiamond = p.Diamond;
+                        return true;
+                    }
                 case CMD_TANK_PROP_UPGRADE_SC up:
                     {
                         // Type 4 raises the hero's three levels together for the PropLvUp row's mUpLevelCost; types 1-3

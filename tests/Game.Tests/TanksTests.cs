@@ -239,5 +239,63 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => hero.iCommonAttackLv == 2), "the client did not take the new level");
             }
         }
+
+        [Fact]
+        public void BuyTankScreenRefillsAmmoForGoldAndWantsDiamondsForATank()
+        {
+            using (var run = Hall())
+            {
+                GameServer.Player p = Player(run);
+                p.Gold = 20000;
+                p.Diamond = 10;
+                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().SendQueryAssetsRequest();
+                run.Run(1f);
+                Slots(Prefab<UIBuyTankScript>("UI/SelectTank").mTankAttachment);
+                // The own tank: its skill item (Item 1, 100 gold each) is refilled from 0 to 100.
+                run.Do("call UILogin OnMyTankEvent");
+                UIBuyTankScript buy = Part<UIBuyTankScript>();
+                Assert.Equal("0/100", buy.mRemainBullet.text);
+                Assert.Equal("10000", buy.mCostMoney.text);
+                buy.OnBuyTankClick();
+                Assert.True(run.RunUntil(() => p.Items.Any(i => i.iItemID == 1 && i.iCount == 100)), "the ammo was not refilled");
+                Assert.Equal(10000, p.Gold);
+                // With the tank list loaded the screen shows tank 2 for 50 diamonds: 10 are too few, so the
+                // "get more diamonds" box shows and nothing is bought.
+                run.Do("call UILogin OnShopEvent");
+                run.Run(1f);
+                buy.OnCloseClick();
+                run.Run(0.5f);
+                Slots(Prefab<UIMessageBoxScript>("UI/WildClient/MessageBox"));
+                run.Do("call UILogin OnMyTankEvent");
+                buy = Part<UIBuyTankScript>();
+                Assert.Equal("50", buy.mCostMoney.text);
+                buy.OnBuyTankClick();
+                run.Run(1f);
+                Assert.True(Part<UIMessageBoxScript>().gameObject.activeInHierarchy, "the get-more-diamonds box did not show");
+                Assert.Single(p.Tanks);
+                Assert.Equal(10, p.Diamond);
+            }
+        }
+
+        [Fact]
+        public void RuneLotteryWithoutGoldShowsTheTipAndDrawsNothing()
+        {
+            using (var run = Hall())
+            {
+                GameServer.Player p = Player(run);
+                p.Gold = 50; // one draw costs 100 (Global KEY_EQUIPZONE_LOONECOST)
+                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().SendQueryAssetsRequest();
+                Wire(Prefab<RuneZoneScript>("UI/RuneZone"));
+                run.Do("call UILogin OnRuneZone");
+                Assert.True(run.RunUntil(() => Part<RuneZoneScript>() != null), "the rune zone did not open");
+                Part<RuneZoneScript>().OnGet();
+                Assert.True(run.RunUntil(() => Part<RuneLotteryScript>() != null && Part<RuneLotteryScript>().gameObject.activeInHierarchy), "the lottery tab did not show");
+                Part<RuneLotteryScript>().OnGoldBuyOne();
+                Assert.Equal("Not enough gold.", Part<SampleTipsScript>().mContext.text);
+                run.Run(1f);
+                Assert.Empty(p.Runes);
+                Assert.Equal(50, p.Gold);
+            }
+        }
     }
 }
