@@ -60,6 +60,38 @@ namespace GameServer
         public int mPrice;
     }
 
+    // A TankSkin or TankShell row: the tank it belongs to.
+    public class TankRow
+    {
+        public int mID;
+        public int mTankID;
+    }
+
+    // A PropLvUp row: the gold#chips cost of raising a hero of quality mQuality from level mID.
+    public class PropLvUpRow
+    {
+        public int mID;
+        public int mQuality;
+        public string mUpLevelCost;
+        public string mUpSkillLevelCost;
+    }
+
+    // A Tank row: its quality and skill item, and what a battle starts the tank with.
+    public class TankQualityRow
+    {
+        public int mID;
+        public int mQuilty;
+        public int mSkillItem;
+        public int mHp;
+        public float mSpeed;
+    }
+
+    public class ItemRow
+    {
+        public int mID;
+        public int mGoldPrice;
+    }
+
     public class SignInRow
     {
         public int mMonth;
@@ -83,14 +115,6 @@ namespace GameServer
     {
         public int mID;
         public int mPlayerExp;
-    }
-
-    // A Tank row: what a battle starts the tank with.
-    public class TankRow
-    {
-        public int mID;
-        public int mHp;
-        public float mSpeed;
     }
 
     public class SevenDayRow
@@ -117,7 +141,11 @@ namespace GameServer
         public readonly List<TaskRow> DayTask;
         public readonly List<ExpRow> Exp;
         public readonly List<TaskRow> Achievement;
-        public readonly List<TankRow> TankRows;
+        public readonly List<TankRow> TankSkin;
+        public readonly List<TankRow> TankShell;
+        public readonly List<PropLvUpRow> PropLvUp;
+        public readonly List<TankQualityRow> Tank;
+        public readonly List<ItemRow> Item;
         public int RoundSeconds = 60;
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
@@ -140,7 +168,11 @@ namespace GameServer
             DayTask = Rows<TaskRow>("DayTask");
             Exp = Rows<ExpRow>("Exp");
             Achievement = Rows<TaskRow>("Achievement");
-            TankRows = Rows<TankRow>("Tank");
+            TankSkin = Rows<TankRow>("TankSkin");
+            TankShell = Rows<TankRow>("TankShell");
+            PropLvUp = Rows<PropLvUpRow>("PropLvUp");
+            Tank = Rows<TankQualityRow>("Tank");
+            Item = Rows<ItemRow>("Item");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;

@@ -152,7 +152,12 @@ namespace GameServer
                         // A chest in the given slot opens free once unlocked.
                         ChestItem slot = p?.Chests.ElementAtOrDefault(req.buyShopItem.iChestColumn);
                         bool fromSlot = slot != null && row != null && slot.iChestId == row.mID;
-                        if (p == null || row == null || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= DateTimeOffset.UtcNow.ToUnixTimeSeconds()) && !Pay(p, row.mShopCost))
+                        // A skin or shell belongs to its tank (TankSkin / TankShell mTankID), which must be owned.
+                        bool skin = row != null && row.mItemType == (int)enShopItemType.enShopItemType_SKIN;
+                        TankRow owner = row == null ? null : (skin ? mGame.TankSkin : mGame.TankShell).FirstOrDefault(r => r.mID == row.mItemID);
+                        TankInfo tank = owner != null && p != null ? p.Tanks.FirstOrDefault(t => t.iTankID == owner.mTankID) : null;
+                        bool attachment = row != null && (skin || row.mItemType == (int)enShopItemType.enShopItemType_SHELL);
+                        if (p == null || row == null || (attachment && tank == null) || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= DateTimeOffset.UtcNow.ToUnixTimeSeconds()) && !Pay(p, row.mShopCost))
                             return Fail(buy);
                         if (row.mItemType >= (int)enWildShopItemType.enWildShopItemType_NORMALCHEST && row.mItemType <= (int)enWildShopItemType.enWildShopItemType_BLUECHEST)
                         {
@@ -172,6 +177,11 @@ namespace GameServer
                             if (!p.Tanks.Any(t => t.iTankID == row.mItemID))
                                 p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
                             buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Tank, iId = row.mItemID, iVal = 1 });
+                        }
+                        else if (attachment)
+                        {
+                            (skin ? tank.szSkinList : tank.szShellList).Add(row.mItemID);
+                            buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Item, iId = row.mItemID, iVal = 1 });
                         }
                         else
                         {
@@ -338,6 +348,7 @@ namespace GameServer
                         return true;
                     }
                 case CMD_REQ_ITEMBAG_INFO_SC bag:
+                    bag.iSource = req.csReqItemBagInfo != null ? req.csReqItemBagInfo.iSource : 0; // 1 opens the rune bag
                     if (p != null)
                         bag.stRuneItemList.AddRange(p.Runes);
                     return true;
@@ -400,8 +411,13 @@ namespace GameServer
                     }
                     return true;
                 case CMD_CREATE_NEW_RUNE_PAGE_SC newPage:
-                    if (p == null)
-                        return Fail(newPage);
+                    {
+                        // The next page costs the diamonds at its index in the cost list (KEY_RUNAPAGECOSTLIST).
+                        string[] costs = mGame.Global.TryGetValue((int)enGlobal.KEY_RUNAPAGECOSTLIST, out string list) ? list.Split('#') : new string[0];
+                        if (p == null || p.RunePages.Count >= costs.Length || p.Diamond < int.Parse(costs[p.RunePages.Count]))
+                            return Fail(newPage);
+                        p.Diamond -= int.Parse(costs[p.RunePages.Count]);
+                    }
                     p.RunePages.Add(new RunePageInfo { iRunePageId = p.RunePages.Max(r => r.iRunePageId) + 1, strRuneName = req.csCreateNewRunePage.strRunePageName });
                     return true;
                 case CMD_CHANGE_RUNE_PAGE_NAME_SC rename:
@@ -526,6 +542,54 @@ namespace GameServer
                             return Fail(countdown);
                         slot.iChestStartTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                         slot.iChestLeftSec = slot.iTimeToOpen;
+                        return true;
+                    }
+                // Tanks (jobs 6-8): ammo refill and hero property upgrade.
+                case CMD_FILL_BULLET_SC fill:
+                    {
+                        // The tank's skill item (Tank mSkillItem) is filled up to 100 at the item's gold price each.
+                        TankQualityRow row = p != null && p.Tanks.Any(t => t.iTankID == req.fillTank.iTankID) ? mGame.Tank.FirstOrDefault(r => r.mID == req.fillTank.iTankID) : null;
+                        ItemInfo have = row != null ? p.Items.FirstOrDefault(i => i.iItemID == row.mSkillItem) : null;
+                        int missing = 100 - (have != null ? have.iCount : 0);
+                        int price = row != null ? missing * (mGame.Item.FirstOrDefault(i => i.mID == row.mSkillItem)?.mGoldPrice ?? 0) : 0;
+                        fill.iTankID = req.fillTank.iTankID;
+                        if (row == null || missing <= 0 || p.Gold < price)
+                            return Fail(fill);
+                        p.Gold -= price;
+                        AddItem(p, row.mSkillItem, missing);
+                        fill.iSpeicalCount = 100;
+                        fill.iGold = p.Gold;
+                        fill.iDiamond = p.Diamond;
+                        return true;
+                    }
+                case CMD_TANK_PROP_UPGRADE_SC up:
+                    {
+                        // Type 4 raises the hero's three levels together for the PropLvUp row's mUpLevelCost; types 1-3
+                        // raise one level for mUpSkillLevelCost. The row is the one of the hero's highest level and quality.
+                        CMD_TANK_PROP_UPGRADE_CS ask = req.csTankPropUpgrade;
+                        TankInfo tank = p?.Tanks.FirstOrDefault(t => t.iTankID == ask.iTankID);
+                        up.iTankID = ask.iTankID;
+                        up.iUpgradeType = ask.iUpgradeType;
+                        if (tank == null)
+                            return Fail(up);
+                        int level = Math.Max(tank.iHealthLv, Math.Max(tank.iCommonAttackLv, tank.iSuperSkillLv));
+                        int quality = mGame.Tank.FirstOrDefault(r => r.mID == tank.iTankID)?.mQuilty ?? 1;
+                        PropLvUpRow row = mGame.PropLvUp.FirstOrDefault(r => r.mID == level && r.mQuality == quality);
+                        string[] cost = (row == null ? "" : ask.iUpgradeType == 4 ? row.mUpLevelCost : row.mUpSkillLevelCost).Split('#');
+                        if (row == null || cost.Length < 2 || level >= mGame.GlobalInt(enGlobal.KEY_CARD_MAX_PROPLEVEL, int.MaxValue)
+                            || p.Gold < int.Parse(cost[0]) || tank.iChip < int.Parse(cost[1]))
+                            return Fail(up);
+                        p.Gold -= int.Parse(cost[0]);
+                        tank.iChip -= int.Parse(cost[1]);
+                        up.iOldLv = level;
+                        up.iNewLv = level + 1;
+                        if (ask.iUpgradeType == 1 || ask.iUpgradeType == 4)
+                            tank.iHealthLv = up.iNewLv;
+                        if (ask.iUpgradeType == 2 || ask.iUpgradeType == 4)
+                            tank.iCommonAttackLv = up.iNewLv;
+                        if (ask.iUpgradeType == 3 || ask.iUpgradeType == 4)
+                            tank.iSuperSkillLv = up.iNewLv;
+                        up.iChip = tank.iChip;
                         return true;
                     }
                 case CMD_CREATE_TEAM_SC team:
@@ -680,7 +744,7 @@ namespace GameServer
             CMD_CREATE_ROOM_CS room;
             mGame.Rooms.TryGetValue(p.RoomID, out room);
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
-            TankRow row = mGame.TankRows.FirstOrDefault(t => t.mID == p.CurTank);
+            TankQualityRow row = mGame.Tank.FirstOrDefault(t => t.mID == p.CurTank);
             p.BattleX = p.BattleZ = p.BattleShots = 0;
             var join = new CMD_FAST_JOINGAME_SC
             {

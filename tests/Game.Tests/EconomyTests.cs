@@ -11,7 +11,6 @@ namespace Game.Tests
         static GameRun Hall()
         {
             var run = new GameRun();
-            BuildSystemConfig.GAME_SERVER_HOST = run.Server.ConfigUrl; // read once per process, and each test has its own server
             run.LoginAsGuest();
             var tap = Object.FindObjectOfType<MainTapScript>();
             tap.mCommanderObj = Slots<Transform>(tap, 2).Select(t => t.gameObject).ToArray();
