@@ -33,8 +33,9 @@ namespace PlayerHost
             EngineHost.RegisterScene("UILogin", Script("UILogin"), Script("MainTapScript"), Script("HomePageScript"), Script("UIHomeMenu"));
             EngineHost.RegisterScene("UIBattle", Script("UIBattle"));
             EngineHost.RegisterScene("EditMap", Script("WildEditMapScript"));
-            // Each UI scene also holds the UI root "UIRootCache", under which the windows (the *Sgl prefabs) open;
-            // each map scene holds "ActorHelper", whose PlayerCreateHelper puts the players in.
+            // Each UI scene also holds the UI root "UIRootCache", under which the windows (the *Sgl prefabs) open, and
+            // "PopUIRootCache", under which the message boxes open; each map scene holds "ActorHelper", whose
+            // PlayerCreateHelper puts the players in.
             string[] uiScenes = { "UILogo", "UILogin", "UIBattle", "EditMap" };
             UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
             {
@@ -42,6 +43,8 @@ namespace PlayerHost
                     new GameObject("UIRootCache");
                 else if (!uiScenes.Contains(scene.name) && scene.buildIndex > 0)
                     new GameObject("ActorHelper").AddComponent(Script("PlayerCreateHelper"));
+                if (uiScenes.Contains(scene.name) && GameObject.Find("PopUIRootCache") == null)
+                    new GameObject("PopUIRootCache");
             };
             // Map scenes: the Scene table's mMapID names them; they hold level art, no start script.
             var scenes = GameServer.Tables.Load(Path.Combine(dataDir, "Scene.json")) as FenbeNex.Scene;

@@ -92,6 +92,7 @@ namespace GameServer
         public readonly List<TeamChatMessage> ChatHistory = new List<TeamChatMessage>();
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
         public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
+        public readonly Dictionary<string, List<string>> TeamApplies = new Dictionary<string, List<string>>(); // join requests (player UUIDs) by clan
         public readonly List<FenbeNex.ShopItem> Shop = new List<FenbeNex.ShopItem>();
         public readonly List<Exchange> DiamondToGold;
         public readonly List<RuneRow> Runes;

@@ -482,10 +482,13 @@ namespace GameServer
                     }
                 case CMD_CREATE_TEAM_SC team:
                     {
-                        if (p == null || p.TeamUUID != string.Empty || req.csCreateTeam == null)
+                        int cost = mGame.GlobalInt(enGlobal.KEY_FIGHTTEAM_NEEDGOLD, 0);
+                        if (p == null || p.TeamUUID != string.Empty || req.csCreateTeam == null || p.Gold < cost)
                             return Fail(team);
+                        p.Gold -= cost;
                         var info = new TeamInfo { strTeamUUID = Guid.NewGuid().ToString("N"), strTeamName = req.csCreateTeam.strTeamName, iTeamFlagID = req.csCreateTeam.iTeamFlagID, strTeamNotice = req.csCreateTeam.strTeamNotice, strCreaterUUID = p.UUID, strCreaetName = p.Profile.strName, iTeamLevel = 1, iTeamMaxMemberCount = 20, iTeamType = req.csCreateTeam.iTeamType, iTeamCumNumMin = req.csCreateTeam.iTeamCupNumMin };
                         mGame.Teams[info.strTeamUUID] = info;
+                        mGame.TeamApplies[info.strTeamUUID] = new List<string>();
                         p.TeamUUID = info.strTeamUUID;
                         p.TeamName = info.strTeamName;
                         team.stTeamInfo = info;
@@ -494,13 +497,123 @@ namespace GameServer
                 case CMD_QUIT_TEAM_SC leave:
                     if (p == null || p.TeamUUID == string.Empty)
                         return Fail(leave);
-                    p.TeamUUID = string.Empty;
-                    p.TeamName = string.Empty;
-                    return true;
+                    {
+                        string left = p.TeamUUID;
+                        p.TeamUUID = string.Empty;
+                        p.TeamName = string.Empty;
+                        if (!Members(left).Any())
+                            mGame.Teams.Remove(left); // the last one out closes the clan
+                        return true;
+                    }
                 case CMD_TEAM_LOGIN_SC teamLogin:
                     teamLogin.strTeamUUID = p?.TeamUUID ?? string.Empty;
                     teamLogin.strTeamName = p?.TeamName ?? string.Empty;
                     return true;
+                // Social: clans (fight teams), their members and join requests.
+                case CMD_TEAM_QUEUE_UUID_SC queue:
+                    {
+                        Player who;
+                        mGame.Players.TryGetValue(req.csTeamQueueUUID.strPlayerUUID ?? string.Empty, out who);
+                        queue.strReqUUID = req.csTeamQueueUUID.strPlayerUUID;
+                        queue.iOperaID = req.csTeamQueueUUID.iOperaID;
+                        queue.strFightTeamUUID = who != null ? who.TeamUUID : string.Empty;
+                        queue.strFightTeamName = who != null ? who.TeamName : string.Empty;
+                        return true;
+                    }
+                case CMD_GET_TEAMLIST_SC list:
+                    list.iPageIndex = req.csGetTeamList != null ? req.csGetTeamList.iPageIndex : 0;
+                    list.iTotalPageNum = 1;
+                    list.szTeamList.AddRange(mGame.Teams.Values.Select(ListInfo));
+                    return true;
+                case CMD_TEAM_SEARCH_SC search:
+                    {
+                        // An empty name lists every clan; else the clans whose name holds it.
+                        string name = req.csTeamsearch.strTeamName ?? string.Empty;
+                        search.lstTeamInfo.AddRange(mGame.Teams.Values.Where(t => t.strTeamName.Contains(name)).Select(ListInfo));
+                        search.szTeamInfo = search.lstTeamInfo.FirstOrDefault(); // none: the client empties its list
+                        return true;
+                    }
+                case CMD_REQ_JOIN_TEAM_SC apply:
+                    {
+                        // An open clan takes the player at once, one that approves keeps the request, a closed one refuses.
+                        TeamInfo info;
+                        if (p == null || p.TeamUUID != string.Empty || !mGame.Teams.TryGetValue(req.csReqJoinTeam.strTeamUUID ?? string.Empty, out info)
+                            || info.iTeamType == (int)em_team_type.em_team_type_close || Members(info.strTeamUUID).Count() >= info.iTeamMaxMemberCount)
+                            return Fail(apply);
+                        if (info.iTeamType == (int)em_team_type.em_team_type_open)
+                            JoinTeam(p, info);
+                        else if (!mGame.TeamApplies[info.strTeamUUID].Contains(p.UUID))
+                            mGame.TeamApplies[info.strTeamUUID].Add(p.UUID);
+                        return true;
+                    }
+                case CMD_TEAM_GET_APPLY_LIST_SC applies:
+                    foreach (string uuid in Applies(req.csGetTeamApplyList.strTeamUUID))
+                    {
+                        Player who = mGame.Players[uuid];
+                        applies.stApplyList.Add(new TeamApplyInfo { strUUID = who.UUID, strName = who.Profile.strName, iHead = who.Profile.iHeadId, iSex = who.Profile.iSex, iSegment = 1, iTeamSegment = 1 });
+                    }
+                    return true;
+                case CMD_TEAM_APPLY_RED_SC applyRed:
+                    applyRed.bIsRed = Applies(req.csApplyRed.strTeamUUID).Any();
+                    return true;
+                case CMD_TEAM_APPLY_PROCESS_SC process:
+                    {
+                        TeamInfo info;
+                        Player who;
+                        string team = req.csApplyProcess.strTeamUUID ?? string.Empty;
+                        if (p == null || p.TeamUUID != team || !mGame.Teams.TryGetValue(team, out info) || !Applies(team).Contains(req.csApplyProcess.strPlayerUUID)
+                            || !mGame.Players.TryGetValue(req.csApplyProcess.strPlayerUUID, out who))
+                            return Fail(process);
+                        mGame.TeamApplies[team].Remove(who.UUID);
+                        if (req.csApplyProcess.iOpType == (int)TeamApplyOpType.en_TeamApplyOpType_Access && who.TeamUUID == string.Empty)
+                            JoinTeam(who, info);
+                        return true;
+                    }
+                case CMD_TEAM_GET_MEMBER_LIST_SC members:
+                    {
+                        TeamInfo info;
+                        if (!mGame.Teams.TryGetValue(req.csGetMemberList.strTeamUUID ?? string.Empty, out info))
+                            return Fail(members);
+                        members.stTeamMembetList.AddRange(Members(info.strTeamUUID).Select(m => TeamMember(m, info)));
+                        return true;
+                    }
+                case CMD_TEAM_GET_PLAYER_TEAM_INFO_SC mine:
+                    {
+                        TeamInfo info;
+                        if (p == null || !mGame.Teams.TryGetValue(p.TeamUUID, out info))
+                            return Fail(mine);
+                        mine.strTeamUUID = info.strTeamUUID;
+                        mine.strTeamName = info.strTeamName;
+                        mine.iTeamFlagID = info.iTeamFlagID;
+                        mine.iTeamLevel = info.iTeamLevel;
+                        mine.strCaptainName = info.strCreaetName;
+                        mine.iMemberCount = Members(info.strTeamUUID).Count();
+                        mine.iMemberMaxCount = info.iTeamMaxMemberCount;
+                        mine.strTeamNotice = info.strTeamNotice;
+                        mine.iSelfRight = TeamMember(p, info).iMemberRight;
+                        mine.iApplySize = Applies(info.strTeamUUID).Count;
+                        mine.iTeamType = info.iTeamType;
+                        mine.iTeamCupNumMin = info.iTeamCumNumMin;
+                        return true;
+                    }
+                case CMD_TEAM_GET_TEAMINFO_SC other:
+                    {
+                        TeamInfo info;
+                        if (!mGame.Teams.TryGetValue(req.csGetTeamInfo.strTeamUUID ?? string.Empty, out info))
+                            return Fail(other);
+                        other.strTeamUUID = info.strTeamUUID;
+                        other.strTeamName = info.strTeamName;
+                        other.iTeamFlagID = info.iTeamFlagID;
+                        other.iTeamLevel = info.iTeamLevel;
+                        other.strCaptainName = info.strCreaetName;
+                        other.iMemberCount = Members(info.strTeamUUID).Count();
+                        other.iMemberMaxCount = info.iTeamMaxMemberCount;
+                        other.strTeamNotice = info.strTeamNotice;
+                        other.bCanApply = p != null && p.TeamUUID == string.Empty && info.iTeamType != (int)em_team_type.em_team_type_close;
+                        other.iTeamType = info.iTeamType;
+                        other.iTeamCupNumMin = info.iTeamCumNumMin;
+                        return true;
+                    }
                 case null:
                     if (p != null && req.csTeamChatSend != null)
                     {
@@ -610,6 +723,39 @@ namespace GameServer
                 AddItem(p, award.iId, award.iVal);
             else if (award.iType == (int)enAwardType.enAwardType_Tank && !p.Tanks.Any(t => t.iTankID == award.iId))
                 p.Tanks.Add(new TankInfo { iTankID = award.iId, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
+        }
+
+        // Clans: the members are the players whose TeamUUID names the clan; the creator is its captain.
+        IEnumerable<Player> Members(string team)
+        {
+            return mGame.Players.Values.Where(m => m.TeamUUID == team);
+        }
+
+        List<string> Applies(string team)
+        {
+            List<string> list;
+            return mGame.TeamApplies.TryGetValue(team ?? string.Empty, out list) ? list : new List<string>();
+        }
+
+        void JoinTeam(Player p, TeamInfo info)
+        {
+            p.TeamUUID = info.strTeamUUID;
+            p.TeamName = info.strTeamName;
+            foreach (List<string> list in mGame.TeamApplies.Values)
+                list.Remove(p.UUID);
+            if (p == mPlayer)
+                mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_JOIN_TEAM_NOTICE, scJoinFightTeamNotice = new CMD_TEAM_JOIN_TEAM_NOTICE_SC { strTeamUUID = info.strTeamUUID, strTeamName = info.strTeamName } });
+        }
+
+        TeamListInfo ListInfo(TeamInfo info)
+        {
+            return new TeamListInfo { strTeamUUID = info.strTeamUUID, strTeamName = info.strTeamName, iTeamFlagID = info.iTeamFlagID, iTeamMemberCount = Members(info.strTeamUUID).Count(), iTeamMaxMemberCount = info.iTeamMaxMemberCount, iTeamType = info.iTeamType, iTeamCupNumMin = info.iTeamCumNumMin };
+        }
+
+        static TeamMember TeamMember(Player p, TeamInfo info)
+        {
+            return new TeamMember { strUUID = p.UUID, strName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSex = p.Profile.iSex, iSegment = 1, iTeamSegment = 1, bOnline = 1,
+                iMemberRight = (int)(p.UUID == info.strCreaterUUID ? TeamMemberRight.en_Right_Captain : TeamMemberRight.en_Right_Member) };
         }
 
         static bool Fail(object reply)

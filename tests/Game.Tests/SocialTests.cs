@@ -7,23 +7,50 @@ namespace Game.Tests
 {
     public class SocialTests
     {
-        // The first active script of type T in the scenes.
+        // The first active script of type T in the scenes (GetComponents: GetComponent would add one to a placeholder).
         static T Script<T>() where T : Component
         {
-            return Host.All().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
+            return Scripts<T>().FirstOrDefault();
+        }
+
+        static System.Collections.Generic.IEnumerable<T> Scripts<T>() where T : Component
+        {
+            return Host.All().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>());
         }
 
         static GameServer.Player Me(GameRun run)
         {
-            return run.Server.Game.Players.Values.Single(p => p.HasProfile);
+            return run.Server.Game.Players[LMMonoSignleton<GameManager>.GetInstance().GetActor().GetPlayInfoData().mUUID];
         }
 
         // What the window's prefab sets in the inspector: one column in each of its grids.
-        static void Prefab<T>(string path) where T : Component
+        static void Prefab<T>(string path, System.Action<T> set = null) where T : Component
         {
-            ((GameObject)Resources.Load(path)).GetComponent<T>();
+            T script = ((GameObject)Resources.Load(path)).GetComponent<T>();
+            set?.Invoke(script);
             foreach (LMGridScript grid in ((GameObject)Resources.Load(path)).GetComponentsInChildren<LMGridScript>(true))
                 grid.mCacheCol = 1;
+        }
+
+        // Another player of this server, as the stand-in keeps them.
+        static GameServer.Player Other(GameRun run, string name)
+        {
+            bool created;
+            GameServer.Player other = run.Server.Game.Login(null, out created);
+            other.HasProfile = true;
+            other.Profile.strName = name;
+            return other;
+        }
+
+        // A clan another player founded, as the stand-in keeps it.
+        static GSProto.TeamInfo OthersTeam(GameRun run, string name, GSProto.em_team_type type)
+        {
+            GameServer.Player owner = Other(run, name + " captain");
+            var team = new GSProto.TeamInfo { strTeamUUID = name, strTeamName = name, strCreaterUUID = owner.UUID, strCreaetName = owner.Profile.strName, iTeamMaxMemberCount = 20, iTeamType = (int)type };
+            run.Server.Game.Teams[name] = team;
+            run.Server.Game.TeamApplies[name] = new System.Collections.Generic.List<string>();
+            owner.TeamUUID = owner.TeamName = name;
+            return team;
         }
 
         // From the hall's Social tab: names a new clan on the create page and sends it.
@@ -55,6 +82,63 @@ namespace Game.Tests
                 chat.OnSendChatInfoClick();
                 Assert.True(run.RunUntil(() => chat.mChatItemContainer.GetComponentsInChildren<UIChatItem>().Any(i => i.mRightLabelText.text == "hello team"), 5f));
                 Assert.Equal("hello team", run.Server.Game.ChatHistory.Single().strChatSend);
+            }
+        }
+
+        [Fact]
+        public void CaptainCreatesAClanAndAcceptsARequest()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                int gold = Me(run).Gold;
+                CreateTeam(run, "Tigers");
+                GSProto.TeamInfo team = run.Server.Game.Teams[Me(run).TeamUUID];
+                Assert.Equal("Tigers", team.strTeamName);
+                Assert.Equal(gold - 500, Me(run).Gold); // Global KEY_FIGHTTEAM_NEEDGOLD
+                Assert.True(Script<WildSocialScript>().mFightTeamObj.activeSelf);
+
+                GameServer.Player bob = Other(run, "Bob");
+                run.Server.Game.TeamApplies[team.strTeamUUID].Add(bob.UUID);
+                Prefab<WildFightTeamApplyScript>("UI/WildClient/WildTeamApplyList");
+                Script<WildFightTeamInfoScript>().OnApplyClick();
+                Assert.True(run.RunUntil(() => Scripts<WildFightTeamApplyItemScript>().Any(i => i.mLabelPlayerName.text == "Bob"), 5f), "the request is not listed");
+                Scripts<WildFightTeamApplyItemScript>().First(i => i.mLabelPlayerName.text == "Bob").OnAcceptClick();
+                Assert.True(run.RunUntil(() => bob.TeamUUID == team.strTeamUUID, 5f));
+                Assert.Empty(run.Server.Game.TeamApplies[team.strTeamUUID]);
+            }
+        }
+
+        [Fact]
+        public void PlayerSearchesJoinsAndQuitsAClan()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                OthersTeam(run, "Lions", GSProto.em_team_type.em_team_type_open);
+                OthersTeam(run, "Bears", GSProto.em_team_type.em_team_type_close);
+                Prefab<WildSocialScript>("UI/WildClient/Social");
+                Prefab<WildFightTeamInfoScript>("UI/WildClient/FightTeamInfo", info => info.bIsMyFightTeamInfo = true);
+                Script<MainTapScript>().HandleMainTapClick(enType_HomeTap.enType_HomeTap_Social);
+                run.Run(1f);
+                WildFightTeamSearchScript search = Script<WildFightTeamSearchScript>();
+                search.mInput.value = "Lions";
+                search.OnFightTeamSearchClick();
+                Assert.True(run.RunUntil(() => Scripts<WildFightTeamItemScript>().Any(i => i.mUUID == "Lions"), 5f), "the search found nothing");
+                run.Do("click " + Host.PathOf(Scripts<WildFightTeamItemScript>().First(i => i.mUUID == "Lions").gameObject));
+                run.Run(1f);
+                Scripts<WildFightTeamInfoScript>().Last().OnSendApplyClick();
+                Assert.True(run.RunUntil(() => Me(run).TeamUUID == "Lions", 5f), "the open clan did not take the player");
+
+                run.Run(1f);
+                Scripts<WildFightTeamInfoScript>().Last().OnSendApplyClick(); // in one's own clan: leave, after the question
+                Script<UIMessageBoxScript>().OnRightBtnEvent();
+                Assert.True(run.RunUntil(() => Me(run).TeamUUID == string.Empty, 5f), "the player did not leave");
+
+                // A closed clan takes no one.
+                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<FightTeamSystem>().SendApplyJoinFightTeamRequest("Bears");
+                run.Run(2f);
+                Assert.Equal(string.Empty, Me(run).TeamUUID);
             }
         }
     }
