@@ -33,9 +33,17 @@ namespace GameServer
         public List<int> SevenDayGot = new List<int>();
         public SortedDictionary<int, stPlayerDIYMap> Maps = new SortedDictionary<int, stPlayerDIYMap>();
         public List<MailUnit> Mails = new List<MailUnit>();
+        public List<ChestItem> Chests = new List<ChestItem>();
+        public HashSet<string> Receipts = new HashSet<string>();
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
         public int RoomID;
+        public int MemberID; // in the room: 1 is the one who made it
+        public int Side;
+        public Action<SCMessage> Send; // to this player's client
+        // In battle (helper battle): the last position from the client's move batches, in hundredths
+        // of a unit, its heading and gun heading in degrees, and the shots it reported.
+        public int BattleX, BattleZ, BattleRotation, BattleShootRotation, BattleShots;
     }
 
     // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.
@@ -77,6 +85,14 @@ namespace GameServer
         public int mPlayerExp;
     }
 
+    // A Tank row: what a battle starts the tank with.
+    public class TankRow
+    {
+        public int mID;
+        public int mHp;
+        public float mSpeed;
+    }
+
     public class SevenDayRow
     {
         public int mDayID;
@@ -91,6 +107,7 @@ namespace GameServer
         public readonly Dictionary<int, string> Global = new Dictionary<int, string>();
         public readonly List<TeamChatMessage> ChatHistory = new List<TeamChatMessage>();
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
+        public readonly Dictionary<string, List<string>> MatchTeams = new Dictionary<string, List<string>>(); // championship "match<id>" -> who signed up
         public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
         public readonly Dictionary<string, List<string>> TeamApplies = new Dictionary<string, List<string>>(); // join requests (player UUIDs) by clan
         public readonly List<FenbeNex.ShopItem> Shop = new List<FenbeNex.ShopItem>();
@@ -101,6 +118,7 @@ namespace GameServer
         public readonly List<TaskRow> DayTask;
         public readonly List<ExpRow> Exp;
         public readonly List<TaskRow> Achievement;
+        public readonly List<TankRow> TankRows;
         public int RoundSeconds = 60;
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
@@ -123,6 +141,7 @@ namespace GameServer
             DayTask = Rows<TaskRow>("DayTask");
             Exp = Rows<ExpRow>("Exp");
             Achievement = Rows<TaskRow>("Achievement");
+            TankRows = Rows<TankRow>("Tank");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;
@@ -173,6 +192,11 @@ namespace GameServer
                 var mail = new MailUnit { strMailUUID = Guid.NewGuid().ToString("N"), iMailId = 1, iSendSec = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), iRemaindSec = 30 * 24 * 3600 };
                 mail.szAttachment.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = 100 });
                 p.Mails.Add(mail);
+                // Chest slots: the win-point (sequence) chest, a locked battle chest (Shop row 20), two empty slots.
+                p.Chests.Add(new ChestItem { iChestId = 20, iType = 1, iChestLeftSec = -1, iMedalToOpen = 10 });
+                p.Chests.Add(new ChestItem { iChestId = 20, iChestLeftSec = -1, iTimeToOpen = 3600, iMedalToOpen = -1 });
+                p.Chests.Add(new ChestItem { iChestId = -1, iChestLeftSec = -1, iMedalToOpen = -1 });
+                p.Chests.Add(new ChestItem { iChestId = -1, iChestLeftSec = -1, iMedalToOpen = -1 });
                 p.RunePages.Add(new RunePageInfo { iRunePageId = 1, strRuneName = string.Empty });
                 Players[p.UUID] = p;
                 newRole = true;

@@ -41,6 +41,10 @@ namespace GameServer
                 send = Answer(req, payload);
             if (send)
                 mSend(sc);
+            // Once the role has its profile the player's assets follow, so the hall opens with them.
+            if (send && (payload is CM_QUERY_ACCOUNT_PROFILE_SC || payload is CM_SET_ACCOUNT_PROFILE_SC) && mPlayer != null)
+                lock (mGame)
+                    mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_QUERY_ASSETS, scQueryAssets = new CMD_QUERY_ASSETS_SC { assets = Assets(mPlayer) } });
         }
 
         // Fills the reply; false: nothing goes back.
@@ -56,6 +60,7 @@ namespace GameServer
                         bool newRole;
                         GameAccount account = req.reqAuth != null ? req.reqAuth.accountInfo : null;
                         mPlayer = mGame.Login(account != null ? account.strUUID : null, out newRole);
+                        mPlayer.Send = mSend;
                         auth.strUUID = mPlayer.UUID;
                         auth.bNewRole = newRole;
                         auth.strToken = mPlayer.UUID;
@@ -144,9 +149,25 @@ namespace GameServer
                 case CMD_BUY_SHOPITEM_SC buy:
                     {
                         FenbeNex.ShopItem row = mGame.Shop.FirstOrDefault(r => r.mID == req.buyShopItem.iShopID);
-                        if (p == null || row == null || !Pay(p, row.mShopCost))
+                        // A chest in the given slot opens free once unlocked.
+                        ChestItem slot = p?.Chests.ElementAtOrDefault(req.buyShopItem.iChestColumn);
+                        bool fromSlot = slot != null && row != null && slot.iChestId == row.mID;
+                        if (p == null || row == null || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= DateTimeOffset.UtcNow.ToUnixTimeSeconds()) && !Pay(p, row.mShopCost))
                             return Fail(buy);
-                        if (row.mItemType == (int)enShopItemType.enShopItemType_TANK)
+                        if (row.mItemType >= (int)enWildShopItemType.enWildShopItemType_NORMALCHEST && row.mItemType <= (int)enWildShopItemType.enWildShopItemType_BLUECHEST)
+                        {
+                            // A chest gives the gold of its detail's first field and leaves its slot empty.
+                            var gold = new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = int.Parse(row.mChestDetail.Split('#')[0]) };
+                            Award(p, gold);
+                            buy.szAwardList.Add(gold);
+                            if (fromSlot && slot.iType != 1)
+                            {
+                                slot.iChestId = -1;
+                                slot.iChestStartTime = 0;
+                                slot.iChestLeftSec = -1;
+                            }
+                        }
+                        else if (row.mItemType == (int)enShopItemType.enShopItemType_TANK)
                         {
                             if (!p.Tanks.Any(t => t.iTankID == row.mItemID))
                                 p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
@@ -243,6 +264,8 @@ namespace GameServer
                     if (p == null)
                         return Fail(room);
                     p.RoomID = mGame.NextRoomID++;
+                    p.MemberID = 1;
+                    p.Side = 1;
                     mGame.Rooms[p.RoomID] = req.createRoom;
                     room.iRoomID = p.RoomID;
                     room.iPassWD = req.createRoom.iPasswd;
@@ -252,6 +275,9 @@ namespace GameServer
                     room.iMapID = req.createRoom.iMap;
                     room.iRoomType = req.createRoom.iRoomType;
                     room.iGameSecondType = req.createRoom.iGameSecondType;
+                    // A room made without a third type (no matching) is one the owner invites others into.
+                    if (req.createRoom.iGameThirdType == 0)
+                        req.createRoom.iGameThirdType = (int)RoomGameThirdType.RoomGameThirdType_InvitationRoom;
                     room.iGameThirdType = req.createRoom.iGameThirdType;
                     room.ownerData = Member(p, true);
                     return true;
@@ -260,19 +286,31 @@ namespace GameServer
                         CMD_CREATE_ROOM_CS found;
                         if (p == null || !mGame.Rooms.TryGetValue(req.joinRoom.iRoomID, out found) || (found.bRequirePassWD && found.iPasswd != req.joinRoom.iPassWD))
                             return Fail(join);
+                        List<Player> members = mGame.Players.Values.Where(o => o.RoomID == req.joinRoom.iRoomID).ToList();
                         p.RoomID = req.joinRoom.iRoomID;
+                        p.MemberID = members.Count == 0 ? 1 : members.Max(o => o.MemberID) + 1;
+                        p.Side = members.Count(o => o.Side == 0) < members.Count(o => o.Side == 1) ? 0 : 1;
                         join.roomInfo = new RoomListItem { iRoomID = p.RoomID, strRoomName = found.strRoomName, iRule = found.iRule, iMapID = found.iMap, iRoomType = found.iRoomType, bRequirePassWD = found.bRequirePassWD };
+                        foreach (Player o in members)
+                            join.szMemberList.Add(Member(o, o.MemberID == 1));
                         join.szMemberList.Add(Member(p, false));
-                        join.iMemberID = 1;
+                        join.iMemberID = p.MemberID;
+                        ToRoom(p, new SCMessage { iCmd = (int)GAMECMD.CMD_ROOM_OTHERJOIN, scRoomOtherJoin = new CMD_ROOM_OTHERJOIN_SC { newMember = Member(p, false) } });
                         join.iGameThirdType = found.iGameThirdType;
                         return true;
                     }
                 case CMD_QUIT_ROOM_SC quit:
                     if (p != null && p.RoomID != 0)
                     {
-                        mGame.Rooms.Remove(p.RoomID);
-                        p.RoomID = 0;
-                        quit.bRoomCancel = true;
+                        // The owner leaving closes the room for all; another member just leaves it.
+                        quit.iQuitMemberID = p.MemberID;
+                        quit.bRoomCancel = p.MemberID == 1;
+                        ToRoom(p, new SCMessage { iCmd = req.iCmd, scQuitRoom = quit });
+                        int id = p.RoomID;
+                        foreach (Player o in mGame.Players.Values.Where(o => o == p || (quit.bRoomCancel && o.RoomID == id)))
+                            o.RoomID = 0;
+                        if (quit.bRoomCancel)
+                            mGame.Rooms.Remove(id);
                     }
                     FinishBattle();
                     return true;
@@ -480,6 +518,16 @@ namespace GameServer
                         rank.iSelfRank = p != null ? order.IndexOf(p) + 1 : 0;
                         return true;
                     }
+                // Economy (shop, chests, welfare, CDKeys).
+                case CMD_CHEST_COUNTDOWN_SC countdown:
+                    {
+                        ChestItem slot = p?.Chests.ElementAtOrDefault(req.csChestCountdown.iChestColumn);
+                        if (slot == null || slot.iChestId != req.csChestCountdown.iChestID || slot.iChestStartTime > 0 || p.Chests.Any(c => c.iChestStartTime > 0 && c.iChestLeftSec > 0))
+                            return Fail(countdown);
+                        slot.iChestStartTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                        slot.iChestLeftSec = slot.iTimeToOpen;
+                        return true;
+                    }
                 case CMD_CREATE_TEAM_SC team:
                     {
                         int cost = mGame.GlobalInt(enGlobal.KEY_FIGHTTEAM_NEEDGOLD, 0);
@@ -614,6 +662,81 @@ namespace GameServer
                         other.iTeamCupNumMin = info.iTeamCumNumMin;
                         return true;
                     }
+                // Rooms (jobs 28, 29): the tank picked in the room, the side, the owner sending a member out.
+                case CMD_ROOM_SELECT_TANK_SC pick:
+                    {
+                        TankInfo tank = p?.Tanks.FirstOrDefault(t => t.iTankID == req.csRoomSelectTank.iTankID);
+                        if (tank == null || p.RoomID == 0)
+                            return Fail(pick);
+                        p.CurTank = tank.iTankID;
+                        pick.iTankID = tank.iTankID;
+                        pick.iTankSkinID = tank.iCurSkin;
+                        pick.iTankShellID = tank.iCurShell;
+                        return true;
+                    }
+                case CMD_CHANGE_TEAMSIDE_SC side:
+                    if (p == null || p.RoomID == 0)
+                        return Fail(side);
+                    p.Side = 1 - p.Side;
+                    side.iMemberID = p.MemberID;
+                    side.iResultSide = p.Side;
+                    ToRoom(p, new SCMessage { iCmd = req.iCmd, scChangeTeamSide = new CMD_CHANGE_TEAMSIDE_SC { iMemberID = p.MemberID, iResultSide = p.Side } });
+                    return true;
+                case CMD_ROOM_FORCELEAVE_SC kick:
+                    {
+                        Player who = mGame.Players.Values.FirstOrDefault(o => p != null && p.RoomID != 0 && o != p && o.RoomID == p.RoomID && o.MemberID == req.csRoomForceLeave.iMemberID);
+                        if (who == null || p.MemberID != 1)
+                            return Fail(kick);
+                        // The one sent out and everyone left (the owner too) hear it as that member quitting the room.
+                        var left = new CMD_QUIT_ROOM_SC { iQuitMemberID = who.MemberID, bForceLeave = true };
+                        who.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_QUIT_ROOM, scQuitRoom = left });
+                        who.RoomID = 0;
+                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_QUIT_ROOM, scQuitRoom = left });
+                        ToRoom(p, new SCMessage { iCmd = (int)GAMECMD.CMD_QUIT_ROOM, scQuitRoom = left });
+                        return true;
+                    }
+                // Championship (job 27): the Championship table's official rows, open for sign-up; signing up puts the player
+                // on the match's list.
+                case CMD_CHAMPIONSHIP_QUERY_LIST_SC cups:
+                    {
+                        int type = req.csQueryChampionshipList != null ? req.csQueryChampionshipList.iQueryTyep : (int)enChampionshipType.enChampionshipType_Official;
+                        cups.iReqPage = 0;
+                        cups.iTatolPage = 1;
+                        foreach (FenbeNex.ChampionshipItem row in Cups())
+                        {
+                            string id = "match" + row.mID;
+                            List<string> teams;
+                            mGame.MatchTeams.TryGetValue(id, out teams);
+                            bool mine = p != null && teams != null && teams.Contains(p.UUID);
+                            if (type == row.mCreateType || (type == (int)enChampionshipType.enChampionshipType_Self && mine))
+                                cups.szList.Add(new ChampionshipUnit { strMatchId = id, iId = row.mID, iState = (int)enChampionshipState.enState_InReport, iCurGroupCount = teams != null ? teams.Count : 0, iRemaindSec = row.mSignUpTime, iTotalSec = row.mSignUpTime, bHaveReport = mine, iType = row.mCreateType, strName = string.Empty, strKey = string.Empty, strCreater = string.Empty, strHaveReportMatchId = mine ? id : string.Empty });
+                        }
+                        return true;
+                    }
+                case CMD_TEAM_JOIN_MATCH_SC signUp:
+                    {
+                        List<string> teams;
+                        if (p == null || !Cups().Any(r => "match" + r.mID == req.csTeamJoinMatch.strMatchId))
+                            return Fail(signUp);
+                        if (!mGame.MatchTeams.TryGetValue(req.csTeamJoinMatch.strMatchId, out teams))
+                            mGame.MatchTeams[req.csTeamJoinMatch.strMatchId] = teams = new List<string>();
+                        if (!teams.Contains(p.UUID))
+                            teams.Add(p.UUID);
+                        return true;
+                    }
+                // ---- battle (helper battle) ----
+                case null when req.iCmd == (int)GAMECMD.CMD_SCENE_LOADFINISH:
+                    {
+                        // The map is loaded: the fight starts and the player may move (attribute BanMove 0).
+                        if (p == null || mRound == null)
+                            return false;
+                        var att = new CMD_ATT_CHANGE_SC { iHandle = PlayerHandle };
+                        att.szChangeList.Add(new AttData { iPropID = (int)enClientAtt.enClientAtt_BanMove, iType = (int)enClientAttType.EN_ATTDATA_INT, iIntValue = 0 });
+                        mSend(new SCMessage { iCmd = req.iCmd });
+                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ATT_CHANGE, scAttChange = att });
+                        return false;
+                    }
+                // ---- end battle ----
                 case null:
                     if (p != null && req.csTeamChatSend != null)
                     {
@@ -638,19 +761,47 @@ namespace GameServer
         // The battle: the client is sent into the room's map (or the first Scene row) and gets its
         // result when it quits or the round time (rule table) runs out. No fighting is simulated.
         System.Threading.Timer mRound;
+        const int PlayerHandle = 1; // the player's entity handle in its battle
+
+        // A raw move batch (after the 0xFFFFFFFF marker: int32 CMD_MOVE, int32 count, count x {float time,
+        // int x, int z, int rotation, bool move, bool fire, int shootRotation}, little-endian): the player's
+        // position is the last one, each fire flag a shot.
+        public void Move(byte[] body)
+        {
+            var r = new System.IO.BinaryReader(new System.IO.MemoryStream(body, 4, body.Length - 4));
+            if (r.ReadInt32() != (int)GAMECMD.CMD_MOVE)
+                return;
+            lock (mGame)
+            {
+                Player p = mPlayer;
+                for (int n = r.ReadInt32(), i = 0; i < n && p != null; i++)
+                {
+                    r.ReadSingle();
+                    p.BattleX = r.ReadInt32();
+                    p.BattleZ = r.ReadInt32();
+                    p.BattleRotation = r.ReadInt32();
+                    r.ReadBoolean();
+                    if (r.ReadBoolean())
+                        p.BattleShots++;
+                    p.BattleShootRotation = r.ReadInt32();
+                }
+            }
+        }
 
         void JoinBattle(Player p)
         {
             CMD_CREATE_ROOM_CS room;
             mGame.Rooms.TryGetValue(p.RoomID, out room);
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
+            TankRow row = mGame.TankRows.FirstOrDefault(t => t.mID == p.CurTank);
+            p.BattleX = p.BattleZ = p.BattleShots = 0;
             var join = new CMD_FAST_JOINGAME_SC
             {
                 iSceneID = room != null && room.iMap != 0 ? room.iMap : 1,
                 iRule = room != null ? room.iRule : 1,
                 iSecondRule = room != null ? room.iGameSecondType : 0,
                 gameScene = new GameScene(),
-                playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = 1, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = 1000, iMaxHP = 1000, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
+                playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = PlayerHandle, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = row != null ? row.mHp : 1000, iMaxHP = row != null ? row.mHp : 1000, speed = row != null ? row.mSpeed : 4f, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
             };
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
             mRound = new System.Threading.Timer(_ => { lock (mGame) FinishBattle(); }, null, mGame.RoundSeconds * 1000, System.Threading.Timeout.Infinite);
@@ -678,10 +829,25 @@ namespace GameServer
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_PLAYER_LEVELANDEXP, scNotifyPlayerLevelAndExp = new CMD_NOTIFY_PLAYER_LEVELANDEXP_SC { iPlayerLevel = p.Level, iPlayerExp = p.Exp } });
         }
 
+        List<FenbeNex.ChampionshipItem> Cups()
+        {
+            var table = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "Championship.json")) as FenbeNex.Championship;
+            return table != null ? table.mSzDataList : new List<FenbeNex.ChampionshipItem>();
+        }
+
+        // To the other members of p's room.
+        void ToRoom(Player p, SCMessage msg)
+        {
+            foreach (Player o in mGame.Players.Values)
+                if (o != p && o.RoomID == p.RoomID && o.Send != null)
+                    o.Send(msg);
+        }
+
         static RoomMember Member(Player p, bool owner)
         {
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
-            return new RoomMember { iMemberID = 1, strName = p.Profile.strName, bOwner = owner, iSide = 1, iTankID = p.CurTank, iTankSkinID = tank != null ? tank.iCurSkin : 0, iTankShellID = tank != null ? tank.iCurShell : 0, segmentInfo = new AccountSegment { iPlayerLevel = p.Level } };
+            return new RoomMember { iMemberID = p.MemberID, strName = p.Profile.strName, bOwner = owner, iSide = p.Side, iTankID = p.CurTank, iTankSkinID = tank != null ? tank.iCurSkin : 0, iTankShellID = tank != null ? tank.iCurShell : 0, segmentInfo = new AccountSegment { iPlayerLevel = p.Level },
+                iHealthLv = tank != null ? tank.iHealthLv : 0, iCommonAttackLv = tank != null ? tank.iCommonAttackLv : 0, iSuperSkillLv = tank != null ? tank.iSuperSkillLv : 0 };
         }
 
         // A cost "x#currency#price" (enMonetaryUnitType: 1 gold, 2 diamonds).
@@ -743,8 +909,7 @@ namespace GameServer
             p.TeamName = info.strTeamName;
             foreach (List<string> list in mGame.TeamApplies.Values)
                 list.Remove(p.UUID);
-            if (p == mPlayer)
-                mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_JOIN_TEAM_NOTICE, scJoinFightTeamNotice = new CMD_TEAM_JOIN_TEAM_NOTICE_SC { strTeamUUID = info.strTeamUUID, strTeamName = info.strTeamName } });
+            p.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_JOIN_TEAM_NOTICE, scJoinFightTeamNotice = new CMD_TEAM_JOIN_TEAM_NOTICE_SC { strTeamUUID = info.strTeamUUID, strTeamName = info.strTeamName } });
         }
 
         TeamListInfo ListInfo(TeamInfo info)
@@ -782,6 +947,11 @@ namespace GameServer
             var a = new AccountAssets { iGold = p.Gold, iDiamond = p.Diamond, iCurrentTank = p.CurTank };
             a.szTankList.AddRange(p.Tanks);
             a.szItemList.AddRange(p.Items);
+            // An unlocking chest counts down from its start time to 0 (ready).
+            foreach (ChestItem chest in p.Chests)
+                if (chest.iChestStartTime > 0)
+                    chest.iChestLeftSec = Math.Max(0, chest.iChestStartTime + chest.iTimeToOpen - (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+            a.szChestList.AddRange(p.Chests);
             return a;
         }
 
