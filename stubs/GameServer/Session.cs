@@ -242,9 +242,8 @@ namespace GameServer
                     follows.iType = req.csQueryFollow != null ? req.csQueryFollow.iType : 0;
                     follows.iTotalPage = 1;
                     if (p != null)
-                        foreach (string uuid in p.Follows)
+                        foreach (Player who in Relations(p, (RelationType)follows.iType))
                         {
-                            Player who = mGame.Players[uuid];
                             follows.szList.Add(new RelationUnit { strUUID = who.UUID, strName = who.Profile.strName, iHeadId = who.Profile.iHeadId, iSex = who.Profile.iSex, accountSegmentInfo = Segment(who) });
                         }
                     return true;
@@ -889,6 +888,20 @@ namespace GameServer
                 AddItem(p, award.iId, award.iVal);
             else if (award.iType == (int)enAwardType.enAwardType_Tank && !p.Tanks.Any(t => t.iTankID == award.iId))
                 p.Tanks.Add(new TankInfo { iTankID = award.iId, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
+        }
+
+        // Follow: whom p follows; Follower: who follows p; MutualFollowing: both; no rivals are kept.
+        IEnumerable<Player> Relations(Player p, RelationType type)
+        {
+            IEnumerable<Player> follow = p.Follows.Select(u => mGame.Players[u]);
+            IEnumerable<Player> followers = mGame.Players.Values.Where(o => o.Follows.Contains(p.UUID));
+            if (type == RelationType.en_RelationType_Follow)
+                return follow;
+            if (type == RelationType.en_RelationType_Follower)
+                return followers;
+            if (type == RelationType.en_RelationType_MutualFollowing)
+                return follow.Intersect(followers);
+            return Enumerable.Empty<Player>();
         }
 
         // Clans: the members are the players whose TeamUUID names the clan; the creator is its captain.

@@ -141,5 +141,45 @@ namespace Game.Tests
                 Assert.Equal(string.Empty, Me(run).TeamUUID);
             }
         }
+
+        [Fact]
+        public void FollowersAreListedAndFollowedBack()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                GameServer.Player fan = Other(run, "Fan");
+                fan.Follows.Add(Me(run).UUID);
+                Prefab<UIFansDetail>("UI/FansDetail");
+                run.Do("call UILogin OnFriendEvent");
+                run.Run(1f);
+                Assert.DoesNotContain(Scripts<UIFansItem>(), i => i.mLabelPlayerName.text == "Fan"); // mutual: none yet
+                Script<UIFansDetail>().mTabList.onTabDelegate(2); // the followers tab
+                Assert.True(run.RunUntil(() => Scripts<UIFansItem>().Any(i => i.mLabelPlayerName.text == "Fan"), 5f), "the follower is not listed");
+
+                // Following back by account (the QR code box).
+                Script<UIFansDetail>().OnQRCodeBoxClick();
+                run.Run(1f);
+                UIQRCodeBoxScript box = Script<UIQRCodeBoxScript>();
+                box.mInputAccount.value = fan.UUID;
+                box.OnFocusClick();
+                Assert.True(run.RunUntil(() => Me(run).Follows.Contains(fan.UUID), 5f));
+            }
+        }
+
+        [Fact]
+        public void RankingListShowsThePlayersInOrder()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                Other(run, "Ace").Level = 9;
+                Prefab<RankingListScript>("UI/RankingList");
+                run.Do("call UILogin OnRankEvent");
+                Assert.True(run.RunUntil(() => Scripts<RankingListItemScript>().Count(i => i.mLabelName.text != string.Empty) == 2, 5f), "the ranking list did not fill");
+                var names = Scripts<RankingListItemScript>().Where(i => i.mLabelName.text != string.Empty).Select(i => i.mLabelName.text).ToList();
+                Assert.Equal(new[] { "Ace", Me(run).Profile.strName }, names);
+            }
+        }
     }
 }
