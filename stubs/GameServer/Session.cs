@@ -951,6 +951,7 @@ namespace GameServer
                 s.iPlayerExp = p.Exp;
                 s.strTeamUUID = p.TeamUUID;
                 s.strTeamName = p.TeamName;
+                s.iValiantPoint = p.SeasonPoints;
             }
             return s;
         }

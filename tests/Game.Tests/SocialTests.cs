@@ -181,5 +181,23 @@ namespace Game.Tests
                 Assert.Equal(new[] { "Ace", Me(run).Profile.strName }, names);
             }
         }
+
+        [Fact]
+        public void SeasonViewShowsTheLevelOfTheSeasonPoints()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                Me(run).SeasonPoints = 150;
+                // The hall asks for the player's info again (as on the way back from a battle).
+                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<PlayerSystem>().SendQueryPlayerInfoRequest(Me(run).UUID);
+                Assert.True(run.RunUntil(() => LMMonoSignleton<GameManager>.GetInstance().GetActor().GetPlayInfoData().mSeasonPoints == 150, 5f));
+                Script<MainTapScript>().OnSeasonViewClick();
+                run.Run(1f);
+                WildSeasonLevelScript level = Script<WildSeasonRewardView>().mSeasonLevel;
+                Assert.Equal("2", level.mLabelSeasonPointLevel.text); // SeasonPointlevel: level 2 from 100 points, level 3 from 200
+                Assert.Equal("50/100", level.mLabelPoint.text);
+            }
+        }
     }
 }
