@@ -37,6 +37,7 @@ namespace GameServer
         public HashSet<string> Receipts = new HashSet<string>();
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
+        public int TeamRight; // TeamMemberRight in the clan (1 captain .. 4 member)
         public int SeasonPoints; // the season's valiant points (SeasonPointlevel table)
         public int RoomID;
         public int MemberID; // in the room: 1 is the one who made it

@@ -538,6 +538,7 @@ namespace GameServer
                         mGame.TeamApplies[info.strTeamUUID] = new List<string>();
                         p.TeamUUID = info.strTeamUUID;
                         p.TeamName = info.strTeamName;
+                        p.TeamRight = (int)TeamMemberRight.en_Right_Captain;
                         team.stTeamInfo = info;
                         return true;
                     }
@@ -659,6 +660,53 @@ namespace GameServer
                         other.bCanApply = p != null && p.TeamUUID == string.Empty && info.iTeamType != (int)em_team_type.em_team_type_close;
                         other.iTeamType = info.iTeamType;
                         other.iTeamCupNumMin = info.iTeamCumNumMin;
+                        return true;
+                    }
+                case CMD_TEAM_CHANGE_RIGHT_SC right:
+                    {
+                        // A higher rank (a lower number) sets a lower one's rank; naming a new captain makes the old one vice-captain.
+                        Player who = Member(p, req.csTeamChangeRight.strUUID);
+                        int to = req.csTeamChangeRight.iRight;
+                        if (who == null || p.TeamRight >= who.TeamRight || p.TeamRight > to || to > (int)TeamMemberRight.en_Right_Member)
+                            return Fail(right);
+                        who.TeamRight = to;
+                        if (to == (int)TeamMemberRight.en_Right_Captain)
+                        {
+                            p.TeamRight = (int)TeamMemberRight.en_Right_ViceCaptain;
+                            mGame.Teams[p.TeamUUID].strCreaterUUID = who.UUID;
+                            mGame.Teams[p.TeamUUID].strCreaetName = who.Profile.strName;
+                        }
+                        return true;
+                    }
+                case CMD_QUIT_FORCE_TEAM_SC kickOut:
+                    {
+                        Player who = Member(p, req.csQuitForceFightTeam.strUUID);
+                        if (who == null || p.TeamRight >= who.TeamRight)
+                            return Fail(kickOut);
+                        who.TeamUUID = who.TeamName = string.Empty;
+                        who.TeamRight = 0;
+                        return true;
+                    }
+                case CMD_TEAM_CHANGE_INFO_SC change:
+                    {
+                        TeamInfo info;
+                        if (p == null || p.TeamUUID != req.csChangeFightTeamInfo.strTeamUUID || p.TeamRight > (int)TeamMemberRight.en_Right_ViceCaptain || !mGame.Teams.TryGetValue(p.TeamUUID, out info))
+                            return Fail(change);
+                        info.iTeamFlagID = req.csChangeFightTeamInfo.iFlag;
+                        info.strTeamNotice = req.csChangeFightTeamInfo.strDeclaration;
+                        info.iTeamType = req.csChangeFightTeamInfo.iTeamType;
+                        info.iTeamCumNumMin = req.csChangeFightTeamInfo.iTeamCupNumMin;
+                        return true;
+                    }
+                case CMD_CONTRIBUTION_TEAM_SC give:
+                    {
+                        TeamInfo info;
+                        int golds = req.csContributionTeam.iGolds;
+                        if (p == null || golds <= 0 || p.Gold < golds || p.TeamUUID != req.csContributionTeam.strTeamUUID || !mGame.Teams.TryGetValue(p.TeamUUID, out info))
+                            return Fail(give);
+                        p.Gold -= golds;
+                        info.iTeamTotalContribution += golds;
+                        give.iGolds = golds;
                         return true;
                     }
                 // Rooms (jobs 28, 29): the tank picked in the room, the side, the owner sending a member out.
@@ -904,10 +952,17 @@ namespace GameServer
             return Enumerable.Empty<Player>();
         }
 
-        // Clans: the members are the players whose TeamUUID names the clan; the creator is its captain.
+        // Clans: the members are the players whose TeamUUID names the clan, each with its TeamRight.
         IEnumerable<Player> Members(string team)
         {
             return mGame.Players.Values.Where(m => m.TeamUUID == team);
+        }
+
+        // Another member of p's clan, by UUID.
+        Player Member(Player p, string uuid)
+        {
+            Player who;
+            return p != null && p.TeamUUID != string.Empty && mGame.Players.TryGetValue(uuid ?? string.Empty, out who) && who != p && who.TeamUUID == p.TeamUUID ? who : null;
         }
 
         List<string> Applies(string team)
@@ -920,6 +975,7 @@ namespace GameServer
         {
             p.TeamUUID = info.strTeamUUID;
             p.TeamName = info.strTeamName;
+            p.TeamRight = (int)TeamMemberRight.en_Right_Member;
             foreach (List<string> list in mGame.TeamApplies.Values)
                 list.Remove(p.UUID);
             p.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_JOIN_TEAM_NOTICE, scJoinFightTeamNotice = new CMD_TEAM_JOIN_TEAM_NOTICE_SC { strTeamUUID = info.strTeamUUID, strTeamName = info.strTeamName } });
@@ -932,8 +988,7 @@ namespace GameServer
 
         static TeamMember TeamMember(Player p, TeamInfo info)
         {
-            return new TeamMember { strUUID = p.UUID, strName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSex = p.Profile.iSex, iSegment = 1, iTeamSegment = 1, bOnline = 1,
-                iMemberRight = (int)(p.UUID == info.strCreaterUUID ? TeamMemberRight.en_Right_Captain : TeamMemberRight.en_Right_Member) };
+            return new TeamMember { strUUID = p.UUID, strName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSex = p.Profile.iSex, iSegment = 1, iTeamSegment = 1, bOnline = 1, iMemberRight = p.TeamRight };
         }
 
         static bool Fail(object reply)

@@ -50,6 +50,7 @@ namespace Game.Tests
             run.Server.Game.Teams[name] = team;
             run.Server.Game.TeamApplies[name] = new System.Collections.Generic.List<string>();
             owner.TeamUUID = owner.TeamName = name;
+            owner.TeamRight = (int)GSProto.TeamMemberRight.en_Right_Captain;
             return team;
         }
 
@@ -197,6 +198,37 @@ namespace Game.Tests
                 WildSeasonLevelScript level = Script<WildSeasonRewardView>().mSeasonLevel;
                 Assert.Equal("2", level.mLabelSeasonPointLevel.text); // SeasonPointlevel: level 2 from 100 points, level 3 from 200
                 Assert.Equal("50/100", level.mLabelPoint.text);
+            }
+        }
+
+        [Fact]
+        public void CaptainPromotesAndSendsOutAMember()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                CreateTeam(run, "Tigers");
+                GameServer.Player bob = Other(run, "Bob");
+                bob.TeamUUID = Me(run).TeamUUID;
+                bob.TeamName = "Tigers";
+                bob.TeamRight = (int)GSProto.TeamMemberRight.en_Right_Member;
+                // The clan page of the Social window (its prefab's member grid has one column).
+                WildSocialScript social = Script<WildSocialScript>();
+                WildFightTeamInfoScript page = social.mFightTeamInfoObj.GetComponent<WildFightTeamInfoScript>();
+                page.bIsMyFightTeamInfo = true;
+                foreach (LMGridScript grid in page.GetComponentsInChildren<LMGridScript>(true))
+                    grid.mCacheCol = 1;
+                social.OnFightTeamInfoClick();
+                System.Func<WildFightTeamPlayerItemScript> bobsRow = () => Scripts<WildFightTeamPlayerItemScript>().FirstOrDefault(i => i.mLabelName.text == "Bob");
+                Assert.True(run.RunUntil(() => bobsRow() != null, 5f), "the member is not listed");
+
+                bobsRow().OnUpPromotionClick();
+                Assert.True(run.RunUntil(() => bob.TeamRight == (int)GSProto.TeamMemberRight.en_Right_Elder, 5f), "the member was not promoted");
+                run.Run(1f);
+                bobsRow().OnForceQuitClick();
+                Script<UIMessageBoxScript>().OnRightBtnEvent();
+                Assert.True(run.RunUntil(() => bob.TeamUUID == string.Empty, 5f), "the member was not sent out");
+                Assert.True(run.RunUntil(() => bobsRow() == null, 5f), "the member list was not refreshed");
             }
         }
     }
