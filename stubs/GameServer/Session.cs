@@ -662,6 +662,11 @@ namespace GameServer
                         other.iTeamCupNumMin = info.iTeamCumNumMin;
                         return true;
                     }
+                // Friendly clan fights: the rooms clan mates asked the clan into, while those rooms stand.
+                case CMD_TEAM_FIGHTTEAM_ROOMLIST_SC roomList:
+                    if (p != null && p.TeamUUID != string.Empty)
+                        roomList.szTeamRoomList.AddRange(mGame.TeamRoomInvites.Where(r => r.strSendUserUUID != p.UUID && mGame.Rooms.ContainsKey(r.iRoomID) && mGame.Players[r.strSendUserUUID].TeamUUID == p.TeamUUID));
+                    return true;
                 case CMD_TEAM_CHANGE_RIGHT_SC right:
                     {
                         // A higher rank (a lower number) sets a lower one's rank; naming a new captain makes the old one vice-captain.
@@ -791,6 +796,29 @@ namespace GameServer
                         var said = new TeamChatMessage { iChatChannel = req.csTeamChatSend.iChatChannel, strChatSend = req.csTeamChatSend.strChatSend, strSendUserUUID = p.UUID, iSendName = p.Profile.strName, iSendTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
                         mGame.ChatHistory.Add(said);
                         mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_CHAT_NOTICE, scTeamChatNotice = new CMD_TEAM_CHAT_NOTICE_SC { iChatChannel = said.iChatChannel, strChatSend = said.strChatSend, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName } });
+                        return false;
+                    }
+                    if (p != null && req.csTeamFightTeamInvite != null)
+                    {
+                        // A clan mate in a room asks the clan in: kept for the room list, told to the clan mates online.
+                        CMD_CREATE_ROOM_CS room;
+                        if (p.TeamUUID == string.Empty || !mGame.Rooms.TryGetValue(p.RoomID, out room))
+                            return false;
+                        Player owner = mGame.Players.Values.FirstOrDefault(o => o.RoomID == p.RoomID && o.MemberID == 1) ?? p;
+                        int count = mGame.Players.Values.Count(o => o.RoomID == p.RoomID);
+                        mGame.TeamRoomInvites.RemoveAll(r => r.strSendUserUUID == p.UUID);
+                        mGame.TeamRoomInvites.Add(new TeamRoomList { strSendUserUUID = p.UUID, iSendName = p.Profile.strName, iNowMember = count, iRoomID = p.RoomID, strRoomOwnerUUID = owner.UUID, strRoomOwnerName = owner.Profile.strName, iRoomType = room.iRoomType, iRule = room.iRule });
+                        var notice = new CMD_TEAM_FIGHTTEAM_INVITE_NOTICE_SC { iChatChannel = req.csTeamFightTeamInvite.iChatChannel, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName, iNowMember = count, iRoomID = p.RoomID, strRoomOwnerUUID = owner.UUID, strRoomOwnerName = owner.Profile.strName, iRoomTypeText = req.csTeamFightTeamInvite.iRoomTypeText, iRoomType = room.iRoomType, iRule = room.iRule };
+                        foreach (Player mate in Members(p.TeamUUID).Where(m => m != p).ToList())
+                            mate.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_FIGHTTEAM_INVITE_NOTICE, scTeamFightTeamInviteNotice = notice });
+                        return false;
+                    }
+                    if (p != null && req.csAnswerFriendInvate != null)
+                    {
+                        // Taking an invitation: joins the room as a join request would.
+                        CMD_CREATE_ROOM_CS room;
+                        if (mGame.Rooms.TryGetValue(req.csAnswerFriendInvate.iRoomID, out room))
+                            Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_JOIN_ROOM, joinRoom = new CMD_JOIN_ROOM_CS { iRoomID = req.csAnswerFriendInvate.iRoomID, iPassWD = room.iPasswd } });
                         return false;
                     }
                     if (p != null && req.csRoomChatSend != null)

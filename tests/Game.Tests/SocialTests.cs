@@ -231,5 +231,32 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => bobsRow() == null, 5f), "the member list was not refreshed");
             }
         }
+
+        [Fact]
+        public void ClanMateInvitesToAFriendlyFightAndThePlayerJoins()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                GSProto.TeamInfo lions = OthersTeam(run, "Lions", GSProto.em_team_type.em_team_type_open);
+                GameServer.Player bob = run.Server.Game.Players[lions.strCreaterUUID];
+                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<FightTeamSystem>().SendApplyJoinFightTeamRequest("Lions");
+                Assert.True(run.RunUntil(() => LMMonoSignleton<GameManager>.GetInstance().GetActor().GetPlayInfoData().mFightTeamUUID == "Lions", 5f), "the player is not in the clan");
+                run.Server.Game.Rooms[5001] = new GSProto.CMD_CREATE_ROOM_CS { strRoomName = "Bob's room", iRoomType = (int)GSProto.RoomType.en_Room_FightTeam, iRule = 5 };
+                bob.RoomID = 5001;
+                bob.MemberID = 1;
+                Prefab<UIChat>("UI/Chat");
+                run.Do("call UILogin OnChatEvent");
+                run.Run(1f);
+
+                // Bob's client, in his room, asks the clan in.
+                var bobsClient = new GameServer.Session(run.Server.Game, m => { });
+                bobsClient.Handle(new GSProto.CSMessage { iCmd = (int)GSProto.GAMECMD.CMD_RS_AUTH, reqAuth = new GSProto.CMD_RS_AUTH_CS { accountInfo = new GSProto.GameAccount { strUUID = bob.UUID } } });
+                bobsClient.Handle(new GSProto.CSMessage { iCmd = (int)GSProto.GAMECMD.CMD_TEAM_FIGHTTEAM_INVITE, csTeamFightTeamInvite = new GSProto.CMD_TEAM_FIGHTTEAM_INVITE_CS { iChatChannel = 1, iRoomTypeText = 800 } });
+                Assert.True(run.RunUntil(() => Scripts<WildFightTeamRoomInviteItem>().Any(i => i.mLabelRoomName.text == bob.Profile.strName), 5f), "the invitation is not listed");
+                Scripts<WildFightTeamRoomInviteItem>().First(i => i.mLabelRoomName.text == bob.Profile.strName).OnAnswerInviteClick();
+                Assert.True(run.RunUntil(() => Me(run).RoomID == 5001, 5f), "the player did not join the room");
+            }
+        }
     }
 }
