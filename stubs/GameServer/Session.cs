@@ -145,6 +145,12 @@ namespace GameServer
                     chat.iSendHeadID = p.Profile.iHeadId;
                     chat.iSendName = p.Profile.strName;
                     chat.iSendTimestamp = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                    {
+                        // A private message goes on to the one it is for, when online; the sender gets it back.
+                        Player to;
+                        if (mGame.Players.TryGetValue(req.csChat.strRecvUUID ?? string.Empty, out to) && to != p)
+                            to.Send?.Invoke(new SCMessage { iCmd = req.iCmd, scChat = chat });
+                    }
                     return true;
                 case CMD_BUY_SHOPITEM_SC buy:
                     {

@@ -68,6 +68,14 @@ namespace Game.Tests
             run.Run(1f);
         }
 
+        // A second client of the stand-in, signed in as the given player; what it is sent goes to inbox.
+        static GameServer.Session Client(GameRun run, GameServer.Player who, System.Collections.Generic.List<GSProto.SCMessage> inbox)
+        {
+            var client = new GameServer.Session(run.Server.Game, m => { lock (inbox) inbox.Add(m); });
+            client.Handle(new GSProto.CSMessage { iCmd = (int)GSProto.GAMECMD.CMD_RS_AUTH, reqAuth = new GSProto.CMD_RS_AUTH_CS { accountInfo = new GSProto.GameAccount { strUUID = who.UUID } } });
+            return client;
+        }
+
         [Fact]
         public void TeamChatIsSentAndShown()
         {
@@ -250,12 +258,90 @@ namespace Game.Tests
                 run.Run(1f);
 
                 // Bob's client, in his room, asks the clan in.
-                var bobsClient = new GameServer.Session(run.Server.Game, m => { });
-                bobsClient.Handle(new GSProto.CSMessage { iCmd = (int)GSProto.GAMECMD.CMD_RS_AUTH, reqAuth = new GSProto.CMD_RS_AUTH_CS { accountInfo = new GSProto.GameAccount { strUUID = bob.UUID } } });
+                GameServer.Session bobsClient = Client(run, bob, new System.Collections.Generic.List<GSProto.SCMessage>());
                 bobsClient.Handle(new GSProto.CSMessage { iCmd = (int)GSProto.GAMECMD.CMD_TEAM_FIGHTTEAM_INVITE, csTeamFightTeamInvite = new GSProto.CMD_TEAM_FIGHTTEAM_INVITE_CS { iChatChannel = 1, iRoomTypeText = 800 } });
                 Assert.True(run.RunUntil(() => Scripts<WildFightTeamRoomInviteItem>().Any(i => i.mLabelRoomName.text == bob.Profile.strName), 5f), "the invitation is not listed");
                 Scripts<WildFightTeamRoomInviteItem>().First(i => i.mLabelRoomName.text == bob.Profile.strName).OnAnswerInviteClick();
                 Assert.True(run.RunUntil(() => Me(run).RoomID == 5001, 5f), "the player did not join the room");
+            }
+        }
+
+        [Fact]
+        public void PrivateChatGoesBothWays()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                GameServer.Player bob = Other(run, "Bob");
+                var bobsInbox = new System.Collections.Generic.List<GSProto.SCMessage>();
+                GameServer.Session bobsClient = Client(run, bob, bobsInbox);
+                bobsClient.Handle(new GSProto.CSMessage { iCmd = (int)GSProto.GAMECMD.CMD_CHAT, csChat = new GSProto.CMD_CHAT_CS { strRecvUUID = Me(run).UUID, strContent = "hi there" } });
+                run.Run(1f);
+
+                // The recent list's row opens the private chat with Bob.
+                Prefab<WildChatScript>("UI/WildClient/SocialChat");
+                LMMonoSignleton<WildChatSgl>.GetInstance().Open("Bob", bob.UUID);
+                run.Run(1f);
+                Assert.Contains(Scripts<UIChatItem>(), i => i.mLeftLabelText.text == "hi there");
+                UIChat chat = Script<WildChatScript>().mChat;
+                chat.mInputText.value = "hello Bob";
+                chat.OnSendChatInfoClick();
+                Assert.Contains(Scripts<UIChatItem>(), i => i.mRightLabelText.text == "hello Bob");
+                Assert.True(run.RunUntil(() => { lock (bobsInbox) return bobsInbox.Any(m => m.scChat != null && m.scChat.strContent == "hello Bob"); }, 5f), "Bob did not get the answer");
+            }
+        }
+
+        [Fact]
+        public void ChatRefusesEmptyReservedAndTooFastMessages()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                CreateTeam(run, "Tigers");
+                Prefab<UIChat>("UI/Chat");
+                run.Do("call UILogin OnChatEvent");
+                run.Run(1f);
+                UIChat chat = Script<UIChat>();
+                foreach (string text in new[] { "", "you admin" }) // ReservedWords: admin
+                {
+                    chat.mInputText.value = text;
+                    chat.OnSendChatInfoClick();
+                    run.Run(3f); // past the send cooldown
+                }
+                Assert.Empty(run.Server.Game.ChatHistory);
+                chat.mInputText.value = "one";
+                chat.OnSendChatInfoClick();
+                chat.mInputText.value = "two";
+                chat.OnSendChatInfoClick(); // within the cooldown: a tip, not sent
+                run.Run(1f);
+                Assert.Equal(new[] { "one" }, run.Server.Game.ChatHistory.Select(c => c.strChatSend));
+            }
+        }
+
+        [Fact]
+        public void AClanNeedsTheGoldAndAnAllowedName()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                Prefab<WildSocialScript>("UI/WildClient/Social");
+                Script<MainTapScript>().HandleMainTapClick(enType_HomeTap.enType_HomeTap_Social);
+                run.Run(1f);
+                WildFightTeamCreateScript create = Script<WildSocialScript>().mFightCreateObj.GetComponent<WildFightTeamCreateScript>();
+                create.SetDisplay();
+                create.mInputName.value = "gm team"; // ReservedWords: gm
+                create.OnCreatFightTeamClick();
+                run.Run(1f);
+                Assert.Empty(run.Server.Game.Teams);
+
+                Me(run).Gold = 100; // less than Global KEY_FIGHTTEAM_NEEDGOLD (500)
+                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().SendQueryAssetsRequest();
+                run.Run(1f);
+                create.mInputName.value = "Tigers";
+                create.OnCreatFightTeamClick();
+                run.Run(1f);
+                Assert.Empty(run.Server.Game.Teams);
+                Assert.NotNull(Script<UIMessageBoxScript>()); // the "get more gold" box
             }
         }
     }
