@@ -37,6 +37,7 @@ namespace GameServer
         public HashSet<string> Receipts = new HashSet<string>();
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
+        public string InvitedBy = string.Empty; // the player whose invitation code this one entered
         public int TeamRight; // TeamMemberRight in the clan (1 captain .. 4 member)
         public int SeasonPoints; // the season's valiant points (SeasonPointlevel table)
         public int RoomID;

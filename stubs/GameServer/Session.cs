@@ -668,6 +668,15 @@ namespace GameServer
                         other.iTeamCupNumMin = info.iTeamCumNumMin;
                         return true;
                     }
+                // Invitation codes: a new player enters a friend's code once (no rewards are kept here).
+                case CMD_SAVE_INVITATIONCODE_SC code:
+                    {
+                        Player friend = mGame.Players.Values.FirstOrDefault(o => InvitationCode(o) == req.csSaveInvitationCode.strCode);
+                        if (p == null || friend == null || friend == p || p.InvitedBy != string.Empty)
+                            return Fail(code);
+                        p.InvitedBy = friend.UUID;
+                        return true;
+                    }
                 // Friendly clan fights: the rooms clan mates asked the clan into, while those rooms stand.
                 case CMD_TEAM_FIGHTTEAM_ROOMLIST_SC roomList:
                     if (p != null && p.TeamUUID != string.Empty)
@@ -817,6 +826,18 @@ namespace GameServer
                         var notice = new CMD_TEAM_FIGHTTEAM_INVITE_NOTICE_SC { iChatChannel = req.csTeamFightTeamInvite.iChatChannel, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName, iNowMember = count, iRoomID = p.RoomID, strRoomOwnerUUID = owner.UUID, strRoomOwnerName = owner.Profile.strName, iRoomTypeText = req.csTeamFightTeamInvite.iRoomTypeText, iRoomType = room.iRoomType, iRule = room.iRule };
                         foreach (Player mate in Members(p.TeamUUID).Where(m => m != p).ToList())
                             mate.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_FIGHTTEAM_INVITE_NOTICE, scTeamFightTeamInviteNotice = notice });
+                        return false;
+                    }
+                    if (p != null && req.csInviteFriend != null)
+                    {
+                        // A room's member asks a friend in: told to the friend when online.
+                        CMD_CREATE_ROOM_CS room;
+                        Player to;
+                        if (mGame.Rooms.TryGetValue(p.RoomID, out room) && mGame.Players.TryGetValue(req.csInviteFriend.strUUID ?? string.Empty, out to))
+                        {
+                            Player owner = mGame.Players.Values.FirstOrDefault(o => o.RoomID == p.RoomID && o.MemberID == 1) ?? p;
+                            to.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_FRIEND_INVIATE, scNotifyFriendInvate = new CMD_NOTIFY_FRIEND_INVIATE_SC { iRoomID = p.RoomID, strInviteFriendUID = p.UUID, strInviteFriendName = p.Profile.strName, strRoomOwnerUUID = owner.UUID, iRoomMapID = room.iMap, iRoomRule = room.iRule, iRoomType = room.iRoomType, iSegment = 1, iTeamSegment = 1, iHeadID = p.Profile.iHeadId } });
+                        }
                         return false;
                     }
                     if (p != null && req.csAnswerFriendInvate != null)
@@ -972,6 +993,12 @@ namespace GameServer
                 p.Tanks.Add(new TankInfo { iTankID = award.iId, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
         }
 
+        // A player's invitation code: the start of the UUID, in upper case as the client sends codes.
+        static string InvitationCode(Player p)
+        {
+            return p.UUID.Substring(0, 8).ToUpperInvariant();
+        }
+
         // Follow: whom p follows; Follower: who follows p; MutualFollowing: both; no rivals are kept.
         IEnumerable<Player> Relations(Player p, RelationType type)
         {
@@ -1041,6 +1068,9 @@ namespace GameServer
                 s.strTeamUUID = p.TeamUUID;
                 s.strTeamName = p.TeamName;
                 s.iValiantPoint = p.SeasonPoints;
+                s.strInvitationCode = InvitationCode(p);
+                foreach (Player friend in mGame.Players.Values.Where(o => o.InvitedBy == p.UUID))
+                    s.lstInvitationList.Add(new InvitationInfo { strUUID = friend.UUID, strNickName = friend.Profile.strName, iHead = friend.Profile.iHeadId });
             }
             return s;
         }

@@ -344,5 +344,29 @@ namespace Game.Tests
                 Assert.NotNull(Script<UIMessageBoxScript>()); // the "get more gold" box
             }
         }
+
+        [Fact]
+        public void InvitationCodeOfAFriendIsTakenOnce()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                GameServer.Player bob = Other(run, "Bob");
+                string mine = Me(run).UUID.Substring(0, 8).ToUpperInvariant(), bobs = bob.UUID.Substring(0, 8);
+                Prefab<WildSocialScript>("UI/WildClient/Social");
+                Script<MainTapScript>().HandleMainTapClick(enType_HomeTap.enType_HomeTap_Social);
+                run.Run(1f);
+                WildInvitationScript invitation = Script<WildSocialScript>().mInviteScript;
+                Assert.Equal(mine, invitation.invitationCode.text);
+
+                invitation.mInput.value = mine.ToLowerInvariant(); // one's own code: refused before sending
+                invitation.OnInviteFriendClick();
+                run.Run(1f);
+                Assert.Equal(string.Empty, Me(run).InvitedBy);
+                invitation.mInput.value = bobs;
+                invitation.OnInviteFriendClick();
+                Assert.True(run.RunUntil(() => Me(run).InvitedBy == bob.UUID, 5f), "the friend's code was not taken");
+            }
+        }
     }
 }
