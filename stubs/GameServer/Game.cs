@@ -37,6 +37,9 @@ namespace GameServer
         public HashSet<string> Receipts = new HashSet<string>();
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
+        public string InvitedBy = string.Empty; // the player whose invitation code this one entered
+        public int TeamRight; // TeamMemberRight in the clan (1 captain .. 4 member)
+        public int SeasonPoints; // the season's valiant points (SeasonPointlevel table)
         public int RoomID;
         public int MemberID; // in the room: 1 is the one who made it
         public int Side;
@@ -133,6 +136,8 @@ namespace GameServer
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
         public readonly Dictionary<string, List<string>> MatchTeams = new Dictionary<string, List<string>>(); // championship "match<id>" -> who signed up
         public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
+        public readonly List<TeamRoomList> TeamRoomInvites = new List<TeamRoomList>(); // rooms a member asked the clan into
+        public readonly Dictionary<string, List<string>> TeamApplies = new Dictionary<string, List<string>>(); // join requests (player UUIDs) by clan
         public readonly List<FenbeNex.ShopItem> Shop = new List<FenbeNex.ShopItem>();
         public readonly List<Exchange> DiamondToGold;
         public readonly List<RuneRow> Runes;

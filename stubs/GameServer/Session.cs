@@ -145,6 +145,12 @@ namespace GameServer
                     chat.iSendHeadID = p.Profile.iHeadId;
                     chat.iSendName = p.Profile.strName;
                     chat.iSendTimestamp = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                    {
+                        // A private message goes on to the one it is for, when online; the sender gets it back.
+                        Player to;
+                        if (mGame.Players.TryGetValue(req.csChat.strRecvUUID ?? string.Empty, out to) && to != p)
+                            to.Send?.Invoke(new SCMessage { iCmd = req.iCmd, scChat = chat });
+                    }
                     return true;
                 case CMD_BUY_SHOPITEM_SC buy:
                     {
@@ -252,9 +258,8 @@ namespace GameServer
                     follows.iType = req.csQueryFollow != null ? req.csQueryFollow.iType : 0;
                     follows.iTotalPage = 1;
                     if (p != null)
-                        foreach (string uuid in p.Follows)
+                        foreach (Player who in Relations(p, (RelationType)follows.iType))
                         {
-                            Player who = mGame.Players[uuid];
                             follows.szList.Add(new RelationUnit { strUUID = who.UUID, strName = who.Profile.strName, iHeadId = who.Profile.iHeadId, iSex = who.Profile.iSex, accountSegmentInfo = Segment(who) });
                         }
                     return true;
@@ -594,25 +599,200 @@ namespace GameServer
                     }
                 case CMD_CREATE_TEAM_SC team:
                     {
-                        if (p == null || p.TeamUUID != string.Empty || req.csCreateTeam == null)
+                        int cost = mGame.GlobalInt(enGlobal.KEY_FIGHTTEAM_NEEDGOLD, 0);
+                        if (p == null || p.TeamUUID != string.Empty || req.csCreateTeam == null || p.Gold < cost)
                             return Fail(team);
+                        p.Gold -= cost;
                         var info = new TeamInfo { strTeamUUID = Guid.NewGuid().ToString("N"), strTeamName = req.csCreateTeam.strTeamName, iTeamFlagID = req.csCreateTeam.iTeamFlagID, strTeamNotice = req.csCreateTeam.strTeamNotice, strCreaterUUID = p.UUID, strCreaetName = p.Profile.strName, iTeamLevel = 1, iTeamMaxMemberCount = 20, iTeamType = req.csCreateTeam.iTeamType, iTeamCumNumMin = req.csCreateTeam.iTeamCupNumMin };
                         mGame.Teams[info.strTeamUUID] = info;
+                        mGame.TeamApplies[info.strTeamUUID] = new List<string>();
                         p.TeamUUID = info.strTeamUUID;
                         p.TeamName = info.strTeamName;
+                        p.TeamRight = (int)TeamMemberRight.en_Right_Captain;
                         team.stTeamInfo = info;
                         return true;
                     }
                 case CMD_QUIT_TEAM_SC leave:
                     if (p == null || p.TeamUUID == string.Empty)
                         return Fail(leave);
-                    p.TeamUUID = string.Empty;
-                    p.TeamName = string.Empty;
-                    return true;
+                    {
+                        string left = p.TeamUUID;
+                        p.TeamUUID = string.Empty;
+                        p.TeamName = string.Empty;
+                        if (!Members(left).Any())
+                            mGame.Teams.Remove(left); // the last one out closes the clan
+                        return true;
+                    }
                 case CMD_TEAM_LOGIN_SC teamLogin:
                     teamLogin.strTeamUUID = p?.TeamUUID ?? string.Empty;
                     teamLogin.strTeamName = p?.TeamName ?? string.Empty;
                     return true;
+                // Social: clans (fight teams), their members and join requests.
+                case CMD_TEAM_QUEUE_UUID_SC queue:
+                    {
+                        Player who;
+                        mGame.Players.TryGetValue(req.csTeamQueueUUID.strPlayerUUID ?? string.Empty, out who);
+                        queue.strReqUUID = req.csTeamQueueUUID.strPlayerUUID;
+                        queue.iOperaID = req.csTeamQueueUUID.iOperaID;
+                        queue.strFightTeamUUID = who != null ? who.TeamUUID : string.Empty;
+                        queue.strFightTeamName = who != null ? who.TeamName : string.Empty;
+                        return true;
+                    }
+                case CMD_GET_TEAMLIST_SC list:
+                    list.iPageIndex = req.csGetTeamList != null ? req.csGetTeamList.iPageIndex : 0;
+                    list.iTotalPageNum = 1;
+                    list.szTeamList.AddRange(mGame.Teams.Values.Select(ListInfo));
+                    return true;
+                case CMD_TEAM_SEARCH_SC search:
+                    {
+                        // An empty name lists every clan; else the clans whose name holds it.
+                        string name = req.csTeamsearch.strTeamName ?? string.Empty;
+                        search.lstTeamInfo.AddRange(mGame.Teams.Values.Where(t => t.strTeamName.Contains(name)).Select(ListInfo));
+                        search.szTeamInfo = search.lstTeamInfo.FirstOrDefault(); // none: the client empties its list
+                        return true;
+                    }
+                case CMD_REQ_JOIN_TEAM_SC apply:
+                    {
+                        // An open clan takes the player at once, one that approves keeps the request, a closed one refuses.
+                        TeamInfo info;
+                        if (p == null || p.TeamUUID != string.Empty || !mGame.Teams.TryGetValue(req.csReqJoinTeam.strTeamUUID ?? string.Empty, out info)
+                            || info.iTeamType == (int)em_team_type.em_team_type_close || Members(info.strTeamUUID).Count() >= info.iTeamMaxMemberCount)
+                            return Fail(apply);
+                        if (info.iTeamType == (int)em_team_type.em_team_type_open)
+                            JoinTeam(p, info);
+                        else if (!mGame.TeamApplies[info.strTeamUUID].Contains(p.UUID))
+                            mGame.TeamApplies[info.strTeamUUID].Add(p.UUID);
+                        return true;
+                    }
+                case CMD_TEAM_GET_APPLY_LIST_SC applies:
+                    foreach (string uuid in Applies(req.csGetTeamApplyList.strTeamUUID))
+                    {
+                        Player who = mGame.Players[uuid];
+                        applies.stApplyList.Add(new TeamApplyInfo { strUUID = who.UUID, strName = who.Profile.strName, iHead = who.Profile.iHeadId, iSex = who.Profile.iSex, iSegment = 1, iTeamSegment = 1 });
+                    }
+                    return true;
+                case CMD_TEAM_APPLY_RED_SC applyRed:
+                    applyRed.bIsRed = Applies(req.csApplyRed.strTeamUUID).Any();
+                    return true;
+                case CMD_TEAM_APPLY_PROCESS_SC process:
+                    {
+                        TeamInfo info;
+                        Player who;
+                        string team = req.csApplyProcess.strTeamUUID ?? string.Empty;
+                        if (p == null || p.TeamUUID != team || !mGame.Teams.TryGetValue(team, out info) || !Applies(team).Contains(req.csApplyProcess.strPlayerUUID)
+                            || !mGame.Players.TryGetValue(req.csApplyProcess.strPlayerUUID, out who))
+                            return Fail(process);
+                        mGame.TeamApplies[team].Remove(who.UUID);
+                        if (req.csApplyProcess.iOpType == (int)TeamApplyOpType.en_TeamApplyOpType_Access && who.TeamUUID == string.Empty)
+                            JoinTeam(who, info);
+                        return true;
+                    }
+                case CMD_TEAM_GET_MEMBER_LIST_SC members:
+                    {
+                        TeamInfo info;
+                        if (!mGame.Teams.TryGetValue(req.csGetMemberList.strTeamUUID ?? string.Empty, out info))
+                            return Fail(members);
+                        members.stTeamMembetList.AddRange(Members(info.strTeamUUID).Select(m => TeamMember(m, info)));
+                        return true;
+                    }
+                case CMD_TEAM_GET_PLAYER_TEAM_INFO_SC mine:
+                    {
+                        TeamInfo info;
+                        if (p == null || !mGame.Teams.TryGetValue(p.TeamUUID, out info))
+                            return Fail(mine);
+                        mine.strTeamUUID = info.strTeamUUID;
+                        mine.strTeamName = info.strTeamName;
+                        mine.iTeamFlagID = info.iTeamFlagID;
+                        mine.iTeamLevel = info.iTeamLevel;
+                        mine.strCaptainName = info.strCreaetName;
+                        mine.iMemberCount = Members(info.strTeamUUID).Count();
+                        mine.iMemberMaxCount = info.iTeamMaxMemberCount;
+                        mine.strTeamNotice = info.strTeamNotice;
+                        mine.iSelfRight = TeamMember(p, info).iMemberRight;
+                        mine.iApplySize = Applies(info.strTeamUUID).Count;
+                        mine.iTeamType = info.iTeamType;
+                        mine.iTeamCupNumMin = info.iTeamCumNumMin;
+                        return true;
+                    }
+                case CMD_TEAM_GET_TEAMINFO_SC other:
+                    {
+                        TeamInfo info;
+                        if (!mGame.Teams.TryGetValue(req.csGetTeamInfo.strTeamUUID ?? string.Empty, out info))
+                            return Fail(other);
+                        other.strTeamUUID = info.strTeamUUID;
+                        other.strTeamName = info.strTeamName;
+                        other.iTeamFlagID = info.iTeamFlagID;
+                        other.iTeamLevel = info.iTeamLevel;
+                        other.strCaptainName = info.strCreaetName;
+                        other.iMemberCount = Members(info.strTeamUUID).Count();
+                        other.iMemberMaxCount = info.iTeamMaxMemberCount;
+                        other.strTeamNotice = info.strTeamNotice;
+                        other.bCanApply = p != null && p.TeamUUID == string.Empty && info.iTeamType != (int)em_team_type.em_team_type_close;
+                        other.iTeamType = info.iTeamType;
+                        other.iTeamCupNumMin = info.iTeamCumNumMin;
+                        return true;
+                    }
+                // Invitation codes: a new player enters a friend's code once (no rewards are kept here).
+                case CMD_SAVE_INVITATIONCODE_SC code:
+                    {
+                        Player friend = mGame.Players.Values.FirstOrDefault(o => InvitationCode(o) == req.csSaveInvitationCode.strCode);
+                        if (p == null || friend == null || friend == p || p.InvitedBy != string.Empty)
+                            return Fail(code);
+                        p.InvitedBy = friend.UUID;
+                        return true;
+                    }
+                // Friendly clan fights: the rooms clan mates asked the clan into, while those rooms stand.
+                case CMD_TEAM_FIGHTTEAM_ROOMLIST_SC roomList:
+                    if (p != null && p.TeamUUID != string.Empty)
+                        roomList.szTeamRoomList.AddRange(mGame.TeamRoomInvites.Where(r => r.strSendUserUUID != p.UUID && mGame.Rooms.ContainsKey(r.iRoomID) && mGame.Players[r.strSendUserUUID].TeamUUID == p.TeamUUID));
+                    return true;
+                case CMD_TEAM_CHANGE_RIGHT_SC right:
+                    {
+                        // A higher rank (a lower number) sets a lower one's rank; naming a new captain makes the old one vice-captain.
+                        Player who = Member(p, req.csTeamChangeRight.strUUID);
+                        int to = req.csTeamChangeRight.iRight;
+                        if (who == null || p.TeamRight >= who.TeamRight || p.TeamRight > to || to > (int)TeamMemberRight.en_Right_Member)
+                            return Fail(right);
+                        who.TeamRight = to;
+                        if (to == (int)TeamMemberRight.en_Right_Captain)
+                        {
+                            p.TeamRight = (int)TeamMemberRight.en_Right_ViceCaptain;
+                            mGame.Teams[p.TeamUUID].strCreaterUUID = who.UUID;
+                            mGame.Teams[p.TeamUUID].strCreaetName = who.Profile.strName;
+                        }
+                        return true;
+                    }
+                case CMD_QUIT_FORCE_TEAM_SC kickOut:
+                    {
+                        Player who = Member(p, req.csQuitForceFightTeam.strUUID);
+                        if (who == null || p.TeamRight >= who.TeamRight)
+                            return Fail(kickOut);
+                        who.TeamUUID = who.TeamName = string.Empty;
+                        who.TeamRight = 0;
+                        return true;
+                    }
+                case CMD_TEAM_CHANGE_INFO_SC change:
+                    {
+                        TeamInfo info;
+                        if (p == null || p.TeamUUID != req.csChangeFightTeamInfo.strTeamUUID || p.TeamRight > (int)TeamMemberRight.en_Right_ViceCaptain || !mGame.Teams.TryGetValue(p.TeamUUID, out info))
+                            return Fail(change);
+                        info.iTeamFlagID = req.csChangeFightTeamInfo.iFlag;
+                        info.strTeamNotice = req.csChangeFightTeamInfo.strDeclaration;
+                        info.iTeamType = req.csChangeFightTeamInfo.iTeamType;
+                        info.iTeamCumNumMin = req.csChangeFightTeamInfo.iTeamCupNumMin;
+                        return true;
+                    }
+                case CMD_CONTRIBUTION_TEAM_SC give:
+                    {
+                        TeamInfo info;
+                        int golds = req.csContributionTeam.iGolds;
+                        if (p == null || golds <= 0 || p.Gold < golds || p.TeamUUID != req.csContributionTeam.strTeamUUID || !mGame.Teams.TryGetValue(p.TeamUUID, out info))
+                            return Fail(give);
+                        p.Gold -= golds;
+                        info.iTeamTotalContribution += golds;
+                        give.iGolds = golds;
+                        return true;
+                    }
                 // Rooms (jobs 28, 29): the tank picked in the room, the side, the owner sending a member out.
                 case CMD_ROOM_SELECT_TANK_SC pick:
                     {
@@ -695,6 +875,41 @@ namespace GameServer
                         var said = new TeamChatMessage { iChatChannel = req.csTeamChatSend.iChatChannel, strChatSend = req.csTeamChatSend.strChatSend, strSendUserUUID = p.UUID, iSendName = p.Profile.strName, iSendTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
                         mGame.ChatHistory.Add(said);
                         mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_CHAT_NOTICE, scTeamChatNotice = new CMD_TEAM_CHAT_NOTICE_SC { iChatChannel = said.iChatChannel, strChatSend = said.strChatSend, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName } });
+                        return false;
+                    }
+                    if (p != null && req.csTeamFightTeamInvite != null)
+                    {
+                        // A clan mate in a room asks the clan in: kept for the room list, told to the clan mates online.
+                        CMD_CREATE_ROOM_CS room;
+                        if (p.TeamUUID == string.Empty || !mGame.Rooms.TryGetValue(p.RoomID, out room))
+                            return false;
+                        Player owner = mGame.Players.Values.FirstOrDefault(o => o.RoomID == p.RoomID && o.MemberID == 1) ?? p;
+                        int count = mGame.Players.Values.Count(o => o.RoomID == p.RoomID);
+                        mGame.TeamRoomInvites.RemoveAll(r => r.strSendUserUUID == p.UUID);
+                        mGame.TeamRoomInvites.Add(new TeamRoomList { strSendUserUUID = p.UUID, iSendName = p.Profile.strName, iNowMember = count, iRoomID = p.RoomID, strRoomOwnerUUID = owner.UUID, strRoomOwnerName = owner.Profile.strName, iRoomType = room.iRoomType, iRule = room.iRule });
+                        var notice = new CMD_TEAM_FIGHTTEAM_INVITE_NOTICE_SC { iChatChannel = req.csTeamFightTeamInvite.iChatChannel, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName, iNowMember = count, iRoomID = p.RoomID, strRoomOwnerUUID = owner.UUID, strRoomOwnerName = owner.Profile.strName, iRoomTypeText = req.csTeamFightTeamInvite.iRoomTypeText, iRoomType = room.iRoomType, iRule = room.iRule };
+                        foreach (Player mate in Members(p.TeamUUID).Where(m => m != p).ToList())
+                            mate.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_FIGHTTEAM_INVITE_NOTICE, scTeamFightTeamInviteNotice = notice });
+                        return false;
+                    }
+                    if (p != null && req.csInviteFriend != null)
+                    {
+                        // A room's member asks a friend in: told to the friend when online.
+                        CMD_CREATE_ROOM_CS room;
+                        Player to;
+                        if (mGame.Rooms.TryGetValue(p.RoomID, out room) && mGame.Players.TryGetValue(req.csInviteFriend.strUUID ?? string.Empty, out to))
+                        {
+                            Player owner = mGame.Players.Values.FirstOrDefault(o => o.RoomID == p.RoomID && o.MemberID == 1) ?? p;
+                            to.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_FRIEND_INVIATE, scNotifyFriendInvate = new CMD_NOTIFY_FRIEND_INVIATE_SC { iRoomID = p.RoomID, strInviteFriendUID = p.UUID, strInviteFriendName = p.Profile.strName, strRoomOwnerUUID = owner.UUID, iRoomMapID = room.iMap, iRoomRule = room.iRule, iRoomType = room.iRoomType, iSegment = 1, iTeamSegment = 1, iHeadID = p.Profile.iHeadId } });
+                        }
+                        return false;
+                    }
+                    if (p != null && req.csAnswerFriendInvate != null)
+                    {
+                        // Taking an invitation: joins the room as a join request would.
+                        CMD_CREATE_ROOM_CS room;
+                        if (mGame.Rooms.TryGetValue(req.csAnswerFriendInvate.iRoomID, out room))
+                            Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_JOIN_ROOM, joinRoom = new CMD_JOIN_ROOM_CS { iRoomID = req.csAnswerFriendInvate.iRoomID, iPassWD = room.iPasswd } });
                         return false;
                     }
                     if (p != null && req.csRoomChatSend != null)
@@ -842,6 +1057,65 @@ namespace GameServer
                 p.Tanks.Add(new TankInfo { iTankID = award.iId, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
         }
 
+        // A player's invitation code: the start of the UUID, in upper case as the client sends codes.
+        static string InvitationCode(Player p)
+        {
+            return p.UUID.Substring(0, 8).ToUpperInvariant();
+        }
+
+        // Follow: whom p follows; Follower: who follows p; MutualFollowing: both; no rivals are kept.
+        IEnumerable<Player> Relations(Player p, RelationType type)
+        {
+            IEnumerable<Player> follow = p.Follows.Select(u => mGame.Players[u]);
+            IEnumerable<Player> followers = mGame.Players.Values.Where(o => o.Follows.Contains(p.UUID));
+            if (type == RelationType.en_RelationType_Follow)
+                return follow;
+            if (type == RelationType.en_RelationType_Follower)
+                return followers;
+            if (type == RelationType.en_RelationType_MutualFollowing)
+                return follow.Intersect(followers);
+            return Enumerable.Empty<Player>();
+        }
+
+        // Clans: the members are the players whose TeamUUID names the clan, each with its TeamRight.
+        IEnumerable<Player> Members(string team)
+        {
+            return mGame.Players.Values.Where(m => m.TeamUUID == team);
+        }
+
+        // Another member of p's clan, by UUID.
+        Player Member(Player p, string uuid)
+        {
+            Player who;
+            return p != null && p.TeamUUID != string.Empty && mGame.Players.TryGetValue(uuid ?? string.Empty, out who) && who != p && who.TeamUUID == p.TeamUUID ? who : null;
+        }
+
+        List<string> Applies(string team)
+        {
+            List<string> list;
+            return mGame.TeamApplies.TryGetValue(team ?? string.Empty, out list) ? list : new List<string>();
+        }
+
+        void JoinTeam(Player p, TeamInfo info)
+        {
+            p.TeamUUID = info.strTeamUUID;
+            p.TeamName = info.strTeamName;
+            p.TeamRight = (int)TeamMemberRight.en_Right_Member;
+            foreach (List<string> list in mGame.TeamApplies.Values)
+                list.Remove(p.UUID);
+            p.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_JOIN_TEAM_NOTICE, scJoinFightTeamNotice = new CMD_TEAM_JOIN_TEAM_NOTICE_SC { strTeamUUID = info.strTeamUUID, strTeamName = info.strTeamName } });
+        }
+
+        TeamListInfo ListInfo(TeamInfo info)
+        {
+            return new TeamListInfo { strTeamUUID = info.strTeamUUID, strTeamName = info.strTeamName, iTeamFlagID = info.iTeamFlagID, iTeamMemberCount = Members(info.strTeamUUID).Count(), iTeamMaxMemberCount = info.iTeamMaxMemberCount, iTeamType = info.iTeamType, iTeamCupNumMin = info.iTeamCumNumMin };
+        }
+
+        static TeamMember TeamMember(Player p, TeamInfo info)
+        {
+            return new TeamMember { strUUID = p.UUID, strName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSex = p.Profile.iSex, iSegment = 1, iTeamSegment = 1, bOnline = 1, iMemberRight = p.TeamRight };
+        }
+
         static bool Fail(object reply)
         {
             SetMember(reply, "iResult", 1);
@@ -857,6 +1131,10 @@ namespace GameServer
                 s.iPlayerExp = p.Exp;
                 s.strTeamUUID = p.TeamUUID;
                 s.strTeamName = p.TeamName;
+                s.iValiantPoint = p.SeasonPoints;
+                s.strInvitationCode = InvitationCode(p);
+                foreach (Player friend in mGame.Players.Values.Where(o => o.InvitedBy == p.UUID))
+                    s.lstInvitationList.Add(new InvitationInfo { strUUID = friend.UUID, strNickName = friend.Profile.strName, iHead = friend.Profile.iHeadId });
             }
             return s;
         }
