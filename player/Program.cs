@@ -37,6 +37,7 @@ namespace PlayerHost
             // "PopUIRootCache", under which the message boxes open; each map scene holds "ActorHelper", whose
             // PlayerCreateHelper puts the players in.
             string[] uiScenes = { "UILogo", "UILogin", "UIBattle", "EditMap" };
+            var editorScenes = new HashSet<string>();
             UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
             {
                 if (uiScenes.Contains(scene.name) && GameObject.Find("UIRootCache") == null)
@@ -45,12 +46,28 @@ namespace PlayerHost
                     new GameObject("ActorHelper").AddComponent(Script("PlayerCreateHelper"));
                 if (uiScenes.Contains(scene.name) && GameObject.Find("PopUIRootCache") == null)
                     new GameObject("PopUIRootCache");
+                if (editorScenes.Contains(scene.name))
+                    new GameObject("ChessMask");
+                // The hall and the map scenes hold the full-screen fade cover (SceneFadeInOut on a RawImage).
+                if (scene.name == "UILogin" || (!uiScenes.Contains(scene.name) && scene.buildIndex > 0))
+                {
+                    var fade = new GameObject("SceneFadeInOut");
+                    fade.AddComponent<UnityEngine.UI.RawImage>();
+                    fade.AddComponent<RectTransform>();
+                    fade.AddComponent(Script("SceneFadeInOut"));
+                }
             };
-            // Map scenes: the Scene table's mMapID names them; they hold level art, no start script.
+            // Map scenes: the Scene table's mMapID names them; they hold level art, no start script, but for the map
+            // editor's scenes (Scene rows 10000 and up, see TileMapEditorManager): they hold the editor, with its
+            // cameras, and the chess mask.
             var scenes = GameServer.Tables.Load(Path.Combine(dataDir, "Scene.json")) as FenbeNex.Scene;
             if (scenes != null)
+                foreach (var map in scenes.mSzDataList.GroupBy(s => s.mMapID))
+                    if (map.Any(s => s.mID >= 10000))
+                        editorScenes.Add(map.Key);
+            if (scenes != null)
                 foreach (string map in scenes.mSzDataList.Select(s => s.mMapID).Distinct())
-                    EngineHost.RegisterScene(map);
+                    EngineHost.RegisterScene(map, editorScenes.Contains(map) ? new[] { Script("TileMapEditorManager") } : new Type[0]);
         }
 
         public void Start(string dataDir)

@@ -234,11 +234,13 @@ namespace GameServer
                 case CMD_SAVE_PLAYER_DIY_MAP_SC saveMap:
                     if (p == null || req.csSavePlayerDIYMap == null || req.csSavePlayerDIYMap.stPlayerMap == null)
                         return Fail(saveMap);
-                    p.Maps[req.csSavePlayerDIYMap.iIndex] = req.csSavePlayerDIYMap.stPlayerMap;
+                    // Each game rule (DIY championship, commander) keeps its own maps.
+                    p.Maps[req.csSavePlayerDIYMap.stPlayerMap.iGameRule * 100 + req.csSavePlayerDIYMap.iIndex] = req.csSavePlayerDIYMap.stPlayerMap;
                     return true;
                 case CMD_QUERY_PLAYER_DIY_MAP_SC maps:
+                    maps.iGameRule = req.csQueryPlayerDIYMap != null ? req.csQueryPlayerDIYMap.iGameRule : 0;
                     if (p != null)
-                        maps.lstPlayerMap.AddRange(p.Maps.Values);
+                        maps.lstPlayerMap.AddRange(p.Maps.Values.Where(m => m.iGameRule == maps.iGameRule));
                     return true;
                 case CMD_CREATE_ROOM_SC room:
                     if (p == null)

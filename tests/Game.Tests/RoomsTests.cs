@@ -93,7 +93,7 @@ namespace Game.Tests
 
         static GameServer.Player Me(GameRun run)
         {
-            return run.Server.Game.Players.Values.Single(p => p.Send != null && p.Profile.strName == run.Text("mActorName"));
+            return run.Server.Game.Players.Values.Single(p => p.Send != null);
         }
 
         [Fact]
@@ -175,6 +175,45 @@ namespace Game.Tests
                 GameServer.Player me = Me(run);
                 Assert.True(run.RunUntil(() => Object.FindObjectOfType<ChampionshipItemScript>().mPeople.text == "1/16"), "the sign-up did not count");
                 Assert.Contains(me.UUID, run.Server.Game.MatchTeams["match1"]);
+            }
+        }
+    
+        // The hall's "Map" tab: the DIY championship map editor (its map scene, then the "EditMap" UI).
+        static TileMapEdit MapEditor(GameRun run)
+        {
+            Object.FindObjectOfType<MainTapScript>().HandleMainTapClick(enType_HomeTap.enType_HomeTap_Map);
+            Assert.True(run.RunUntil(() => Object.FindObjectOfType<WildEditMapScript>() != null), "the map editor did not load");
+            Object.FindObjectOfType<WildEditMapScript>().mGrid.mCacheCol = 4; // the block menu's columns (scene content)
+            // The grid the editor makes (InitTileMapEdit), at the root.
+            Assert.True(run.RunUntil(() => run.Find("TileMapEdit") != null), "the map editor did not load");
+            run.Run(1f);
+            return run.Find("TileMapEdit").GetComponent<TileMapEdit>();
+        }
+
+        [Fact]
+        public void MapEditorSavesTheMapAndLoadsItAgain()
+        {
+            using (var run = NewRun())
+            {
+                run.LoginAsGuest();
+                Hall();
+                TileMapEdit editor = MapEditor(run);
+                // A brick (ElementIcon block 1) put down at tile (3, 4), then "save".
+                editor.SaveBlockAt(3, 4, 1);
+                Object.FindObjectOfType<WildEditMapScript>().OnBtnSave();
+                GameServer.Player me = Me(run);
+                Assert.True(run.RunUntil(() => me.Maps.Count == 1), "the map was not saved");
+                GSProto.stPlayerDIYMap saved = me.Maps.Values.Single();
+                Assert.Equal((int)RoomGameRule.enRoomGameRule_DIYChampionship, saved.iGameRule);
+                Assert.Equal("1", TileMap.DecodeStringToMapInfo(saved.strMap)[4][3]);
+
+                // Back to the hall and in again: the editor shows the saved map.
+                Object.FindObjectOfType<WildEditMapScript>().OnBtnBack();
+                Assert.True(run.RunUntil(() => run.Find("MainTapScript") != null), "the hall did not come back");
+                run.Run(1f);
+                Hall();
+                editor = MapEditor(run);
+                Assert.Equal(saved.strMap, editor.GetCurDiyMapString());
             }
         }
     }

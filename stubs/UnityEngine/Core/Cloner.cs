@@ -154,6 +154,7 @@ namespace UnityEngine
 				else if (t.IsArray) v = BlankArray(c, f, depth);
 				else if (t.IsGenericType) v = Activator.CreateInstance(t);
 				else if (t == typeof(GameObject) || t == typeof(Object)) v = Child(c, f.Name, depth);
+				else if (t == typeof(Transform)) v = Child(c, f.Name, depth).transform;
 				else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !OnAncestor(c.transform, t)) v = Child(c, f.Name, depth).GetComponent(t);
 				else if (typeof(Object).IsAssignableFrom(t) && !typeof(Component).IsAssignableFrom(t) && !t.IsAbstract) v = Blank(t, f.Name);
 				if (v != null) f.SetValue(c, v);
