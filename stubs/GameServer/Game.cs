@@ -39,6 +39,7 @@ namespace GameServer
         public int MemberID; // in the room: 1 is the one who made it
         public int Side;
         public Action<SCMessage> Send; // to this player's client
+        public List<TankInfoCommander> CommanderTanks = new List<TankInfoCommander>(); // commander mode's line-up
     }
 
     // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.
@@ -172,6 +173,7 @@ namespace GameServer
                 int tank = GlobalInt(enGlobal.KEY_DEFALT_TANK, 1);
                 p.Tanks.Add(new TankInfo { iTankID = tank, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
                 p.CurTank = tank;
+                p.CommanderTanks.Add(new TankInfoCommander { iTankID = tank });
                 // A welcome mail (Mail table row 1) with 100 gold attached.
                 var mail = new MailUnit { strMailUUID = Guid.NewGuid().ToString("N"), iMailId = 1, iSendSec = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), iRemaindSec = 30 * 24 * 3600 };
                 mail.szAttachment.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = 100 });

@@ -583,6 +583,12 @@ namespace GameServer
                             teams.Add(p.UUID);
                         return true;
                     }
+                // Commander mode (job 40): the line-up picked for it.
+                case CMD_SAVE_COMMANDER_TANK_SC lineUp:
+                    if (p == null || req.csSaveCommanderTank.lstTankListCommander.Any(t => !p.Tanks.Any(o => o.iTankID == t.iTankID)))
+                        return Fail(lineUp);
+                    p.CommanderTanks = req.csSaveCommanderTank.lstTankListCommander.ToList();
+                    return true;
                 case null:
                     if (p != null && req.csTeamChatSend != null)
                     {
@@ -733,6 +739,7 @@ namespace GameServer
             var a = new AccountAssets { iGold = p.Gold, iDiamond = p.Diamond, iCurrentTank = p.CurTank };
             a.szTankList.AddRange(p.Tanks);
             a.szItemList.AddRange(p.Items);
+            a.lstTankListCommander.AddRange(p.CommanderTanks);
             return a;
         }
 

@@ -179,9 +179,9 @@ namespace Game.Tests
         }
     
         // The hall's "Map" tab: the DIY championship map editor (its map scene, then the "EditMap" UI).
-        static TileMapEdit MapEditor(GameRun run)
+        static TileMapEdit MapEditor(GameRun run, enType_HomeTap tab = enType_HomeTap.enType_HomeTap_Map)
         {
-            Object.FindObjectOfType<MainTapScript>().HandleMainTapClick(enType_HomeTap.enType_HomeTap_Map);
+            Object.FindObjectOfType<MainTapScript>().HandleMainTapClick(tab);
             Assert.True(run.RunUntil(() => Object.FindObjectOfType<WildEditMapScript>() != null), "the map editor did not load");
             Object.FindObjectOfType<WildEditMapScript>().mGrid.mCacheCol = 4; // the block menu's columns (scene content)
             // The grid the editor makes (InitTileMapEdit), at the root.
@@ -214,6 +214,37 @@ namespace Game.Tests
                 Hall();
                 editor = MapEditor(run);
                 Assert.Equal(saved.strMap, editor.GetCurDiyMapString());
+            }
+        }
+
+        [Fact]
+        public void CommanderModeSavesTheLineUpAndStartsACommanderBattle()
+        {
+            using (var run = NewRun())
+            {
+                run.LoginAsGuest();
+                Hall();
+                var select = Prefab<UISelectTank>("UI/WildClient/SelectedTank");
+                select.mBgBox = Objects(select, "mBgBox", 8);
+                foreach (LMGridScript grid in new[] { select.mTankGrid, select.mLeftTankGrid })
+                {
+                    grid.mCacheCol = 4;
+                    grid.mCell.GetComponent<WildHeroItemScript>();
+                }
+                RoomPrefab();
+                // The "Commander" tab: the editor on the commander map, then "battle": the line-up screen.
+                MapEditor(run, enType_HomeTap.enType_HomeTap_Commander);
+                Object.FindObjectOfType<WildEditMapScript>().OnBtnBattle();
+                Assert.True(run.RunUntil(() => Object.FindObjectOfType<UISelectTank>() != null), "the line-up did not show");
+                GameServer.Player me = Me(run);
+                Transform lineUp = Object.FindObjectOfType<UISelectTank>().mTankGrid.mGrid.transform;
+                Assert.Equal(1, lineUp.childCount);
+                Assert.Equal(me.CurTank, lineUp.GetChild(0).GetComponent<WildHeroItemScript>().mHeroItemInfo.mTankID);
+
+                Object.FindObjectOfType<UISelectTank>().OnClickBattle();
+                Assert.True(run.RunUntil(() => run.Find("UIBattle") != null), "the commander battle did not start");
+                Assert.Equal((int)RoomGameRule.enRoomGameRule_Commander, run.Server.Game.Rooms[me.RoomID].iRule);
+                Assert.Equal(me.CurTank, me.CommanderTanks.Single().iTankID);
             }
         }
     }
