@@ -39,6 +39,7 @@ namespace GameServer
         public int MemberID; // in the room: 1 is the one who made it
         public int Side;
         public Action<SCMessage> Send; // to this player's client
+        public bool GuideDone;
         public List<TankInfoCommander> CommanderTanks = new List<TankInfoCommander>(); // commander mode's line-up
     }
 
@@ -106,6 +107,7 @@ namespace GameServer
         public readonly List<ExpRow> Exp;
         public readonly List<TaskRow> Achievement;
         public int RoundSeconds = 60;
+        public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
         public const int StartDiamond = 100;

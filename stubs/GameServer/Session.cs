@@ -77,10 +77,18 @@ namespace GameServer
                     query.profile = p.Profile;
                     return true;
                 case CMD_REQ_IF_SKIP_GUID_SC guide:
-                    guide.bSkipGuid = true; // the guide counts as done: the client goes to the hall
-                    guide.bCurGuidFinish = true;
+                    // The guide counts as done (the client goes to the hall) unless the server sends new roles through
+                    // it; asking to skip it finishes it.
+                    if (p != null && req.csReqIfSkip != null && req.csReqIfSkip.bSkipGuid)
+                        p.GuideDone = true;
+                    guide.bSkipGuid = !mGame.GuideForNewRoles || p == null || p.GuideDone;
+                    guide.bCurGuidFinish = guide.bSkipGuid;
                     guide.iTankID = p != null ? p.CurTank : 0;
-                    return true;
+                    if (guide.bSkipGuid)
+                        return true;
+                    mSend(new SCMessage { iCmd = req.iCmd, scReqIfSkipGuid = guide });
+                    JoinBattle(p, true);
+                    return false;
                 case CMD_QUERY_SEGMENT_SC segment:
                     segment.accountInfo = req.querySegment != null ? req.querySegment.accountInfo : null;
                     segment.segmentInfo = Segment(p);
@@ -583,6 +591,13 @@ namespace GameServer
                             teams.Add(p.UUID);
                         return true;
                     }
+                // The guide (job 30): the guide battle's end.
+                case CMD_FINISH_NEW_GUIDE_SC finished:
+                    if (p == null)
+                        return true;
+                    p.GuideDone = true;
+                    finished.iGameLeftTime = mGame.RoundSeconds;
+                    return true;
                 // Commander mode (job 40): the line-up picked for it.
                 case CMD_SAVE_COMMANDER_TANK_SC lineUp:
                     if (p == null || req.csSaveCommanderTank.lstTankListCommander.Any(t => !p.Tanks.Any(o => o.iTankID == t.iTankID)))
@@ -614,10 +629,13 @@ namespace GameServer
         // result when it quits or the round time (rule table) runs out. No fighting is simulated.
         System.Threading.Timer mRound;
 
-        void JoinBattle(Player p)
+        void JoinBattle(Player p, bool guide = false)
         {
             CMD_CREATE_ROOM_CS room;
             mGame.Rooms.TryGetValue(p.RoomID, out room);
+            var scenes = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "Scene.json")) as FenbeNex.Scene;
+            if (guide && scenes != null) // the guide battle: on the Scene table's guide map
+                room = new CMD_CREATE_ROOM_CS { iMap = scenes.mSzDataList.First(s => s.mGUideMap == 1).mID, iRule = (int)RoomGameRule.enRoomGameRule_Team };
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
             var join = new CMD_FAST_JOINGAME_SC
             {
@@ -625,6 +643,7 @@ namespace GameServer
                 iRule = room != null ? room.iRule : 1,
                 iSecondRule = room != null ? room.iGameSecondType : 0,
                 gameScene = new GameScene(),
+                bGuide = guide,
                 playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = 1, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = 1000, iMaxHP = 1000, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
             };
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });

@@ -247,5 +247,27 @@ namespace Game.Tests
                 Assert.Equal(me.CurTank, me.CommanderTanks.Single().iTankID);
             }
         }
+
+        [Fact]
+        public void NewRoleGoesIntoTheGuideBattleAndItsEndIsKept()
+        {
+            using (var run = NewRun())
+            {
+                run.Server.Game.GuideForNewRoles = true;
+                Assert.True(run.RunUntil(() => run.Host.Find("mUIDownLoad/mContent") != null && run.Find("mUIDownLoad/mContent") == null), "the login buttons did not show");
+                run.Do("call mUIDownLoad OnLoginGuest");
+                // Not the hall: the guide battle, on the Scene table's guide map (row 2, Map_Guide).
+                Assert.True(run.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetSceneByName("Map_Guide").isLoaded), "the guide battle did not start");
+                Assert.True(LoginManager.GetInstance().mIsGuide);
+                Assert.Null(run.Find("MainTapScript"));
+
+                // The battle guide's last step tells the server; the role's guide is then done.
+                GameServer.Player me = Me(run);
+                Assert.False(me.GuideDone);
+                Assert.True(run.RunUntil(() => UIBattle.GetInstanceWithoutCreate() != null), "the battle screen did not load");
+                UIBattle.GetInstance().SendGuideFinish();
+                Assert.True(run.RunUntil(() => me.GuideDone), "the guide's end was not kept");
+            }
+        }
     }
 }
