@@ -269,5 +269,38 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => me.GuideDone), "the guide's end was not kept");
             }
         }
+
+        [Fact]
+        public void LeavingTheEditorAsksOnlyWhenTheMapChangedAndABadMatchIdIsNotSearched()
+        {
+            using (var run = NewRun())
+            {
+                run.LoginAsGuest();
+                Hall();
+                MessageBoxPrefab();
+                TileMapEdit editor = MapEditor(run);
+                editor.SaveBlockAt(2, 2, 1);
+                var ui = Object.FindObjectOfType<WildEditMapScript>();
+                ui.OnBtnCancel();
+                run.Run(0.5f);
+                // Unsaved: a message box asks, the editor stays.
+                Assert.NotNull(Object.FindObjectOfType<UIMessageBoxScript>());
+                Assert.NotNull(run.Find("TileMapEdit"));
+                Object.FindObjectOfType<UIMessageBoxScript>().OnRightBtnEvent();
+                Assert.True(run.RunUntil(() => run.Find("MainTapScript") != null), "yes did not leave the editor");
+                Assert.Empty(Me(run).Maps);
+
+                // The championship search takes a match number only.
+                run.Run(1f);
+                Hall();
+                PBNetworkWrapper.SendData(new CSMessage { iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_QUERY_LIST, csQueryChampionshipList = new CMD_CHAMPIONSHIP_QUERY_LIST_CS { iQueryTyep = (int)enChampionshipType.enChampionshipType_Official, iQueryID = -1 } });
+                Assert.True(run.RunUntil(() => Object.FindObjectOfType<UIChampionshipScript>() != null), "the championship list did not show");
+                var cups = Object.FindObjectOfType<UIChampionshipScript>();
+                cups.mInput.value = "cup";
+                cups.Search();
+                run.Run(0.2f);
+                Assert.Equal(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_CHAMPIONSHIP_INPUTROOMIDERROR), Object.FindObjectOfType<SampleTipsScript>()?.mContext.text);
+            }
+        }
     }
 }
