@@ -33,6 +33,8 @@ namespace GameServer
         public List<int> SevenDayGot = new List<int>();
         public SortedDictionary<int, stPlayerDIYMap> Maps = new SortedDictionary<int, stPlayerDIYMap>();
         public List<MailUnit> Mails = new List<MailUnit>();
+        public List<ChestItem> Chests = new List<ChestItem>();
+        public HashSet<string> Receipts = new HashSet<string>();
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
         public int RoomID;
@@ -41,6 +43,9 @@ namespace GameServer
         public Action<SCMessage> Send; // to this player's client
         public bool GuideDone;
         public List<TankInfoCommander> CommanderTanks = new List<TankInfoCommander>(); // commander mode's line-up
+        // In battle (helper battle): the last position from the client's move batches, in hundredths
+        // of a unit, its heading and gun heading in degrees, and the shots it reported.
+        public int BattleX, BattleZ, BattleRotation, BattleShootRotation, BattleShots;
     }
 
     // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.
@@ -82,6 +87,14 @@ namespace GameServer
         public int mPlayerExp;
     }
 
+    // A Tank row: what a battle starts the tank with.
+    public class TankRow
+    {
+        public int mID;
+        public int mHp;
+        public float mSpeed;
+    }
+
     public class SevenDayRow
     {
         public int mDayID;
@@ -106,6 +119,7 @@ namespace GameServer
         public readonly List<TaskRow> DayTask;
         public readonly List<ExpRow> Exp;
         public readonly List<TaskRow> Achievement;
+        public readonly List<TankRow> TankRows;
         public int RoundSeconds = 60;
         public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
         public int NextRoomID = 1001;
@@ -129,6 +143,7 @@ namespace GameServer
             DayTask = Rows<TaskRow>("DayTask");
             Exp = Rows<ExpRow>("Exp");
             Achievement = Rows<TaskRow>("Achievement");
+            TankRows = Rows<TankRow>("Tank");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;
@@ -180,6 +195,11 @@ namespace GameServer
                 var mail = new MailUnit { strMailUUID = Guid.NewGuid().ToString("N"), iMailId = 1, iSendSec = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), iRemaindSec = 30 * 24 * 3600 };
                 mail.szAttachment.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = 100 });
                 p.Mails.Add(mail);
+                // Chest slots: the win-point (sequence) chest, a locked battle chest (Shop row 20), two empty slots.
+                p.Chests.Add(new ChestItem { iChestId = 20, iType = 1, iChestLeftSec = -1, iMedalToOpen = 10 });
+                p.Chests.Add(new ChestItem { iChestId = 20, iChestLeftSec = -1, iTimeToOpen = 3600, iMedalToOpen = -1 });
+                p.Chests.Add(new ChestItem { iChestId = -1, iChestLeftSec = -1, iMedalToOpen = -1 });
+                p.Chests.Add(new ChestItem { iChestId = -1, iChestLeftSec = -1, iMedalToOpen = -1 });
                 p.RunePages.Add(new RunePageInfo { iRunePageId = 1, strRuneName = string.Empty });
                 Players[p.UUID] = p;
                 newRole = true;

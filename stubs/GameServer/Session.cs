@@ -41,6 +41,10 @@ namespace GameServer
                 send = Answer(req, payload);
             if (send)
                 mSend(sc);
+            // Once the role has its profile the player's assets follow, so the hall opens with them.
+            if (send && (payload is CM_QUERY_ACCOUNT_PROFILE_SC || payload is CM_SET_ACCOUNT_PROFILE_SC) && mPlayer != null)
+                lock (mGame)
+                    mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_QUERY_ASSETS, scQueryAssets = new CMD_QUERY_ASSETS_SC { assets = Assets(mPlayer) } });
         }
 
         // Fills the reply; false: nothing goes back.
@@ -153,9 +157,25 @@ namespace GameServer
                 case CMD_BUY_SHOPITEM_SC buy:
                     {
                         FenbeNex.ShopItem row = mGame.Shop.FirstOrDefault(r => r.mID == req.buyShopItem.iShopID);
-                        if (p == null || row == null || !Pay(p, row.mShopCost))
+                        // A chest in the given slot opens free once unlocked.
+                        ChestItem slot = p?.Chests.ElementAtOrDefault(req.buyShopItem.iChestColumn);
+                        bool fromSlot = slot != null && row != null && slot.iChestId == row.mID;
+                        if (p == null || row == null || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= DateTimeOffset.UtcNow.ToUnixTimeSeconds()) && !Pay(p, row.mShopCost))
                             return Fail(buy);
-                        if (row.mItemType == (int)enShopItemType.enShopItemType_TANK)
+                        if (row.mItemType >= (int)enWildShopItemType.enWildShopItemType_NORMALCHEST && row.mItemType <= (int)enWildShopItemType.enWildShopItemType_BLUECHEST)
+                        {
+                            // A chest gives the gold of its detail's first field and leaves its slot empty.
+                            var gold = new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = int.Parse(row.mChestDetail.Split('#')[0]) };
+                            Award(p, gold);
+                            buy.szAwardList.Add(gold);
+                            if (fromSlot && slot.iType != 1)
+                            {
+                                slot.iChestId = -1;
+                                slot.iChestStartTime = 0;
+                                slot.iChestLeftSec = -1;
+                            }
+                        }
+                        else if (row.mItemType == (int)enShopItemType.enShopItemType_TANK)
                         {
                             if (!p.Tanks.Any(t => t.iTankID == row.mItemID))
                                 p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
@@ -508,6 +528,16 @@ namespace GameServer
                         rank.iSelfRank = p != null ? order.IndexOf(p) + 1 : 0;
                         return true;
                     }
+                // Economy (shop, chests, welfare, CDKeys).
+                case CMD_CHEST_COUNTDOWN_SC countdown:
+                    {
+                        ChestItem slot = p?.Chests.ElementAtOrDefault(req.csChestCountdown.iChestColumn);
+                        if (slot == null || slot.iChestId != req.csChestCountdown.iChestID || slot.iChestStartTime > 0 || p.Chests.Any(c => c.iChestStartTime > 0 && c.iChestLeftSec > 0))
+                            return Fail(countdown);
+                        slot.iChestStartTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                        slot.iChestLeftSec = slot.iTimeToOpen;
+                        return true;
+                    }
                 case CMD_CREATE_TEAM_SC team:
                     {
                         if (p == null || p.TeamUUID != string.Empty || req.csCreateTeam == null)
@@ -604,6 +634,19 @@ namespace GameServer
                         return Fail(lineUp);
                     p.CommanderTanks = req.csSaveCommanderTank.lstTankListCommander.ToList();
                     return true;
+                // ---- battle (helper battle) ----
+                case null when req.iCmd == (int)GAMECMD.CMD_SCENE_LOADFINISH:
+                    {
+                        // The map is loaded: the fight starts and the player may move (attribute BanMove 0).
+                        if (p == null || mRound == null)
+                            return false;
+                        var att = new CMD_ATT_CHANGE_SC { iHandle = PlayerHandle };
+                        att.szChangeList.Add(new AttData { iPropID = (int)enClientAtt.enClientAtt_BanMove, iType = (int)enClientAttType.EN_ATTDATA_INT, iIntValue = 0 });
+                        mSend(new SCMessage { iCmd = req.iCmd });
+                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ATT_CHANGE, scAttChange = att });
+                        return false;
+                    }
+                // ---- end battle ----
                 case null:
                     if (p != null && req.csTeamChatSend != null)
                     {
@@ -628,6 +671,32 @@ namespace GameServer
         // The battle: the client is sent into the room's map (or the first Scene row) and gets its
         // result when it quits or the round time (rule table) runs out. No fighting is simulated.
         System.Threading.Timer mRound;
+        const int PlayerHandle = 1; // the player's entity handle in its battle
+
+        // A raw move batch (after the 0xFFFFFFFF marker: int32 CMD_MOVE, int32 count, count x {float time,
+        // int x, int z, int rotation, bool move, bool fire, int shootRotation}, little-endian): the player's
+        // position is the last one, each fire flag a shot.
+        public void Move(byte[] body)
+        {
+            var r = new System.IO.BinaryReader(new System.IO.MemoryStream(body, 4, body.Length - 4));
+            if (r.ReadInt32() != (int)GAMECMD.CMD_MOVE)
+                return;
+            lock (mGame)
+            {
+                Player p = mPlayer;
+                for (int n = r.ReadInt32(), i = 0; i < n && p != null; i++)
+                {
+                    r.ReadSingle();
+                    p.BattleX = r.ReadInt32();
+                    p.BattleZ = r.ReadInt32();
+                    p.BattleRotation = r.ReadInt32();
+                    r.ReadBoolean();
+                    if (r.ReadBoolean())
+                        p.BattleShots++;
+                    p.BattleShootRotation = r.ReadInt32();
+                }
+            }
+        }
 
         void JoinBattle(Player p, bool guide = false)
         {
@@ -637,6 +706,8 @@ namespace GameServer
             if (guide && scenes != null) // the guide battle: on the Scene table's guide map
                 room = new CMD_CREATE_ROOM_CS { iMap = scenes.mSzDataList.First(s => s.mGUideMap == 1).mID, iRule = (int)RoomGameRule.enRoomGameRule_Team };
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
+            TankRow row = mGame.TankRows.FirstOrDefault(t => t.mID == p.CurTank);
+            p.BattleX = p.BattleZ = p.BattleShots = 0;
             var join = new CMD_FAST_JOINGAME_SC
             {
                 iSceneID = room != null && room.iMap != 0 ? room.iMap : 1,
@@ -644,7 +715,7 @@ namespace GameServer
                 iSecondRule = room != null ? room.iGameSecondType : 0,
                 gameScene = new GameScene(),
                 bGuide = guide,
-                playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = 1, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = 1000, iMaxHP = 1000, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
+                playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = PlayerHandle, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = row != null ? row.mHp : 1000, iMaxHP = row != null ? row.mHp : 1000, speed = row != null ? row.mSpeed : 4f, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
             };
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
             mRound = new System.Threading.Timer(_ => { lock (mGame) FinishBattle(); }, null, mGame.RoundSeconds * 1000, System.Threading.Timeout.Infinite);
@@ -759,6 +830,11 @@ namespace GameServer
             a.szTankList.AddRange(p.Tanks);
             a.szItemList.AddRange(p.Items);
             a.lstTankListCommander.AddRange(p.CommanderTanks);
+            // An unlocking chest counts down from its start time to 0 (ready).
+            foreach (ChestItem chest in p.Chests)
+                if (chest.iChestStartTime > 0)
+                    chest.iChestLeftSec = Math.Max(0, chest.iChestStartTime + chest.iTimeToOpen - (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+            a.szChestList.AddRange(p.Chests);
             return a;
         }
 
