@@ -44,6 +44,8 @@ namespace GameServer
         public int MemberID; // in the room: 1 is the one who made it
         public int Side;
         public Action<SCMessage> Send; // to this player's client
+        public bool GuideDone;
+        public List<TankInfoCommander> CommanderTanks = new List<TankInfoCommander>(); // commander mode's line-up
         // In battle (helper battle): the last position from the client's move batches, in hundredths
         // of a unit, its heading and gun heading in degrees, and the shots it reported.
         public int BattleX, BattleZ, BattleRotation, BattleShootRotation, BattleShots;
@@ -152,6 +154,7 @@ namespace GameServer
         public readonly List<TankQualityRow> Tank;
         public readonly List<ItemRow> Item;
         public int RoundSeconds = 60;
+        public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
         public const int StartDiamond = 100;
@@ -224,6 +227,7 @@ namespace GameServer
                 int tank = GlobalInt(enGlobal.KEY_DEFALT_TANK, 1);
                 p.Tanks.Add(new TankInfo { iTankID = tank, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
                 p.CurTank = tank;
+                p.CommanderTanks.Add(new TankInfoCommander { iTankID = tank });
                 // A welcome mail (Mail table row 1) with 100 gold attached.
                 var mail = new MailUnit { strMailUUID = Guid.NewGuid().ToString("N"), iMailId = 1, iSendSec = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), iRemaindSec = 30 * 24 * 3600 };
                 mail.szAttachment.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = 100 });

@@ -81,10 +81,18 @@ namespace GameServer
                     query.profile = p.Profile;
                     return true;
                 case CMD_REQ_IF_SKIP_GUID_SC guide:
-                    guide.bSkipGuid = true; // the guide counts as done: the client goes to the hall
-                    guide.bCurGuidFinish = true;
+                    // The guide counts as done (the client goes to the hall) unless the server sends new roles through
+                    // it; asking to skip it finishes it.
+                    if (p != null && req.csReqIfSkip != null && req.csReqIfSkip.bSkipGuid)
+                        p.GuideDone = true;
+                    guide.bSkipGuid = !mGame.GuideForNewRoles || p == null || p.GuideDone;
+                    guide.bCurGuidFinish = guide.bSkipGuid;
                     guide.iTankID = p != null ? p.CurTank : 0;
-                    return true;
+                    if (guide.bSkipGuid)
+                        return true;
+                    mSend(new SCMessage { iCmd = req.iCmd, scReqIfSkipGuid = guide });
+                    JoinBattle(p, true);
+                    return false;
                 case CMD_QUERY_SEGMENT_SC segment:
                     segment.accountInfo = req.querySegment != null ? req.querySegment.accountInfo : null;
                     segment.segmentInfo = Segment(p);
@@ -269,11 +277,13 @@ namespace GameServer
                 case CMD_SAVE_PLAYER_DIY_MAP_SC saveMap:
                     if (p == null || req.csSavePlayerDIYMap == null || req.csSavePlayerDIYMap.stPlayerMap == null)
                         return Fail(saveMap);
-                    p.Maps[req.csSavePlayerDIYMap.iIndex] = req.csSavePlayerDIYMap.stPlayerMap;
+                    // Each game rule (DIY championship, commander) keeps its own maps.
+                    p.Maps[req.csSavePlayerDIYMap.stPlayerMap.iGameRule * 100 + req.csSavePlayerDIYMap.iIndex] = req.csSavePlayerDIYMap.stPlayerMap;
                     return true;
                 case CMD_QUERY_PLAYER_DIY_MAP_SC maps:
+                    maps.iGameRule = req.csQueryPlayerDIYMap != null ? req.csQueryPlayerDIYMap.iGameRule : 0;
                     if (p != null)
-                        maps.lstPlayerMap.AddRange(p.Maps.Values);
+                        maps.lstPlayerMap.AddRange(p.Maps.Values.Where(m => m.iGameRule == maps.iGameRule));
                     return true;
                 case CMD_CREATE_ROOM_SC room:
                     if (p == null)
@@ -855,6 +865,19 @@ namespace GameServer
                             teams.Add(p.UUID);
                         return true;
                     }
+                // The guide (job 30): the guide battle's end.
+                case CMD_FINISH_NEW_GUIDE_SC finished:
+                    if (p == null)
+                        return true;
+                    p.GuideDone = true;
+                    finished.iGameLeftTime = mGame.RoundSeconds;
+                    return true;
+                // Commander mode (job 40): the line-up picked for it.
+                case CMD_SAVE_COMMANDER_TANK_SC lineUp:
+                    if (p == null || req.csSaveCommanderTank.lstTankListCommander.Any(t => !p.Tanks.Any(o => o.iTankID == t.iTankID)))
+                        return Fail(lineUp);
+                    p.CommanderTanks = req.csSaveCommanderTank.lstTankListCommander.ToList();
+                    return true;
                 // ---- battle (helper battle) ----
                 case null when req.iCmd == (int)GAMECMD.CMD_SCENE_LOADFINISH:
                     {
@@ -954,10 +977,13 @@ namespace GameServer
             }
         }
 
-        void JoinBattle(Player p)
+        void JoinBattle(Player p, bool guide = false)
         {
             CMD_CREATE_ROOM_CS room;
             mGame.Rooms.TryGetValue(p.RoomID, out room);
+            var scenes = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "Scene.json")) as FenbeNex.Scene;
+            if (guide && scenes != null) // the guide battle: on the Scene table's guide map
+                room = new CMD_CREATE_ROOM_CS { iMap = scenes.mSzDataList.First(s => s.mGUideMap == 1).mID, iRule = (int)RoomGameRule.enRoomGameRule_Team };
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
             TankQualityRow row = mGame.Tank.FirstOrDefault(t => t.mID == p.CurTank);
             p.BattleX = p.BattleZ = p.BattleShots = 0;
@@ -967,6 +993,7 @@ namespace GameServer
                 iRule = room != null ? room.iRule : 1,
                 iSecondRule = room != null ? room.iGameSecondType : 0,
                 gameScene = new GameScene(),
+                bGuide = guide,
                 playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = PlayerHandle, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = row != null ? row.mHp : 1000, iMaxHP = row != null ? row.mHp : 1000, speed = row != null ? row.mSpeed : 4f, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
             };
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
@@ -1144,6 +1171,7 @@ namespace GameServer
             var a = new AccountAssets { iGold = p.Gold, iDiamond = p.Diamond, iCurrentTank = p.CurTank };
             a.szTankList.AddRange(p.Tanks);
             a.szItemList.AddRange(p.Items);
+            a.lstTankListCommander.AddRange(p.CommanderTanks);
             // An unlocking chest counts down from its start time to 0 (ready).
             foreach (ChestItem chest in p.Chests)
                 if (chest.iChestStartTime > 0)
