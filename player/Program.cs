@@ -53,9 +53,8 @@ namespace PlayerHost
                 battle.mEasyJoystickMove.name = "TankJoystick_Move";
                 battle.mEasyJoystickAttack.name = "TankJoystick_Attack";
             };
-            // Map scenes: the Scene table's mMapID names them. Besides level art each holds "ActorHelper", whose
-            // PlayerCreateHelper creates the player once UIBattle is loaded on top, the camera rig
-            // "CameraMove/MainCamera" and the camera's bounds "CameraEdge/Left|Right|Up|Down" at the
+            // Map scenes: the Scene table's mMapID names them. Besides level art and "ActorHelper" each holds the camera rig
+            // "CameraMove/MainCamera", the ground "SceneRoot/tile" and the camera's bounds "CameraEdge/Left|Right|Up|Down" at the
             // map's edges (mMapSize "width#depth", centred on the origin).
             var scenes = GameServer.Tables.Load(Path.Combine(dataDir, "Scene.json")) as FenbeNex.Scene;
             var maps = scenes != null ? scenes.mSzDataList.GroupBy(s => s.mMapID).ToDictionary(g => g.Key, g => g.First()) : new Dictionary<string, FenbeNex.SceneItem>();
@@ -66,12 +65,12 @@ namespace PlayerHost
                 FenbeNex.SceneItem item;
                 if (!maps.TryGetValue(scene.name, out item))
                     return;
-                new GameObject("ActorHelper").AddComponent(Script("PlayerCreateHelper"));
                 var rig = new GameObject("CameraMove");
                 rig.AddComponent<TweenPosition>().enabled = false; // its camera moves (a kill, a goal) are tweens
                 new GameObject("MainCamera", typeof(Camera)).transform.parent = rig.transform;
                 string[] size = item.mMapSize.Split('#');
                 float x = float.Parse(size[0], System.Globalization.CultureInfo.InvariantCulture) / 2, z = float.Parse(size[1], System.Globalization.CultureInfo.InvariantCulture) / 2;
+                new GameObject("tile").transform.parent = new GameObject("SceneRoot").transform; // the ground's origin
                 var edges = new GameObject("CameraEdge");
                 foreach (var edge in new[] { ("Left", new Vector3(-x, 0, 0)), ("Right", new Vector3(x, 0, 0)), ("Up", new Vector3(0, 0, z)), ("Down", new Vector3(0, 0, -z)) })
                 {

@@ -539,6 +539,7 @@ namespace GameServer
         // result when it quits or the round time (rule table) runs out. No fighting is simulated.
         System.Threading.Timer mRound;
         const int PlayerHandle = 1; // the player's entity handle in its battle
+        int mBattleRule; // the battle's rule (RoomGameRule), for its result
 
         // A raw move batch (after the 0xFFFFFFFF marker: int32 CMD_MOVE, int32 count, count x {float time,
         // int x, int z, int rotation, bool move, bool fire, int shootRotation}, little-endian): the player's
@@ -580,6 +581,7 @@ namespace GameServer
                 gameScene = new GameScene(),
                 playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = PlayerHandle, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = row != null ? row.mHp : 1000, iMaxHP = row != null ? row.mHp : 1000, speed = row != null ? row.mSpeed : 4f, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
             };
+            mBattleRule = join.iRule;
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
             mRound = new System.Threading.Timer(_ => { lock (mGame) FinishBattle(); }, null, mGame.RoundSeconds * 1000, System.Threading.Timeout.Infinite);
         }
@@ -601,8 +603,11 @@ namespace GameServer
                 p.Exp -= row.mPlayerExp;
                 p.Level++;
             }
-            var result = new PlayerGameResult { iRank = 1, iGameResult = 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = 1, iSelfSide = 1 };
-            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = new CMD_GAME_FINISH_SC { result = result } });
+            var result = new PlayerGameResult { iRank = 1, iGameResult = 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = mBattleRule, iSelfSide = 1 };
+            var finish = new CMD_GAME_FINISH_SC { result = result };
+            TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
+            finish.memberList.Add(new GameMemberList { strUUID = p.UUID, strPlayerName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSide = result.iSelfSide, iTankID = p.CurTank, iTankSkinId = tank != null ? tank.iCurSkin : 0, iRank = 1 });
+            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = finish });
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_PLAYER_LEVELANDEXP, scNotifyPlayerLevelAndExp = new CMD_NOTIFY_PLAYER_LEVELANDEXP_SC { iPlayerLevel = p.Level, iPlayerExp = p.Exp } });
         }
 

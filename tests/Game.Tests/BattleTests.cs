@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using GSProto;
 using Xunit;
 
@@ -7,39 +9,62 @@ namespace Game.Tests
 {
     public class BattleTests
     {
-        [Fact]
-        public void Explore()
+        // A run whose network handlers are its own: the wrapper's handler lists are static, and the
+        // objects of an earlier run in this process (destroyed by its Reset) would still get the replies.
+        internal static GameRun NewRun()
         {
-            var log = new StringWriter();
-            var oldOut = Console.Out; var oldErr = Console.Error;
-            Console.SetOut(log); Console.SetError(log);
-            try
+            foreach (FieldInfo f in typeof(PBNetworkWrapper).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (typeof(Delegate).IsAssignableFrom(f.FieldType))
+                    f.SetValue(null, null);
+            return new GameRun();
+        }
+
+        // From the hall into a battle by quick play (the hall's button calls LoginManager.SendJoinGame):
+        // the server's scFastJoinGame loads the map and UIBattle, and the local tank is created.
+        internal static TankActor EnterBattle(GameRun run)
+        {
+            run.LoginAsGuest();
+            run.Do("call LoginManager SendJoinGame");
+            Assert.True(run.RunUntil(() => TankActorManager.GetLocalPlayer() != null && run.Find("UIBattle") != null), "the battle did not load");
+            return TankActorManager.GetLocalPlayer();
+        }
+
+        [Fact]
+        public void QuickPlayLoadsTheMapAndTheMoveStickDrivesTheTank()
+        {
+            using (var run = NewRun())
             {
-                using (var run = new GameRun())
-                {
-                    run.LoginAsGuest();
-                    run.Do("call HomePageScript OnCreatRoom");
-                    run.Run(1f);
-                    PBNetworkWrapper.SendData(new CSMessage { iCmd = (int)GAMECMD.CMD_ROOM_START, startRoom = new CMD_ROOM_START_CS() });
-                    run.Run(5f);
-                    var joy = run.Find("TankJoystick_Move").GetComponent<EasyJoystick>();
-                    var tank = TankActorManager.GetLocalPlayer();
-                    Console.WriteLine("BEFORE " + (tank == null ? "no local" : tank.transform.position.ToString()));
-                    joy.Move(new UnityEngine.Vector2(1, 0));
-                    run.Run(2f);
-                    joy.Move(UnityEngine.Vector2.zero);
-                    run.Run(1f);
-                    GameServer.Player sp = System.Linq.Enumerable.Single(run.Server.Game.Players.Values);
-                    Console.WriteLine("AFTER " + (tank == null ? "no local" : tank.transform.position.ToString()) + " server " + sp.BattleX + "," + sp.BattleZ + " rot " + sp.BattleRotation);
-                    File.WriteAllText("/tmp/battle/show.txt", run.Host.Show());
-                    foreach (var ta in UnityEngine.Object.FindObjectsOfType<TankActor>())
-                        Console.WriteLine("TA " + ta.name + " gun=" + (ta.mGunTransform == null ? "null" : ta.mGunTransform.name) + " body=" + (ta.mRotationBody == null ? "null" : ta.mRotationBody.name) + " pos=" + ta.transform.position);
-                }
+                TankActor tank = EnterBattle(run);
+                GameServer.Player player = run.Server.Game.Players.Values.Single();
+                Assert.Equal("Map_Desert", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+                Assert.Equal(player.Profile.strName, tank.GetLocalPlayerBase().strNickName);
+                // Once the map is loaded the server lets the tank move; the stick then drives it.
+                Assert.True(run.RunUntil(() => tank.GetAttData(enClientAtt.enClientAtt_BanMove) != null), "no move permission");
+                UnityEngine.Vector3 start = tank.transform.position;
+                EasyJoystick stick = run.Find("TankJoystick_Move").GetComponent<EasyJoystick>();
+                stick.Move(new UnityEngine.Vector2(1, 0));
+                run.Run(1f);
+                stick.Move(UnityEngine.Vector2.zero);
+                run.Run(0.5f);
+                Assert.True(UnityEngine.Vector3.Distance(start, tank.transform.position) > 1f, "the tank did not move");
+                // The move batches reach the server: it holds where the tank stopped.
+                Assert.True(run.RunUntil(() => player.BattleX == (int)(tank.transform.position.x * 100f) && player.BattleZ == (int)(tank.transform.position.z * 100f)), "the server has another position");
             }
-            finally
+        }
+
+        [Fact]
+        public void WhenTheRoundEndsTheResultOpensAndLeadsBackToTheHall()
+        {
+            using (var run = NewRun())
             {
-                Console.SetOut(oldOut); Console.SetError(oldErr);
-                File.WriteAllText("/tmp/battle/log.txt", log.ToString());
+                run.Server.Game.RoundSeconds = 2;
+                EnterBattle(run);
+                GameServer.Player player = run.Server.Game.Players.Values.Single();
+                int gold = player.Gold;
+                Assert.True(run.RunUntil(() => run.Find("WildResult(Clone)") != null, 20f), "no result screen");
+                Assert.Equal(gold + 50, player.Gold);
+                run.Do("call WildResult(Clone) OnBackMainTap");
+                Assert.True(run.RunUntil(() => run.Find("UILogin") != null && run.Text("MainTapScript/mLabelGold") == player.Gold.ToString()), "the hall did not show the new gold");
             }
         }
     }
