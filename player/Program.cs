@@ -44,7 +44,7 @@ namespace PlayerHost
                     new GameObject("ActorHelper").AddComponent(Script("PlayerCreateHelper"));
             };
             // In "UIBattle" the move and attack joysticks are the objects "TankJoystick_Move" and
-            // "TankJoystick_Attack" (the names the tank's controller answers to).
+            // "TankJoystick_Attack" (the names the tank's controller answers to); the attack stick carries AttackJoystick.
             UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
             {
                 UIBattle battle = scene.name == "UIBattle" ? UnityEngine.Object.FindObjectOfType<UIBattle>() : null;
@@ -52,6 +52,7 @@ namespace PlayerHost
                     return;
                 battle.mEasyJoystickMove.name = "TankJoystick_Move";
                 battle.mEasyJoystickAttack.name = "TankJoystick_Attack";
+                battle.mEasyJoystickAttack.GetComponent<AttackJoystick>(); // the attack stick's script
             };
             // Map scenes: the Scene table's mMapID names them. Besides level art and "ActorHelper" each holds the camera rig
             // "CameraMove/MainCamera", the ground "SceneRoot/tile" and the camera's bounds "CameraEdge/Left|Right|Up|Down" at the
@@ -70,7 +71,10 @@ namespace PlayerHost
                 new GameObject("MainCamera", typeof(Camera)).transform.parent = rig.transform;
                 string[] size = item.mMapSize.Split('#');
                 float x = float.Parse(size[0], System.Globalization.CultureInfo.InvariantCulture) / 2, z = float.Parse(size[1], System.Globalization.CultureInfo.InvariantCulture) / 2;
-                new GameObject("tile").transform.parent = new GameObject("SceneRoot").transform; // the ground's origin
+                // the ground: its origin, and a collider over the map on layer 2 (Ignore Raycast), where shots may land
+                var tile = new GameObject("tile", typeof(BoxCollider)) { layer = 2 };
+                tile.transform.parent = new GameObject("SceneRoot").transform;
+                tile.GetComponent<BoxCollider>().size = new Vector3(2 * x, 1, 2 * z);
                 var edges = new GameObject("CameraEdge");
                 foreach (var edge in new[] { ("Left", new Vector3(-x, 0, 0)), ("Right", new Vector3(x, 0, 0)), ("Up", new Vector3(0, 0, z)), ("Down", new Vector3(0, 0, -z)) })
                 {

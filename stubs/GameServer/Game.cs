@@ -37,8 +37,9 @@ namespace GameServer
         public string TeamName = string.Empty;
         public int RoomID;
         // In battle (helper battle): the last position from the client's move batches, in hundredths
-        // of a unit, its heading and gun heading in degrees, and the shots it reported.
+        // of a unit, its heading and gun heading in degrees, and the shots its moves reported.
         public int BattleX, BattleZ, BattleRotation, BattleShootRotation, BattleShots;
+        public List<int> BattleSkills = new List<int>(); // the skills (and attacks) it used, in order
     }
 
     // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.
@@ -86,6 +87,15 @@ namespace GameServer
         public int mID;
         public int mHp;
         public float mSpeed;
+        public int mAttackSkillID; // the normal attack
+        public int mSkillID; // the super skill
+    }
+
+    // A Skill row: its cooldown in ms.
+    public class SkillRow
+    {
+        public int mID;
+        public int mCDTime;
     }
 
     public class SevenDayRow
@@ -112,6 +122,7 @@ namespace GameServer
         public readonly List<ExpRow> Exp;
         public readonly List<TaskRow> Achievement;
         public readonly List<TankRow> TankRows;
+        public readonly List<SkillRow> Skills;
         public int RoundSeconds = 60;
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
@@ -135,6 +146,7 @@ namespace GameServer
             Exp = Rows<ExpRow>("Exp");
             Achievement = Rows<TaskRow>("Achievement");
             TankRows = Rows<TankRow>("Tank");
+            Skills = Rows<SkillRow>("Skill");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;

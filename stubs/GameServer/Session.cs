@@ -513,6 +513,28 @@ namespace GameServer
                         mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ATT_CHANGE, scAttChange = att });
                         return false;
                     }
+                case CMD_USE_SKILL_SC skill:
+                    {
+                        // A shot or skill: shown where the player aimed, with the skill's cooldown.
+                        SkillRow row = mGame.Skills.FirstOrDefault(r => r.mID == req.useSkill.iSkillID);
+                        if (p == null || mRound == null || row == null)
+                            return Fail(skill);
+                        p.BattleSkills.Add(row.mID);
+                        skill.iHandle = PlayerHandle;
+                        skill.iSkillID = row.mID;
+                        skill.iCDTime = row.mCDTime;
+                        skill.pos = req.useSkill.pos;
+                        skill.shootRotation = req.useSkill.shootRotation;
+                        return true;
+                    }
+                case CMD_EMOTION_SC emotion:
+                    emotion.entityHandle = PlayerHandle;
+                    emotion.iMotionID = req.emotion.iMotionID;
+                    return true;
+                case CMD_FIGHT_COMMAND_SC command:
+                    command.entityHandle = PlayerHandle;
+                    command.iCommandId = req.csFightCommand.iCommandId;
+                    return true;
                 // ---- end battle ----
                 case null:
                     if (p != null && req.csTeamChatSend != null)
@@ -573,6 +595,7 @@ namespace GameServer
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
             TankRow row = mGame.TankRows.FirstOrDefault(t => t.mID == p.CurTank);
             p.BattleX = p.BattleZ = p.BattleShots = 0;
+            p.BattleSkills.Clear();
             var join = new CMD_FAST_JOINGAME_SC
             {
                 iSceneID = room != null && room.iMap != 0 ? room.iMap : 1,
@@ -581,6 +604,11 @@ namespace GameServer
                 gameScene = new GameScene(),
                 playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = PlayerHandle, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = row != null ? row.mHp : 1000, iMaxHP = row != null ? row.mHp : 1000, speed = row != null ? row.mSpeed : 4f, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
             };
+            if (row != null)
+            {
+                join.playerInfo.szSkillList.Add(new SkillInfo { iSkillID = row.mAttackSkillID, iCount = 1000 }); // [0] the normal attack, [1] the super skill
+                join.playerInfo.szSkillList.Add(new SkillInfo { iSkillID = row.mSkillID, iCount = 1000 });
+            }
             mBattleRule = join.iRule;
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
             mRound = new System.Threading.Timer(_ => { lock (mGame) FinishBattle(); }, null, mGame.RoundSeconds * 1000, System.Threading.Timeout.Infinite);

@@ -67,5 +67,36 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => run.Find("UILogin") != null && run.Text("MainTapScript/mLabelGold") == player.Gold.ToString()), "the hall did not show the new gold");
             }
         }
+
+        [Fact]
+        public void TheAttackStickFiresTheTanksSkillAndTheServerAnswersIt()
+        {
+            using (var run = NewRun())
+            {
+                TankActor tank = EnterBattle(run);
+                GameServer.Player player = run.Server.Game.Players.Values.Single();
+                // The server hands out the tank's skills (Tank table: attack and super skill).
+                Assert.Equal(new[] { 1, 1 }, tank.GetLocalPlayerBase().szSkillList.Select(s => s.iSkillID));
+                Assert.True(run.RunUntil(() => tank.GetAttData(enClientAtt.enClientAtt_BanMove) != null), "no move permission");
+                UICamera.Click(run.Find("TankJoystick_Attack"));
+                Assert.True(run.RunUntil(() => player.BattleSkills.Count > 0), "no skill reached the server");
+                Assert.Equal(1, player.BattleSkills[0]);
+            }
+        }
+
+        [Fact]
+        public void TheHudShowsTheTanksHpAndAnEmoteWithThePlayersName()
+        {
+            using (var run = NewRun())
+            {
+                EnterBattle(run);
+                GameServer.Player player = run.Server.Game.Players.Values.Single();
+                Assert.True(run.RunUntil(() => run.Text("UIBattle/mBullet/mHp/mLabelHp") == "1000"), "no HP on the HUD"); // Tank row 1: mHp
+                // The emote panel's button (named by the emote id) sends it; the server shows it to all.
+                UIBattle.GetInstance().mRank.OnEmojiItemEvent(new UnityEngine.GameObject("3"));
+                Assert.True(run.RunUntil(() => run.Find("UIBattle/mEmojiChatItem") != null && run.Text("UIBattle/mEmojiChatItem/mName").Contains(player.Profile.strName)), "no emote bubble");
+                Assert.Equal(TankActorManager.GetEmojiStr(3), UIBattle.GetInstance().mEmojiChatItem.mEmoji.spriteName);
+            }
+        }
     }
 }

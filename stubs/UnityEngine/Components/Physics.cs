@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: colliders, Rigidbody and Physics (no simulation: rays hit nothing).
+// Part of the stand-in for the Unity engine: colliders, Rigidbody and Physics (no simulation: rays hit nothing; a sphere overlaps collider bounds).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -7,7 +7,7 @@ namespace UnityEngine
 	{
 		public bool enabled { get; set; } = true;
 		public bool isTrigger { get; set; }
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 		public Rigidbody attachedRigidbody { get { return (Rigidbody)gameObject.Find(typeof(Rigidbody)); } }
 		public Vector3 ClosestPointOnBounds(Vector3 position) { return bounds.ClosestPoint(position); }
 	}
@@ -16,6 +16,7 @@ namespace UnityEngine
 	{
 		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
+		public override Bounds bounds { get { return new Bounds(transform.position + Vector3.Scale(center, transform.lossyScale), Vector3.Scale(size, transform.lossyScale)); } } // unrotated
 	}
 
 	public class SphereCollider : Collider
@@ -106,8 +107,17 @@ namespace UnityEngine
 		public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { return new RaycastHit[0]; }
 		public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { hitInfo = new RaycastHit(); return false; }
 		public static bool SphereCast(Ray ray, float radius, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { hitInfo = new RaycastHit(); return false; }
-		public static Collider[] OverlapSphere(Vector3 position, float radius) { return new Collider[0]; }
-		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask) { return new Collider[0]; }
+		public static Collider[] OverlapSphere(Vector3 position, float radius) { return OverlapSphere(position, radius, ~0); }
+		// the enabled colliders of active objects on the mask's layers whose bounds come within radius
+		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
+		{
+			List<Collider> hits = new List<Collider>();
+			foreach (GameObject go in Engine.SceneObjects())
+				if (go.activeInHierarchy && (layerMask & (1 << go.layer)) != 0)
+					foreach (Collider c in go.GetComponents<Collider>())
+						if (c.enabled && c.bounds.SqrDistance(position) <= radius * radius) hits.Add(c);
+			return hits.ToArray();
+		}
 		public static int OverlapSphereNonAlloc(Vector3 position, float radius, Collider[] results) { return 0; }
 		public static int OverlapSphereNonAlloc(Vector3 position, float radius, Collider[] results, int layerMask) { return 0; }
 		public static void IgnoreCollision(Collider a, Collider b, bool ignore = true) { }
