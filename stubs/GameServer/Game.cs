@@ -47,8 +47,9 @@ namespace GameServer
         public bool GuideDone;
         public List<TankInfoCommander> CommanderTanks = new List<TankInfoCommander>(); // commander mode's line-up
         // In battle (helper battle): the last position from the client's move batches, in hundredths
-        // of a unit, its heading and gun heading in degrees, and the shots it reported.
+        // of a unit, its heading and gun heading in degrees, and the shots its moves reported.
         public int BattleX, BattleZ, BattleRotation, BattleShootRotation, BattleShots;
+        public List<int> BattleSkills = new List<int>(); // the skills (and attacks) it used, in order
     }
 
     // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.
@@ -89,6 +90,8 @@ namespace GameServer
         public int mSkillItem;
         public int mHp;
         public float mSpeed;
+        public int mAttackSkillID; // the normal attack
+        public int mSkillID; // the super skill
     }
 
     public class ItemRow
@@ -122,6 +125,13 @@ namespace GameServer
         public int mPlayerExp;
     }
 
+    // A Skill row: its cooldown in ms.
+    public class SkillRow
+    {
+        public int mID;
+        public int mCDTime;
+    }
+
     public class SevenDayRow
     {
         public int mDayID;
@@ -153,6 +163,7 @@ namespace GameServer
         public readonly List<PropLvUpRow> PropLvUp;
         public readonly List<TankQualityRow> Tank;
         public readonly List<ItemRow> Item;
+        public readonly List<SkillRow> Skills;
         public int RoundSeconds = 60;
         public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
         public int NextRoomID = 1001;
@@ -181,6 +192,7 @@ namespace GameServer
             PropLvUp = Rows<PropLvUpRow>("PropLvUp");
             Tank = Rows<TankQualityRow>("Tank");
             Item = Rows<ItemRow>("Item");
+            Skills = Rows<SkillRow>("Skill");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;

@@ -890,6 +890,28 @@ namespace GameServer
                         mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ATT_CHANGE, scAttChange = att });
                         return false;
                     }
+                case CMD_USE_SKILL_SC skill:
+                    {
+                        // A shot or skill: shown where the player aimed, with the skill's cooldown.
+                        SkillRow row = mGame.Skills.FirstOrDefault(r => r.mID == req.useSkill.iSkillID);
+                        if (p == null || mRound == null || row == null)
+                            return Fail(skill);
+                        p.BattleSkills.Add(row.mID);
+                        skill.iHandle = PlayerHandle;
+                        skill.iSkillID = row.mID;
+                        skill.iCDTime = row.mCDTime;
+                        skill.pos = req.useSkill.pos;
+                        skill.shootRotation = req.useSkill.shootRotation;
+                        return true;
+                    }
+                case CMD_EMOTION_SC emotion:
+                    emotion.entityHandle = PlayerHandle;
+                    emotion.iMotionID = req.emotion.iMotionID;
+                    return true;
+                case CMD_FIGHT_COMMAND_SC command:
+                    command.entityHandle = PlayerHandle;
+                    command.iCommandId = req.csFightCommand.iCommandId;
+                    return true;
                 // ---- end battle ----
                 case null:
                     if (p != null && req.csTeamChatSend != null)
@@ -951,6 +973,7 @@ namespace GameServer
         // result when it quits or the round time (rule table) runs out. No fighting is simulated.
         System.Threading.Timer mRound;
         const int PlayerHandle = 1; // the player's entity handle in its battle
+        int mBattleRule; // the battle's rule (RoomGameRule), for its result
 
         // A raw move batch (after the 0xFFFFFFFF marker: int32 CMD_MOVE, int32 count, count x {float time,
         // int x, int z, int rotation, bool move, bool fire, int shootRotation}, little-endian): the player's
@@ -987,6 +1010,7 @@ namespace GameServer
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
             TankQualityRow row = mGame.Tank.FirstOrDefault(t => t.mID == p.CurTank);
             p.BattleX = p.BattleZ = p.BattleShots = 0;
+            p.BattleSkills.Clear();
             var join = new CMD_FAST_JOINGAME_SC
             {
                 iSceneID = room != null && room.iMap != 0 ? room.iMap : 1,
@@ -996,6 +1020,12 @@ namespace GameServer
                 bGuide = guide,
                 playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = PlayerHandle, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = row != null ? row.mHp : 1000, iMaxHP = row != null ? row.mHp : 1000, speed = row != null ? row.mSpeed : 4f, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
             };
+            if (row != null)
+            {
+                join.playerInfo.szSkillList.Add(new SkillInfo { iSkillID = row.mAttackSkillID, iCount = 1000 }); // [0] the normal attack, [1] the super skill
+                join.playerInfo.szSkillList.Add(new SkillInfo { iSkillID = row.mSkillID, iCount = 1000 });
+            }
+            mBattleRule = join.iRule;
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
             mRound = new System.Threading.Timer(_ => { lock (mGame) FinishBattle(); }, null, mGame.RoundSeconds * 1000, System.Threading.Timeout.Infinite);
         }
@@ -1017,8 +1047,11 @@ namespace GameServer
                 p.Exp -= row.mPlayerExp;
                 p.Level++;
             }
-            var result = new PlayerGameResult { iRank = 1, iGameResult = 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = 1, iSelfSide = 1 };
-            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = new CMD_GAME_FINISH_SC { result = result } });
+            var result = new PlayerGameResult { iRank = 1, iGameResult = 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = mBattleRule, iSelfSide = 1 };
+            var finish = new CMD_GAME_FINISH_SC { result = result };
+            TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
+            finish.memberList.Add(new GameMemberList { strUUID = p.UUID, strPlayerName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSide = result.iSelfSide, iTankID = p.CurTank, iTankSkinId = tank != null ? tank.iCurSkin : 0, iRank = 1 });
+            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = finish });
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_PLAYER_LEVELANDEXP, scNotifyPlayerLevelAndExp = new CMD_NOTIFY_PLAYER_LEVELANDEXP_SC { iPlayerLevel = p.Level, iPlayerExp = p.Exp } });
         }
 
