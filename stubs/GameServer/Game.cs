@@ -35,6 +35,7 @@ namespace GameServer
         public List<MailUnit> Mails = new List<MailUnit>();
         public List<ChestItem> Chests = new List<ChestItem>();
         public HashSet<string> Receipts = new HashSet<string>();
+        public bool GotGift;
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
         public string InvitedBy = string.Empty; // the player whose invitation code this one entered
@@ -164,6 +165,7 @@ namespace GameServer
         public readonly List<TankQualityRow> Tank;
         public readonly List<ItemRow> Item;
         public readonly List<SkillRow> Skills;
+        public readonly List<FenbeNex.StoreItem> Store = new List<FenbeNex.StoreItem>();
         public int RoundSeconds = 60;
         public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
         public int NextRoomID = 1001;
@@ -180,6 +182,9 @@ namespace GameServer
             var shop = Tables.Load(Path.Combine(dataDir, "Shop.json")) as FenbeNex.Shop;
             if (shop != null)
                 Shop.AddRange(shop.mSzDataList);
+            var store = Tables.Load(Path.Combine(dataDir, "Store.json")) as FenbeNex.Store;
+            if (store != null)
+                Store.AddRange(store.mSzDataList);
             DiamondToGold = Rows<Exchange>("DiamondToGold");
             Runes = Rows<RuneRow>("Rune");
             SignIn = Rows<SignInRow>("SignIn");
