@@ -112,6 +112,7 @@ namespace GameServer
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
         public readonly Dictionary<string, List<string>> MatchTeams = new Dictionary<string, List<string>>(); // championship "match<id>" -> who signed up
         public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
+        public readonly Dictionary<string, List<TeamGroup>> TeamGroups = new Dictionary<string, List<TeamGroup>>(); // a clan's squads, each led by a commander
         public readonly List<TeamRoomList> TeamRoomInvites = new List<TeamRoomList>(); // rooms a member asked the clan into
         public readonly Dictionary<string, List<string>> TeamApplies = new Dictionary<string, List<string>>(); // join requests (player UUIDs) by clan
         public readonly List<FenbeNex.ShopItem> Shop = new List<FenbeNex.ShopItem>();

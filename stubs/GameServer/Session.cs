@@ -677,6 +677,60 @@ namespace GameServer
                         p.InvitedBy = friend.UUID;
                         return true;
                     }
+                // Clan squads: the captain or a vice-captain names a commander, who leads a squad and asks clan mates into it.
+                case CMD_TEAM_APPOINT_COMMANDER_SC appoint:
+                    {
+                        Player who = Member(p, req.csAppointCommander.strUUID);
+                        if (who == null || p.TeamRight > (int)TeamMemberRight.en_Right_ViceCaptain || Groups(p.TeamUUID).Any(g => g.strDirectorUUID == who.UUID) != !req.csAppointCommander.bIsAppoint)
+                            return Fail(appoint);
+                        if (!req.csAppointCommander.bIsAppoint)
+                            Groups(p.TeamUUID).RemoveAll(g => g.strDirectorUUID == who.UUID);
+                        else
+                        {
+                            foreach (TeamGroup old in Groups(p.TeamUUID))
+                                old.stTeamGroupMember.RemoveAll(m => m.strUUID == who.UUID);
+                            var group = new TeamGroup { strGroupID = Guid.NewGuid().ToString("N"), strDirectorUUID = who.UUID, strDirectorName = who.Profile.strName };
+                            group.stTeamGroupMember.Add(GroupMember(who));
+                            Groups(p.TeamUUID).Add(group);
+                        }
+                        return true;
+                    }
+                case CMD_TEAM_GET_GROUPLIST_SC groups:
+                    groups.stTeamGroup.AddRange(Groups(req.csGetTeamGroupList.strTeamUUID));
+                    return true;
+                case CMD_TEAM_GET_INVITELIST_SC free:
+                    if (p != null)
+                        free.szMemberList.AddRange(Members(p.TeamUUID).Where(m => !Groups(p.TeamUUID).Any(g => g.stTeamGroupMember.Any(gm => gm.strUUID == m.UUID))).Select(m => TeamMember(m, mGame.Teams[p.TeamUUID])));
+                    return true;
+                case CMD_TEAM_GROUP_INVITE_ANSWER_SC answer:
+                    {
+                        TeamGroup group = p == null ? null : Groups(p.TeamUUID).FirstOrDefault(g => g.strGroupID == req.csTeamGroupInviteAnswer.strGoupUUID);
+                        if (group == null || Groups(p.TeamUUID).Any(g => g.stTeamGroupMember.Any(m => m.strUUID == p.UUID)))
+                            return Fail(answer);
+                        group.stTeamGroupMember.Add(GroupMember(p));
+                        answer.strPlayerName = p.Profile.strName;
+                        answer.strTeamUUID = p.TeamUUID;
+                        ToGroup(group, new CMD_TEAM_GROUP_CHG_SC { strGroupID = group.strGroupID, groupMember = GroupMember(p), isAdd = true });
+                        return true;
+                    }
+                case CMD_TEAM_GROUP_LEAVE_SC leaveGroup:
+                    {
+                        TeamGroup group = p == null ? null : Groups(p.TeamUUID).FirstOrDefault(g => g.strGroupID == req.csTeamGroupLeave.strGroupUUID && g.strDirectorUUID != p.UUID);
+                        if (group == null || group.stTeamGroupMember.RemoveAll(m => m.strUUID == p.UUID) == 0)
+                            return Fail(leaveGroup);
+                        ToGroup(group, new CMD_TEAM_GROUP_CHG_SC { strGroupID = group.strGroupID, groupMember = GroupMember(p), isAdd = false });
+                        return true;
+                    }
+                case CMD_TEAM_GROUP_FORCE_LEAVE_SC sendOut:
+                    {
+                        Player who = Member(p, req.csTeamGroupForceLeave.strPlayerUUID);
+                        TeamGroup group = who == null ? null : Groups(p.TeamUUID).FirstOrDefault(g => g.strGroupID == req.csTeamGroupForceLeave.strGroupUUID && g.strDirectorUUID == p.UUID);
+                        if (group == null || group.stTeamGroupMember.RemoveAll(m => m.strUUID == who.UUID) == 0)
+                            return Fail(sendOut);
+                        ToGroup(group, new CMD_TEAM_GROUP_CHG_SC { strGroupID = group.strGroupID, groupMember = GroupMember(who), isAdd = false });
+                        who.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_GROUP_CHG, scGroupChange = new CMD_TEAM_GROUP_CHG_SC { strGroupID = group.strGroupID, groupMember = GroupMember(who), isAdd = false } });
+                        return true;
+                    }
                 // Friendly clan fights: the rooms clan mates asked the clan into, while those rooms stand.
                 case CMD_TEAM_FIGHTTEAM_ROOMLIST_SC roomList:
                     if (p != null && p.TeamUUID != string.Empty)
@@ -826,6 +880,15 @@ namespace GameServer
                         var notice = new CMD_TEAM_FIGHTTEAM_INVITE_NOTICE_SC { iChatChannel = req.csTeamFightTeamInvite.iChatChannel, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName, iNowMember = count, iRoomID = p.RoomID, strRoomOwnerUUID = owner.UUID, strRoomOwnerName = owner.Profile.strName, iRoomTypeText = req.csTeamFightTeamInvite.iRoomTypeText, iRoomType = room.iRoomType, iRule = room.iRule };
                         foreach (Player mate in Members(p.TeamUUID).Where(m => m != p).ToList())
                             mate.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_FIGHTTEAM_INVITE_NOTICE, scTeamFightTeamInviteNotice = notice });
+                        return false;
+                    }
+                    if (p != null && req.csTeamGroupInvite != null)
+                    {
+                        // A commander asks a clan mate into the squad: told to the clan mate when online.
+                        Player to = Member(p, req.csTeamGroupInvite.strUUID);
+                        TeamGroup group = Groups(p.TeamUUID).FirstOrDefault(g => g.strGroupID == req.csTeamGroupInvite.strGroupUUID && g.strDirectorUUID == p.UUID);
+                        if (to != null && group != null)
+                            to.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_NOTIFY_GROUP_INVITE, scTeamNotifyGroupInvite = new CMD_TEAM_NOTIFY_GROUP_INVITE_SC { strInviteUUID = p.UUID, strInviteName = p.Profile.strName, strGroupUUID = group.strGroupID, strTeamUUID = p.TeamUUID, iTeamSegment = 1, iHeadID = p.Profile.iHeadId } });
                         return false;
                     }
                     if (p != null && req.csInviteFriend != null)
@@ -1017,6 +1080,26 @@ namespace GameServer
         IEnumerable<Player> Members(string team)
         {
             return mGame.Players.Values.Where(m => m.TeamUUID == team);
+        }
+
+        List<TeamGroup> Groups(string team)
+        {
+            List<TeamGroup> list;
+            if (!mGame.TeamGroups.TryGetValue(team ?? string.Empty, out list))
+                mGame.TeamGroups[team ?? string.Empty] = list = new List<TeamGroup>();
+            return list;
+        }
+
+        static TeamGroupMember GroupMember(Player p)
+        {
+            return new TeamGroupMember { strUUID = p.UUID, strName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iState = 1 };
+        }
+
+        // A squad change, to the squad's members online.
+        void ToGroup(TeamGroup group, CMD_TEAM_GROUP_CHG_SC change)
+        {
+            foreach (TeamGroupMember m in group.stTeamGroupMember.ToList())
+                mGame.Players[m.strUUID].Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_GROUP_CHG, scGroupChange = change });
         }
 
         // Another member of p's clan, by UUID.

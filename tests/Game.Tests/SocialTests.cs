@@ -368,5 +368,33 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => Me(run).InvitedBy == bob.UUID, 5f), "the friend's code was not taken");
             }
         }
+
+        [Fact]
+        public void CommanderAsksThePlayerIntoASquad()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                GSProto.TeamInfo lions = OthersTeam(run, "Lions", GSProto.em_team_type.em_team_type_open);
+                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<FightTeamSystem>().SendApplyJoinFightTeamRequest("Lions");
+                Assert.True(run.RunUntil(() => Me(run).TeamUUID == "Lions", 5f), "the player is not in the clan");
+                GameServer.Player bob = Other(run, "Bob");
+                bob.TeamUUID = bob.TeamName = "Lions";
+                bob.TeamRight = (int)GSProto.TeamMemberRight.en_Right_Member;
+
+                // The captain names Bob commander; Bob asks the player into his squad.
+                GameServer.Session captain = Client(run, run.Server.Game.Players[lions.strCreaterUUID], new System.Collections.Generic.List<GSProto.SCMessage>());
+                captain.Handle(new GSProto.CSMessage { iCmd = (int)GSProto.GAMECMD.CMD_TEAM_APPOINT_COMMANDER, csAppointCommander = new GSProto.CMD_TEAM_APPOINT_COMMANDER_CS { strTeamUUID = "Lions", strUUID = bob.UUID, bIsAppoint = true } });
+                GSProto.TeamGroup squad = run.Server.Game.TeamGroups["Lions"].Single();
+                var bobsInbox = new System.Collections.Generic.List<GSProto.SCMessage>();
+                GameServer.Session bobsClient = Client(run, bob, bobsInbox);
+                bobsClient.Handle(new GSProto.CSMessage { iCmd = (int)GSProto.GAMECMD.CMD_TEAM_GROUP_INVITE, csTeamGroupInvite = new GSProto.CMD_TEAM_GROUP_INVITE_CS { strUUID = Me(run).UUID, strTeamUUID = "Lions", strGroupUUID = squad.strGroupID } });
+
+                Assert.True(run.RunUntil(() => Script<UIFTGroupInvitationMessageBoxScript>() != null, 5f), "the invitation box did not open");
+                Script<UIFTGroupInvitationMessageBoxScript>().OnRightBtnEvent(); // accept
+                Assert.True(run.RunUntil(() => squad.stTeamGroupMember.Any(m => m.strUUID == Me(run).UUID), 5f), "the player is not in the squad");
+                Assert.True(run.RunUntil(() => { lock (bobsInbox) return bobsInbox.Any(m => m.scGroupChange != null && m.scGroupChange.isAdd); }, 5f), "the commander was not told");
+            }
+        }
     }
 }
