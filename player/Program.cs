@@ -37,6 +37,7 @@ namespace PlayerHost
             // "PopUIRootCache", under which the message boxes open; each map scene holds "ActorHelper", whose
             // PlayerCreateHelper puts the players in.
             string[] uiScenes = { "UILogo", "UILogin", "UIBattle", "EditMap" };
+            var editorScenes = new HashSet<string>();
             UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
             {
                 if (uiScenes.Contains(scene.name) && GameObject.Find("UIRootCache") == null)
@@ -45,9 +46,19 @@ namespace PlayerHost
                     new GameObject("ActorHelper").AddComponent(Script("PlayerCreateHelper"));
                 if (uiScenes.Contains(scene.name) && GameObject.Find("PopUIRootCache") == null)
                     new GameObject("PopUIRootCache");
+                if (editorScenes.Contains(scene.name))
+                    new GameObject("ChessMask");
+                // The hall and the map scenes hold the full-screen fade cover (SceneFadeInOut on a RawImage).
+                if (scene.name == "UILogin" || (!uiScenes.Contains(scene.name) && scene.buildIndex > 0))
+                {
+                    var fade = new GameObject("SceneFadeInOut");
+                    fade.AddComponent<UnityEngine.UI.RawImage>();
+                    fade.AddComponent<RectTransform>();
+                    fade.AddComponent(Script("SceneFadeInOut"));
+                }
             };
             // In "UIBattle" the move and attack joysticks are the objects "TankJoystick_Move" and
-            // "TankJoystick_Attack" (the names the tank's controller answers to).
+            // "TankJoystick_Attack" (the names the tank's controller answers to); the attack stick carries AttackJoystick.
             UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
             {
                 UIBattle battle = scene.name == "UIBattle" ? UnityEngine.Object.FindObjectOfType<UIBattle>() : null;
@@ -55,26 +66,35 @@ namespace PlayerHost
                     return;
                 battle.mEasyJoystickMove.name = "TankJoystick_Move";
                 battle.mEasyJoystickAttack.name = "TankJoystick_Attack";
+                battle.mEasyJoystickAttack.GetComponent<AttackJoystick>(); // the attack stick's script
             };
-            // Map scenes: the Scene table's mMapID names them. Besides level art each holds "ActorHelper", whose
-            // PlayerCreateHelper creates the player once UIBattle is loaded on top, the camera rig
-            // "CameraMove/MainCamera" and the camera's bounds "CameraEdge/Left|Right|Up|Down" at the
+            // Map scenes: the Scene table's mMapID names them. Besides level art and "ActorHelper" each holds the camera rig
+            // "CameraMove/MainCamera", the ground "SceneRoot/tile" and the camera's bounds "CameraEdge/Left|Right|Up|Down" at the
             // map's edges (mMapSize "width#depth", centred on the origin).
             var scenes = GameServer.Tables.Load(Path.Combine(dataDir, "Scene.json")) as FenbeNex.Scene;
             var maps = scenes != null ? scenes.mSzDataList.GroupBy(s => s.mMapID).ToDictionary(g => g.Key, g => g.First()) : new Dictionary<string, FenbeNex.SceneItem>();
+            // The map editor's scenes (Scene rows 10000 and up, see TileMapEditorManager) hold the editor, with its
+            // cameras, and the chess mask.
+            if (scenes != null)
+                foreach (var map in scenes.mSzDataList.GroupBy(s => s.mMapID))
+                    if (map.Any(s => s.mID >= 10000))
+                        editorScenes.Add(map.Key);
             foreach (string map in maps.Keys)
-                EngineHost.RegisterScene(map);
+                EngineHost.RegisterScene(map, editorScenes.Contains(map) ? new[] { Script("TileMapEditorManager") } : new Type[0]);
             UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
             {
                 FenbeNex.SceneItem item;
                 if (!maps.TryGetValue(scene.name, out item))
                     return;
-                new GameObject("ActorHelper").AddComponent(Script("PlayerCreateHelper"));
                 var rig = new GameObject("CameraMove");
                 rig.AddComponent<TweenPosition>().enabled = false; // its camera moves (a kill, a goal) are tweens
                 new GameObject("MainCamera", typeof(Camera)).transform.parent = rig.transform;
                 string[] size = item.mMapSize.Split('#');
                 float x = float.Parse(size[0], System.Globalization.CultureInfo.InvariantCulture) / 2, z = float.Parse(size[1], System.Globalization.CultureInfo.InvariantCulture) / 2;
+                // the ground: its origin, and a collider over the map on layer 2 (Ignore Raycast), where shots may land
+                var tile = new GameObject("tile", typeof(BoxCollider)) { layer = 2 };
+                tile.transform.parent = new GameObject("SceneRoot").transform;
+                tile.GetComponent<BoxCollider>().size = new Vector3(2 * x, 1, 2 * z);
                 var edges = new GameObject("CameraEdge");
                 foreach (var edge in new[] { ("Left", new Vector3(-x, 0, 0)), ("Right", new Vector3(x, 0, 0)), ("Up", new Vector3(0, 0, z)), ("Down", new Vector3(0, 0, -z)) })
                 {

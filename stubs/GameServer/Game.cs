@@ -44,9 +44,12 @@ namespace GameServer
         public int MemberID; // in the room: 1 is the one who made it
         public int Side;
         public Action<SCMessage> Send; // to this player's client
+        public bool GuideDone;
+        public List<TankInfoCommander> CommanderTanks = new List<TankInfoCommander>(); // commander mode's line-up
         // In battle (helper battle): the last position from the client's move batches, in hundredths
-        // of a unit, its heading and gun heading in degrees, and the shots it reported.
+        // of a unit, its heading and gun heading in degrees, and the shots its moves reported.
         public int BattleX, BattleZ, BattleRotation, BattleShootRotation, BattleShots;
+        public List<int> BattleSkills = new List<int>(); // the skills (and attacks) it used, in order
     }
 
     // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.
@@ -61,6 +64,40 @@ namespace GameServer
     {
         public int mID;
         public int mPrice;
+    }
+
+    // A TankSkin or TankShell row: the tank it belongs to.
+    public class TankRow
+    {
+        public int mID;
+        public int mTankID;
+    }
+
+    // A PropLvUp row: the gold#chips cost of raising a hero of quality mQuality from level mID.
+    public class PropLvUpRow
+    {
+        public int mID;
+        public int mQuality;
+        public string mUpLevelCost;
+        public string mUpSkillLevelCost;
+    }
+
+    // A Tank row: its quality and skill item, and what a battle starts the tank with.
+    public class TankQualityRow
+    {
+        public int mID;
+        public int mQuilty;
+        public int mSkillItem;
+        public int mHp;
+        public float mSpeed;
+        public int mAttackSkillID; // the normal attack
+        public int mSkillID; // the super skill
+    }
+
+    public class ItemRow
+    {
+        public int mID;
+        public int mGoldPrice;
     }
 
     public class SignInRow
@@ -88,12 +125,11 @@ namespace GameServer
         public int mPlayerExp;
     }
 
-    // A Tank row: what a battle starts the tank with.
-    public class TankRow
+    // A Skill row: its cooldown in ms.
+    public class SkillRow
     {
         public int mID;
-        public int mHp;
-        public float mSpeed;
+        public int mCDTime;
     }
 
     public class SevenDayRow
@@ -123,8 +159,14 @@ namespace GameServer
         public readonly List<TaskRow> DayTask;
         public readonly List<ExpRow> Exp;
         public readonly List<TaskRow> Achievement;
-        public readonly List<TankRow> TankRows;
+        public readonly List<TankRow> TankSkin;
+        public readonly List<TankRow> TankShell;
+        public readonly List<PropLvUpRow> PropLvUp;
+        public readonly List<TankQualityRow> Tank;
+        public readonly List<ItemRow> Item;
+        public readonly List<SkillRow> Skills;
         public int RoundSeconds = 60;
+        public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
         public const int StartDiamond = 100;
@@ -146,7 +188,12 @@ namespace GameServer
             DayTask = Rows<TaskRow>("DayTask");
             Exp = Rows<ExpRow>("Exp");
             Achievement = Rows<TaskRow>("Achievement");
-            TankRows = Rows<TankRow>("Tank");
+            TankSkin = Rows<TankRow>("TankSkin");
+            TankShell = Rows<TankRow>("TankShell");
+            PropLvUp = Rows<PropLvUpRow>("PropLvUp");
+            Tank = Rows<TankQualityRow>("Tank");
+            Item = Rows<ItemRow>("Item");
+            Skills = Rows<SkillRow>("Skill");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;
@@ -193,6 +240,7 @@ namespace GameServer
                 int tank = GlobalInt(enGlobal.KEY_DEFALT_TANK, 1);
                 p.Tanks.Add(new TankInfo { iTankID = tank, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
                 p.CurTank = tank;
+                p.CommanderTanks.Add(new TankInfoCommander { iTankID = tank });
                 // A welcome mail (Mail table row 1) with 100 gold attached.
                 var mail = new MailUnit { strMailUUID = Guid.NewGuid().ToString("N"), iMailId = 1, iSendSec = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), iRemaindSec = 30 * 24 * 3600 };
                 mail.szAttachment.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = 100 });

@@ -81,10 +81,18 @@ namespace GameServer
                     query.profile = p.Profile;
                     return true;
                 case CMD_REQ_IF_SKIP_GUID_SC guide:
-                    guide.bSkipGuid = true; // the guide counts as done: the client goes to the hall
-                    guide.bCurGuidFinish = true;
+                    // The guide counts as done (the client goes to the hall) unless the server sends new roles through
+                    // it; asking to skip it finishes it.
+                    if (p != null && req.csReqIfSkip != null && req.csReqIfSkip.bSkipGuid)
+                        p.GuideDone = true;
+                    guide.bSkipGuid = !mGame.GuideForNewRoles || p == null || p.GuideDone;
+                    guide.bCurGuidFinish = guide.bSkipGuid;
                     guide.iTankID = p != null ? p.CurTank : 0;
-                    return true;
+                    if (guide.bSkipGuid)
+                        return true;
+                    mSend(new SCMessage { iCmd = req.iCmd, scReqIfSkipGuid = guide });
+                    JoinBattle(p, true);
+                    return false;
                 case CMD_QUERY_SEGMENT_SC segment:
                     segment.accountInfo = req.querySegment != null ? req.querySegment.accountInfo : null;
                     segment.segmentInfo = Segment(p);
@@ -158,7 +166,12 @@ namespace GameServer
                         // A chest in the given slot opens free once unlocked.
                         ChestItem slot = p?.Chests.ElementAtOrDefault(req.buyShopItem.iChestColumn);
                         bool fromSlot = slot != null && row != null && slot.iChestId == row.mID;
-                        if (p == null || row == null || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= DateTimeOffset.UtcNow.ToUnixTimeSeconds()) && !Pay(p, row.mShopCost))
+                        // A skin or shell belongs to its tank (TankSkin / TankShell mTankID), which must be owned.
+                        bool skin = row != null && row.mItemType == (int)enShopItemType.enShopItemType_SKIN;
+                        TankRow owner = row == null ? null : (skin ? mGame.TankSkin : mGame.TankShell).FirstOrDefault(r => r.mID == row.mItemID);
+                        TankInfo tank = owner != null && p != null ? p.Tanks.FirstOrDefault(t => t.iTankID == owner.mTankID) : null;
+                        bool attachment = row != null && (skin || row.mItemType == (int)enShopItemType.enShopItemType_SHELL);
+                        if (p == null || row == null || (attachment && tank == null) || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= DateTimeOffset.UtcNow.ToUnixTimeSeconds()) && !Pay(p, row.mShopCost))
                             return Fail(buy);
                         if (row.mItemType >= (int)enWildShopItemType.enWildShopItemType_NORMALCHEST && row.mItemType <= (int)enWildShopItemType.enWildShopItemType_BLUECHEST)
                         {
@@ -178,6 +191,11 @@ namespace GameServer
                             if (!p.Tanks.Any(t => t.iTankID == row.mItemID))
                                 p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
                             buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Tank, iId = row.mItemID, iVal = 1 });
+                        }
+                        else if (attachment)
+                        {
+                            (skin ? tank.szSkinList : tank.szShellList).Add(row.mItemID);
+                            buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Item, iId = row.mItemID, iVal = 1 });
                         }
                         else
                         {
@@ -259,11 +277,13 @@ namespace GameServer
                 case CMD_SAVE_PLAYER_DIY_MAP_SC saveMap:
                     if (p == null || req.csSavePlayerDIYMap == null || req.csSavePlayerDIYMap.stPlayerMap == null)
                         return Fail(saveMap);
-                    p.Maps[req.csSavePlayerDIYMap.iIndex] = req.csSavePlayerDIYMap.stPlayerMap;
+                    // Each game rule (DIY championship, commander) keeps its own maps.
+                    p.Maps[req.csSavePlayerDIYMap.stPlayerMap.iGameRule * 100 + req.csSavePlayerDIYMap.iIndex] = req.csSavePlayerDIYMap.stPlayerMap;
                     return true;
                 case CMD_QUERY_PLAYER_DIY_MAP_SC maps:
+                    maps.iGameRule = req.csQueryPlayerDIYMap != null ? req.csQueryPlayerDIYMap.iGameRule : 0;
                     if (p != null)
-                        maps.lstPlayerMap.AddRange(p.Maps.Values);
+                        maps.lstPlayerMap.AddRange(p.Maps.Values.Where(m => m.iGameRule == maps.iGameRule));
                     return true;
                 case CMD_CREATE_ROOM_SC room:
                     if (p == null)
@@ -343,6 +363,7 @@ namespace GameServer
                         return true;
                     }
                 case CMD_REQ_ITEMBAG_INFO_SC bag:
+                    bag.iSource = req.csReqItemBagInfo != null ? req.csReqItemBagInfo.iSource : 0; // 1 opens the rune bag
                     if (p != null)
                         bag.stRuneItemList.AddRange(p.Runes);
                     return true;
@@ -405,8 +426,13 @@ namespace GameServer
                     }
                     return true;
                 case CMD_CREATE_NEW_RUNE_PAGE_SC newPage:
-                    if (p == null)
-                        return Fail(newPage);
+                    {
+                        // The next page costs the diamonds at its index in the cost list (KEY_RUNAPAGECOSTLIST).
+                        string[] costs = mGame.Global.TryGetValue((int)enGlobal.KEY_RUNAPAGECOSTLIST, out string list) ? list.Split('#') : new string[0];
+                        if (p == null || p.RunePages.Count >= costs.Length || p.Diamond < int.Parse(costs[p.RunePages.Count]))
+                            return Fail(newPage);
+                        p.Diamond -= int.Parse(costs[p.RunePages.Count]);
+                    }
                     p.RunePages.Add(new RunePageInfo { iRunePageId = p.RunePages.Max(r => r.iRunePageId) + 1, strRuneName = req.csCreateNewRunePage.strRunePageName });
                     return true;
                 case CMD_CHANGE_RUNE_PAGE_NAME_SC rename:
@@ -531,6 +557,54 @@ namespace GameServer
                             return Fail(countdown);
                         slot.iChestStartTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                         slot.iChestLeftSec = slot.iTimeToOpen;
+                        return true;
+                    }
+                // Tanks (jobs 6-8): ammo refill and hero property upgrade.
+                case CMD_FILL_BULLET_SC fill:
+                    {
+                        // The tank's skill item (Tank mSkillItem) is filled up to 100 at the item's gold price each.
+                        TankQualityRow row = p != null && p.Tanks.Any(t => t.iTankID == req.fillTank.iTankID) ? mGame.Tank.FirstOrDefault(r => r.mID == req.fillTank.iTankID) : null;
+                        ItemInfo have = row != null ? p.Items.FirstOrDefault(i => i.iItemID == row.mSkillItem) : null;
+                        int missing = 100 - (have != null ? have.iCount : 0);
+                        int price = row != null ? missing * (mGame.Item.FirstOrDefault(i => i.mID == row.mSkillItem)?.mGoldPrice ?? 0) : 0;
+                        fill.iTankID = req.fillTank.iTankID;
+                        if (row == null || missing <= 0 || p.Gold < price)
+                            return Fail(fill);
+                        p.Gold -= price;
+                        AddItem(p, row.mSkillItem, missing);
+                        fill.iSpeicalCount = 100;
+                        fill.iGold = p.Gold;
+                        fill.iDiamond = p.Diamond;
+                        return true;
+                    }
+                case CMD_TANK_PROP_UPGRADE_SC up:
+                    {
+                        // Type 4 raises the hero's three levels together for the PropLvUp row's mUpLevelCost; types 1-3
+                        // raise one level for mUpSkillLevelCost. The row is the one of the hero's highest level and quality.
+                        CMD_TANK_PROP_UPGRADE_CS ask = req.csTankPropUpgrade;
+                        TankInfo tank = p?.Tanks.FirstOrDefault(t => t.iTankID == ask.iTankID);
+                        up.iTankID = ask.iTankID;
+                        up.iUpgradeType = ask.iUpgradeType;
+                        if (tank == null)
+                            return Fail(up);
+                        int level = Math.Max(tank.iHealthLv, Math.Max(tank.iCommonAttackLv, tank.iSuperSkillLv));
+                        int quality = mGame.Tank.FirstOrDefault(r => r.mID == tank.iTankID)?.mQuilty ?? 1;
+                        PropLvUpRow row = mGame.PropLvUp.FirstOrDefault(r => r.mID == level && r.mQuality == quality);
+                        string[] cost = (row == null ? "" : ask.iUpgradeType == 4 ? row.mUpLevelCost : row.mUpSkillLevelCost).Split('#');
+                        if (row == null || cost.Length < 2 || level >= mGame.GlobalInt(enGlobal.KEY_CARD_MAX_PROPLEVEL, int.MaxValue)
+                            || p.Gold < int.Parse(cost[0]) || tank.iChip < int.Parse(cost[1]))
+                            return Fail(up);
+                        p.Gold -= int.Parse(cost[0]);
+                        tank.iChip -= int.Parse(cost[1]);
+                        up.iOldLv = level;
+                        up.iNewLv = level + 1;
+                        if (ask.iUpgradeType == 1 || ask.iUpgradeType == 4)
+                            tank.iHealthLv = up.iNewLv;
+                        if (ask.iUpgradeType == 2 || ask.iUpgradeType == 4)
+                            tank.iCommonAttackLv = up.iNewLv;
+                        if (ask.iUpgradeType == 3 || ask.iUpgradeType == 4)
+                            tank.iSuperSkillLv = up.iNewLv;
+                        up.iChip = tank.iChip;
                         return true;
                     }
                 case CMD_CREATE_TEAM_SC team:
@@ -845,6 +919,19 @@ namespace GameServer
                             teams.Add(p.UUID);
                         return true;
                     }
+                // The guide (job 30): the guide battle's end.
+                case CMD_FINISH_NEW_GUIDE_SC finished:
+                    if (p == null)
+                        return true;
+                    p.GuideDone = true;
+                    finished.iGameLeftTime = mGame.RoundSeconds;
+                    return true;
+                // Commander mode (job 40): the line-up picked for it.
+                case CMD_SAVE_COMMANDER_TANK_SC lineUp:
+                    if (p == null || req.csSaveCommanderTank.lstTankListCommander.Any(t => !p.Tanks.Any(o => o.iTankID == t.iTankID)))
+                        return Fail(lineUp);
+                    p.CommanderTanks = req.csSaveCommanderTank.lstTankListCommander.ToList();
+                    return true;
                 // ---- battle (helper battle) ----
                 case null when req.iCmd == (int)GAMECMD.CMD_SCENE_LOADFINISH:
                     {
@@ -857,6 +944,28 @@ namespace GameServer
                         mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ATT_CHANGE, scAttChange = att });
                         return false;
                     }
+                case CMD_USE_SKILL_SC skill:
+                    {
+                        // A shot or skill: shown where the player aimed, with the skill's cooldown.
+                        SkillRow row = mGame.Skills.FirstOrDefault(r => r.mID == req.useSkill.iSkillID);
+                        if (p == null || mRound == null || row == null)
+                            return Fail(skill);
+                        p.BattleSkills.Add(row.mID);
+                        skill.iHandle = PlayerHandle;
+                        skill.iSkillID = row.mID;
+                        skill.iCDTime = row.mCDTime;
+                        skill.pos = req.useSkill.pos;
+                        skill.shootRotation = req.useSkill.shootRotation;
+                        return true;
+                    }
+                case CMD_EMOTION_SC emotion:
+                    emotion.entityHandle = PlayerHandle;
+                    emotion.iMotionID = req.emotion.iMotionID;
+                    return true;
+                case CMD_FIGHT_COMMAND_SC command:
+                    command.entityHandle = PlayerHandle;
+                    command.iCommandId = req.csFightCommand.iCommandId;
+                    return true;
                 // ---- end battle ----
                 case null:
                     if (p != null && req.csTeamChatSend != null)
@@ -927,6 +1036,7 @@ namespace GameServer
         // result when it quits or the round time (rule table) runs out. No fighting is simulated.
         System.Threading.Timer mRound;
         const int PlayerHandle = 1; // the player's entity handle in its battle
+        int mBattleRule; // the battle's rule (RoomGameRule), for its result
 
         // A raw move batch (after the 0xFFFFFFFF marker: int32 CMD_MOVE, int32 count, count x {float time,
         // int x, int z, int rotation, bool move, bool fire, int shootRotation}, little-endian): the player's
@@ -953,21 +1063,32 @@ namespace GameServer
             }
         }
 
-        void JoinBattle(Player p)
+        void JoinBattle(Player p, bool guide = false)
         {
             CMD_CREATE_ROOM_CS room;
             mGame.Rooms.TryGetValue(p.RoomID, out room);
+            var scenes = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "Scene.json")) as FenbeNex.Scene;
+            if (guide && scenes != null) // the guide battle: on the Scene table's guide map
+                room = new CMD_CREATE_ROOM_CS { iMap = scenes.mSzDataList.First(s => s.mGUideMap == 1).mID, iRule = (int)RoomGameRule.enRoomGameRule_Team };
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
-            TankRow row = mGame.TankRows.FirstOrDefault(t => t.mID == p.CurTank);
+            TankQualityRow row = mGame.Tank.FirstOrDefault(t => t.mID == p.CurTank);
             p.BattleX = p.BattleZ = p.BattleShots = 0;
+            p.BattleSkills.Clear();
             var join = new CMD_FAST_JOINGAME_SC
             {
                 iSceneID = room != null && room.iMap != 0 ? room.iMap : 1,
                 iRule = room != null ? room.iRule : 1,
                 iSecondRule = room != null ? room.iGameSecondType : 0,
                 gameScene = new GameScene(),
+                bGuide = guide,
                 playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = PlayerHandle, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = row != null ? row.mHp : 1000, iMaxHP = row != null ? row.mHp : 1000, speed = row != null ? row.mSpeed : 4f, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
             };
+            if (row != null)
+            {
+                join.playerInfo.szSkillList.Add(new SkillInfo { iSkillID = row.mAttackSkillID, iCount = 1000 }); // [0] the normal attack, [1] the super skill
+                join.playerInfo.szSkillList.Add(new SkillInfo { iSkillID = row.mSkillID, iCount = 1000 });
+            }
+            mBattleRule = join.iRule;
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
             mRound = new System.Threading.Timer(_ => { lock (mGame) FinishBattle(); }, null, mGame.RoundSeconds * 1000, System.Threading.Timeout.Infinite);
         }
@@ -989,8 +1110,11 @@ namespace GameServer
                 p.Exp -= row.mPlayerExp;
                 p.Level++;
             }
-            var result = new PlayerGameResult { iRank = 1, iGameResult = 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = 1, iSelfSide = 1 };
-            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = new CMD_GAME_FINISH_SC { result = result } });
+            var result = new PlayerGameResult { iRank = 1, iGameResult = 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = mBattleRule, iSelfSide = 1 };
+            var finish = new CMD_GAME_FINISH_SC { result = result };
+            TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
+            finish.memberList.Add(new GameMemberList { strUUID = p.UUID, strPlayerName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSide = result.iSelfSide, iTankID = p.CurTank, iTankSkinId = tank != null ? tank.iCurSkin : 0, iRank = 1 });
+            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = finish });
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_PLAYER_LEVELANDEXP, scNotifyPlayerLevelAndExp = new CMD_NOTIFY_PLAYER_LEVELANDEXP_SC { iPlayerLevel = p.Level, iPlayerExp = p.Exp } });
         }
 
@@ -1163,6 +1287,7 @@ namespace GameServer
             var a = new AccountAssets { iGold = p.Gold, iDiamond = p.Diamond, iCurrentTank = p.CurTank };
             a.szTankList.AddRange(p.Tanks);
             a.szItemList.AddRange(p.Items);
+            a.lstTankListCommander.AddRange(p.CommanderTanks);
             // An unlocking chest counts down from its start time to 0 (ready).
             foreach (ChestItem chest in p.Chests)
                 if (chest.iChestStartTime > 0)
