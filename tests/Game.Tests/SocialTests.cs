@@ -210,7 +210,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void CaptainPromotesAndSendsOutAMember()
+        public void CaptainPromotesSendsOutAndContributes()
         {
             using (var run = new GameRun())
             {
@@ -237,6 +237,17 @@ namespace Game.Tests
                 Script<UIMessageBoxScript>().OnRightBtnEvent();
                 Assert.True(run.RunUntil(() => bob.TeamUUID == string.Empty, 5f), "the member was not sent out");
                 Assert.True(run.RunUntil(() => bobsRow() == null, 5f), "the member list was not refreshed");
+
+                // A gold contribution in steps of 10; none is refused before sending.
+                int gold = Me(run).Gold;
+                page.OnContributionClick();
+                page.OnContributionConfirm();
+                page.OnContributionRightClick();
+                page.OnContributionRightClick();
+                Assert.Equal("20", page.mLabelContributionGold.text);
+                page.OnContributionConfirm();
+                Assert.True(run.RunUntil(() => Me(run).Gold == gold - 20, 5f), "the contribution was not paid");
+                Assert.Equal(20, run.Server.Game.Teams[Me(run).TeamUUID].iTeamTotalContribution);
             }
         }
 
