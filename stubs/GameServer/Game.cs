@@ -75,6 +75,12 @@ namespace GameServer
         public int mSkillItem;
     }
 
+    public class RuneSlotRow
+    {
+        public int mID;
+        public int mLimitLevel;
+    }
+
     public class ItemRow
     {
         public int mID;
@@ -134,6 +140,7 @@ namespace GameServer
         public readonly List<PropLvUpRow> PropLvUp;
         public readonly List<TankQualityRow> Tank;
         public readonly List<ItemRow> Item;
+        public readonly List<RuneSlotRow> RuneSlot;
         public int RoundSeconds = 60;
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
@@ -161,6 +168,7 @@ namespace GameServer
             PropLvUp = Rows<PropLvUpRow>("PropLvUp");
             Tank = Rows<TankQualityRow>("Tank");
             Item = Rows<ItemRow>("Item");
+            RuneSlot = Rows<RuneSlotRow>("RuneSlot");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;

@@ -311,6 +311,11 @@ namespace GameServer
                 case CMD_REQ_RUNEPAGE_INFO_SC pages:
                     if (p != null)
                     {
+                        // A slot is open on a page when it has an entry (rune 0: empty); slots up to the player's level
+                        // (RuneSlot mLimitLevel) open by themselves.
+                        foreach (RunePageInfo page in p.RunePages)
+                            foreach (RuneSlotRow slot in mGame.RuneSlot.Where(r => r.mLimitLevel <= p.Level && !page.stRunePageInfoDetailList.Any(d => d.iRuneSlotId == r.mID)))
+                                page.stRunePageInfoDetailList.Add(new RunePageInfoDetail { iRuneSlotId = slot.mID });
                         pages.stRunePageInfoList.AddRange(p.RunePages);
                         pages.stRuneItemList.AddRange(p.Runes);
                     }
@@ -346,9 +351,33 @@ namespace GameServer
                         RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csRuneDownItem.iRunePageID);
                         if (page == null)
                             return Fail(down);
-                        page.stRunePageInfoDetailList.RemoveAll(d => d.iRuneSlotId == req.csRuneDownItem.iRuneSlotID);
+                        foreach (RunePageInfoDetail d in page.stRunePageInfoDetailList.Where(d => d.iRuneSlotId == req.csRuneDownItem.iRuneSlotID))
+                            d.iRuneEquipItemId = 0; // the slot stays open
                         down.iRuneSlotID = req.csRuneDownItem.iRuneSlotID;
                         down.iRunePageID = page.iRunePageId;
+                        return true;
+                    }
+                case CMD_ONEKEY_RUNE_DOWN_ITEM_SC allDown:
+                    {
+                        RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csOneKeyRuneDownItem.iRunePageId);
+                        if (page == null)
+                            return Fail(allDown);
+                        foreach (RunePageInfoDetail d in page.stRunePageInfoDetailList)
+                            d.iRuneEquipItemId = 0;
+                        return true;
+                    }
+                case CMD_OPEN_RUNE_SLOT_SC openSlot:
+                    {
+                        // Opening a slot early costs KEY_RUNESLOTCOSTVAR1 + (its limit level - the player's level) * KEY_RUNESLOTCOSTVAR2 diamonds.
+                        RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csOpenRuneSlot.iRunePageId);
+                        RuneSlotRow slot = mGame.RuneSlot.FirstOrDefault(r => r.mID == req.csOpenRuneSlot.iRuneSlotId);
+                        int cost = slot != null && p != null ? mGame.GlobalInt(enGlobal.KEY_RUNESLOTCOSTVAR1, 0) + (slot.mLimitLevel - p.Level) * mGame.GlobalInt(enGlobal.KEY_RUNESLOTCOSTVAR2, 0) : 0;
+                        openSlot.iRuneSlotId = req.csOpenRuneSlot.iRuneSlotId;
+                        openSlot.iRunePageId = req.csOpenRuneSlot.iRunePageId;
+                        if (page == null || slot == null || page.stRunePageInfoDetailList.Any(d => d.iRuneSlotId == slot.mID) || p.Diamond < cost)
+                            return Fail(openSlot);
+                        p.Diamond -= cost;
+                        page.stRunePageInfoDetailList.Add(new RunePageInfoDetail { iRuneSlotId = slot.mID });
                         return true;
                     }
                 case CMD_SELL_RUNEITEM_SC sell:

@@ -43,6 +43,15 @@ namespace Game.Tests
                     if (other != null && (Object)f.GetValue(c) == null)
                         f.SetValue(c, other);
                 }
+            // Below the placeholders' depth the remaining objects and widgets are blank slots too.
+            foreach (Component c in parts)
+                foreach (FieldInfo f in c.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract))
+                    if ((Object)f.GetValue(c) == null)
+                    {
+                        var go = (GameObject)Resources.Load("slots/" + c.name + "/" + f.Name, typeof(GameObject));
+                        go.transform.SetParent(c.transform, false);
+                        f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)go : go.GetComponent(f.FieldType));
+                    }
         }
 
         static T Prefab<T>(string path) where T : Component
@@ -295,6 +304,40 @@ namespace Game.Tests
                 run.Run(1f);
                 Assert.Empty(p.Runes);
                 Assert.Equal(50, p.Gold);
+            }
+        }
+
+        [Fact]
+        public void RunePageInstallsRunesTakesThemAllOffAndOpensASlotForDiamonds()
+        {
+            using (var run = Hall())
+            {
+                GameServer.Player p = Player(run);
+                p.Runes.Add(new RuneItem { iRuneItemBagID = p.NextRuneBagID++, iRuneItemID = 1, iRuneItemCount = 1 });
+                p.Diamond = 200; // slot 2 (limit level 2) costs 100 + (2 - 1) * 50 at level 1
+                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().SendQueryAssetsRequest();
+                RuneZoneScript zone = Prefab<RuneZoneScript>("UI/RuneZone");
+                Wire(zone);
+                // The page's four slot units (RuneSlot 1-4), as the prefab numbers them.
+                RunePosScript pos = zone.runeInstallScript.mRunePagesScript.mRunePosScript;
+                pos.mUnits = pos.mUnits.Take(4).ToArray();
+                for (int n = 0; n < 4; n++)
+                    pos.mUnits[n].slotid = n + 1;
+                Slots(Prefab<UIMessageBoxScript>("UI/WildClient/MessageBox"));
+                run.Do("call UILogin OnRuneZone");
+                Assert.True(run.RunUntil(() => Part<RunePagesScript>() != null && p.RunePages[0].stRunePageInfoDetailList.Count == 1), "the rune pages did not open");
+                RunePagesScript pages = Part<RunePagesScript>();
+                pages.RightSightItemClick(p.Runes[0]);
+                Assert.True(run.RunUntil(() => p.RunePages[0].stRunePageInfoDetailList[0].iRuneEquipItemId == 1), "the rune was not installed");
+                run.Run(1f);
+                pages.OneKeyDown();
+                Part<UIMessageBoxScript>().OnRightBtnEvent();
+                Assert.True(run.RunUntil(() => p.RunePages[0].stRunePageInfoDetailList[0].iRuneEquipItemId == 0), "the runes were not taken off");
+                run.Run(1f);
+                pages.OnSlotClick(2);
+                Part<UIMessageBoxScript>().OnRightBtnEvent();
+                Assert.True(run.RunUntil(() => p.RunePages[0].stRunePageInfoDetailList.Count == 2), "slot 2 did not open");
+                Assert.Equal(50, p.Diamond);
             }
         }
     }
