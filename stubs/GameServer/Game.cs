@@ -23,6 +23,8 @@ namespace GameServer
         public List<RuneItem> Runes = new List<RuneItem>();
         public List<RunePageInfo> RunePages = new List<RunePageInfo>();
         public int NextRuneBagID = 1;
+        public int FreeDraws; // rune chest draws taken free on FreeDrawDay
+        public DateTime FreeDrawDay;
         public DateTime Created = DateTime.Now;
         public int LoginDays { get { return (int)(DateTime.Now.Date - Created.Date).TotalDays + 1; } }
         public int Battles;

@@ -322,16 +322,32 @@ namespace GameServer
                     return true;
                 case CMD_OPEN_CHEST_SC chest:
                     {
-                        // One rune per opening, the Rune rows in turn, for the one-open gold cost.
-                        int cost = mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_LOONECOST, 0);
+                        // Runes are drawn from the Rune rows in turn. One draw (type 1) costs LOONECOST gold, or nothing while
+                        // the day's free draws (GOLDDAILYFREECOUNT) last; type 2 draws LOSOMECOST / LOONECOST runes for LOSOMECOST.
+                        int one = mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_LOONECOST, 0);
+                        bool some = req.csOpenChest != null && req.csOpenChest.iOpenType == 2;
+                        bool free = !some && FreeDrawsLeft(p) > 0;
+                        int cost = free ? 0 : some ? mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_LOSOMECOST, 0) : one;
                         if (p == null || mGame.Runes.Count == 0 || p.Gold < cost)
                             return Fail(chest);
                         p.Gold -= cost;
-                        int runeID = mGame.Runes[(p.NextRuneBagID - 1) % mGame.Runes.Count].mID;
-                        p.Runes.Add(new RuneItem { iRuneItemBagID = p.NextRuneBagID++, iRuneItemID = runeID, iRuneItemCount = 1 });
-                        chest.stResultList.Add(new OpenChestResult { iRuneItemID = runeID, iRuneItemCount = 1 });
+                        if (free)
+                        {
+                            p.FreeDrawDay = DateTime.Now.Date;
+                            p.FreeDraws++;
+                        }
+                        for (int n = some && one > 0 ? cost / one : 1; n > 0; n--)
+                        {
+                            int runeID = mGame.Runes[(p.NextRuneBagID - 1) % mGame.Runes.Count].mID;
+                            p.Runes.Add(new RuneItem { iRuneItemBagID = p.NextRuneBagID++, iRuneItemID = runeID, iRuneItemCount = 1 });
+                            chest.stResultList.Add(new OpenChestResult { iRuneItemID = runeID, iRuneItemCount = 1 });
+                        }
                         return true;
                     }
+                case CMD_OPEN_CHEST_DETAIL_SC chestDetail:
+                    chestDetail.iGoldLeftFreeCount = FreeDrawsLeft(p);
+                    chestDetail.iGoldRemainCount = chestDetail.iGoldLeftFreeCount;
+                    return true;
                 case CMD_RUNE_ON_ITEM_SC on:
                     {
                         RuneItem rune = p?.Runes.FirstOrDefault(r => r.iRuneItemBagID == req.csRuneOnItem.iRuneItemBagID && r.iRuneItemCount > 0);
@@ -697,6 +713,11 @@ namespace GameServer
                 AddItem(p, award.iId, award.iVal);
             else if (award.iType == (int)enAwardType.enAwardType_Tank && !p.Tanks.Any(t => t.iTankID == award.iId))
                 p.Tanks.Add(new TankInfo { iTankID = award.iId, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
+        }
+
+        int FreeDrawsLeft(Player p)
+        {
+            return p == null ? 0 : mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_GOLDDAILYFREECOUNT, 0) - (p.FreeDrawDay == DateTime.Now.Date ? p.FreeDraws : 0);
         }
 
         static bool Fail(object reply)

@@ -151,7 +151,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void RuneLotteryPutsARuneInTheBagForGold()
+        public void RuneLotteryDrawsFreeOnceADayThenTenForGold()
         {
             using (var run = Hall())
             {
@@ -161,10 +161,15 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => Part<RuneZoneScript>() != null), "the rune zone did not open");
                 Part<RuneZoneScript>().OnGet();
                 Assert.True(run.RunUntil(() => Part<RuneLotteryScript>() != null && Part<RuneLotteryScript>().gameObject.activeInHierarchy), "the lottery tab did not show");
-                int gold = p.Gold;
+                // The day's one free draw, then ten draws for 1000 gold (Global 48-50).
                 Part<RuneLotteryScript>().OnGoldBuyOne();
                 Assert.True(run.RunUntil(() => p.Runes.Count == 1), "no rune was drawn");
-                Assert.True(p.Gold < gold);
+                Assert.Equal(GameServer.Game.StartGold, p.Gold);
+                run.Run(1f);
+                Part<RuneLotteryScript>().OnGoldBuySome();
+                Assert.True(run.RunUntil(() => p.Runes.Count == 11), "the ten draws did not come");
+                Assert.Equal(0, p.Gold);
+                Assert.True(Part<UIRewardsShowScript>().gameObject.activeInHierarchy, "the draws were not shown");
             }
         }
 
@@ -292,14 +297,15 @@ namespace Game.Tests
             using (var run = Hall())
             {
                 GameServer.Player p = Player(run);
-                p.Gold = 50; // one draw costs 100 (Global KEY_EQUIPZONE_LOONECOST)
+                p.Gold = 50; // ten draws cost 1000 (Global KEY_EQUIPZONE_LOSOMECOST)
                 LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().SendQueryAssetsRequest();
                 Wire(Prefab<RuneZoneScript>("UI/RuneZone"));
                 run.Do("call UILogin OnRuneZone");
                 Assert.True(run.RunUntil(() => Part<RuneZoneScript>() != null), "the rune zone did not open");
                 Part<RuneZoneScript>().OnGet();
                 Assert.True(run.RunUntil(() => Part<RuneLotteryScript>() != null && Part<RuneLotteryScript>().gameObject.activeInHierarchy), "the lottery tab did not show");
-                Part<RuneLotteryScript>().OnGoldBuyOne();
+                Slots(Prefab<UIMessageBoxScript>("UI/WildClient/MessageBox"));
+                Part<RuneLotteryScript>().OnGoldBuySome();
                 Assert.Equal("Not enough gold.", Part<SampleTipsScript>().mContext.text);
                 run.Run(1f);
                 Assert.Empty(p.Runes);
