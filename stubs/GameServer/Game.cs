@@ -35,9 +35,22 @@ namespace GameServer
         public List<int> SevenDayGot = new List<int>();
         public SortedDictionary<int, stPlayerDIYMap> Maps = new SortedDictionary<int, stPlayerDIYMap>();
         public List<MailUnit> Mails = new List<MailUnit>();
+        public List<ChestItem> Chests = new List<ChestItem>();
+        public HashSet<string> Receipts = new HashSet<string>();
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
+        public string InvitedBy = string.Empty; // the player whose invitation code this one entered
+        public int TeamRight; // TeamMemberRight in the clan (1 captain .. 4 member)
+        public int SeasonPoints; // the season's valiant points (SeasonPointlevel table)
         public int RoomID;
+        public int MemberID; // in the room: 1 is the one who made it
+        public int Side;
+        public Action<SCMessage> Send; // to this player's client
+        public bool GuideDone;
+        public List<TankInfoCommander> CommanderTanks = new List<TankInfoCommander>(); // commander mode's line-up
+        // In battle (helper battle): the last position from the client's move batches, in hundredths
+        // of a unit, its heading and gun heading in degrees, and the shots it reported.
+        public int BattleX, BattleZ, BattleRotation, BattleShootRotation, BattleShots;
     }
 
     // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.
@@ -70,11 +83,14 @@ namespace GameServer
         public string mUpSkillLevelCost;
     }
 
+    // A Tank row: its quality and skill item, and what a battle starts the tank with.
     public class TankQualityRow
     {
         public int mID;
         public int mQuilty;
         public int mSkillItem;
+        public int mHp;
+        public float mSpeed;
     }
 
     public class RuneSlotRow
@@ -128,7 +144,10 @@ namespace GameServer
         public readonly Dictionary<int, string> Global = new Dictionary<int, string>();
         public readonly List<TeamChatMessage> ChatHistory = new List<TeamChatMessage>();
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
+        public readonly Dictionary<string, List<string>> MatchTeams = new Dictionary<string, List<string>>(); // championship "match<id>" -> who signed up
         public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
+        public readonly List<TeamRoomList> TeamRoomInvites = new List<TeamRoomList>(); // rooms a member asked the clan into
+        public readonly Dictionary<string, List<string>> TeamApplies = new Dictionary<string, List<string>>(); // join requests (player UUIDs) by clan
         public readonly List<FenbeNex.ShopItem> Shop = new List<FenbeNex.ShopItem>();
         public readonly List<Exchange> DiamondToGold;
         public readonly List<RuneRow> Runes;
@@ -144,6 +163,7 @@ namespace GameServer
         public readonly List<ItemRow> Item;
         public readonly List<RuneSlotRow> RuneSlot;
         public int RoundSeconds = 60;
+        public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
         public const int StartDiamond = 100;
@@ -217,10 +237,16 @@ namespace GameServer
                 int tank = GlobalInt(enGlobal.KEY_DEFALT_TANK, 1);
                 p.Tanks.Add(new TankInfo { iTankID = tank, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
                 p.CurTank = tank;
+                p.CommanderTanks.Add(new TankInfoCommander { iTankID = tank });
                 // A welcome mail (Mail table row 1) with 100 gold attached.
                 var mail = new MailUnit { strMailUUID = Guid.NewGuid().ToString("N"), iMailId = 1, iSendSec = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), iRemaindSec = 30 * 24 * 3600 };
                 mail.szAttachment.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = 100 });
                 p.Mails.Add(mail);
+                // Chest slots: the win-point (sequence) chest, a locked battle chest (Shop row 20), two empty slots.
+                p.Chests.Add(new ChestItem { iChestId = 20, iType = 1, iChestLeftSec = -1, iMedalToOpen = 10 });
+                p.Chests.Add(new ChestItem { iChestId = 20, iChestLeftSec = -1, iTimeToOpen = 3600, iMedalToOpen = -1 });
+                p.Chests.Add(new ChestItem { iChestId = -1, iChestLeftSec = -1, iMedalToOpen = -1 });
+                p.Chests.Add(new ChestItem { iChestId = -1, iChestLeftSec = -1, iMedalToOpen = -1 });
                 p.RunePages.Add(new RunePageInfo { iRunePageId = 1, strRuneName = string.Empty });
                 Players[p.UUID] = p;
                 newRole = true;

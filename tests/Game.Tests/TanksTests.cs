@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
     // Jobs 6-11: tank shop, tank attachments, hero roster, rune zone, rune pages, rune lottery.
-    public class TanksTests : System.IDisposable
+    public class TanksTests
     {
         // The prefab content the scripts index into (fixed arrays of objects and sprites) is not in the blank
         // placeholders: each test gives the screens it opens such slots, as children of the screen.
@@ -57,25 +57,6 @@ namespace Game.Tests
         static T Prefab<T>(string path) where T : Component
         {
             return ((GameObject)Resources.Load(path)).GetComponent<T>();
-        }
-
-        // The network's static events keep the handlers of an earlier run's destroyed objects (a Unity play starts with
-        // fresh statics), so each test starts and leaves them empty.
-        public TanksTests()
-        {
-            ResetNetworkEvents();
-        }
-
-        public void Dispose()
-        {
-            ResetNetworkEvents();
-        }
-
-        static void ResetNetworkEvents()
-        {
-            foreach (System.Type t in new[] { typeof(PBNetworkWrapper), typeof(LMNetworkManager) })
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Where(f => typeof(System.Delegate).IsAssignableFrom(f.FieldType)))
-                    f.SetValue(null, null);
         }
 
         // The hall, logged in as a new guest.

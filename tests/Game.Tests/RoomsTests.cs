@@ -1,0 +1,306 @@
+using System.Linq;
+using GSProto;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Jobs 27-30, 39, 40: championship, the battle-mode hub and queue, custom rooms, the guide, the map editor and
+    // commander mode, up to the start of a battle.
+    public class RoomsTests
+    {
+        // The prefab content the scripts index into (fixed slot arrays and lists) is not in the placeholders, so each
+        // test gives the prefab it opens those slots, as the prefab's own children.
+        // A run whose client holds no network handlers left over from an earlier test in this process: the game
+        // registers them in PBNetworkWrapper's static events, which the engine's reset does not reach.
+        static GameRun NewRun()
+        {
+            foreach (string name in new[] { "mRecvEvent", "mConnectEvent", "mCloseEvent" })
+                typeof(PBNetworkWrapper).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            return new GameRun();
+        }
+
+        static T Prefab<T>(string path) where T : Component
+        {
+            return ((GameObject)Resources.Load(path)).GetComponent<T>();
+        }
+
+        static T[] Slots<T>(Component owner, string name, int count) where T : Component
+        {
+            var slots = new T[count];
+            for (int i = 0; i < count; i++)
+            {
+                var go = (GameObject)Resources.Load("slots/" + owner.name + "/" + name + i, typeof(GameObject));
+                go.transform.SetParent(owner.transform, false);
+                slots[i] = typeof(T) == typeof(Transform) ? (T)(Component)go.transform : go.GetComponent<T>();
+            }
+            return slots;
+        }
+
+        static GameObject[] Objects(Component owner, string name, int count)
+        {
+            return Slots<Transform>(owner, name, count).Select(t => t.gameObject).ToArray();
+        }
+
+        // The hall's lock art pairs (unlocked, locked) of MainTapScript, which its status refresh sets.
+        static void Hall()
+        {
+            var tap = Object.FindObjectOfType<MainTapScript>();
+            tap.mCommanderObj = Objects(tap, "mCommanderObj", 2);
+            tap.mChampionshipObj = Objects(tap, "mChampionshipObj", 2);
+            tap.mBattleObj = Objects(tap, "mBattleObj", 2);
+            tap.mEntranceBg = Slots<UISprite>(tap, "mEntranceBg", 7);
+            // The medal bar reads the first chest slot, which the stand-in's assets reply does not send yet (job 13).
+            LMMonoSignleton<GameManager>.GetInstance().GetActor().GetPlayInfoData().mChestList.Add(new ChestItem { iMedalToOpen = 10 });
+        }
+
+        static UIWildOnBattleScript RoomPrefab()
+        {
+            var room = Prefab<UIWildOnBattleScript>("UI/WildClient/WildOnBattle");
+            room.mWildHeroTeamItems1 = Slots<WildHeroTeamItemScript>(room, "mWildHeroTeamItems1", 5);
+            room.mWildHeroTeamItems2 = Slots<WildHeroTeamItemScript>(room, "mWildHeroTeamItems2", 10);
+            room.mGrid.mCacheCol = 4;
+            room.mGrid.mCell.GetComponent<WildHeroItemScript>();
+            return room;
+        }
+
+        // The message box: its buttons (no, middle, yes) and cost slots.
+        static void MessageBoxPrefab()
+        {
+            var box = Prefab<UIMessageBoxScript>("UI/WildClient/MessageBox");
+            box.mBtnArray = Objects(box, "mBtnArray", 3);
+            box.mBtnLabelArray = Slots<UILabel>(box, "mBtnLabelArray", 3);
+            box.mBtnSpriteArray = Slots<UISprite>(box, "mBtnSpriteArray", 3);
+            box.mCostArray = Objects(box, "mCostArray", 3);
+            box.mCostLabelArray = Slots<UILabel>(box, "mCostLabelArray", 3);
+            box.mCostSpriteArray = Slots<UISprite>(box, "mCostSpriteArray", 3);
+        }
+
+        // The hall's "Battle" tab, then the first mode of the list (GameEntry row 1, team battle): its info panel.
+        static WildBattleInfoScript BattleMode(GameRun run)
+        {
+            Hall();
+            var hub = Prefab<WildBattleScript>("UI/WildClient/Battle");
+            hub.mGameModes.AddRange(Slots<WildModelItemScript>(hub, "mode", 1));
+            Slots<WildSeasonLevelScript>(hub.mGameModes[0].mSeasonLevelObj.transform, "level", 1);
+            Slots<UILabel>(hub.mGameModes[0].mCubNumUILabelObj.transform, "label", 1);
+            RoomPrefab();
+            Object.FindObjectOfType<MainTapScript>().HandleMainTapClick(enType_HomeTap.enType_HomeTap_Battle);
+            run.Run(0.5f);
+            Object.FindObjectOfType<WildBattleScript>().SelectBattleMode(1, 1);
+            return Object.FindObjectOfType<WildBattleInfoScript>();
+        }
+
+        static GameServer.Player Me(GameRun run)
+        {
+            return run.Server.Game.Players.Values.Single(p => p.Send != null);
+        }
+
+        [Fact]
+        public void BattleModePicksATankAndStartsTheBattle()
+        {
+            using (var run = NewRun())
+            {
+                run.LoginAsGuest();
+                WildBattleInfoScript info = BattleMode(run);
+                Assert.Equal("Team Battle", run.Text("mBattleInfoScript/mLabelModelName"));
+
+                info.OnClickBattle();
+                Assert.True(run.RunUntil(() => run.Find("WildOnBattle(Clone)/mSelectObj") != null), "the tank choice did not show");
+                GameServer.Player me = Me(run);
+                Assert.Equal(1, run.Server.Game.Rooms[me.RoomID].iRule);
+                Assert.Null(run.Find("WildOnBattle(Clone)/mPlayerRoomObj"));
+
+                var cell = Object.FindObjectOfType<UIWildOnBattleScript>().mGrid.GetComponentsInChildren<WildHeroItemScript>()[0];
+                UICamera.Click(cell.gameObject);
+                Assert.True(run.RunUntil(() => run.Find("UIBattle") != null), "the battle did not start");
+            }
+        }
+
+        [Fact]
+        public void CustomRoomShowsWhoJoinsTheirSidesAndTheOneKickedOut()
+        {
+            using (var run = NewRun())
+            {
+                run.LoginAsGuest();
+                BattleMode(run).OnClickCreateRoom();
+                Assert.True(run.RunUntil(() => run.Find("WildOnBattle(Clone)/mPlayerRoomObj") != null), "the room did not show");
+                var room = Object.FindObjectOfType<UIWildOnBattleScript>();
+                GameServer.Player me = Me(run);
+                // Team rule: side 0 fills slots 1-3, side 1 slots 6-8; the owner starts on side 1.
+                Assert.Equal(me.Profile.strName, room.mWildHeroTeamItems2[6].mLabelName.text);
+
+                // A second client joins through the server: the owner sees them on the emptier side.
+                var guest = new GameServer.Session(run.Server.Game, m => { });
+                guest.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_RS_AUTH, reqAuth = new CMD_RS_AUTH_CS() });
+                GameServer.Player other = run.Server.Game.Players.Values.Single(p => p != me);
+                other.Profile.strName = "Second";
+                guest.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_JOIN_ROOM, joinRoom = new CMD_JOIN_ROOM_CS { iRoomID = me.RoomID } });
+                Assert.True(run.RunUntil(() => room.mWildHeroTeamItems2[1].mLabelName.text == "Second"), "the one who joined did not show");
+                Assert.True(room.mWildHeroTeamItems2[1].mQuitObj.activeSelf);
+
+                // The owner moves to side 0 (red): both in slots 1-2.
+                room.fRedSwitchClick();
+                Assert.True(run.RunUntil(() => !room.mWildHeroTeamItems2[6].mPlayerJoinObj.activeSelf), "the side did not change");
+                Assert.Equal(0, me.Side);
+                Assert.Equal(me.Profile.strName, room.mWildHeroTeamItems2[1].mLabelName.text);
+                Assert.Equal("Second", room.mWildHeroTeamItems2[2].mLabelName.text);
+
+                // Kick: the slot's button, then YES in the message box.
+                MessageBoxPrefab();
+                room.mWildHeroTeamItems2[2].OnQuitPlayerClick();
+                run.Run(0.2f);
+                Object.FindObjectOfType<UIMessageBoxScript>().OnRightBtnEvent();
+                Assert.True(run.RunUntil(() => other.RoomID == 0 && room.mWildHeroTeamItems2[2].mPlayerJoinObj.activeSelf == false), "the kicked member stayed");
+                Assert.Equal(me.Profile.strName, room.mWildHeroTeamItems2[1].mLabelName.text);
+            }
+        }
+    
+        [Fact]
+        public void ChampionshipListSignsUpAndCountsTheTeam()
+        {
+            using (var run = NewRun())
+            {
+                run.LoginAsGuest();
+                Hall();
+                // The official tab's query, as the window sends it: its reply opens the window.
+                PBNetworkWrapper.SendData(new CSMessage { iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_QUERY_LIST, csQueryChampionshipList = new CMD_CHAMPIONSHIP_QUERY_LIST_CS { iQueryTyep = (int)enChampionshipType.enChampionshipType_Official, iQueryID = -1 } });
+                Assert.True(run.RunUntil(() => Object.FindObjectOfType<ChampionshipItemScript>() != null), "the championship list did not show");
+                var item = Object.FindObjectOfType<ChampionshipItemScript>();
+                Assert.Equal("Weekly Cup", item.mName.text);
+                Assert.Equal("0/16", item.mPeople.text);
+                Assert.Equal("1/1", Object.FindObjectOfType<UIChampionshipScript>().mLblPage.text);
+
+                item.OnBtnClick();
+                GameServer.Player me = Me(run);
+                Assert.True(run.RunUntil(() => Object.FindObjectOfType<ChampionshipItemScript>().mPeople.text == "1/16"), "the sign-up did not count");
+                Assert.Contains(me.UUID, run.Server.Game.MatchTeams["match1"]);
+            }
+        }
+    
+        // The hall's "Map" tab: the DIY championship map editor (its map scene, then the "EditMap" UI).
+        static TileMapEdit MapEditor(GameRun run, enType_HomeTap tab = enType_HomeTap.enType_HomeTap_Map)
+        {
+            Object.FindObjectOfType<MainTapScript>().HandleMainTapClick(tab);
+            Assert.True(run.RunUntil(() => Object.FindObjectOfType<WildEditMapScript>() != null), "the map editor did not load");
+            Object.FindObjectOfType<WildEditMapScript>().mGrid.mCacheCol = 4; // the block menu's columns (scene content)
+            // The grid the editor makes (InitTileMapEdit), at the root.
+            Assert.True(run.RunUntil(() => run.Find("TileMapEdit") != null), "the map editor did not load");
+            run.Run(1f);
+            return run.Find("TileMapEdit").GetComponent<TileMapEdit>();
+        }
+
+        [Fact]
+        public void MapEditorSavesTheMapAndLoadsItAgain()
+        {
+            using (var run = NewRun())
+            {
+                run.LoginAsGuest();
+                Hall();
+                TileMapEdit editor = MapEditor(run);
+                // A brick (ElementIcon block 1) put down at tile (3, 4), then "save".
+                editor.SaveBlockAt(3, 4, 1);
+                Object.FindObjectOfType<WildEditMapScript>().OnBtnSave();
+                GameServer.Player me = Me(run);
+                Assert.True(run.RunUntil(() => me.Maps.Count == 1), "the map was not saved");
+                GSProto.stPlayerDIYMap saved = me.Maps.Values.Single();
+                Assert.Equal((int)RoomGameRule.enRoomGameRule_DIYChampionship, saved.iGameRule);
+                Assert.Equal("1", TileMap.DecodeStringToMapInfo(saved.strMap)[4][3]);
+
+                // Back to the hall and in again: the editor shows the saved map.
+                Object.FindObjectOfType<WildEditMapScript>().OnBtnBack();
+                Assert.True(run.RunUntil(() => run.Find("MainTapScript") != null), "the hall did not come back");
+                run.Run(1f);
+                Hall();
+                editor = MapEditor(run);
+                Assert.Equal(saved.strMap, editor.GetCurDiyMapString());
+            }
+        }
+
+        [Fact]
+        public void CommanderModeSavesTheLineUpAndStartsACommanderBattle()
+        {
+            using (var run = NewRun())
+            {
+                run.LoginAsGuest();
+                Hall();
+                var select = Prefab<UISelectTank>("UI/WildClient/SelectedTank");
+                select.mBgBox = Objects(select, "mBgBox", 8);
+                foreach (LMGridScript grid in new[] { select.mTankGrid, select.mLeftTankGrid })
+                {
+                    grid.mCacheCol = 4;
+                    grid.mCell.GetComponent<WildHeroItemScript>();
+                }
+                RoomPrefab();
+                // The "Commander" tab: the editor on the commander map, then "battle": the line-up screen.
+                MapEditor(run, enType_HomeTap.enType_HomeTap_Commander);
+                Object.FindObjectOfType<WildEditMapScript>().OnBtnBattle();
+                Assert.True(run.RunUntil(() => Object.FindObjectOfType<UISelectTank>() != null), "the line-up did not show");
+                GameServer.Player me = Me(run);
+                Transform lineUp = Object.FindObjectOfType<UISelectTank>().mTankGrid.mGrid.transform;
+                Assert.Equal(1, lineUp.childCount);
+                Assert.Equal(me.CurTank, lineUp.GetChild(0).GetComponent<WildHeroItemScript>().mHeroItemInfo.mTankID);
+
+                Object.FindObjectOfType<UISelectTank>().OnClickBattle();
+                Assert.True(run.RunUntil(() => run.Find("UIBattle") != null), "the commander battle did not start");
+                Assert.Equal((int)RoomGameRule.enRoomGameRule_Commander, run.Server.Game.Rooms[me.RoomID].iRule);
+                Assert.Equal(me.CurTank, me.CommanderTanks.Single().iTankID);
+            }
+        }
+
+        [Fact]
+        public void NewRoleGoesIntoTheGuideBattleAndItsEndIsKept()
+        {
+            using (var run = NewRun())
+            {
+                run.Server.Game.GuideForNewRoles = true;
+                Assert.True(run.RunUntil(() => run.Host.Find("mUIDownLoad/mContent") != null && run.Find("mUIDownLoad/mContent") == null), "the login buttons did not show");
+                run.Do("call mUIDownLoad OnLoginGuest");
+                // Not the hall: the guide battle, on the Scene table's guide map (row 2, Map_Guide).
+                Assert.True(run.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetSceneByName("Map_Guide").isLoaded), "the guide battle did not start");
+                Assert.True(LoginManager.GetInstance().mIsGuide);
+                Assert.Null(run.Find("MainTapScript"));
+
+                // The battle guide's last step tells the server; the role's guide is then done.
+                GameServer.Player me = Me(run);
+                Assert.False(me.GuideDone);
+                Assert.True(run.RunUntil(() => UIBattle.GetInstanceWithoutCreate() != null), "the battle screen did not load");
+                UIBattle.GetInstance().SendGuideFinish();
+                Assert.True(run.RunUntil(() => me.GuideDone), "the guide's end was not kept");
+            }
+        }
+
+        [Fact]
+        public void LeavingTheEditorAsksOnlyWhenTheMapChangedAndABadMatchIdIsNotSearched()
+        {
+            using (var run = NewRun())
+            {
+                run.LoginAsGuest();
+                Hall();
+                MessageBoxPrefab();
+                TileMapEdit editor = MapEditor(run);
+                editor.SaveBlockAt(2, 2, 1);
+                var ui = Object.FindObjectOfType<WildEditMapScript>();
+                ui.OnBtnCancel();
+                run.Run(0.5f);
+                // Unsaved: a message box asks, the editor stays.
+                Assert.NotNull(Object.FindObjectOfType<UIMessageBoxScript>());
+                Assert.NotNull(run.Find("TileMapEdit"));
+                Object.FindObjectOfType<UIMessageBoxScript>().OnRightBtnEvent();
+                Assert.True(run.RunUntil(() => run.Find("MainTapScript") != null), "yes did not leave the editor");
+                Assert.Empty(Me(run).Maps);
+
+                // The championship search takes a match number only.
+                run.Run(1f);
+                Hall();
+                PBNetworkWrapper.SendData(new CSMessage { iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_QUERY_LIST, csQueryChampionshipList = new CMD_CHAMPIONSHIP_QUERY_LIST_CS { iQueryTyep = (int)enChampionshipType.enChampionshipType_Official, iQueryID = -1 } });
+                Assert.True(run.RunUntil(() => Object.FindObjectOfType<UIChampionshipScript>() != null), "the championship list did not show");
+                var cups = Object.FindObjectOfType<UIChampionshipScript>();
+                cups.mInput.value = "cup";
+                cups.Search();
+                run.Run(0.2f);
+                Assert.Equal(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_CHAMPIONSHIP_INPUTROOMIDERROR), Object.FindObjectOfType<SampleTipsScript>()?.mContext.text);
+            }
+        }
+    }
+}
