@@ -189,7 +189,11 @@ namespace GameServer
                         else if (row.mItemType == (int)enShopItemType.enShopItemType_TANK)
                         {
                             if (!p.Tanks.Any(t => t.iTankID == row.mItemID))
+                            {
                                 p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
+                                // A new tank is announced (the hero unlock screen).
+                                mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_TANKUNLOCK, scNotifyTankunlock = new CMD_NOTIFY_TANKUNLOCK_SC { iTankID = row.mItemID } });
+                            }
                             buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Tank, iId = row.mItemID, iVal = 1 });
                         }
                         else if (attachment)

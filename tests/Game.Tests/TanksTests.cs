@@ -54,6 +54,15 @@ namespace Game.Tests
                     }
         }
 
+        // A named child a prefab holds, as a blank slot.
+        static GameObject Child(Component parent, string name)
+        {
+            var go = (GameObject)Resources.Load("slots/" + name, typeof(GameObject));
+            go.name = name;
+            go.transform.SetParent(parent.transform, false);
+            return go;
+        }
+
         static T Prefab<T>(string path) where T : Component
         {
             return ((GameObject)Resources.Load(path)).GetComponent<T>();
@@ -95,10 +104,13 @@ namespace Game.Tests
                 Assert.NotNull(buy);
                 Assert.Equal("50", buy.mCostMoney.text);
                 int diamonds = p.Diamond;
+                Child(Child(Prefab<WildRoleUnLockScript>("UI/WildClient/UnLockTank").mTextureBg, "Attribute").transform, "AttributeIcon");
                 buy.OnBuyTankClick();
                 Assert.True(run.RunUntil(() => p.Tanks.Any(t => t.iTankID == 2)), "tank 2 was not bought");
                 Assert.Equal(diamonds - 50, p.Diamond);
                 Assert.True(run.RunUntil(() => buy.mGetTankSkinObj.activeSelf), "the new-tank panel did not show");
+                // The server's unlock notice brings up the hero unlock screen (job 8).
+                Assert.True(run.RunUntil(() => Part<WildRoleUnLockScript>() != null && Part<WildRoleUnLockScript>().mLabelTankName.text == "Heavy Tank"), "the unlock screen did not show the new tank");
             }
         }
 
@@ -221,9 +233,7 @@ namespace Game.Tests
                 TankItemInfo hero = LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().GetTankItemInfo(p.CurTank);
                 WildRoleDetailScript detailPrefab = Prefab<WildRoleDetailScript>("UI/WildClient/RoleDetail");
                 Wire(detailPrefab);
-                var button = (GameObject)Resources.Load("slots/SpriteBtn", typeof(GameObject)); // the upgrade button's picture
-                button.name = "SpriteBtn";
-                button.transform.SetParent(detailPrefab.mUpgradeBtn.transform, false);
+                Child(detailPrefab.mUpgradeBtn.transform, "SpriteBtn"); // the upgrade button's picture
                 LMMonoSignleton<WildRoleDetailSgl>.GetInstance().Open(hero);
                 WildRoleDetailScript detail = Part<WildRoleDetailScript>();
                 Assert.Equal("10/10", detail.mLabelChips.text);
