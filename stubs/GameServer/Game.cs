@@ -24,6 +24,7 @@ namespace GameServer
         public List<RunePageInfo> RunePages = new List<RunePageInfo>();
         public int NextRuneBagID = 1;
         public int FreeDraws; // rune chest draws taken free on FreeDrawDay
+        public int CurRunePage = 1; // the page used in battle
         public DateTime FreeDrawDay;
         public DateTime Created = DateTime.Now;
         public int LoginDays { get { return (int)(DateTime.Now.Date - Created.Date).TotalDays + 1; } }

@@ -459,6 +459,19 @@ namespace GameServer
                         page.stRunePageInfoDetailList.Add(new RunePageInfoDetail { iRuneSlotId = slot.mID });
                         return true;
                     }
+                case CMD_REQ_RUNEPAGE_BRIEF_INFO_IN_ROOM_SC briefs:
+                    if (p != null)
+                    {
+                        foreach (RunePageInfo page in p.RunePages)
+                            briefs.stRunePageBriefList.Add(new RunePageBriefInfo { iRunePageId = page.iRunePageId, strRunePageName = page.strRuneName });
+                        briefs.iCurUseRunePageId = p.CurRunePage;
+                    }
+                    return true;
+                case CMD_USE_RUNEPAGE_IN_ROOM_SC usePage:
+                    if (p == null || !p.RunePages.Any(r => r.iRunePageId == req.csUserRunePageInRoom.iRunePageId))
+                        return Fail(usePage);
+                    p.CurRunePage = req.csUserRunePageInRoom.iRunePageId;
+                    return true;
                 case CMD_SELL_RUNEITEM_SC sell:
                     if (p == null)
                         return Fail(sell);
