@@ -23,6 +23,9 @@ namespace GameServer
         public List<RuneItem> Runes = new List<RuneItem>();
         public List<RunePageInfo> RunePages = new List<RunePageInfo>();
         public int NextRuneBagID = 1;
+        public int FreeDraws; // rune chest draws taken free on FreeDrawDay
+        public int CurRunePage = 1; // the page used in battle
+        public DateTime FreeDrawDay;
         public DateTime Created = DateTime.Now;
         public int LoginDays { get { return (int)(DateTime.Now.Date - Created.Date).TotalDays + 1; } }
         public int Battles;
@@ -93,6 +96,12 @@ namespace GameServer
         public float mSpeed;
         public int mAttackSkillID; // the normal attack
         public int mSkillID; // the super skill
+    }
+
+    public class RuneSlotRow
+    {
+        public int mID;
+        public int mLimitLevel;
     }
 
     public class ItemRow
@@ -167,6 +176,7 @@ namespace GameServer
         public readonly List<ItemRow> Item;
         public readonly List<SkillRow> Skills;
         public readonly List<FenbeNex.StoreItem> Store = new List<FenbeNex.StoreItem>();
+        public readonly List<RuneSlotRow> RuneSlot;
         public int RoundSeconds = 60;
         public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
         public int NextRoomID = 1001;
@@ -199,6 +209,7 @@ namespace GameServer
             Tank = Rows<TankQualityRow>("Tank");
             Item = Rows<ItemRow>("Item");
             Skills = Rows<SkillRow>("Skill");
+            RuneSlot = Rows<RuneSlotRow>("RuneSlot");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;

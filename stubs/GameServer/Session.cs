@@ -189,7 +189,11 @@ namespace GameServer
                         else if (row.mItemType == (int)enShopItemType.enShopItemType_TANK)
                         {
                             if (!p.Tanks.Any(t => t.iTankID == row.mItemID))
+                            {
                                 p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
+                                // A new tank is announced (the hero unlock screen).
+                                mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_TANKUNLOCK, scNotifyTankunlock = new CMD_NOTIFY_TANKUNLOCK_SC { iTankID = row.mItemID } });
+                            }
                             buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Tank, iId = row.mItemID, iVal = 1 });
                         }
                         else if (attachment)
@@ -370,22 +374,43 @@ namespace GameServer
                 case CMD_REQ_RUNEPAGE_INFO_SC pages:
                     if (p != null)
                     {
+                        // A slot is open on a page when it has an entry (rune 0: empty); slots up to the player's level
+                        // (RuneSlot mLimitLevel) open by themselves.
+                        foreach (RunePageInfo page in p.RunePages)
+                            foreach (RuneSlotRow slot in mGame.RuneSlot.Where(r => r.mLimitLevel <= p.Level && !page.stRunePageInfoDetailList.Any(d => d.iRuneSlotId == r.mID)))
+                                page.stRunePageInfoDetailList.Add(new RunePageInfoDetail { iRuneSlotId = slot.mID });
                         pages.stRunePageInfoList.AddRange(p.RunePages);
                         pages.stRuneItemList.AddRange(p.Runes);
                     }
                     return true;
                 case CMD_OPEN_CHEST_SC chest:
                     {
-                        // One rune per opening, the Rune rows in turn, for the one-open gold cost.
-                        int cost = mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_LOONECOST, 0);
+                        // Runes are drawn from the Rune rows in turn. One draw (type 1) costs LOONECOST gold, or nothing while
+                        // the day's free draws (GOLDDAILYFREECOUNT) last; type 2 draws LOSOMECOST / LOONECOST runes for LOSOMECOST.
+                        int one = mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_LOONECOST, 0);
+                        bool some = req.csOpenChest != null && req.csOpenChest.iOpenType == 2;
+                        bool free = !some && FreeDrawsLeft(p) > 0;
+                        int cost = free ? 0 : some ? mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_LOSOMECOST, 0) : one;
                         if (p == null || mGame.Runes.Count == 0 || p.Gold < cost)
                             return Fail(chest);
                         p.Gold -= cost;
-                        int runeID = mGame.Runes[(p.NextRuneBagID - 1) % mGame.Runes.Count].mID;
-                        p.Runes.Add(new RuneItem { iRuneItemBagID = p.NextRuneBagID++, iRuneItemID = runeID, iRuneItemCount = 1 });
-                        chest.stResultList.Add(new OpenChestResult { iRuneItemID = runeID, iRuneItemCount = 1 });
+                        if (free)
+                        {
+                            p.FreeDrawDay = DateTime.Now.Date;
+                            p.FreeDraws++;
+                        }
+                        for (int n = some && one > 0 ? cost / one : 1; n > 0; n--)
+                        {
+                            int runeID = mGame.Runes[(p.NextRuneBagID - 1) % mGame.Runes.Count].mID;
+                            p.Runes.Add(new RuneItem { iRuneItemBagID = p.NextRuneBagID++, iRuneItemID = runeID, iRuneItemCount = 1 });
+                            chest.stResultList.Add(new OpenChestResult { iRuneItemID = runeID, iRuneItemCount = 1 });
+                        }
                         return true;
                     }
+                case CMD_OPEN_CHEST_DETAIL_SC chestDetail:
+                    chestDetail.iGoldLeftFreeCount = FreeDrawsLeft(p);
+                    chestDetail.iGoldRemainCount = chestDetail.iGoldLeftFreeCount;
+                    return true;
                 case CMD_RUNE_ON_ITEM_SC on:
                     {
                         RuneItem rune = p?.Runes.FirstOrDefault(r => r.iRuneItemBagID == req.csRuneOnItem.iRuneItemBagID && r.iRuneItemCount > 0);
@@ -405,11 +430,48 @@ namespace GameServer
                         RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csRuneDownItem.iRunePageID);
                         if (page == null)
                             return Fail(down);
-                        page.stRunePageInfoDetailList.RemoveAll(d => d.iRuneSlotId == req.csRuneDownItem.iRuneSlotID);
+                        foreach (RunePageInfoDetail d in page.stRunePageInfoDetailList.Where(d => d.iRuneSlotId == req.csRuneDownItem.iRuneSlotID))
+                            d.iRuneEquipItemId = 0; // the slot stays open
                         down.iRuneSlotID = req.csRuneDownItem.iRuneSlotID;
                         down.iRunePageID = page.iRunePageId;
                         return true;
                     }
+                case CMD_ONEKEY_RUNE_DOWN_ITEM_SC allDown:
+                    {
+                        RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csOneKeyRuneDownItem.iRunePageId);
+                        if (page == null)
+                            return Fail(allDown);
+                        foreach (RunePageInfoDetail d in page.stRunePageInfoDetailList)
+                            d.iRuneEquipItemId = 0;
+                        return true;
+                    }
+                case CMD_OPEN_RUNE_SLOT_SC openSlot:
+                    {
+                        // Opening a slot early costs KEY_RUNESLOTCOSTVAR1 + (its limit level - the player's level) * KEY_RUNESLOTCOSTVAR2 diamonds.
+                        RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csOpenRuneSlot.iRunePageId);
+                        RuneSlotRow slot = mGame.RuneSlot.FirstOrDefault(r => r.mID == req.csOpenRuneSlot.iRuneSlotId);
+                        int cost = slot != null && p != null ? mGame.GlobalInt(enGlobal.KEY_RUNESLOTCOSTVAR1, 0) + (slot.mLimitLevel - p.Level) * mGame.GlobalInt(enGlobal.KEY_RUNESLOTCOSTVAR2, 0) : 0;
+                        openSlot.iRuneSlotId = req.csOpenRuneSlot.iRuneSlotId;
+                        openSlot.iRunePageId = req.csOpenRuneSlot.iRunePageId;
+                        if (page == null || slot == null || page.stRunePageInfoDetailList.Any(d => d.iRuneSlotId == slot.mID) || p.Diamond < cost)
+                            return Fail(openSlot);
+                        p.Diamond -= cost;
+                        page.stRunePageInfoDetailList.Add(new RunePageInfoDetail { iRuneSlotId = slot.mID });
+                        return true;
+                    }
+                case CMD_REQ_RUNEPAGE_BRIEF_INFO_IN_ROOM_SC briefs:
+                    if (p != null)
+                    {
+                        foreach (RunePageInfo page in p.RunePages)
+                            briefs.stRunePageBriefList.Add(new RunePageBriefInfo { iRunePageId = page.iRunePageId, strRunePageName = page.strRuneName });
+                        briefs.iCurUseRunePageId = p.CurRunePage;
+                    }
+                    return true;
+                case CMD_USE_RUNEPAGE_IN_ROOM_SC usePage:
+                    if (p == null || !p.RunePages.Any(r => r.iRunePageId == req.csUserRunePageInRoom.iRunePageId))
+                        return Fail(usePage);
+                    p.CurRunePage = req.csUserRunePageInRoom.iRunePageId;
+                    return true;
                 case CMD_SELL_RUNEITEM_SC sell:
                     if (p == null)
                         return Fail(sell);
@@ -1197,6 +1259,11 @@ namespace GameServer
                 AddItem(p, award.iId, award.iVal);
             else if (award.iType == (int)enAwardType.enAwardType_Tank && !p.Tanks.Any(t => t.iTankID == award.iId))
                 p.Tanks.Add(new TankInfo { iTankID = award.iId, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
+        }
+
+        int FreeDrawsLeft(Player p)
+        {
+            return p == null ? 0 : mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_GOLDDAILYFREECOUNT, 0) - (p.FreeDrawDay == DateTime.Now.Date ? p.FreeDraws : 0);
         }
 
         // A player's invitation code: the start of the UUID, in upper case as the client sends codes.

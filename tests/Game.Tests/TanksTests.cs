@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
     // Jobs 6-11: tank shop, tank attachments, hero roster, rune zone, rune pages, rune lottery.
-    public class TanksTests : System.IDisposable
+    public class TanksTests
     {
         // The prefab content the scripts index into (fixed arrays of objects and sprites) is not in the blank
         // placeholders: each test gives the screens it opens such slots, as children of the screen.
@@ -43,30 +43,29 @@ namespace Game.Tests
                     if (other != null && (Object)f.GetValue(c) == null)
                         f.SetValue(c, other);
                 }
+            // Below the placeholders' depth the remaining objects and widgets are blank slots too.
+            foreach (Component c in parts)
+                foreach (FieldInfo f in c.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract))
+                    if ((Object)f.GetValue(c) == null)
+                    {
+                        var go = (GameObject)Resources.Load("slots/" + c.name + "/" + f.Name, typeof(GameObject));
+                        go.transform.SetParent(c.transform, false);
+                        f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)go : go.GetComponent(f.FieldType));
+                    }
+        }
+
+        // A named child a prefab holds, as a blank slot.
+        static GameObject Child(Component parent, string name)
+        {
+            var go = (GameObject)Resources.Load("slots/" + name, typeof(GameObject));
+            go.name = name;
+            go.transform.SetParent(parent.transform, false);
+            return go;
         }
 
         static T Prefab<T>(string path) where T : Component
         {
             return ((GameObject)Resources.Load(path)).GetComponent<T>();
-        }
-
-        // The network's static events keep the handlers of an earlier run's destroyed objects (a Unity play starts with
-        // fresh statics), so each test starts and leaves them empty.
-        public TanksTests()
-        {
-            ResetNetworkEvents();
-        }
-
-        public void Dispose()
-        {
-            ResetNetworkEvents();
-        }
-
-        static void ResetNetworkEvents()
-        {
-            foreach (System.Type t in new[] { typeof(PBNetworkWrapper), typeof(LMNetworkManager) })
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Where(f => typeof(System.Delegate).IsAssignableFrom(f.FieldType)))
-                    f.SetValue(null, null);
         }
 
         // The hall, logged in as a new guest.
@@ -105,10 +104,13 @@ namespace Game.Tests
                 Assert.NotNull(buy);
                 Assert.Equal("50", buy.mCostMoney.text);
                 int diamonds = p.Diamond;
+                Child(Child(Prefab<WildRoleUnLockScript>("UI/WildClient/UnLockTank").mTextureBg, "Attribute").transform, "AttributeIcon");
                 buy.OnBuyTankClick();
                 Assert.True(run.RunUntil(() => p.Tanks.Any(t => t.iTankID == 2)), "tank 2 was not bought");
                 Assert.Equal(diamonds - 50, p.Diamond);
                 Assert.True(run.RunUntil(() => buy.mGetTankSkinObj.activeSelf), "the new-tank panel did not show");
+                // The server's unlock notice brings up the hero unlock screen (job 8).
+                Assert.True(run.RunUntil(() => Part<WildRoleUnLockScript>() != null && Part<WildRoleUnLockScript>().mLabelTankName.text == "Heavy Tank"), "the unlock screen did not show the new tank");
             }
         }
 
@@ -142,7 +144,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void RuneLotteryPutsARuneInTheBagForGold()
+        public void RuneLotteryDrawsFreeOnceADayThenTenForGold()
         {
             using (var run = Hall())
             {
@@ -152,10 +154,15 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => Part<RuneZoneScript>() != null), "the rune zone did not open");
                 Part<RuneZoneScript>().OnGet();
                 Assert.True(run.RunUntil(() => Part<RuneLotteryScript>() != null && Part<RuneLotteryScript>().gameObject.activeInHierarchy), "the lottery tab did not show");
-                int gold = p.Gold;
+                // The day's one free draw, then ten draws for 1000 gold (Global 48-50).
                 Part<RuneLotteryScript>().OnGoldBuyOne();
                 Assert.True(run.RunUntil(() => p.Runes.Count == 1), "no rune was drawn");
-                Assert.True(p.Gold < gold);
+                Assert.Equal(GameServer.Game.StartGold, p.Gold);
+                run.Run(1f);
+                Part<RuneLotteryScript>().OnGoldBuySome();
+                Assert.True(run.RunUntil(() => p.Runes.Count == 11), "the ten draws did not come");
+                Assert.Equal(0, p.Gold);
+                Assert.True(Part<UIRewardsShowScript>().gameObject.activeInHierarchy, "the draws were not shown");
             }
         }
 
@@ -226,9 +233,7 @@ namespace Game.Tests
                 TankItemInfo hero = LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().GetTankItemInfo(p.CurTank);
                 WildRoleDetailScript detailPrefab = Prefab<WildRoleDetailScript>("UI/WildClient/RoleDetail");
                 Wire(detailPrefab);
-                var button = (GameObject)Resources.Load("slots/SpriteBtn", typeof(GameObject)); // the upgrade button's picture
-                button.name = "SpriteBtn";
-                button.transform.SetParent(detailPrefab.mUpgradeBtn.transform, false);
+                Child(detailPrefab.mUpgradeBtn.transform, "SpriteBtn"); // the upgrade button's picture
                 LMMonoSignleton<WildRoleDetailSgl>.GetInstance().Open(hero);
                 WildRoleDetailScript detail = Part<WildRoleDetailScript>();
                 Assert.Equal("10/10", detail.mLabelChips.text);
@@ -283,18 +288,53 @@ namespace Game.Tests
             using (var run = Hall())
             {
                 GameServer.Player p = Player(run);
-                p.Gold = 50; // one draw costs 100 (Global KEY_EQUIPZONE_LOONECOST)
+                p.Gold = 50; // ten draws cost 1000 (Global KEY_EQUIPZONE_LOSOMECOST)
                 LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().SendQueryAssetsRequest();
                 Wire(Prefab<RuneZoneScript>("UI/RuneZone"));
                 run.Do("call UILogin OnRuneZone");
                 Assert.True(run.RunUntil(() => Part<RuneZoneScript>() != null), "the rune zone did not open");
                 Part<RuneZoneScript>().OnGet();
                 Assert.True(run.RunUntil(() => Part<RuneLotteryScript>() != null && Part<RuneLotteryScript>().gameObject.activeInHierarchy), "the lottery tab did not show");
-                Part<RuneLotteryScript>().OnGoldBuyOne();
+                Slots(Prefab<UIMessageBoxScript>("UI/WildClient/MessageBox"));
+                Part<RuneLotteryScript>().OnGoldBuySome();
                 Assert.Equal("Not enough gold.", Part<SampleTipsScript>().mContext.text);
                 run.Run(1f);
                 Assert.Empty(p.Runes);
                 Assert.Equal(50, p.Gold);
+            }
+        }
+
+        [Fact]
+        public void RunePageInstallsRunesTakesThemAllOffAndOpensASlotForDiamonds()
+        {
+            using (var run = Hall())
+            {
+                GameServer.Player p = Player(run);
+                p.Runes.Add(new RuneItem { iRuneItemBagID = p.NextRuneBagID++, iRuneItemID = 1, iRuneItemCount = 1 });
+                p.Diamond = 200; // slot 2 (limit level 2) costs 100 + (2 - 1) * 50 at level 1
+                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().SendQueryAssetsRequest();
+                RuneZoneScript zone = Prefab<RuneZoneScript>("UI/RuneZone");
+                Wire(zone);
+                // The page's four slot units (RuneSlot 1-4), as the prefab numbers them.
+                RunePosScript pos = zone.runeInstallScript.mRunePagesScript.mRunePosScript;
+                pos.mUnits = pos.mUnits.Take(4).ToArray();
+                for (int n = 0; n < 4; n++)
+                    pos.mUnits[n].slotid = n + 1;
+                Slots(Prefab<UIMessageBoxScript>("UI/WildClient/MessageBox"));
+                run.Do("call UILogin OnRuneZone");
+                Assert.True(run.RunUntil(() => Part<RunePagesScript>() != null && p.RunePages[0].stRunePageInfoDetailList.Count == 1), "the rune pages did not open");
+                RunePagesScript pages = Part<RunePagesScript>();
+                pages.RightSightItemClick(p.Runes[0]);
+                Assert.True(run.RunUntil(() => p.RunePages[0].stRunePageInfoDetailList[0].iRuneEquipItemId == 1), "the rune was not installed");
+                run.Run(1f);
+                pages.OneKeyDown();
+                Part<UIMessageBoxScript>().OnRightBtnEvent();
+                Assert.True(run.RunUntil(() => p.RunePages[0].stRunePageInfoDetailList[0].iRuneEquipItemId == 0), "the runes were not taken off");
+                run.Run(1f);
+                pages.OnSlotClick(2);
+                Part<UIMessageBoxScript>().OnRightBtnEvent();
+                Assert.True(run.RunUntil(() => p.RunePages[0].stRunePageInfoDetailList.Count == 2), "slot 2 did not open");
+                Assert.Equal(50, p.Diamond);
             }
         }
     }
