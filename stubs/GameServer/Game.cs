@@ -39,6 +39,8 @@ namespace GameServer
         public List<ChestItem> Chests = new List<ChestItem>();
         public HashSet<string> Receipts = new HashSet<string>();
         public bool GotGift;
+        public Dictionary<int, DateTime> WelfareTaken = new Dictionary<int, DateTime>(); // activity id -> when its gift was last taken
+        public long FreeChestAt; // unix seconds: the free chest (Shop row 19) can be taken again from then
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
         public string InvitedBy = string.Empty; // the player whose invitation code this one entered
@@ -177,6 +179,7 @@ namespace GameServer
         public readonly List<SkillRow> Skills;
         public readonly List<FenbeNex.StoreItem> Store = new List<FenbeNex.StoreItem>();
         public readonly List<RuneSlotRow> RuneSlot;
+        public readonly List<FenbeNex.ActivityItem> Activity = new List<FenbeNex.ActivityItem>();
         public int RoundSeconds = 60;
         public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
         public int NextRoomID = 1001;
@@ -196,6 +199,9 @@ namespace GameServer
             var store = Tables.Load(Path.Combine(dataDir, "Store.json")) as FenbeNex.Store;
             if (store != null)
                 Store.AddRange(store.mSzDataList);
+            var activity = Tables.Load(Path.Combine(dataDir, "Activity.json")) as FenbeNex.Activity;
+            if (activity != null)
+                Activity.AddRange(activity.mSzDataList);
             DiamondToGold = Rows<Exchange>("DiamondToGold");
             Runes = Rows<RuneRow>("Rune");
             SignIn = Rows<SignInRow>("SignIn");

@@ -171,7 +171,15 @@ namespace GameServer
                         TankRow owner = row == null ? null : (skin ? mGame.TankSkin : mGame.TankShell).FirstOrDefault(r => r.mID == row.mItemID);
                         TankInfo tank = owner != null && p != null ? p.Tanks.FirstOrDefault(t => t.iTankID == owner.mTankID) : null;
                         bool attachment = row != null && (skin || row.mItemType == (int)enShopItemType.enShopItemType_SHELL);
-                        if (p == null || row == null || (attachment && tank == null) || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= DateTimeOffset.UtcNow.ToUnixTimeSeconds()) && !Pay(p, row.mShopCost))
+                        // The free chest comes back its unlock time after it was taken.
+                        long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                        if (row != null && row.mID == (int)enWildShopItemType.enWildShopItemType_FreeChest)
+                        {
+                            if (p == null || now < p.FreeChestAt)
+                                return Fail(buy);
+                            p.FreeChestAt = now + row.mUnLockTime;
+                        }
+                        if (p == null || row == null || (attachment && tank == null) || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= now) && !Pay(p, fromSlot && slot.iMedalToOpen >= 0 ? MedalPrice(slot) : row.mShopCost))
                             return Fail(buy);
                         if (row.mItemType >= (int)enWildShopItemType.enWildShopItemType_NORMALCHEST && row.mItemType <= (int)enWildShopItemType.enWildShopItemType_BLUECHEST)
                         {
@@ -686,6 +694,32 @@ namespace GameServer
                         p.Diamond += row.mValue;
                         p.GotGift |= row.mType == 1;
                         mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_PUSH_ASSERT, scPushAsset = new CMD_PUSH_ASSERT_SC { updateAssets = Assets(p) } });
+                        return true;
+                    }
+                case CMD_QUERY_ACTIVITY_SC activities:
+                    // Welfare: type 1 rows are gifts taken once a day; type 2 rows are ad gifts, listed but never
+                    // paid here, as no ad is ever watched.
+                    foreach (FenbeNex.ActivityItem row in mGame.Activity)
+                    {
+                        DateTime taken;
+                        bool today = p != null && p.WelfareTaken.TryGetValue(row.mActivityID, out taken) && taken.Date == DateTime.Now.Date;
+                        var info = new ClientActivityInfo { iID = row.mActivityID, iState = (int)(today ? enActivityState.enActivityState_Geted : row.mActivityType == 1 ? enActivityState.enActivityState_WaitGet : enActivityState.enActivityState_CD) };
+                        (row.mActivityType == 1 ? activities.szLoginList : activities.szWelfareList).Add(info);
+                    }
+                    return true;
+                case CMD_GET_ACTIVITY_SC welfare:
+                    {
+                        FenbeNex.ActivityItem row = mGame.Activity.FirstOrDefault(r => r.mActivityID == req.getActivity.iID);
+                        DateTime taken;
+                        if (p == null || row == null || row.mActivityType != 1 || (p.WelfareTaken.TryGetValue(row.mActivityID, out taken) && taken.Date == DateTime.Now.Date))
+                            return Fail(welfare);
+                        p.WelfareTaken[row.mActivityID] = DateTime.Now;
+                        p.Gold += row.mGold;
+                        p.Diamond += row.mDiamond;
+                        if (row.mItemID != 0)
+                            AddItem(p, row.mItemID, row.mItemCnt);
+                        welfare.updateAssets = Assets(p);
+                        welfare.activityInfo = new ClientActivityInfo { iID = row.mActivityID, iState = (int)enActivityState.enActivityState_Geted };
                         return true;
                     }
                 case CMD_CREATE_TEAM_SC team:
@@ -1240,6 +1274,13 @@ namespace GameServer
             return true;
         }
 
+        // A win-point chest opened early: a diamond for each Global KEY_DIAMOND_MEDAL medals it lacks (the stand-in counts no medals).
+        string MedalPrice(ChestItem chest)
+        {
+            int per = Math.Max(1, mGame.GlobalInt(enGlobal.KEY_DIAMOND_MEDAL, 1));
+            return "0#" + (int)enMonetaryUnitType.enMonetaryUnitType_GEM + "#" + (chest.iMedalToOpen + per - 1) / per;
+        }
+
         static void AddItem(Player p, int id, int count)
         {
             ItemInfo item = p.Items.FirstOrDefault(i => i.iItemID == id);
@@ -1380,6 +1421,7 @@ namespace GameServer
                     chest.iChestLeftSec = Math.Max(0, chest.iChestStartTime + chest.iTimeToOpen - (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
             a.szChestList.AddRange(p.Chests);
             a.bIsGetNewPlayerGiftBag = p.GotGift;
+            a.iOnlineChestLeftTime = (int)Math.Max(0, p.FreeChestAt - DateTimeOffset.UtcNow.ToUnixTimeSeconds());
             return a;
         }
 
