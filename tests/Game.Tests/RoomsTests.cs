@@ -11,15 +11,6 @@ namespace Game.Tests
     {
         // The prefab content the scripts index into (fixed slot arrays and lists) is not in the placeholders, so each
         // test gives the prefab it opens those slots, as the prefab's own children.
-        // A run whose client holds no network handlers left over from an earlier test in this process: the game
-        // registers them in PBNetworkWrapper's static events, which the engine's reset does not reach.
-        static GameRun NewRun()
-        {
-            foreach (string name in new[] { "mRecvEvent", "mConnectEvent", "mCloseEvent" })
-                typeof(PBNetworkWrapper).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
-            return new GameRun();
-        }
-
         static T Prefab<T>(string path) where T : Component
         {
             return ((GameObject)Resources.Load(path)).GetComponent<T>();
@@ -40,18 +31,6 @@ namespace Game.Tests
         static GameObject[] Objects(Component owner, string name, int count)
         {
             return Slots<Transform>(owner, name, count).Select(t => t.gameObject).ToArray();
-        }
-
-        // The hall's lock art pairs (unlocked, locked) of MainTapScript, which its status refresh sets.
-        static void Hall()
-        {
-            var tap = Object.FindObjectOfType<MainTapScript>();
-            tap.mCommanderObj = Objects(tap, "mCommanderObj", 2);
-            tap.mChampionshipObj = Objects(tap, "mChampionshipObj", 2);
-            tap.mBattleObj = Objects(tap, "mBattleObj", 2);
-            tap.mEntranceBg = Slots<UISprite>(tap, "mEntranceBg", 7);
-            // The medal bar reads the first chest slot, which the stand-in's assets reply does not send yet (job 13).
-            LMMonoSignleton<GameManager>.GetInstance().GetActor().GetPlayInfoData().mChestList.Add(new ChestItem { iMedalToOpen = 10 });
         }
 
         static UIWildOnBattleScript RoomPrefab()
@@ -79,7 +58,6 @@ namespace Game.Tests
         // The hall's "Battle" tab, then the first mode of the list (GameEntry row 1, team battle): its info panel.
         static WildBattleInfoScript BattleMode(GameRun run)
         {
-            Hall();
             var hub = Prefab<WildBattleScript>("UI/WildClient/Battle");
             hub.mGameModes.AddRange(Slots<WildModelItemScript>(hub, "mode", 1));
             Slots<WildSeasonLevelScript>(hub.mGameModes[0].mSeasonLevelObj.transform, "level", 1);
@@ -99,7 +77,7 @@ namespace Game.Tests
         [Fact]
         public void BattleModePicksATankAndStartsTheBattle()
         {
-            using (var run = NewRun())
+            using (var run = new GameRun())
             {
                 run.LoginAsGuest();
                 WildBattleInfoScript info = BattleMode(run);
@@ -120,7 +98,7 @@ namespace Game.Tests
         [Fact]
         public void CustomRoomShowsWhoJoinsTheirSidesAndTheOneKickedOut()
         {
-            using (var run = NewRun())
+            using (var run = new GameRun())
             {
                 run.LoginAsGuest();
                 BattleMode(run).OnClickCreateRoom();
@@ -159,10 +137,9 @@ namespace Game.Tests
         [Fact]
         public void ChampionshipListSignsUpAndCountsTheTeam()
         {
-            using (var run = NewRun())
+            using (var run = new GameRun())
             {
                 run.LoginAsGuest();
-                Hall();
                 // The official tab's query, as the window sends it: its reply opens the window.
                 PBNetworkWrapper.SendData(new CSMessage { iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_QUERY_LIST, csQueryChampionshipList = new CMD_CHAMPIONSHIP_QUERY_LIST_CS { iQueryTyep = (int)enChampionshipType.enChampionshipType_Official, iQueryID = -1 } });
                 Assert.True(run.RunUntil(() => Object.FindObjectOfType<ChampionshipItemScript>() != null), "the championship list did not show");
@@ -193,10 +170,9 @@ namespace Game.Tests
         [Fact]
         public void MapEditorSavesTheMapAndLoadsItAgain()
         {
-            using (var run = NewRun())
+            using (var run = new GameRun())
             {
                 run.LoginAsGuest();
-                Hall();
                 TileMapEdit editor = MapEditor(run);
                 // A brick (ElementIcon block 1) put down at tile (3, 4), then "save".
                 editor.SaveBlockAt(3, 4, 1);
@@ -211,7 +187,6 @@ namespace Game.Tests
                 Object.FindObjectOfType<WildEditMapScript>().OnBtnBack();
                 Assert.True(run.RunUntil(() => run.Find("MainTapScript") != null), "the hall did not come back");
                 run.Run(1f);
-                Hall();
                 editor = MapEditor(run);
                 Assert.Equal(saved.strMap, editor.GetCurDiyMapString());
             }
@@ -220,10 +195,9 @@ namespace Game.Tests
         [Fact]
         public void CommanderModeSavesTheLineUpAndStartsACommanderBattle()
         {
-            using (var run = NewRun())
+            using (var run = new GameRun())
             {
                 run.LoginAsGuest();
-                Hall();
                 var select = Prefab<UISelectTank>("UI/WildClient/SelectedTank");
                 select.mBgBox = Objects(select, "mBgBox", 8);
                 foreach (LMGridScript grid in new[] { select.mTankGrid, select.mLeftTankGrid })
@@ -251,7 +225,7 @@ namespace Game.Tests
         [Fact]
         public void NewRoleGoesIntoTheGuideBattleAndItsEndIsKept()
         {
-            using (var run = NewRun())
+            using (var run = new GameRun())
             {
                 run.Server.Game.GuideForNewRoles = true;
                 Assert.True(run.RunUntil(() => run.Host.Find("mUIDownLoad/mContent") != null && run.Find("mUIDownLoad/mContent") == null), "the login buttons did not show");
@@ -273,10 +247,9 @@ namespace Game.Tests
         [Fact]
         public void LeavingTheEditorAsksOnlyWhenTheMapChangedAndABadMatchIdIsNotSearched()
         {
-            using (var run = NewRun())
+            using (var run = new GameRun())
             {
                 run.LoginAsGuest();
-                Hall();
                 MessageBoxPrefab();
                 TileMapEdit editor = MapEditor(run);
                 editor.SaveBlockAt(2, 2, 1);
@@ -292,7 +265,6 @@ namespace Game.Tests
 
                 // The championship search takes a match number only.
                 run.Run(1f);
-                Hall();
                 PBNetworkWrapper.SendData(new CSMessage { iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_QUERY_LIST, csQueryChampionshipList = new CMD_CHAMPIONSHIP_QUERY_LIST_CS { iQueryTyep = (int)enChampionshipType.enChampionshipType_Official, iQueryID = -1 } });
                 Assert.True(run.RunUntil(() => Object.FindObjectOfType<UIChampionshipScript>() != null), "the championship list did not show");
                 var cups = Object.FindObjectOfType<UIChampionshipScript>();
@@ -300,6 +272,44 @@ namespace Game.Tests
                 cups.Search();
                 run.Run(0.2f);
                 Assert.Equal(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_CHAMPIONSHIP_INPUTROOMIDERROR), Object.FindObjectOfType<SampleTipsScript>()?.mContext.text);
+            }
+        }
+
+        [Fact]
+        public void ClassicCreateBattleMakesARoomOnlyItsPasswordOpens()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                RoomPrefab();
+                // The hall's guide button, the login guide's "custom fight", then the create-battle screen with a password.
+                run.Do("call UILogin OnPCGuideClick");
+                run.Run(0.5f);
+                Object.FindObjectOfType<UILoginGuide>().OnCoustomFightClick();
+                run.Run(0.5f);
+                var create = Object.FindObjectOfType<UICreateBattle>();
+                create.mSwitchBtn0.SetDesplay(true, string.Empty);
+                create.mSwitchBtn0.mPasswd.text = "1234";
+                create.OnCreateBattleEvent();
+                Assert.True(run.RunUntil(() => run.Find("WildOnBattle(Clone)/mPlayerRoomObj") != null), "the room did not show");
+                GameServer.Player me = Me(run);
+                CMD_CREATE_ROOM_CS made = run.Server.Game.Rooms[me.RoomID];
+                Assert.True(made.bRequirePassWD);
+                Assert.Equal(1234, made.iPasswd);
+
+                // Another client: a wrong password keeps it out, the right one lets it in.
+                var guest = new GameServer.Session(run.Server.Game, m => { });
+                guest.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_RS_AUTH, reqAuth = new CMD_RS_AUTH_CS() });
+                GameServer.Player other = run.Server.Game.Players.Values.Single(p => p != me);
+                other.Profile.strName = "Second";
+                guest.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_JOIN_ROOM, joinRoom = new CMD_JOIN_ROOM_CS { iRoomID = me.RoomID, iPassWD = 4321 } });
+                run.Run(1f);
+                Assert.Equal(0, other.RoomID);
+                Assert.DoesNotContain("Second", Object.FindObjectOfType<SampleTipsScript>()?.mContext.text ?? string.Empty);
+                guest.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_JOIN_ROOM, joinRoom = new CMD_JOIN_ROOM_CS { iRoomID = me.RoomID, iPassWD = 1234 } });
+                // The owner's room tells who came in.
+                Assert.True(run.RunUntil(() => (Object.FindObjectOfType<SampleTipsScript>()?.mContext.text ?? string.Empty).Contains("Second")), "the right password did not let the other in");
+                Assert.Equal(me.RoomID, other.RoomID);
             }
         }
     }
