@@ -312,5 +312,21 @@ namespace Game.Tests
                 Assert.Equal(me.RoomID, other.RoomID);
             }
         }
+
+        [Fact]
+        public void SkippingTheLoginGuideFinishesTheGuide()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                GameServer.Player me = Me(run);
+                // The hall's guide button opens the login guide; its "skip" tells the server, and the hall comes back.
+                run.Do("call UILogin OnPCGuideClick");
+                run.Run(0.5f);
+                Object.FindObjectOfType<UILoginGuide>().OnLeftBtnClick();
+                Assert.True(run.RunUntil(() => me.GuideDone), "the skip did not reach the server");
+                Assert.True(run.RunUntil(() => run.Find("MainTapScript") != null && Object.FindObjectOfType<UILoginGuide>() == null), "the hall did not come back");
+            }
+        }
     }
 }
