@@ -195,7 +195,7 @@ namespace UnityEngine
 			return max;
 		}
 
-		// a placeholder's own kind is not made again below it
+		// a placeholder's own kind is not made again below it (a Transform field gets a child all the same)
 		static bool OnAncestor(Transform t, Type type)
 		{
 			for (; t != null && t.gameObject.m_Placeholder > 0; t = t.m_Parent)
