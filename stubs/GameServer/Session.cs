@@ -873,6 +873,20 @@ namespace GameServer
                         }
                         return true;
                     }
+                case CMD_CHAMPIONSHIP_QUERY_DETAIL_SC detail:
+                    {
+                        FenbeNex.ChampionshipItem row = Cups().FirstOrDefault(r => "match" + r.mID == req.csChampionshipQueryDetail.strMatchId);
+                        if (row == null)
+                            return Fail(detail);
+                        List<string> teams;
+                        mGame.MatchTeams.TryGetValue(req.csChampionshipQueryDetail.strMatchId, out teams);
+                        detail.strMatchId = req.csChampionshipQueryDetail.strMatchId;
+                        detail.iId = row.mID;
+                        detail.iCurTeamCount = teams != null ? teams.Count : 0;
+                        detail.iTotalPage = 1;
+                        detail.csUnit = new ChampionshipUnit { strMatchId = detail.strMatchId, iId = row.mID, iState = (int)enChampionshipState.enState_InReport, iCurGroupCount = detail.iCurTeamCount, iRemaindSec = row.mSignUpTime, iTotalSec = row.mSignUpTime, iType = row.mCreateType };
+                        return true;
+                    }
                 case CMD_TEAM_JOIN_MATCH_SC signUp:
                     {
                         List<string> teams;

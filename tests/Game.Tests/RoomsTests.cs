@@ -152,6 +152,10 @@ namespace Game.Tests
                 GameServer.Player me = Me(run);
                 Assert.True(run.RunUntil(() => Object.FindObjectOfType<ChampionshipItemScript>().mPeople.text == "1/16"), "the sign-up did not count");
                 Assert.Contains(me.UUID, run.Server.Game.MatchTeams["match1"]);
+
+                // The match's detail.
+                Object.FindObjectOfType<ChampionshipItemScript>().OnItemClick();
+                Assert.True(run.RunUntil(() => run.Find("ChampionshipDetail(Clone)") != null), "the match's detail did not open");
             }
         }
     
