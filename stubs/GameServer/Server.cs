@@ -214,6 +214,8 @@ namespace GameServer
             var session = new Session(Game, msg => Send(stream, msg));
             Server.Log.WriteLine("GameServer: client connected");
             byte[] len = new byte[2];
+            try
+            {
             while (mRunning)
             {
                 if (!ReadFull(stream, len, 2))
@@ -232,7 +234,8 @@ namespace GameServer
                 catch (ProtoBuf.ProtoException e) { Server.Log.WriteLine("GameServer: bad frame: " + e.Message); continue; }
                 session.Handle(msg);
             }
-            session.Close();
+            }
+            finally { session.Close(); } // also when the connection breaks: the round's timer stops
             Server.Log.WriteLine("GameServer: client disconnected");
         }
 

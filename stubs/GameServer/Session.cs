@@ -24,8 +24,11 @@ namespace GameServer
 
         public void Close()
         {
-            mRound?.Dispose();
-            mRound = null;
+            lock (mGame)
+            {
+                mRound?.Dispose();
+                mRound = null;
+            }
         }
 
         public void Handle(CSMessage req)
