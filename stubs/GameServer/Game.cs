@@ -23,6 +23,9 @@ namespace GameServer
         public List<RuneItem> Runes = new List<RuneItem>();
         public List<RunePageInfo> RunePages = new List<RunePageInfo>();
         public int NextRuneBagID = 1;
+        public int FreeDraws; // rune chest draws taken free on FreeDrawDay
+        public int CurRunePage = 1; // the page used in battle
+        public DateTime FreeDrawDay;
         public DateTime Created = DateTime.Now;
         public int LoginDays { get { return (int)(DateTime.Now.Date - Created.Date).TotalDays + 1; } }
         public int Battles;
@@ -97,6 +100,12 @@ namespace GameServer
         public int mSkillID; // the super skill
     }
 
+    public class RuneSlotRow
+    {
+        public int mID;
+        public int mLimitLevel;
+    }
+
     public class ItemRow
     {
         public int mID;
@@ -151,6 +160,7 @@ namespace GameServer
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
         public readonly Dictionary<string, List<string>> MatchTeams = new Dictionary<string, List<string>>(); // championship "match<id>" -> who signed up
         public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
+        public readonly Dictionary<string, List<TeamGroup>> TeamGroups = new Dictionary<string, List<TeamGroup>>(); // a clan's squads, each led by a commander
         public readonly List<TeamRoomList> TeamRoomInvites = new List<TeamRoomList>(); // rooms a member asked the clan into
         public readonly Dictionary<string, List<string>> TeamApplies = new Dictionary<string, List<string>>(); // join requests (player UUIDs) by clan
         public readonly List<FenbeNex.ShopItem> Shop = new List<FenbeNex.ShopItem>();
@@ -168,6 +178,7 @@ namespace GameServer
         public readonly List<ItemRow> Item;
         public readonly List<SkillRow> Skills;
         public readonly List<FenbeNex.StoreItem> Store = new List<FenbeNex.StoreItem>();
+        public readonly List<RuneSlotRow> RuneSlot;
         public readonly List<FenbeNex.ActivityItem> Activity = new List<FenbeNex.ActivityItem>();
         public int RoundSeconds = 60;
         public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
@@ -204,6 +215,7 @@ namespace GameServer
             Tank = Rows<TankQualityRow>("Tank");
             Item = Rows<ItemRow>("Item");
             Skills = Rows<SkillRow>("Skill");
+            RuneSlot = Rows<RuneSlotRow>("RuneSlot");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;

@@ -24,8 +24,11 @@ namespace GameServer
 
         public void Close()
         {
-            mRound?.Dispose();
-            mRound = null;
+            lock (mGame)
+            {
+                mRound?.Dispose();
+                mRound = null;
+            }
         }
 
         public void Handle(CSMessage req)
@@ -166,6 +169,11 @@ namespace GameServer
                         // A chest in the given slot opens free once unlocked.
                         ChestItem slot = p?.Chests.ElementAtOrDefault(req.buyShopItem.iChestColumn);
                         bool fromSlot = slot != null && row != null && slot.iChestId == row.mID;
+                        // A skin or shell belongs to its tank (TankSkin / TankShell mTankID), which must be owned.
+                        bool skin = row != null && row.mItemType == (int)enShopItemType.enShopItemType_SKIN;
+                        TankRow owner = row == null ? null : (skin ? mGame.TankSkin : mGame.TankShell).FirstOrDefault(r => r.mID == row.mItemID);
+                        TankInfo tank = owner != null && p != null ? p.Tanks.FirstOrDefault(t => t.iTankID == owner.mTankID) : null;
+                        bool attachment = row != null && (skin || row.mItemType == (int)enShopItemType.enShopItemType_SHELL);
                         // The free chest comes back its unlock time after it was taken.
                         long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                         if (row != null && row.mID == (int)enWildShopItemType.enWildShopItemType_FreeChest)
@@ -174,11 +182,6 @@ namespace GameServer
                                 return Fail(buy);
                             p.FreeChestAt = now + row.mUnLockTime;
                         }
-                        // A skin or shell belongs to its tank (TankSkin / TankShell mTankID), which must be owned.
-                        bool skin = row != null && row.mItemType == (int)enShopItemType.enShopItemType_SKIN;
-                        TankRow owner = row == null ? null : (skin ? mGame.TankSkin : mGame.TankShell).FirstOrDefault(r => r.mID == row.mItemID);
-                        TankInfo tank = owner != null && p != null ? p.Tanks.FirstOrDefault(t => t.iTankID == owner.mTankID) : null;
-                        bool attachment = row != null && (skin || row.mItemType == (int)enShopItemType.enShopItemType_SHELL);
                         if (p == null || row == null || (attachment && tank == null) || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= now) && !Pay(p, fromSlot && slot.iMedalToOpen >= 0 ? MedalPrice(slot) : row.mShopCost))
                             return Fail(buy);
                         if (row.mItemType >= (int)enWildShopItemType.enWildShopItemType_NORMALCHEST && row.mItemType <= (int)enWildShopItemType.enWildShopItemType_BLUECHEST)
@@ -197,7 +200,11 @@ namespace GameServer
                         else if (row.mItemType == (int)enShopItemType.enShopItemType_TANK)
                         {
                             if (!p.Tanks.Any(t => t.iTankID == row.mItemID))
+                            {
                                 p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
+                                // A new tank is announced (the hero unlock screen).
+                                mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_TANKUNLOCK, scNotifyTankunlock = new CMD_NOTIFY_TANKUNLOCK_SC { iTankID = row.mItemID } });
+                            }
                             buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Tank, iId = row.mItemID, iVal = 1 });
                         }
                         else if (attachment)
@@ -378,22 +385,43 @@ namespace GameServer
                 case CMD_REQ_RUNEPAGE_INFO_SC pages:
                     if (p != null)
                     {
+                        // A slot is open on a page when it has an entry (rune 0: empty); slots up to the player's level
+                        // (RuneSlot mLimitLevel) open by themselves.
+                        foreach (RunePageInfo page in p.RunePages)
+                            foreach (RuneSlotRow slot in mGame.RuneSlot.Where(r => r.mLimitLevel <= p.Level && !page.stRunePageInfoDetailList.Any(d => d.iRuneSlotId == r.mID)))
+                                page.stRunePageInfoDetailList.Add(new RunePageInfoDetail { iRuneSlotId = slot.mID });
                         pages.stRunePageInfoList.AddRange(p.RunePages);
                         pages.stRuneItemList.AddRange(p.Runes);
                     }
                     return true;
                 case CMD_OPEN_CHEST_SC chest:
                     {
-                        // One rune per opening, the Rune rows in turn, for the one-open gold cost.
-                        int cost = mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_LOONECOST, 0);
+                        // Runes are drawn from the Rune rows in turn. One draw (type 1) costs LOONECOST gold, or nothing while
+                        // the day's free draws (GOLDDAILYFREECOUNT) last; type 2 draws LOSOMECOST / LOONECOST runes for LOSOMECOST.
+                        int one = mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_LOONECOST, 0);
+                        bool some = req.csOpenChest != null && req.csOpenChest.iOpenType == 2;
+                        bool free = !some && FreeDrawsLeft(p) > 0;
+                        int cost = free ? 0 : some ? mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_LOSOMECOST, 0) : one;
                         if (p == null || mGame.Runes.Count == 0 || p.Gold < cost)
                             return Fail(chest);
                         p.Gold -= cost;
-                        int runeID = mGame.Runes[(p.NextRuneBagID - 1) % mGame.Runes.Count].mID;
-                        p.Runes.Add(new RuneItem { iRuneItemBagID = p.NextRuneBagID++, iRuneItemID = runeID, iRuneItemCount = 1 });
-                        chest.stResultList.Add(new OpenChestResult { iRuneItemID = runeID, iRuneItemCount = 1 });
+                        if (free)
+                        {
+                            p.FreeDrawDay = DateTime.Now.Date;
+                            p.FreeDraws++;
+                        }
+                        for (int n = some && one > 0 ? cost / one : 1; n > 0; n--)
+                        {
+                            int runeID = mGame.Runes[(p.NextRuneBagID - 1) % mGame.Runes.Count].mID;
+                            p.Runes.Add(new RuneItem { iRuneItemBagID = p.NextRuneBagID++, iRuneItemID = runeID, iRuneItemCount = 1 });
+                            chest.stResultList.Add(new OpenChestResult { iRuneItemID = runeID, iRuneItemCount = 1 });
+                        }
                         return true;
                     }
+                case CMD_OPEN_CHEST_DETAIL_SC chestDetail:
+                    chestDetail.iGoldLeftFreeCount = FreeDrawsLeft(p);
+                    chestDetail.iGoldRemainCount = chestDetail.iGoldLeftFreeCount;
+                    return true;
                 case CMD_RUNE_ON_ITEM_SC on:
                     {
                         RuneItem rune = p?.Runes.FirstOrDefault(r => r.iRuneItemBagID == req.csRuneOnItem.iRuneItemBagID && r.iRuneItemCount > 0);
@@ -413,11 +441,48 @@ namespace GameServer
                         RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csRuneDownItem.iRunePageID);
                         if (page == null)
                             return Fail(down);
-                        page.stRunePageInfoDetailList.RemoveAll(d => d.iRuneSlotId == req.csRuneDownItem.iRuneSlotID);
+                        foreach (RunePageInfoDetail d in page.stRunePageInfoDetailList.Where(d => d.iRuneSlotId == req.csRuneDownItem.iRuneSlotID))
+                            d.iRuneEquipItemId = 0; // the slot stays open
                         down.iRuneSlotID = req.csRuneDownItem.iRuneSlotID;
                         down.iRunePageID = page.iRunePageId;
                         return true;
                     }
+                case CMD_ONEKEY_RUNE_DOWN_ITEM_SC allDown:
+                    {
+                        RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csOneKeyRuneDownItem.iRunePageId);
+                        if (page == null)
+                            return Fail(allDown);
+                        foreach (RunePageInfoDetail d in page.stRunePageInfoDetailList)
+                            d.iRuneEquipItemId = 0;
+                        return true;
+                    }
+                case CMD_OPEN_RUNE_SLOT_SC openSlot:
+                    {
+                        // Opening a slot early costs KEY_RUNESLOTCOSTVAR1 + (its limit level - the player's level) * KEY_RUNESLOTCOSTVAR2 diamonds.
+                        RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csOpenRuneSlot.iRunePageId);
+                        RuneSlotRow slot = mGame.RuneSlot.FirstOrDefault(r => r.mID == req.csOpenRuneSlot.iRuneSlotId);
+                        int cost = slot != null && p != null ? mGame.GlobalInt(enGlobal.KEY_RUNESLOTCOSTVAR1, 0) + (slot.mLimitLevel - p.Level) * mGame.GlobalInt(enGlobal.KEY_RUNESLOTCOSTVAR2, 0) : 0;
+                        openSlot.iRuneSlotId = req.csOpenRuneSlot.iRuneSlotId;
+                        openSlot.iRunePageId = req.csOpenRuneSlot.iRunePageId;
+                        if (page == null || slot == null || page.stRunePageInfoDetailList.Any(d => d.iRuneSlotId == slot.mID) || p.Diamond < cost)
+                            return Fail(openSlot);
+                        p.Diamond -= cost;
+                        page.stRunePageInfoDetailList.Add(new RunePageInfoDetail { iRuneSlotId = slot.mID });
+                        return true;
+                    }
+                case CMD_REQ_RUNEPAGE_BRIEF_INFO_IN_ROOM_SC briefs:
+                    if (p != null)
+                    {
+                        foreach (RunePageInfo page in p.RunePages)
+                            briefs.stRunePageBriefList.Add(new RunePageBriefInfo { iRunePageId = page.iRunePageId, strRunePageName = page.strRuneName });
+                        briefs.iCurUseRunePageId = p.CurRunePage;
+                    }
+                    return true;
+                case CMD_USE_RUNEPAGE_IN_ROOM_SC usePage:
+                    if (p == null || !p.RunePages.Any(r => r.iRunePageId == req.csUserRunePageInRoom.iRunePageId))
+                        return Fail(usePage);
+                    p.CurRunePage = req.csUserRunePageInRoom.iRunePageId;
+                    return true;
                 case CMD_SELL_RUNEITEM_SC sell:
                     if (p == null)
                         return Fail(sell);
@@ -804,6 +869,60 @@ namespace GameServer
                         p.InvitedBy = friend.UUID;
                         return true;
                     }
+                // Clan squads: the captain or a vice-captain names a commander, who leads a squad and asks clan mates into it.
+                case CMD_TEAM_APPOINT_COMMANDER_SC appoint:
+                    {
+                        Player who = Member(p, req.csAppointCommander.strUUID);
+                        if (who == null || p.TeamRight > (int)TeamMemberRight.en_Right_ViceCaptain || Groups(p.TeamUUID).Any(g => g.strDirectorUUID == who.UUID) != !req.csAppointCommander.bIsAppoint)
+                            return Fail(appoint);
+                        if (!req.csAppointCommander.bIsAppoint)
+                            Groups(p.TeamUUID).RemoveAll(g => g.strDirectorUUID == who.UUID);
+                        else
+                        {
+                            foreach (TeamGroup old in Groups(p.TeamUUID))
+                                old.stTeamGroupMember.RemoveAll(m => m.strUUID == who.UUID);
+                            var group = new TeamGroup { strGroupID = Guid.NewGuid().ToString("N"), strDirectorUUID = who.UUID, strDirectorName = who.Profile.strName };
+                            group.stTeamGroupMember.Add(GroupMember(who));
+                            Groups(p.TeamUUID).Add(group);
+                        }
+                        return true;
+                    }
+                case CMD_TEAM_GET_GROUPLIST_SC groups:
+                    groups.stTeamGroup.AddRange(Groups(req.csGetTeamGroupList.strTeamUUID));
+                    return true;
+                case CMD_TEAM_GET_INVITELIST_SC free:
+                    if (p != null)
+                        free.szMemberList.AddRange(Members(p.TeamUUID).Where(m => !Groups(p.TeamUUID).Any(g => g.stTeamGroupMember.Any(gm => gm.strUUID == m.UUID))).Select(m => TeamMember(m, mGame.Teams[p.TeamUUID])));
+                    return true;
+                case CMD_TEAM_GROUP_INVITE_ANSWER_SC answer:
+                    {
+                        TeamGroup group = p == null ? null : Groups(p.TeamUUID).FirstOrDefault(g => g.strGroupID == req.csTeamGroupInviteAnswer.strGoupUUID);
+                        if (group == null || Groups(p.TeamUUID).Any(g => g.stTeamGroupMember.Any(m => m.strUUID == p.UUID)))
+                            return Fail(answer);
+                        group.stTeamGroupMember.Add(GroupMember(p));
+                        answer.strPlayerName = p.Profile.strName;
+                        answer.strTeamUUID = p.TeamUUID;
+                        ToGroup(group, new CMD_TEAM_GROUP_CHG_SC { strGroupID = group.strGroupID, groupMember = GroupMember(p), isAdd = true });
+                        return true;
+                    }
+                case CMD_TEAM_GROUP_LEAVE_SC leaveGroup:
+                    {
+                        TeamGroup group = p == null ? null : Groups(p.TeamUUID).FirstOrDefault(g => g.strGroupID == req.csTeamGroupLeave.strGroupUUID && g.strDirectorUUID != p.UUID);
+                        if (group == null || group.stTeamGroupMember.RemoveAll(m => m.strUUID == p.UUID) == 0)
+                            return Fail(leaveGroup);
+                        ToGroup(group, new CMD_TEAM_GROUP_CHG_SC { strGroupID = group.strGroupID, groupMember = GroupMember(p), isAdd = false });
+                        return true;
+                    }
+                case CMD_TEAM_GROUP_FORCE_LEAVE_SC sendOut:
+                    {
+                        Player who = Member(p, req.csTeamGroupForceLeave.strPlayerUUID);
+                        TeamGroup group = who == null ? null : Groups(p.TeamUUID).FirstOrDefault(g => g.strGroupID == req.csTeamGroupForceLeave.strGroupUUID && g.strDirectorUUID == p.UUID);
+                        if (group == null || group.stTeamGroupMember.RemoveAll(m => m.strUUID == who.UUID) == 0)
+                            return Fail(sendOut);
+                        ToGroup(group, new CMD_TEAM_GROUP_CHG_SC { strGroupID = group.strGroupID, groupMember = GroupMember(who), isAdd = false });
+                        who.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_GROUP_CHG, scGroupChange = new CMD_TEAM_GROUP_CHG_SC { strGroupID = group.strGroupID, groupMember = GroupMember(who), isAdd = false } });
+                        return true;
+                    }
                 // Friendly clan fights: the rooms clan mates asked the clan into, while those rooms stand.
                 case CMD_TEAM_FIGHTTEAM_ROOMLIST_SC roomList:
                     if (p != null && p.TeamUUID != string.Empty)
@@ -907,6 +1026,20 @@ namespace GameServer
                         }
                         return true;
                     }
+                case CMD_CHAMPIONSHIP_QUERY_DETAIL_SC detail:
+                    {
+                        FenbeNex.ChampionshipItem row = Cups().FirstOrDefault(r => "match" + r.mID == req.csChampionshipQueryDetail.strMatchId);
+                        if (row == null)
+                            return Fail(detail);
+                        List<string> teams;
+                        mGame.MatchTeams.TryGetValue(req.csChampionshipQueryDetail.strMatchId, out teams);
+                        detail.strMatchId = req.csChampionshipQueryDetail.strMatchId;
+                        detail.iId = row.mID;
+                        detail.iCurTeamCount = teams != null ? teams.Count : 0;
+                        detail.iTotalPage = 1;
+                        detail.csUnit = new ChampionshipUnit { strMatchId = detail.strMatchId, iId = row.mID, iState = (int)enChampionshipState.enState_InReport, iCurGroupCount = detail.iCurTeamCount, iRemaindSec = row.mSignUpTime, iTotalSec = row.mSignUpTime, iType = row.mCreateType };
+                        return true;
+                    }
                 case CMD_TEAM_JOIN_MATCH_SC signUp:
                     {
                         List<string> teams;
@@ -988,6 +1121,15 @@ namespace GameServer
                         var notice = new CMD_TEAM_FIGHTTEAM_INVITE_NOTICE_SC { iChatChannel = req.csTeamFightTeamInvite.iChatChannel, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName, iNowMember = count, iRoomID = p.RoomID, strRoomOwnerUUID = owner.UUID, strRoomOwnerName = owner.Profile.strName, iRoomTypeText = req.csTeamFightTeamInvite.iRoomTypeText, iRoomType = room.iRoomType, iRule = room.iRule };
                         foreach (Player mate in Members(p.TeamUUID).Where(m => m != p).ToList())
                             mate.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_FIGHTTEAM_INVITE_NOTICE, scTeamFightTeamInviteNotice = notice });
+                        return false;
+                    }
+                    if (p != null && req.csTeamGroupInvite != null)
+                    {
+                        // A commander asks a clan mate into the squad: told to the clan mate when online.
+                        Player to = Member(p, req.csTeamGroupInvite.strUUID);
+                        TeamGroup group = Groups(p.TeamUUID).FirstOrDefault(g => g.strGroupID == req.csTeamGroupInvite.strGroupUUID && g.strDirectorUUID == p.UUID);
+                        if (to != null && group != null)
+                            to.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_NOTIFY_GROUP_INVITE, scTeamNotifyGroupInvite = new CMD_TEAM_NOTIFY_GROUP_INVITE_SC { strInviteUUID = p.UUID, strInviteName = p.Profile.strName, strGroupUUID = group.strGroupID, strTeamUUID = p.TeamUUID, iTeamSegment = 1, iHeadID = p.Profile.iHeadId } });
                         return false;
                     }
                     if (p != null && req.csInviteFriend != null)
@@ -1177,6 +1319,11 @@ namespace GameServer
                 p.Tanks.Add(new TankInfo { iTankID = award.iId, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
         }
 
+        int FreeDrawsLeft(Player p)
+        {
+            return p == null ? 0 : mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_GOLDDAILYFREECOUNT, 0) - (p.FreeDrawDay == DateTime.Now.Date ? p.FreeDraws : 0);
+        }
+
         // A player's invitation code: the start of the UUID, in upper case as the client sends codes.
         static string InvitationCode(Player p)
         {
@@ -1201,6 +1348,26 @@ namespace GameServer
         IEnumerable<Player> Members(string team)
         {
             return mGame.Players.Values.Where(m => m.TeamUUID == team);
+        }
+
+        List<TeamGroup> Groups(string team)
+        {
+            List<TeamGroup> list;
+            if (!mGame.TeamGroups.TryGetValue(team ?? string.Empty, out list))
+                mGame.TeamGroups[team ?? string.Empty] = list = new List<TeamGroup>();
+            return list;
+        }
+
+        static TeamGroupMember GroupMember(Player p)
+        {
+            return new TeamGroupMember { strUUID = p.UUID, strName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iState = 1 };
+        }
+
+        // A squad change, to the squad's members online.
+        void ToGroup(TeamGroup group, CMD_TEAM_GROUP_CHG_SC change)
+        {
+            foreach (TeamGroupMember m in group.stTeamGroupMember.ToList())
+                mGame.Players[m.strUUID].Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_GROUP_CHG, scGroupChange = change });
         }
 
         // Another member of p's clan, by UUID.
