@@ -354,7 +354,7 @@ public static class LMNetworkManager
 
 				mState = enSocketState.enSocketState_Connected;
 
-				mSocket.BeginReceive(mRcvCacheData, 0,mRcvCacheData.Length,SocketFlags.None,new AsyncCallback(RecvCallBack), mSocket);
+				mSocket.BeginReceive(mRcvCacheData, 0,mRcvCacheData.Length,SocketFlags.None,new AsyncCallback(RecvCallBack), 0);
 
 				mSendConected = false;
 			}
@@ -382,11 +382,11 @@ public static class LMNetworkManager
 			if(mSocket == null)
 				return;
 
-			Socket socketTmp = (Socket)ar.AsyncState;
+			Socket socketTmp = mSocket;
 
 			try 
 			{
-				int iRecvSize = socketTmp.EndReceive(ar);
+				int iRecvSize = mSocket.EndReceive(ar);
 
 				//check receive validation
 				if (iRecvSize <= 0)
@@ -405,7 +405,7 @@ public static class LMNetworkManager
 					return;
 				}
 				mTotalRcvLen += iRecvSize;
-				mSocket.BeginReceive(mRcvCacheData, 0,mRcvCacheData.Length,SocketFlags.None,new AsyncCallback(RecvCallBack), mSocket);
+				mSocket.BeginReceive(mRcvCacheData, 0,mRcvCacheData.Length,SocketFlags.None,new AsyncCallback(RecvCallBack), 0);
 			}
 			catch(SocketException e)
 			{

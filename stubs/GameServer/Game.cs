@@ -23,6 +23,9 @@ namespace GameServer
         public List<RuneItem> Runes = new List<RuneItem>();
         public List<RunePageInfo> RunePages = new List<RunePageInfo>();
         public int NextRuneBagID = 1;
+        public int FreeDraws; // rune chest draws taken free on FreeDrawDay
+        public int CurRunePage = 1; // the page used in battle
+        public DateTime FreeDrawDay;
         public DateTime Created = DateTime.Now;
         public int LoginDays { get { return (int)(DateTime.Now.Date - Created.Date).TotalDays + 1; } }
         public int Battles;
@@ -33,9 +36,26 @@ namespace GameServer
         public List<int> SevenDayGot = new List<int>();
         public SortedDictionary<int, stPlayerDIYMap> Maps = new SortedDictionary<int, stPlayerDIYMap>();
         public List<MailUnit> Mails = new List<MailUnit>();
+        public List<ChestItem> Chests = new List<ChestItem>();
+        public HashSet<string> Receipts = new HashSet<string>();
+        public bool GotGift;
+        public Dictionary<int, DateTime> WelfareTaken = new Dictionary<int, DateTime>(); // activity id -> when its gift was last taken
+        public long FreeChestAt; // unix seconds: the free chest (Shop row 19) can be taken again from then
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
+        public string InvitedBy = string.Empty; // the player whose invitation code this one entered
+        public int TeamRight; // TeamMemberRight in the clan (1 captain .. 4 member)
+        public int SeasonPoints; // the season's valiant points (SeasonPointlevel table)
         public int RoomID;
+        public int MemberID; // in the room: 1 is the one who made it
+        public int Side;
+        public Action<SCMessage> Send; // to this player's client
+        public bool GuideDone;
+        public List<TankInfoCommander> CommanderTanks = new List<TankInfoCommander>(); // commander mode's line-up
+        // In battle (helper battle): the last position from the client's move batches, in hundredths
+        // of a unit, its heading and gun heading in degrees, and the shots its moves reported.
+        public int BattleX, BattleZ, BattleRotation, BattleShootRotation, BattleShots;
+        public List<int> BattleSkills = new List<int>(); // the skills (and attacks) it used, in order
     }
 
     // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.
@@ -50,6 +70,46 @@ namespace GameServer
     {
         public int mID;
         public int mPrice;
+    }
+
+    // A TankSkin or TankShell row: the tank it belongs to.
+    public class TankRow
+    {
+        public int mID;
+        public int mTankID;
+    }
+
+    // A PropLvUp row: the gold#chips cost of raising a hero of quality mQuality from level mID.
+    public class PropLvUpRow
+    {
+        public int mID;
+        public int mQuality;
+        public string mUpLevelCost;
+        public string mUpSkillLevelCost;
+    }
+
+    // A Tank row: its quality and skill item, and what a battle starts the tank with.
+    public class TankQualityRow
+    {
+        public int mID;
+        public int mQuilty;
+        public int mSkillItem;
+        public int mHp;
+        public float mSpeed;
+        public int mAttackSkillID; // the normal attack
+        public int mSkillID; // the super skill
+    }
+
+    public class RuneSlotRow
+    {
+        public int mID;
+        public int mLimitLevel;
+    }
+
+    public class ItemRow
+    {
+        public int mID;
+        public int mGoldPrice;
     }
 
     public class SignInRow
@@ -77,6 +137,13 @@ namespace GameServer
         public int mPlayerExp;
     }
 
+    // A Skill row: its cooldown in ms.
+    public class SkillRow
+    {
+        public int mID;
+        public int mCDTime;
+    }
+
     public class SevenDayRow
     {
         public int mDayID;
@@ -92,7 +159,11 @@ namespace GameServer
         public readonly Dictionary<int, string> Global = new Dictionary<int, string>();
         public readonly List<TeamChatMessage> ChatHistory = new List<TeamChatMessage>();
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
+        public readonly Dictionary<string, List<string>> MatchTeams = new Dictionary<string, List<string>>(); // championship "match<id>" -> who signed up
         public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
+        public readonly Dictionary<string, List<TeamGroup>> TeamGroups = new Dictionary<string, List<TeamGroup>>(); // a clan's squads, each led by a commander
+        public readonly List<TeamRoomList> TeamRoomInvites = new List<TeamRoomList>(); // rooms a member asked the clan into
+        public readonly Dictionary<string, List<string>> TeamApplies = new Dictionary<string, List<string>>(); // join requests (player UUIDs) by clan
         public readonly List<FenbeNex.ShopItem> Shop = new List<FenbeNex.ShopItem>();
         public readonly List<Exchange> DiamondToGold;
         public readonly List<RuneRow> Runes;
@@ -101,11 +172,20 @@ namespace GameServer
         public readonly List<TaskRow> DayTask;
         public readonly List<ExpRow> Exp;
         public readonly List<TaskRow> Achievement;
+        public readonly List<TankRow> TankSkin;
+        public readonly List<TankRow> TankShell;
+        public readonly List<PropLvUpRow> PropLvUp;
+        public readonly List<TankQualityRow> Tank;
+        public readonly List<ItemRow> Item;
+        public readonly List<SkillRow> Skills;
+        public readonly List<FenbeNex.StoreItem> Store = new List<FenbeNex.StoreItem>();
+        public readonly List<RuneSlotRow> RuneSlot;
+        public readonly List<FenbeNex.ActivityItem> Activity = new List<FenbeNex.ActivityItem>();
         public int RoundSeconds = 60;
+        public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
         public const int StartDiamond = 100;
-        public const int MedalsToOpenChest = 10;
 
         public Game(string dataDir)
         {
@@ -117,6 +197,12 @@ namespace GameServer
             var shop = Tables.Load(Path.Combine(dataDir, "Shop.json")) as FenbeNex.Shop;
             if (shop != null)
                 Shop.AddRange(shop.mSzDataList);
+            var store = Tables.Load(Path.Combine(dataDir, "Store.json")) as FenbeNex.Store;
+            if (store != null)
+                Store.AddRange(store.mSzDataList);
+            var activity = Tables.Load(Path.Combine(dataDir, "Activity.json")) as FenbeNex.Activity;
+            if (activity != null)
+                Activity.AddRange(activity.mSzDataList);
             DiamondToGold = Rows<Exchange>("DiamondToGold");
             Runes = Rows<RuneRow>("Rune");
             SignIn = Rows<SignInRow>("SignIn");
@@ -124,6 +210,13 @@ namespace GameServer
             DayTask = Rows<TaskRow>("DayTask");
             Exp = Rows<ExpRow>("Exp");
             Achievement = Rows<TaskRow>("Achievement");
+            TankSkin = Rows<TankRow>("TankSkin");
+            TankShell = Rows<TankRow>("TankShell");
+            PropLvUp = Rows<PropLvUpRow>("PropLvUp");
+            Tank = Rows<TankQualityRow>("Tank");
+            Item = Rows<ItemRow>("Item");
+            Skills = Rows<SkillRow>("Skill");
+            RuneSlot = Rows<RuneSlotRow>("RuneSlot");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;
@@ -170,10 +263,16 @@ namespace GameServer
                 int tank = GlobalInt(enGlobal.KEY_DEFALT_TANK, 1);
                 p.Tanks.Add(new TankInfo { iTankID = tank, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
                 p.CurTank = tank;
+                p.CommanderTanks.Add(new TankInfoCommander { iTankID = tank });
                 // A welcome mail (Mail table row 1) with 100 gold attached.
                 var mail = new MailUnit { strMailUUID = Guid.NewGuid().ToString("N"), iMailId = 1, iSendSec = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), iRemaindSec = 30 * 24 * 3600 };
                 mail.szAttachment.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = 100 });
                 p.Mails.Add(mail);
+                // Chest slots: the win-point (sequence) chest, a locked battle chest (Shop row 20), two empty slots.
+                p.Chests.Add(new ChestItem { iChestId = 20, iType = 1, iChestLeftSec = -1, iMedalToOpen = 10 });
+                p.Chests.Add(new ChestItem { iChestId = 20, iChestLeftSec = -1, iTimeToOpen = 3600, iMedalToOpen = -1 });
+                p.Chests.Add(new ChestItem { iChestId = -1, iChestLeftSec = -1, iMedalToOpen = -1 });
+                p.Chests.Add(new ChestItem { iChestId = -1, iChestLeftSec = -1, iMedalToOpen = -1 });
                 p.RunePages.Add(new RunePageInfo { iRunePageId = 1, strRuneName = string.Empty });
                 Players[p.UUID] = p;
                 newRole = true;

@@ -24,8 +24,11 @@ namespace GameServer
 
         public void Close()
         {
-            mRound?.Dispose();
-            mRound = null;
+            lock (mGame)
+            {
+                mRound?.Dispose();
+                mRound = null;
+            }
         }
 
         public void Handle(CSMessage req)
@@ -41,6 +44,10 @@ namespace GameServer
                 send = Answer(req, payload);
             if (send)
                 mSend(sc);
+            // Once the role has its profile the player's assets follow, so the hall opens with them.
+            if (send && (payload is CM_QUERY_ACCOUNT_PROFILE_SC || payload is CM_SET_ACCOUNT_PROFILE_SC) && mPlayer != null)
+                lock (mGame)
+                    mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_QUERY_ASSETS, scQueryAssets = new CMD_QUERY_ASSETS_SC { assets = Assets(mPlayer) } });
         }
 
         // Fills the reply; false: nothing goes back.
@@ -56,6 +63,7 @@ namespace GameServer
                         bool newRole;
                         GameAccount account = req.reqAuth != null ? req.reqAuth.accountInfo : null;
                         mPlayer = mGame.Login(account != null ? account.strUUID : null, out newRole);
+                        mPlayer.Send = mSend;
                         auth.strUUID = mPlayer.UUID;
                         auth.bNewRole = newRole;
                         auth.strToken = mPlayer.UUID;
@@ -76,10 +84,18 @@ namespace GameServer
                     query.profile = p.Profile;
                     return true;
                 case CMD_REQ_IF_SKIP_GUID_SC guide:
-                    guide.bSkipGuid = true; // the guide counts as done: the client goes to the hall
-                    guide.bCurGuidFinish = true;
+                    // The guide counts as done (the client goes to the hall) unless the server sends new roles through
+                    // it; asking to skip it finishes it.
+                    if (p != null && req.csReqIfSkip != null && req.csReqIfSkip.bSkipGuid)
+                        p.GuideDone = true;
+                    guide.bSkipGuid = !mGame.GuideForNewRoles || p == null || p.GuideDone;
+                    guide.bCurGuidFinish = guide.bSkipGuid;
                     guide.iTankID = p != null ? p.CurTank : 0;
-                    return true;
+                    if (guide.bSkipGuid)
+                        return true;
+                    mSend(new SCMessage { iCmd = req.iCmd, scReqIfSkipGuid = guide });
+                    JoinBattle(p, true);
+                    return false;
                 case CMD_QUERY_SEGMENT_SC segment:
                     segment.accountInfo = req.querySegment != null ? req.querySegment.accountInfo : null;
                     segment.segmentInfo = Segment(p);
@@ -140,17 +156,61 @@ namespace GameServer
                     chat.iSendHeadID = p.Profile.iHeadId;
                     chat.iSendName = p.Profile.strName;
                     chat.iSendTimestamp = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                    {
+                        // A private message goes on to the one it is for, when online; the sender gets it back.
+                        Player to;
+                        if (mGame.Players.TryGetValue(req.csChat.strRecvUUID ?? string.Empty, out to) && to != p)
+                            to.Send?.Invoke(new SCMessage { iCmd = req.iCmd, scChat = chat });
+                    }
                     return true;
                 case CMD_BUY_SHOPITEM_SC buy:
                     {
                         FenbeNex.ShopItem row = mGame.Shop.FirstOrDefault(r => r.mID == req.buyShopItem.iShopID);
-                        if (p == null || row == null || !Pay(p, row.mShopCost))
+                        // A chest in the given slot opens free once unlocked.
+                        ChestItem slot = p?.Chests.ElementAtOrDefault(req.buyShopItem.iChestColumn);
+                        bool fromSlot = slot != null && row != null && slot.iChestId == row.mID;
+                        // A skin or shell belongs to its tank (TankSkin / TankShell mTankID), which must be owned.
+                        bool skin = row != null && row.mItemType == (int)enShopItemType.enShopItemType_SKIN;
+                        TankRow owner = row == null ? null : (skin ? mGame.TankSkin : mGame.TankShell).FirstOrDefault(r => r.mID == row.mItemID);
+                        TankInfo tank = owner != null && p != null ? p.Tanks.FirstOrDefault(t => t.iTankID == owner.mTankID) : null;
+                        bool attachment = row != null && (skin || row.mItemType == (int)enShopItemType.enShopItemType_SHELL);
+                        // The free chest comes back its unlock time after it was taken.
+                        long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                        if (row != null && row.mID == (int)enWildShopItemType.enWildShopItemType_FreeChest)
+                        {
+                            if (p == null || now < p.FreeChestAt)
+                                return Fail(buy);
+                            p.FreeChestAt = now + row.mUnLockTime;
+                        }
+                        if (p == null || row == null || (attachment && tank == null) || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= now) && !Pay(p, fromSlot && slot.iMedalToOpen >= 0 ? MedalPrice(slot) : row.mShopCost))
                             return Fail(buy);
-                        if (row.mItemType == (int)enShopItemType.enShopItemType_TANK)
+                        if (row.mItemType >= (int)enWildShopItemType.enWildShopItemType_NORMALCHEST && row.mItemType <= (int)enWildShopItemType.enWildShopItemType_BLUECHEST)
+                        {
+                            // A chest gives the gold of its detail's first field and leaves its slot empty.
+                            var gold = new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = int.Parse(row.mChestDetail.Split('#')[0]) };
+                            Award(p, gold);
+                            buy.szAwardList.Add(gold);
+                            if (fromSlot && slot.iType != 1)
+                            {
+                                slot.iChestId = -1;
+                                slot.iChestStartTime = 0;
+                                slot.iChestLeftSec = -1;
+                            }
+                        }
+                        else if (row.mItemType == (int)enShopItemType.enShopItemType_TANK)
                         {
                             if (!p.Tanks.Any(t => t.iTankID == row.mItemID))
+                            {
                                 p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
+                                // A new tank is announced (the hero unlock screen).
+                                mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_TANKUNLOCK, scNotifyTankunlock = new CMD_NOTIFY_TANKUNLOCK_SC { iTankID = row.mItemID } });
+                            }
                             buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Tank, iId = row.mItemID, iVal = 1 });
+                        }
+                        else if (attachment)
+                        {
+                            (skin ? tank.szSkinList : tank.szShellList).Add(row.mItemID);
+                            buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Item, iId = row.mItemID, iVal = 1 });
                         }
                         else
                         {
@@ -221,9 +281,8 @@ namespace GameServer
                     follows.iType = req.csQueryFollow != null ? req.csQueryFollow.iType : 0;
                     follows.iTotalPage = 1;
                     if (p != null)
-                        foreach (string uuid in p.Follows)
+                        foreach (Player who in Relations(p, (RelationType)follows.iType))
                         {
-                            Player who = mGame.Players[uuid];
                             follows.szList.Add(new RelationUnit { strUUID = who.UUID, strName = who.Profile.strName, iHeadId = who.Profile.iHeadId, iSex = who.Profile.iSex, accountSegmentInfo = Segment(who) });
                         }
                     return true;
@@ -233,16 +292,20 @@ namespace GameServer
                 case CMD_SAVE_PLAYER_DIY_MAP_SC saveMap:
                     if (p == null || req.csSavePlayerDIYMap == null || req.csSavePlayerDIYMap.stPlayerMap == null)
                         return Fail(saveMap);
-                    p.Maps[req.csSavePlayerDIYMap.iIndex] = req.csSavePlayerDIYMap.stPlayerMap;
+                    // Each game rule (DIY championship, commander) keeps its own maps.
+                    p.Maps[req.csSavePlayerDIYMap.stPlayerMap.iGameRule * 100 + req.csSavePlayerDIYMap.iIndex] = req.csSavePlayerDIYMap.stPlayerMap;
                     return true;
                 case CMD_QUERY_PLAYER_DIY_MAP_SC maps:
+                    maps.iGameRule = req.csQueryPlayerDIYMap != null ? req.csQueryPlayerDIYMap.iGameRule : 0;
                     if (p != null)
-                        maps.lstPlayerMap.AddRange(p.Maps.Values);
+                        maps.lstPlayerMap.AddRange(p.Maps.Values.Where(m => m.iGameRule == maps.iGameRule));
                     return true;
                 case CMD_CREATE_ROOM_SC room:
                     if (p == null)
                         return Fail(room);
                     p.RoomID = mGame.NextRoomID++;
+                    p.MemberID = 1;
+                    p.Side = 1;
                     mGame.Rooms[p.RoomID] = req.createRoom;
                     room.iRoomID = p.RoomID;
                     room.iPassWD = req.createRoom.iPasswd;
@@ -252,6 +315,9 @@ namespace GameServer
                     room.iMapID = req.createRoom.iMap;
                     room.iRoomType = req.createRoom.iRoomType;
                     room.iGameSecondType = req.createRoom.iGameSecondType;
+                    // A room made without a third type (no matching) is one the owner invites others into.
+                    if (req.createRoom.iGameThirdType == 0)
+                        req.createRoom.iGameThirdType = (int)RoomGameThirdType.RoomGameThirdType_InvitationRoom;
                     room.iGameThirdType = req.createRoom.iGameThirdType;
                     room.ownerData = Member(p, true);
                     return true;
@@ -260,19 +326,31 @@ namespace GameServer
                         CMD_CREATE_ROOM_CS found;
                         if (p == null || !mGame.Rooms.TryGetValue(req.joinRoom.iRoomID, out found) || (found.bRequirePassWD && found.iPasswd != req.joinRoom.iPassWD))
                             return Fail(join);
+                        List<Player> members = mGame.Players.Values.Where(o => o.RoomID == req.joinRoom.iRoomID).ToList();
                         p.RoomID = req.joinRoom.iRoomID;
+                        p.MemberID = members.Count == 0 ? 1 : members.Max(o => o.MemberID) + 1;
+                        p.Side = members.Count(o => o.Side == 0) < members.Count(o => o.Side == 1) ? 0 : 1;
                         join.roomInfo = new RoomListItem { iRoomID = p.RoomID, strRoomName = found.strRoomName, iRule = found.iRule, iMapID = found.iMap, iRoomType = found.iRoomType, bRequirePassWD = found.bRequirePassWD };
+                        foreach (Player o in members)
+                            join.szMemberList.Add(Member(o, o.MemberID == 1));
                         join.szMemberList.Add(Member(p, false));
-                        join.iMemberID = 1;
+                        join.iMemberID = p.MemberID;
+                        ToRoom(p, new SCMessage { iCmd = (int)GAMECMD.CMD_ROOM_OTHERJOIN, scRoomOtherJoin = new CMD_ROOM_OTHERJOIN_SC { newMember = Member(p, false) } });
                         join.iGameThirdType = found.iGameThirdType;
                         return true;
                     }
                 case CMD_QUIT_ROOM_SC quit:
                     if (p != null && p.RoomID != 0)
                     {
-                        mGame.Rooms.Remove(p.RoomID);
-                        p.RoomID = 0;
-                        quit.bRoomCancel = true;
+                        // The owner leaving closes the room for all; another member just leaves it.
+                        quit.iQuitMemberID = p.MemberID;
+                        quit.bRoomCancel = p.MemberID == 1;
+                        ToRoom(p, new SCMessage { iCmd = req.iCmd, scQuitRoom = quit });
+                        int id = p.RoomID;
+                        foreach (Player o in mGame.Players.Values.Where(o => o == p || (quit.bRoomCancel && o.RoomID == id)))
+                            o.RoomID = 0;
+                        if (quit.bRoomCancel)
+                            mGame.Rooms.Remove(id);
                     }
                     FinishBattle();
                     return true;
@@ -300,28 +378,50 @@ namespace GameServer
                         return true;
                     }
                 case CMD_REQ_ITEMBAG_INFO_SC bag:
+                    bag.iSource = req.csReqItemBagInfo != null ? req.csReqItemBagInfo.iSource : 0; // 1 opens the rune bag
                     if (p != null)
                         bag.stRuneItemList.AddRange(p.Runes);
                     return true;
                 case CMD_REQ_RUNEPAGE_INFO_SC pages:
                     if (p != null)
                     {
+                        // A slot is open on a page when it has an entry (rune 0: empty); slots up to the player's level
+                        // (RuneSlot mLimitLevel) open by themselves.
+                        foreach (RunePageInfo page in p.RunePages)
+                            foreach (RuneSlotRow slot in mGame.RuneSlot.Where(r => r.mLimitLevel <= p.Level && !page.stRunePageInfoDetailList.Any(d => d.iRuneSlotId == r.mID)))
+                                page.stRunePageInfoDetailList.Add(new RunePageInfoDetail { iRuneSlotId = slot.mID });
                         pages.stRunePageInfoList.AddRange(p.RunePages);
                         pages.stRuneItemList.AddRange(p.Runes);
                     }
                     return true;
                 case CMD_OPEN_CHEST_SC chest:
                     {
-                        // One rune per opening, the Rune rows in turn, for the one-open gold cost.
-                        int cost = mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_LOONECOST, 0);
+                        // Runes are drawn from the Rune rows in turn. One draw (type 1) costs LOONECOST gold, or nothing while
+                        // the day's free draws (GOLDDAILYFREECOUNT) last; type 2 draws LOSOMECOST / LOONECOST runes for LOSOMECOST.
+                        int one = mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_LOONECOST, 0);
+                        bool some = req.csOpenChest != null && req.csOpenChest.iOpenType == 2;
+                        bool free = !some && FreeDrawsLeft(p) > 0;
+                        int cost = free ? 0 : some ? mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_LOSOMECOST, 0) : one;
                         if (p == null || mGame.Runes.Count == 0 || p.Gold < cost)
                             return Fail(chest);
                         p.Gold -= cost;
-                        int runeID = mGame.Runes[(p.NextRuneBagID - 1) % mGame.Runes.Count].mID;
-                        p.Runes.Add(new RuneItem { iRuneItemBagID = p.NextRuneBagID++, iRuneItemID = runeID, iRuneItemCount = 1 });
-                        chest.stResultList.Add(new OpenChestResult { iRuneItemID = runeID, iRuneItemCount = 1 });
+                        if (free)
+                        {
+                            p.FreeDrawDay = DateTime.Now.Date;
+                            p.FreeDraws++;
+                        }
+                        for (int n = some && one > 0 ? cost / one : 1; n > 0; n--)
+                        {
+                            int runeID = mGame.Runes[(p.NextRuneBagID - 1) % mGame.Runes.Count].mID;
+                            p.Runes.Add(new RuneItem { iRuneItemBagID = p.NextRuneBagID++, iRuneItemID = runeID, iRuneItemCount = 1 });
+                            chest.stResultList.Add(new OpenChestResult { iRuneItemID = runeID, iRuneItemCount = 1 });
+                        }
                         return true;
                     }
+                case CMD_OPEN_CHEST_DETAIL_SC chestDetail:
+                    chestDetail.iGoldLeftFreeCount = FreeDrawsLeft(p);
+                    chestDetail.iGoldRemainCount = chestDetail.iGoldLeftFreeCount;
+                    return true;
                 case CMD_RUNE_ON_ITEM_SC on:
                     {
                         RuneItem rune = p?.Runes.FirstOrDefault(r => r.iRuneItemBagID == req.csRuneOnItem.iRuneItemBagID && r.iRuneItemCount > 0);
@@ -341,11 +441,48 @@ namespace GameServer
                         RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csRuneDownItem.iRunePageID);
                         if (page == null)
                             return Fail(down);
-                        page.stRunePageInfoDetailList.RemoveAll(d => d.iRuneSlotId == req.csRuneDownItem.iRuneSlotID);
+                        foreach (RunePageInfoDetail d in page.stRunePageInfoDetailList.Where(d => d.iRuneSlotId == req.csRuneDownItem.iRuneSlotID))
+                            d.iRuneEquipItemId = 0; // the slot stays open
                         down.iRuneSlotID = req.csRuneDownItem.iRuneSlotID;
                         down.iRunePageID = page.iRunePageId;
                         return true;
                     }
+                case CMD_ONEKEY_RUNE_DOWN_ITEM_SC allDown:
+                    {
+                        RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csOneKeyRuneDownItem.iRunePageId);
+                        if (page == null)
+                            return Fail(allDown);
+                        foreach (RunePageInfoDetail d in page.stRunePageInfoDetailList)
+                            d.iRuneEquipItemId = 0;
+                        return true;
+                    }
+                case CMD_OPEN_RUNE_SLOT_SC openSlot:
+                    {
+                        // Opening a slot early costs KEY_RUNESLOTCOSTVAR1 + (its limit level - the player's level) * KEY_RUNESLOTCOSTVAR2 diamonds.
+                        RunePageInfo page = p?.RunePages.FirstOrDefault(r => r.iRunePageId == req.csOpenRuneSlot.iRunePageId);
+                        RuneSlotRow slot = mGame.RuneSlot.FirstOrDefault(r => r.mID == req.csOpenRuneSlot.iRuneSlotId);
+                        int cost = slot != null && p != null ? mGame.GlobalInt(enGlobal.KEY_RUNESLOTCOSTVAR1, 0) + (slot.mLimitLevel - p.Level) * mGame.GlobalInt(enGlobal.KEY_RUNESLOTCOSTVAR2, 0) : 0;
+                        openSlot.iRuneSlotId = req.csOpenRuneSlot.iRuneSlotId;
+                        openSlot.iRunePageId = req.csOpenRuneSlot.iRunePageId;
+                        if (page == null || slot == null || page.stRunePageInfoDetailList.Any(d => d.iRuneSlotId == slot.mID) || p.Diamond < cost)
+                            return Fail(openSlot);
+                        p.Diamond -= cost;
+                        page.stRunePageInfoDetailList.Add(new RunePageInfoDetail { iRuneSlotId = slot.mID });
+                        return true;
+                    }
+                case CMD_REQ_RUNEPAGE_BRIEF_INFO_IN_ROOM_SC briefs:
+                    if (p != null)
+                    {
+                        foreach (RunePageInfo page in p.RunePages)
+                            briefs.stRunePageBriefList.Add(new RunePageBriefInfo { iRunePageId = page.iRunePageId, strRunePageName = page.strRuneName });
+                        briefs.iCurUseRunePageId = p.CurRunePage;
+                    }
+                    return true;
+                case CMD_USE_RUNEPAGE_IN_ROOM_SC usePage:
+                    if (p == null || !p.RunePages.Any(r => r.iRunePageId == req.csUserRunePageInRoom.iRunePageId))
+                        return Fail(usePage);
+                    p.CurRunePage = req.csUserRunePageInRoom.iRunePageId;
+                    return true;
                 case CMD_SELL_RUNEITEM_SC sell:
                     if (p == null)
                         return Fail(sell);
@@ -362,8 +499,13 @@ namespace GameServer
                     }
                     return true;
                 case CMD_CREATE_NEW_RUNE_PAGE_SC newPage:
-                    if (p == null)
-                        return Fail(newPage);
+                    {
+                        // The next page costs the diamonds at its index in the cost list (KEY_RUNAPAGECOSTLIST).
+                        string[] costs = mGame.Global.TryGetValue((int)enGlobal.KEY_RUNAPAGECOSTLIST, out string list) ? list.Split('#') : new string[0];
+                        if (p == null || p.RunePages.Count >= costs.Length || p.Diamond < int.Parse(costs[p.RunePages.Count]))
+                            return Fail(newPage);
+                        p.Diamond -= int.Parse(costs[p.RunePages.Count]);
+                    }
                     p.RunePages.Add(new RunePageInfo { iRunePageId = p.RunePages.Max(r => r.iRunePageId) + 1, strRuneName = req.csCreateNewRunePage.strRunePageName });
                     return true;
                 case CMD_CHANGE_RUNE_PAGE_NAME_SC rename:
@@ -480,27 +622,483 @@ namespace GameServer
                         rank.iSelfRank = p != null ? order.IndexOf(p) + 1 : 0;
                         return true;
                     }
+                // Economy (shop, chests, welfare, CDKeys).
+                case CMD_CHEST_COUNTDOWN_SC countdown:
+                    {
+                        ChestItem slot = p?.Chests.ElementAtOrDefault(req.csChestCountdown.iChestColumn);
+                        if (slot == null || slot.iChestId != req.csChestCountdown.iChestID || slot.iChestStartTime > 0 || p.Chests.Any(c => c.iChestStartTime > 0 && c.iChestLeftSec > 0))
+                            return Fail(countdown);
+                        slot.iChestStartTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                        slot.iChestLeftSec = slot.iTimeToOpen;
+                        return true;
+                    }
+                // Tanks (jobs 6-8): ammo refill and hero property upgrade.
+                case CMD_FILL_BULLET_SC fill:
+                    {
+                        // The tank's skill item (Tank mSkillItem) is filled up to 100 at the item's gold price each.
+                        TankQualityRow row = p != null && p.Tanks.Any(t => t.iTankID == req.fillTank.iTankID) ? mGame.Tank.FirstOrDefault(r => r.mID == req.fillTank.iTankID) : null;
+                        ItemInfo have = row != null ? p.Items.FirstOrDefault(i => i.iItemID == row.mSkillItem) : null;
+                        int missing = 100 - (have != null ? have.iCount : 0);
+                        int price = row != null ? missing * (mGame.Item.FirstOrDefault(i => i.mID == row.mSkillItem)?.mGoldPrice ?? 0) : 0;
+                        fill.iTankID = req.fillTank.iTankID;
+                        if (row == null || missing <= 0 || p.Gold < price)
+                            return Fail(fill);
+                        p.Gold -= price;
+                        AddItem(p, row.mSkillItem, missing);
+                        fill.iSpeicalCount = 100;
+                        fill.iGold = p.Gold;
+                        fill.iDiamond = p.Diamond;
+                        return true;
+                    }
+                case CMD_TANK_PROP_UPGRADE_SC up:
+                    {
+                        // Type 4 raises the hero's three levels together for the PropLvUp row's mUpLevelCost; types 1-3
+                        // raise one level for mUpSkillLevelCost. The row is the one of the hero's highest level and quality.
+                        CMD_TANK_PROP_UPGRADE_CS ask = req.csTankPropUpgrade;
+                        TankInfo tank = p?.Tanks.FirstOrDefault(t => t.iTankID == ask.iTankID);
+                        up.iTankID = ask.iTankID;
+                        up.iUpgradeType = ask.iUpgradeType;
+                        if (tank == null)
+                            return Fail(up);
+                        int level = Math.Max(tank.iHealthLv, Math.Max(tank.iCommonAttackLv, tank.iSuperSkillLv));
+                        int quality = mGame.Tank.FirstOrDefault(r => r.mID == tank.iTankID)?.mQuilty ?? 1;
+                        PropLvUpRow row = mGame.PropLvUp.FirstOrDefault(r => r.mID == level && r.mQuality == quality);
+                        string[] cost = (row == null ? "" : ask.iUpgradeType == 4 ? row.mUpLevelCost : row.mUpSkillLevelCost).Split('#');
+                        if (row == null || cost.Length < 2 || level >= mGame.GlobalInt(enGlobal.KEY_CARD_MAX_PROPLEVEL, int.MaxValue)
+                            || p.Gold < int.Parse(cost[0]) || tank.iChip < int.Parse(cost[1]))
+                            return Fail(up);
+                        p.Gold -= int.Parse(cost[0]);
+                        tank.iChip -= int.Parse(cost[1]);
+                        up.iOldLv = level;
+                        up.iNewLv = level + 1;
+                        if (ask.iUpgradeType == 1 || ask.iUpgradeType == 4)
+                            tank.iHealthLv = up.iNewLv;
+                        if (ask.iUpgradeType == 2 || ask.iUpgradeType == 4)
+                            tank.iCommonAttackLv = up.iNewLv;
+                        if (ask.iUpgradeType == 3 || ask.iUpgradeType == 4)
+                            tank.iSuperSkillLv = up.iNewLv;
+                        up.iChip = tank.iChip;
+                        return true;
+                    }
+                case CMD_QUERY_STORELIST_SC stores:
+                    // The top-up products (Store table); the new-player gift (type 1) is sold once.
+                    foreach (FenbeNex.StoreItem row in mGame.Store)
+                        if (p != null && (row.mType != 1 || !p.GotGift))
+                            stores.szStoreList.Add(new StoreItem { strProductID = row.mID, price = row.mPrice, currentPrice = row.mPrice, discount = 1, iType = row.mType });
+                    return true;
+                case CMD_BUY_PRODUCT_SC product:
+                    {
+                        // A paid top-up: only a receipt the billing service gave for this product, and each once.
+                        string id = req.csBuyProduct.strProductID;
+                        FenbeNex.StoreItem row = mGame.Store.FirstOrDefault(r => r.mID == IAPTools.productIDToShort(id));
+                        product.strProductID = id;
+                        if (p == null || row == null || string.IsNullOrEmpty(req.csBuyProduct.receiptdata) || !req.csBuyProduct.receiptdata.Contains("\"" + id + "\"") || !p.Receipts.Add(req.csBuyProduct.receiptdata))
+                            return Fail(product);
+                        p.Diamond += row.mValue;
+                        p.GotGift |= row.mType == 1;
+                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_PUSH_ASSERT, scPushAsset = new CMD_PUSH_ASSERT_SC { updateAssets = Assets(p) } });
+                        return true;
+                    }
+                case CMD_QUERY_ACTIVITY_SC activities:
+                    // Welfare: type 1 rows are gifts taken once a day; type 2 rows are ad gifts, listed but never
+                    // paid here, as no ad is ever watched.
+                    foreach (FenbeNex.ActivityItem row in mGame.Activity)
+                    {
+                        DateTime taken;
+                        bool today = p != null && p.WelfareTaken.TryGetValue(row.mActivityID, out taken) && taken.Date == DateTime.Now.Date;
+                        var info = new ClientActivityInfo { iID = row.mActivityID, iState = (int)(today ? enActivityState.enActivityState_Geted : row.mActivityType == 1 ? enActivityState.enActivityState_WaitGet : enActivityState.enActivityState_CD) };
+                        (row.mActivityType == 1 ? activities.szLoginList : activities.szWelfareList).Add(info);
+                    }
+                    return true;
+                case CMD_GET_ACTIVITY_SC welfare:
+                    {
+                        FenbeNex.ActivityItem row = mGame.Activity.FirstOrDefault(r => r.mActivityID == req.getActivity.iID);
+                        DateTime taken;
+                        if (p == null || row == null || row.mActivityType != 1 || (p.WelfareTaken.TryGetValue(row.mActivityID, out taken) && taken.Date == DateTime.Now.Date))
+                            return Fail(welfare);
+                        p.WelfareTaken[row.mActivityID] = DateTime.Now;
+                        p.Gold += row.mGold;
+                        p.Diamond += row.mDiamond;
+                        if (row.mItemID != 0)
+                            AddItem(p, row.mItemID, row.mItemCnt);
+                        welfare.updateAssets = Assets(p);
+                        welfare.activityInfo = new ClientActivityInfo { iID = row.mActivityID, iState = (int)enActivityState.enActivityState_Geted };
+                        return true;
+                    }
                 case CMD_CREATE_TEAM_SC team:
                     {
-                        if (p == null || p.TeamUUID != string.Empty || req.csCreateTeam == null)
+                        int cost = mGame.GlobalInt(enGlobal.KEY_FIGHTTEAM_NEEDGOLD, 0);
+                        if (p == null || p.TeamUUID != string.Empty || req.csCreateTeam == null || p.Gold < cost)
                             return Fail(team);
+                        p.Gold -= cost;
                         var info = new TeamInfo { strTeamUUID = Guid.NewGuid().ToString("N"), strTeamName = req.csCreateTeam.strTeamName, iTeamFlagID = req.csCreateTeam.iTeamFlagID, strTeamNotice = req.csCreateTeam.strTeamNotice, strCreaterUUID = p.UUID, strCreaetName = p.Profile.strName, iTeamLevel = 1, iTeamMaxMemberCount = 20, iTeamType = req.csCreateTeam.iTeamType, iTeamCumNumMin = req.csCreateTeam.iTeamCupNumMin };
                         mGame.Teams[info.strTeamUUID] = info;
+                        mGame.TeamApplies[info.strTeamUUID] = new List<string>();
                         p.TeamUUID = info.strTeamUUID;
                         p.TeamName = info.strTeamName;
+                        p.TeamRight = (int)TeamMemberRight.en_Right_Captain;
                         team.stTeamInfo = info;
                         return true;
                     }
                 case CMD_QUIT_TEAM_SC leave:
                     if (p == null || p.TeamUUID == string.Empty)
                         return Fail(leave);
-                    p.TeamUUID = string.Empty;
-                    p.TeamName = string.Empty;
-                    return true;
+                    {
+                        string left = p.TeamUUID;
+                        p.TeamUUID = string.Empty;
+                        p.TeamName = string.Empty;
+                        if (!Members(left).Any())
+                            mGame.Teams.Remove(left); // the last one out closes the clan
+                        return true;
+                    }
                 case CMD_TEAM_LOGIN_SC teamLogin:
                     teamLogin.strTeamUUID = p?.TeamUUID ?? string.Empty;
                     teamLogin.strTeamName = p?.TeamName ?? string.Empty;
                     return true;
+                // Social: clans (fight teams), their members and join requests.
+                case CMD_TEAM_QUEUE_UUID_SC queue:
+                    {
+                        Player who;
+                        mGame.Players.TryGetValue(req.csTeamQueueUUID.strPlayerUUID ?? string.Empty, out who);
+                        queue.strReqUUID = req.csTeamQueueUUID.strPlayerUUID;
+                        queue.iOperaID = req.csTeamQueueUUID.iOperaID;
+                        queue.strFightTeamUUID = who != null ? who.TeamUUID : string.Empty;
+                        queue.strFightTeamName = who != null ? who.TeamName : string.Empty;
+                        return true;
+                    }
+                case CMD_GET_TEAMLIST_SC list:
+                    list.iPageIndex = req.csGetTeamList != null ? req.csGetTeamList.iPageIndex : 0;
+                    list.iTotalPageNum = 1;
+                    list.szTeamList.AddRange(mGame.Teams.Values.Select(ListInfo));
+                    return true;
+                case CMD_TEAM_SEARCH_SC search:
+                    {
+                        // An empty name lists every clan; else the clans whose name holds it.
+                        string name = req.csTeamsearch.strTeamName ?? string.Empty;
+                        search.lstTeamInfo.AddRange(mGame.Teams.Values.Where(t => t.strTeamName.Contains(name)).Select(ListInfo));
+                        search.szTeamInfo = search.lstTeamInfo.FirstOrDefault(); // none: the client empties its list
+                        return true;
+                    }
+                case CMD_REQ_JOIN_TEAM_SC apply:
+                    {
+                        // An open clan takes the player at once, one that approves keeps the request, a closed one refuses.
+                        TeamInfo info;
+                        if (p == null || p.TeamUUID != string.Empty || !mGame.Teams.TryGetValue(req.csReqJoinTeam.strTeamUUID ?? string.Empty, out info)
+                            || info.iTeamType == (int)em_team_type.em_team_type_close || Members(info.strTeamUUID).Count() >= info.iTeamMaxMemberCount)
+                            return Fail(apply);
+                        if (info.iTeamType == (int)em_team_type.em_team_type_open)
+                            JoinTeam(p, info);
+                        else if (!mGame.TeamApplies[info.strTeamUUID].Contains(p.UUID))
+                            mGame.TeamApplies[info.strTeamUUID].Add(p.UUID);
+                        return true;
+                    }
+                case CMD_TEAM_GET_APPLY_LIST_SC applies:
+                    foreach (string uuid in Applies(req.csGetTeamApplyList.strTeamUUID))
+                    {
+                        Player who = mGame.Players[uuid];
+                        applies.stApplyList.Add(new TeamApplyInfo { strUUID = who.UUID, strName = who.Profile.strName, iHead = who.Profile.iHeadId, iSex = who.Profile.iSex, iSegment = 1, iTeamSegment = 1 });
+                    }
+                    return true;
+                case CMD_TEAM_APPLY_RED_SC applyRed:
+                    applyRed.bIsRed = Applies(req.csApplyRed.strTeamUUID).Any();
+                    return true;
+                case CMD_TEAM_APPLY_PROCESS_SC process:
+                    {
+                        TeamInfo info;
+                        Player who;
+                        string team = req.csApplyProcess.strTeamUUID ?? string.Empty;
+                        if (p == null || p.TeamUUID != team || !mGame.Teams.TryGetValue(team, out info) || !Applies(team).Contains(req.csApplyProcess.strPlayerUUID)
+                            || !mGame.Players.TryGetValue(req.csApplyProcess.strPlayerUUID, out who))
+                            return Fail(process);
+                        mGame.TeamApplies[team].Remove(who.UUID);
+                        if (req.csApplyProcess.iOpType == (int)TeamApplyOpType.en_TeamApplyOpType_Access && who.TeamUUID == string.Empty)
+                            JoinTeam(who, info);
+                        return true;
+                    }
+                case CMD_TEAM_GET_MEMBER_LIST_SC members:
+                    {
+                        TeamInfo info;
+                        if (!mGame.Teams.TryGetValue(req.csGetMemberList.strTeamUUID ?? string.Empty, out info))
+                            return Fail(members);
+                        members.stTeamMembetList.AddRange(Members(info.strTeamUUID).Select(m => TeamMember(m, info)));
+                        return true;
+                    }
+                case CMD_TEAM_GET_PLAYER_TEAM_INFO_SC mine:
+                    {
+                        TeamInfo info;
+                        if (p == null || !mGame.Teams.TryGetValue(p.TeamUUID, out info))
+                            return Fail(mine);
+                        mine.strTeamUUID = info.strTeamUUID;
+                        mine.strTeamName = info.strTeamName;
+                        mine.iTeamFlagID = info.iTeamFlagID;
+                        mine.iTeamLevel = info.iTeamLevel;
+                        mine.strCaptainName = info.strCreaetName;
+                        mine.iMemberCount = Members(info.strTeamUUID).Count();
+                        mine.iMemberMaxCount = info.iTeamMaxMemberCount;
+                        mine.strTeamNotice = info.strTeamNotice;
+                        mine.iSelfRight = TeamMember(p, info).iMemberRight;
+                        mine.iApplySize = Applies(info.strTeamUUID).Count;
+                        mine.iTeamType = info.iTeamType;
+                        mine.iTeamCupNumMin = info.iTeamCumNumMin;
+                        return true;
+                    }
+                case CMD_TEAM_GET_TEAMINFO_SC other:
+                    {
+                        TeamInfo info;
+                        if (!mGame.Teams.TryGetValue(req.csGetTeamInfo.strTeamUUID ?? string.Empty, out info))
+                            return Fail(other);
+                        other.strTeamUUID = info.strTeamUUID;
+                        other.strTeamName = info.strTeamName;
+                        other.iTeamFlagID = info.iTeamFlagID;
+                        other.iTeamLevel = info.iTeamLevel;
+                        other.strCaptainName = info.strCreaetName;
+                        other.iMemberCount = Members(info.strTeamUUID).Count();
+                        other.iMemberMaxCount = info.iTeamMaxMemberCount;
+                        other.strTeamNotice = info.strTeamNotice;
+                        other.bCanApply = p != null && p.TeamUUID == string.Empty && info.iTeamType != (int)em_team_type.em_team_type_close;
+                        other.iTeamType = info.iTeamType;
+                        other.iTeamCupNumMin = info.iTeamCumNumMin;
+                        return true;
+                    }
+                // Invitation codes: a new player enters a friend's code once (no rewards are kept here).
+                case CMD_SAVE_INVITATIONCODE_SC code:
+                    {
+                        Player friend = mGame.Players.Values.FirstOrDefault(o => InvitationCode(o) == req.csSaveInvitationCode.strCode);
+                        if (p == null || friend == null || friend == p || p.InvitedBy != string.Empty)
+                            return Fail(code);
+                        p.InvitedBy = friend.UUID;
+                        return true;
+                    }
+                // Clan squads: the captain or a vice-captain names a commander, who leads a squad and asks clan mates into it.
+                case CMD_TEAM_APPOINT_COMMANDER_SC appoint:
+                    {
+                        Player who = Member(p, req.csAppointCommander.strUUID);
+                        if (who == null || p.TeamRight > (int)TeamMemberRight.en_Right_ViceCaptain || Groups(p.TeamUUID).Any(g => g.strDirectorUUID == who.UUID) != !req.csAppointCommander.bIsAppoint)
+                            return Fail(appoint);
+                        if (!req.csAppointCommander.bIsAppoint)
+                            Groups(p.TeamUUID).RemoveAll(g => g.strDirectorUUID == who.UUID);
+                        else
+                        {
+                            foreach (TeamGroup old in Groups(p.TeamUUID))
+                                old.stTeamGroupMember.RemoveAll(m => m.strUUID == who.UUID);
+                            var group = new TeamGroup { strGroupID = Guid.NewGuid().ToString("N"), strDirectorUUID = who.UUID, strDirectorName = who.Profile.strName };
+                            group.stTeamGroupMember.Add(GroupMember(who));
+                            Groups(p.TeamUUID).Add(group);
+                        }
+                        return true;
+                    }
+                case CMD_TEAM_GET_GROUPLIST_SC groups:
+                    groups.stTeamGroup.AddRange(Groups(req.csGetTeamGroupList.strTeamUUID));
+                    return true;
+                case CMD_TEAM_GET_INVITELIST_SC free:
+                    if (p != null)
+                        free.szMemberList.AddRange(Members(p.TeamUUID).Where(m => !Groups(p.TeamUUID).Any(g => g.stTeamGroupMember.Any(gm => gm.strUUID == m.UUID))).Select(m => TeamMember(m, mGame.Teams[p.TeamUUID])));
+                    return true;
+                case CMD_TEAM_GROUP_INVITE_ANSWER_SC answer:
+                    {
+                        TeamGroup group = p == null ? null : Groups(p.TeamUUID).FirstOrDefault(g => g.strGroupID == req.csTeamGroupInviteAnswer.strGoupUUID);
+                        if (group == null || Groups(p.TeamUUID).Any(g => g.stTeamGroupMember.Any(m => m.strUUID == p.UUID)))
+                            return Fail(answer);
+                        group.stTeamGroupMember.Add(GroupMember(p));
+                        answer.strPlayerName = p.Profile.strName;
+                        answer.strTeamUUID = p.TeamUUID;
+                        ToGroup(group, new CMD_TEAM_GROUP_CHG_SC { strGroupID = group.strGroupID, groupMember = GroupMember(p), isAdd = true });
+                        return true;
+                    }
+                case CMD_TEAM_GROUP_LEAVE_SC leaveGroup:
+                    {
+                        TeamGroup group = p == null ? null : Groups(p.TeamUUID).FirstOrDefault(g => g.strGroupID == req.csTeamGroupLeave.strGroupUUID && g.strDirectorUUID != p.UUID);
+                        if (group == null || group.stTeamGroupMember.RemoveAll(m => m.strUUID == p.UUID) == 0)
+                            return Fail(leaveGroup);
+                        ToGroup(group, new CMD_TEAM_GROUP_CHG_SC { strGroupID = group.strGroupID, groupMember = GroupMember(p), isAdd = false });
+                        return true;
+                    }
+                case CMD_TEAM_GROUP_FORCE_LEAVE_SC sendOut:
+                    {
+                        Player who = Member(p, req.csTeamGroupForceLeave.strPlayerUUID);
+                        TeamGroup group = who == null ? null : Groups(p.TeamUUID).FirstOrDefault(g => g.strGroupID == req.csTeamGroupForceLeave.strGroupUUID && g.strDirectorUUID == p.UUID);
+                        if (group == null || group.stTeamGroupMember.RemoveAll(m => m.strUUID == who.UUID) == 0)
+                            return Fail(sendOut);
+                        ToGroup(group, new CMD_TEAM_GROUP_CHG_SC { strGroupID = group.strGroupID, groupMember = GroupMember(who), isAdd = false });
+                        who.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_GROUP_CHG, scGroupChange = new CMD_TEAM_GROUP_CHG_SC { strGroupID = group.strGroupID, groupMember = GroupMember(who), isAdd = false } });
+                        return true;
+                    }
+                // Friendly clan fights: the rooms clan mates asked the clan into, while those rooms stand.
+                case CMD_TEAM_FIGHTTEAM_ROOMLIST_SC roomList:
+                    if (p != null && p.TeamUUID != string.Empty)
+                        roomList.szTeamRoomList.AddRange(mGame.TeamRoomInvites.Where(r => r.strSendUserUUID != p.UUID && mGame.Rooms.ContainsKey(r.iRoomID) && mGame.Players[r.strSendUserUUID].TeamUUID == p.TeamUUID));
+                    return true;
+                case CMD_TEAM_CHANGE_RIGHT_SC right:
+                    {
+                        // A higher rank (a lower number) sets a lower one's rank; naming a new captain makes the old one vice-captain.
+                        Player who = Member(p, req.csTeamChangeRight.strUUID);
+                        int to = req.csTeamChangeRight.iRight;
+                        if (who == null || p.TeamRight >= who.TeamRight || p.TeamRight > to || to > (int)TeamMemberRight.en_Right_Member)
+                            return Fail(right);
+                        who.TeamRight = to;
+                        if (to == (int)TeamMemberRight.en_Right_Captain)
+                        {
+                            p.TeamRight = (int)TeamMemberRight.en_Right_ViceCaptain;
+                            mGame.Teams[p.TeamUUID].strCreaterUUID = who.UUID;
+                            mGame.Teams[p.TeamUUID].strCreaetName = who.Profile.strName;
+                        }
+                        return true;
+                    }
+                case CMD_QUIT_FORCE_TEAM_SC kickOut:
+                    {
+                        Player who = Member(p, req.csQuitForceFightTeam.strUUID);
+                        if (who == null || p.TeamRight >= who.TeamRight)
+                            return Fail(kickOut);
+                        who.TeamUUID = who.TeamName = string.Empty;
+                        who.TeamRight = 0;
+                        return true;
+                    }
+                case CMD_TEAM_CHANGE_INFO_SC change:
+                    {
+                        TeamInfo info;
+                        if (p == null || p.TeamUUID != req.csChangeFightTeamInfo.strTeamUUID || p.TeamRight > (int)TeamMemberRight.en_Right_ViceCaptain || !mGame.Teams.TryGetValue(p.TeamUUID, out info))
+                            return Fail(change);
+                        info.iTeamFlagID = req.csChangeFightTeamInfo.iFlag;
+                        info.strTeamNotice = req.csChangeFightTeamInfo.strDeclaration;
+                        info.iTeamType = req.csChangeFightTeamInfo.iTeamType;
+                        info.iTeamCumNumMin = req.csChangeFightTeamInfo.iTeamCupNumMin;
+                        return true;
+                    }
+                case CMD_CONTRIBUTION_TEAM_SC give:
+                    {
+                        TeamInfo info;
+                        int golds = req.csContributionTeam.iGolds;
+                        if (p == null || golds <= 0 || p.Gold < golds || p.TeamUUID != req.csContributionTeam.strTeamUUID || !mGame.Teams.TryGetValue(p.TeamUUID, out info))
+                            return Fail(give);
+                        p.Gold -= golds;
+                        info.iTeamTotalContribution += golds;
+                        give.iGolds = golds;
+                        return true;
+                    }
+                // Rooms (jobs 28, 29): the tank picked in the room, the side, the owner sending a member out.
+                case CMD_ROOM_SELECT_TANK_SC pick:
+                    {
+                        TankInfo tank = p?.Tanks.FirstOrDefault(t => t.iTankID == req.csRoomSelectTank.iTankID);
+                        if (tank == null || p.RoomID == 0)
+                            return Fail(pick);
+                        p.CurTank = tank.iTankID;
+                        pick.iTankID = tank.iTankID;
+                        pick.iTankSkinID = tank.iCurSkin;
+                        pick.iTankShellID = tank.iCurShell;
+                        return true;
+                    }
+                case CMD_CHANGE_TEAMSIDE_SC side:
+                    if (p == null || p.RoomID == 0)
+                        return Fail(side);
+                    p.Side = 1 - p.Side;
+                    side.iMemberID = p.MemberID;
+                    side.iResultSide = p.Side;
+                    ToRoom(p, new SCMessage { iCmd = req.iCmd, scChangeTeamSide = new CMD_CHANGE_TEAMSIDE_SC { iMemberID = p.MemberID, iResultSide = p.Side } });
+                    return true;
+                case CMD_ROOM_FORCELEAVE_SC kick:
+                    {
+                        Player who = mGame.Players.Values.FirstOrDefault(o => p != null && p.RoomID != 0 && o != p && o.RoomID == p.RoomID && o.MemberID == req.csRoomForceLeave.iMemberID);
+                        if (who == null || p.MemberID != 1)
+                            return Fail(kick);
+                        // The one sent out and everyone left (the owner too) hear it as that member quitting the room.
+                        var left = new CMD_QUIT_ROOM_SC { iQuitMemberID = who.MemberID, bForceLeave = true };
+                        who.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_QUIT_ROOM, scQuitRoom = left });
+                        who.RoomID = 0;
+                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_QUIT_ROOM, scQuitRoom = left });
+                        ToRoom(p, new SCMessage { iCmd = (int)GAMECMD.CMD_QUIT_ROOM, scQuitRoom = left });
+                        return true;
+                    }
+                // Championship (job 27): the Championship table's official rows, open for sign-up; signing up puts the player
+                // on the match's list.
+                case CMD_CHAMPIONSHIP_QUERY_LIST_SC cups:
+                    {
+                        int type = req.csQueryChampionshipList != null ? req.csQueryChampionshipList.iQueryTyep : (int)enChampionshipType.enChampionshipType_Official;
+                        cups.iReqPage = 0;
+                        cups.iTatolPage = 1;
+                        foreach (FenbeNex.ChampionshipItem row in Cups())
+                        {
+                            string id = "match" + row.mID;
+                            List<string> teams;
+                            mGame.MatchTeams.TryGetValue(id, out teams);
+                            bool mine = p != null && teams != null && teams.Contains(p.UUID);
+                            if (type == row.mCreateType || (type == (int)enChampionshipType.enChampionshipType_Self && mine))
+                                cups.szList.Add(new ChampionshipUnit { strMatchId = id, iId = row.mID, iState = (int)enChampionshipState.enState_InReport, iCurGroupCount = teams != null ? teams.Count : 0, iRemaindSec = row.mSignUpTime, iTotalSec = row.mSignUpTime, bHaveReport = mine, iType = row.mCreateType, strName = string.Empty, strKey = string.Empty, strCreater = string.Empty, strHaveReportMatchId = mine ? id : string.Empty });
+                        }
+                        return true;
+                    }
+                case CMD_CHAMPIONSHIP_QUERY_DETAIL_SC detail:
+                    {
+                        FenbeNex.ChampionshipItem row = Cups().FirstOrDefault(r => "match" + r.mID == req.csChampionshipQueryDetail.strMatchId);
+                        if (row == null)
+                            return Fail(detail);
+                        List<string> teams;
+                        mGame.MatchTeams.TryGetValue(req.csChampionshipQueryDetail.strMatchId, out teams);
+                        detail.strMatchId = req.csChampionshipQueryDetail.strMatchId;
+                        detail.iId = row.mID;
+                        detail.iCurTeamCount = teams != null ? teams.Count : 0;
+                        detail.iTotalPage = 1;
+                        detail.csUnit = new ChampionshipUnit { strMatchId = detail.strMatchId, iId = row.mID, iState = (int)enChampionshipState.enState_InReport, iCurGroupCount = detail.iCurTeamCount, iRemaindSec = row.mSignUpTime, iTotalSec = row.mSignUpTime, iType = row.mCreateType };
+                        return true;
+                    }
+                case CMD_TEAM_JOIN_MATCH_SC signUp:
+                    {
+                        List<string> teams;
+                        if (p == null || !Cups().Any(r => "match" + r.mID == req.csTeamJoinMatch.strMatchId))
+                            return Fail(signUp);
+                        if (!mGame.MatchTeams.TryGetValue(req.csTeamJoinMatch.strMatchId, out teams))
+                            mGame.MatchTeams[req.csTeamJoinMatch.strMatchId] = teams = new List<string>();
+                        if (!teams.Contains(p.UUID))
+                            teams.Add(p.UUID);
+                        return true;
+                    }
+                // The guide (job 30): the guide battle's end.
+                case CMD_FINISH_NEW_GUIDE_SC finished:
+                    if (p == null)
+                        return true;
+                    p.GuideDone = true;
+                    finished.iGameLeftTime = mGame.RoundSeconds;
+                    return true;
+                // Commander mode (job 40): the line-up picked for it.
+                case CMD_SAVE_COMMANDER_TANK_SC lineUp:
+                    if (p == null || req.csSaveCommanderTank.lstTankListCommander.Any(t => !p.Tanks.Any(o => o.iTankID == t.iTankID)))
+                        return Fail(lineUp);
+                    p.CommanderTanks = req.csSaveCommanderTank.lstTankListCommander.ToList();
+                    return true;
+                // ---- battle (helper battle) ----
+                case null when req.iCmd == (int)GAMECMD.CMD_SCENE_LOADFINISH:
+                    {
+                        // The map is loaded: the fight starts and the player may move (attribute BanMove 0).
+                        if (p == null || mRound == null)
+                            return false;
+                        var att = new CMD_ATT_CHANGE_SC { iHandle = PlayerHandle };
+                        att.szChangeList.Add(new AttData { iPropID = (int)enClientAtt.enClientAtt_BanMove, iType = (int)enClientAttType.EN_ATTDATA_INT, iIntValue = 0 });
+                        mSend(new SCMessage { iCmd = req.iCmd });
+                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ATT_CHANGE, scAttChange = att });
+                        return false;
+                    }
+                case CMD_USE_SKILL_SC skill:
+                    {
+                        // A shot or skill: shown where the player aimed, with the skill's cooldown.
+                        SkillRow row = mGame.Skills.FirstOrDefault(r => r.mID == req.useSkill.iSkillID);
+                        if (p == null || mRound == null || row == null)
+                            return Fail(skill);
+                        p.BattleSkills.Add(row.mID);
+                        skill.iHandle = PlayerHandle;
+                        skill.iSkillID = row.mID;
+                        skill.iCDTime = row.mCDTime;
+                        skill.pos = req.useSkill.pos;
+                        skill.shootRotation = req.useSkill.shootRotation;
+                        return true;
+                    }
+                case CMD_EMOTION_SC emotion:
+                    emotion.entityHandle = PlayerHandle;
+                    emotion.iMotionID = req.emotion.iMotionID;
+                    return true;
+                case CMD_FIGHT_COMMAND_SC command:
+                    command.entityHandle = PlayerHandle;
+                    command.iCommandId = req.csFightCommand.iCommandId;
+                    return true;
+                // ---- end battle ----
                 case null:
                     if (p != null && req.csTeamChatSend != null)
                     {
@@ -508,6 +1106,50 @@ namespace GameServer
                         var said = new TeamChatMessage { iChatChannel = req.csTeamChatSend.iChatChannel, strChatSend = req.csTeamChatSend.strChatSend, strSendUserUUID = p.UUID, iSendName = p.Profile.strName, iSendTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
                         mGame.ChatHistory.Add(said);
                         mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_CHAT_NOTICE, scTeamChatNotice = new CMD_TEAM_CHAT_NOTICE_SC { iChatChannel = said.iChatChannel, strChatSend = said.strChatSend, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName } });
+                        return false;
+                    }
+                    if (p != null && req.csTeamFightTeamInvite != null)
+                    {
+                        // A clan mate in a room asks the clan in: kept for the room list, told to the clan mates online.
+                        CMD_CREATE_ROOM_CS room;
+                        if (p.TeamUUID == string.Empty || !mGame.Rooms.TryGetValue(p.RoomID, out room))
+                            return false;
+                        Player owner = mGame.Players.Values.FirstOrDefault(o => o.RoomID == p.RoomID && o.MemberID == 1) ?? p;
+                        int count = mGame.Players.Values.Count(o => o.RoomID == p.RoomID);
+                        mGame.TeamRoomInvites.RemoveAll(r => r.strSendUserUUID == p.UUID);
+                        mGame.TeamRoomInvites.Add(new TeamRoomList { strSendUserUUID = p.UUID, iSendName = p.Profile.strName, iNowMember = count, iRoomID = p.RoomID, strRoomOwnerUUID = owner.UUID, strRoomOwnerName = owner.Profile.strName, iRoomType = room.iRoomType, iRule = room.iRule });
+                        var notice = new CMD_TEAM_FIGHTTEAM_INVITE_NOTICE_SC { iChatChannel = req.csTeamFightTeamInvite.iChatChannel, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName, iNowMember = count, iRoomID = p.RoomID, strRoomOwnerUUID = owner.UUID, strRoomOwnerName = owner.Profile.strName, iRoomTypeText = req.csTeamFightTeamInvite.iRoomTypeText, iRoomType = room.iRoomType, iRule = room.iRule };
+                        foreach (Player mate in Members(p.TeamUUID).Where(m => m != p).ToList())
+                            mate.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_FIGHTTEAM_INVITE_NOTICE, scTeamFightTeamInviteNotice = notice });
+                        return false;
+                    }
+                    if (p != null && req.csTeamGroupInvite != null)
+                    {
+                        // A commander asks a clan mate into the squad: told to the clan mate when online.
+                        Player to = Member(p, req.csTeamGroupInvite.strUUID);
+                        TeamGroup group = Groups(p.TeamUUID).FirstOrDefault(g => g.strGroupID == req.csTeamGroupInvite.strGroupUUID && g.strDirectorUUID == p.UUID);
+                        if (to != null && group != null)
+                            to.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_NOTIFY_GROUP_INVITE, scTeamNotifyGroupInvite = new CMD_TEAM_NOTIFY_GROUP_INVITE_SC { strInviteUUID = p.UUID, strInviteName = p.Profile.strName, strGroupUUID = group.strGroupID, strTeamUUID = p.TeamUUID, iTeamSegment = 1, iHeadID = p.Profile.iHeadId } });
+                        return false;
+                    }
+                    if (p != null && req.csInviteFriend != null)
+                    {
+                        // A room's member asks a friend in: told to the friend when online.
+                        CMD_CREATE_ROOM_CS room;
+                        Player to;
+                        if (mGame.Rooms.TryGetValue(p.RoomID, out room) && mGame.Players.TryGetValue(req.csInviteFriend.strUUID ?? string.Empty, out to))
+                        {
+                            Player owner = mGame.Players.Values.FirstOrDefault(o => o.RoomID == p.RoomID && o.MemberID == 1) ?? p;
+                            to.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_FRIEND_INVIATE, scNotifyFriendInvate = new CMD_NOTIFY_FRIEND_INVIATE_SC { iRoomID = p.RoomID, strInviteFriendUID = p.UUID, strInviteFriendName = p.Profile.strName, strRoomOwnerUUID = owner.UUID, iRoomMapID = room.iMap, iRoomRule = room.iRule, iRoomType = room.iRoomType, iSegment = 1, iTeamSegment = 1, iHeadID = p.Profile.iHeadId } });
+                        }
+                        return false;
+                    }
+                    if (p != null && req.csAnswerFriendInvate != null)
+                    {
+                        // Taking an invitation: joins the room as a join request would.
+                        CMD_CREATE_ROOM_CS room;
+                        if (mGame.Rooms.TryGetValue(req.csAnswerFriendInvate.iRoomID, out room))
+                            Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_JOIN_ROOM, joinRoom = new CMD_JOIN_ROOM_CS { iRoomID = req.csAnswerFriendInvate.iRoomID, iPassWD = room.iPasswd } });
                         return false;
                     }
                     if (p != null && req.csRoomChatSend != null)
@@ -525,20 +1167,60 @@ namespace GameServer
         // The battle: the client is sent into the room's map (or the first Scene row) and gets its
         // result when it quits or the round time (rule table) runs out. No fighting is simulated.
         System.Threading.Timer mRound;
+        const int PlayerHandle = 1; // the player's entity handle in its battle
+        int mBattleRule; // the battle's rule (RoomGameRule), for its result
 
-        void JoinBattle(Player p)
+        // A raw move batch (after the 0xFFFFFFFF marker: int32 CMD_MOVE, int32 count, count x {float time,
+        // int x, int z, int rotation, bool move, bool fire, int shootRotation}, little-endian): the player's
+        // position is the last one, each fire flag a shot.
+        public void Move(byte[] body)
+        {
+            var r = new System.IO.BinaryReader(new System.IO.MemoryStream(body, 4, body.Length - 4));
+            if (r.ReadInt32() != (int)GAMECMD.CMD_MOVE)
+                return;
+            lock (mGame)
+            {
+                Player p = mPlayer;
+                for (int n = r.ReadInt32(), i = 0; i < n && p != null; i++)
+                {
+                    r.ReadSingle();
+                    p.BattleX = r.ReadInt32();
+                    p.BattleZ = r.ReadInt32();
+                    p.BattleRotation = r.ReadInt32();
+                    r.ReadBoolean();
+                    if (r.ReadBoolean())
+                        p.BattleShots++;
+                    p.BattleShootRotation = r.ReadInt32();
+                }
+            }
+        }
+
+        void JoinBattle(Player p, bool guide = false)
         {
             CMD_CREATE_ROOM_CS room;
             mGame.Rooms.TryGetValue(p.RoomID, out room);
+            var scenes = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "Scene.json")) as FenbeNex.Scene;
+            if (guide && scenes != null) // the guide battle: on the Scene table's guide map
+                room = new CMD_CREATE_ROOM_CS { iMap = scenes.mSzDataList.First(s => s.mGUideMap == 1).mID, iRule = (int)RoomGameRule.enRoomGameRule_Team };
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
+            TankQualityRow row = mGame.Tank.FirstOrDefault(t => t.mID == p.CurTank);
+            p.BattleX = p.BattleZ = p.BattleShots = 0;
+            p.BattleSkills.Clear();
             var join = new CMD_FAST_JOINGAME_SC
             {
                 iSceneID = room != null && room.iMap != 0 ? room.iMap : 1,
                 iRule = room != null ? room.iRule : 1,
                 iSecondRule = room != null ? room.iGameSecondType : 0,
                 gameScene = new GameScene(),
-                playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = 1, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = 1000, iMaxHP = 1000, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
+                bGuide = guide,
+                playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = PlayerHandle, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = row != null ? row.mHp : 1000, iMaxHP = row != null ? row.mHp : 1000, speed = row != null ? row.mSpeed : 4f, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
             };
+            if (row != null)
+            {
+                join.playerInfo.szSkillList.Add(new SkillInfo { iSkillID = row.mAttackSkillID, iCount = 1000 }); // [0] the normal attack, [1] the super skill
+                join.playerInfo.szSkillList.Add(new SkillInfo { iSkillID = row.mSkillID, iCount = 1000 });
+            }
+            mBattleRule = join.iRule;
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
             mRound = new System.Threading.Timer(_ => { lock (mGame) FinishBattle(); }, null, mGame.RoundSeconds * 1000, System.Threading.Timeout.Infinite);
         }
@@ -560,15 +1242,33 @@ namespace GameServer
                 p.Exp -= row.mPlayerExp;
                 p.Level++;
             }
-            var result = new PlayerGameResult { iRank = 1, iGameResult = 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = 1, iSelfSide = 1 };
-            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = new CMD_GAME_FINISH_SC { result = result } });
+            var result = new PlayerGameResult { iRank = 1, iGameResult = 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = mBattleRule, iSelfSide = 1 };
+            var finish = new CMD_GAME_FINISH_SC { result = result };
+            TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
+            finish.memberList.Add(new GameMemberList { strUUID = p.UUID, strPlayerName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSide = result.iSelfSide, iTankID = p.CurTank, iTankSkinId = tank != null ? tank.iCurSkin : 0, iRank = 1 });
+            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = finish });
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_PLAYER_LEVELANDEXP, scNotifyPlayerLevelAndExp = new CMD_NOTIFY_PLAYER_LEVELANDEXP_SC { iPlayerLevel = p.Level, iPlayerExp = p.Exp } });
+        }
+
+        List<FenbeNex.ChampionshipItem> Cups()
+        {
+            var table = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "Championship.json")) as FenbeNex.Championship;
+            return table != null ? table.mSzDataList : new List<FenbeNex.ChampionshipItem>();
+        }
+
+        // To the other members of p's room.
+        void ToRoom(Player p, SCMessage msg)
+        {
+            foreach (Player o in mGame.Players.Values)
+                if (o != p && o.RoomID == p.RoomID && o.Send != null)
+                    o.Send(msg);
         }
 
         static RoomMember Member(Player p, bool owner)
         {
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
-            return new RoomMember { iMemberID = 1, strName = p.Profile.strName, bOwner = owner, iSide = 1, iTankID = p.CurTank, iTankSkinID = tank != null ? tank.iCurSkin : 0, iTankShellID = tank != null ? tank.iCurShell : 0, segmentInfo = new AccountSegment { iPlayerLevel = p.Level } };
+            return new RoomMember { iMemberID = p.MemberID, strName = p.Profile.strName, bOwner = owner, iSide = p.Side, iTankID = p.CurTank, iTankSkinID = tank != null ? tank.iCurSkin : 0, iTankShellID = tank != null ? tank.iCurShell : 0, segmentInfo = new AccountSegment { iPlayerLevel = p.Level },
+                iHealthLv = tank != null ? tank.iHealthLv : 0, iCommonAttackLv = tank != null ? tank.iCommonAttackLv : 0, iSuperSkillLv = tank != null ? tank.iSuperSkillLv : 0 };
         }
 
         // A cost "x#currency#price" (enMonetaryUnitType: 1 gold, 2 diamonds).
@@ -589,6 +1289,13 @@ namespace GameServer
                 return false;
             p.Gold -= price;
             return true;
+        }
+
+        // A win-point chest opened early: a diamond for each Global KEY_DIAMOND_MEDAL medals it lacks (the stand-in counts no medals).
+        string MedalPrice(ChestItem chest)
+        {
+            int per = Math.Max(1, mGame.GlobalInt(enGlobal.KEY_DIAMOND_MEDAL, 1));
+            return "0#" + (int)enMonetaryUnitType.enMonetaryUnitType_GEM + "#" + (chest.iMedalToOpen + per - 1) / per;
         }
 
         static void AddItem(Player p, int id, int count)
@@ -612,6 +1319,90 @@ namespace GameServer
                 p.Tanks.Add(new TankInfo { iTankID = award.iId, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
         }
 
+        int FreeDrawsLeft(Player p)
+        {
+            return p == null ? 0 : mGame.GlobalInt(enGlobal.KEY_EQUIPZONE_GOLDDAILYFREECOUNT, 0) - (p.FreeDrawDay == DateTime.Now.Date ? p.FreeDraws : 0);
+        }
+
+        // A player's invitation code: the start of the UUID, in upper case as the client sends codes.
+        static string InvitationCode(Player p)
+        {
+            return p.UUID.Substring(0, 8).ToUpperInvariant();
+        }
+
+        // Follow: whom p follows; Follower: who follows p; MutualFollowing: both; no rivals are kept.
+        IEnumerable<Player> Relations(Player p, RelationType type)
+        {
+            IEnumerable<Player> follow = p.Follows.Select(u => mGame.Players[u]);
+            IEnumerable<Player> followers = mGame.Players.Values.Where(o => o.Follows.Contains(p.UUID));
+            if (type == RelationType.en_RelationType_Follow)
+                return follow;
+            if (type == RelationType.en_RelationType_Follower)
+                return followers;
+            if (type == RelationType.en_RelationType_MutualFollowing)
+                return follow.Intersect(followers);
+            return Enumerable.Empty<Player>();
+        }
+
+        // Clans: the members are the players whose TeamUUID names the clan, each with its TeamRight.
+        IEnumerable<Player> Members(string team)
+        {
+            return mGame.Players.Values.Where(m => m.TeamUUID == team);
+        }
+
+        List<TeamGroup> Groups(string team)
+        {
+            List<TeamGroup> list;
+            if (!mGame.TeamGroups.TryGetValue(team ?? string.Empty, out list))
+                mGame.TeamGroups[team ?? string.Empty] = list = new List<TeamGroup>();
+            return list;
+        }
+
+        static TeamGroupMember GroupMember(Player p)
+        {
+            return new TeamGroupMember { strUUID = p.UUID, strName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iState = 1 };
+        }
+
+        // A squad change, to the squad's members online.
+        void ToGroup(TeamGroup group, CMD_TEAM_GROUP_CHG_SC change)
+        {
+            foreach (TeamGroupMember m in group.stTeamGroupMember.ToList())
+                mGame.Players[m.strUUID].Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_GROUP_CHG, scGroupChange = change });
+        }
+
+        // Another member of p's clan, by UUID.
+        Player Member(Player p, string uuid)
+        {
+            Player who;
+            return p != null && p.TeamUUID != string.Empty && mGame.Players.TryGetValue(uuid ?? string.Empty, out who) && who != p && who.TeamUUID == p.TeamUUID ? who : null;
+        }
+
+        List<string> Applies(string team)
+        {
+            List<string> list;
+            return mGame.TeamApplies.TryGetValue(team ?? string.Empty, out list) ? list : new List<string>();
+        }
+
+        void JoinTeam(Player p, TeamInfo info)
+        {
+            p.TeamUUID = info.strTeamUUID;
+            p.TeamName = info.strTeamName;
+            p.TeamRight = (int)TeamMemberRight.en_Right_Member;
+            foreach (List<string> list in mGame.TeamApplies.Values)
+                list.Remove(p.UUID);
+            p.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_JOIN_TEAM_NOTICE, scJoinFightTeamNotice = new CMD_TEAM_JOIN_TEAM_NOTICE_SC { strTeamUUID = info.strTeamUUID, strTeamName = info.strTeamName } });
+        }
+
+        TeamListInfo ListInfo(TeamInfo info)
+        {
+            return new TeamListInfo { strTeamUUID = info.strTeamUUID, strTeamName = info.strTeamName, iTeamFlagID = info.iTeamFlagID, iTeamMemberCount = Members(info.strTeamUUID).Count(), iTeamMaxMemberCount = info.iTeamMaxMemberCount, iTeamType = info.iTeamType, iTeamCupNumMin = info.iTeamCumNumMin };
+        }
+
+        static TeamMember TeamMember(Player p, TeamInfo info)
+        {
+            return new TeamMember { strUUID = p.UUID, strName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSex = p.Profile.iSex, iSegment = 1, iTeamSegment = 1, bOnline = 1, iMemberRight = p.TeamRight };
+        }
+
         static bool Fail(object reply)
         {
             SetMember(reply, "iResult", 1);
@@ -627,6 +1418,10 @@ namespace GameServer
                 s.iPlayerExp = p.Exp;
                 s.strTeamUUID = p.TeamUUID;
                 s.strTeamName = p.TeamName;
+                s.iValiantPoint = p.SeasonPoints;
+                s.strInvitationCode = InvitationCode(p);
+                foreach (Player friend in mGame.Players.Values.Where(o => o.InvitedBy == p.UUID))
+                    s.lstInvitationList.Add(new InvitationInfo { strUUID = friend.UUID, strNickName = friend.Profile.strName, iHead = friend.Profile.iHeadId });
             }
             return s;
         }
@@ -636,7 +1431,14 @@ namespace GameServer
             var a = new AccountAssets { iGold = p.Gold, iDiamond = p.Diamond, iCurrentTank = p.CurTank };
             a.szTankList.AddRange(p.Tanks);
             a.szItemList.AddRange(p.Items);
-            a.szChestList.Add(new ChestItem { iChestId = 1, iMedalToOpen = Game.MedalsToOpenChest }); // the hall's medal chest
+            a.lstTankListCommander.AddRange(p.CommanderTanks);
+            // An unlocking chest counts down from its start time to 0 (ready).
+            foreach (ChestItem chest in p.Chests)
+                if (chest.iChestStartTime > 0)
+                    chest.iChestLeftSec = Math.Max(0, chest.iChestStartTime + chest.iTimeToOpen - (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+            a.szChestList.AddRange(p.Chests);
+            a.bIsGetNewPlayerGiftBag = p.GotGift;
+            a.iOnlineChestLeftTime = (int)Math.Max(0, p.FreeChestAt - DateTimeOffset.UtcNow.ToUnixTimeSeconds());
             return a;
         }
 

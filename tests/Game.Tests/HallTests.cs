@@ -8,15 +8,6 @@ namespace Game.Tests
     // Jobs 3, 5, 37, 38: the zone list, the hall, the player's profile, the settings.
     public class HallTests
     {
-        // The network's static events outlive a run; the game adds its handlers once per process, so each
-        // test starts without those of the runs before it.
-        public HallTests()
-        {
-            foreach (System.Reflection.FieldInfo f in typeof(LMNetworkManager).GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static))
-                if (typeof(System.Delegate).IsAssignableFrom(f.FieldType))
-                    f.SetValue(null, null);
-        }
-
         static void WaitForLoginForm(GameRun run)
         {
             Assert.True(run.RunUntil(() => run.Host.Find("mUIDownLoad/mContent") != null && run.Find("mUIDownLoad/mContent") == null), "the login buttons did not show");
