@@ -38,6 +38,7 @@ namespace GameServer
         public List<MailUnit> Mails = new List<MailUnit>();
         public List<ChestItem> Chests = new List<ChestItem>();
         public HashSet<string> Receipts = new HashSet<string>();
+        public bool GotGift;
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
         public string InvitedBy = string.Empty; // the player whose invitation code this one entered
@@ -50,8 +51,9 @@ namespace GameServer
         public bool GuideDone;
         public List<TankInfoCommander> CommanderTanks = new List<TankInfoCommander>(); // commander mode's line-up
         // In battle (helper battle): the last position from the client's move batches, in hundredths
-        // of a unit, its heading and gun heading in degrees, and the shots it reported.
+        // of a unit, its heading and gun heading in degrees, and the shots its moves reported.
         public int BattleX, BattleZ, BattleRotation, BattleShootRotation, BattleShots;
+        public List<int> BattleSkills = new List<int>(); // the skills (and attacks) it used, in order
     }
 
     // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.
@@ -92,6 +94,8 @@ namespace GameServer
         public int mSkillItem;
         public int mHp;
         public float mSpeed;
+        public int mAttackSkillID; // the normal attack
+        public int mSkillID; // the super skill
     }
 
     public class RuneSlotRow
@@ -131,6 +135,13 @@ namespace GameServer
         public int mPlayerExp;
     }
 
+    // A Skill row: its cooldown in ms.
+    public class SkillRow
+    {
+        public int mID;
+        public int mCDTime;
+    }
+
     public class SevenDayRow
     {
         public int mDayID;
@@ -163,6 +174,8 @@ namespace GameServer
         public readonly List<TankQualityRow> Tank;
         public readonly List<ItemRow> Item;
         public readonly List<RuneSlotRow> RuneSlot;
+        public readonly List<SkillRow> Skills;
+        public readonly List<FenbeNex.StoreItem> Store = new List<FenbeNex.StoreItem>();
         public int RoundSeconds = 60;
         public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
         public int NextRoomID = 1001;
@@ -179,6 +192,9 @@ namespace GameServer
             var shop = Tables.Load(Path.Combine(dataDir, "Shop.json")) as FenbeNex.Shop;
             if (shop != null)
                 Shop.AddRange(shop.mSzDataList);
+            var store = Tables.Load(Path.Combine(dataDir, "Store.json")) as FenbeNex.Store;
+            if (store != null)
+                Store.AddRange(store.mSzDataList);
             DiamondToGold = Rows<Exchange>("DiamondToGold");
             Runes = Rows<RuneRow>("Rune");
             SignIn = Rows<SignInRow>("SignIn");
@@ -192,6 +208,7 @@ namespace GameServer
             Tank = Rows<TankQualityRow>("Tank");
             Item = Rows<ItemRow>("Item");
             RuneSlot = Rows<RuneSlotRow>("RuneSlot");
+            Skills = Rows<SkillRow>("Skill");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;

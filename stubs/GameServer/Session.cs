@@ -171,6 +171,7 @@ namespace GameServer
                         TankRow owner = row == null ? null : (skin ? mGame.TankSkin : mGame.TankShell).FirstOrDefault(r => r.mID == row.mItemID);
                         TankInfo tank = owner != null && p != null ? p.Tanks.FirstOrDefault(t => t.iTankID == owner.mTankID) : null;
                         bool attachment = row != null && (skin || row.mItemType == (int)enShopItemType.enShopItemType_SHELL);
+                        int newTank = 0;
                         if (p == null || row == null || (attachment && tank == null) || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= DateTimeOffset.UtcNow.ToUnixTimeSeconds()) && !Pay(p, row.mShopCost))
                             return Fail(buy);
                         if (row.mItemType >= (int)enWildShopItemType.enWildShopItemType_NORMALCHEST && row.mItemType <= (int)enWildShopItemType.enWildShopItemType_BLUECHEST)
@@ -191,8 +192,7 @@ namespace GameServer
                             if (!p.Tanks.Any(t => t.iTankID == row.mItemID))
                             {
                                 p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
-                                // A new tank is announced (the hero unlock screen).
-                                mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_TANKUNLOCK, scNotifyTankunlock = new CMD_NOTIFY_TANKUNLOCK_SC { iTankID = row.mItemID } });
+                                newTank = row.mItemID;
                             }
                             buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Tank, iId = row.mItemID, iVal = 1 });
                         }
@@ -209,7 +209,12 @@ namespace GameServer
                         buy.iShopID = row.mID;
                         buy.iChestColumn = req.buyShopItem.iChestColumn;
                         buy.updateAssets = Assets(p);
-                        return true;
+                        if (newTank == 0)
+                            return true;
+                        // A new tank is announced after the reply (the hero unlock screen).
+                        mSend(new SCMessage { iCmd = req.iCmd, scBuyShopItem = buy });
+                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_TANKUNLOCK, scNotifyTankunlock = new CMD_NOTIFY_TANKUNLOCK_SC { iTankID = newTank } });
+                        return false;
                     }
                 case CMD_EXCHANGE_SOMETHING_SC exchange:
                     {
@@ -669,6 +674,25 @@ namespace GameServer
                         up.iChip = tank.iChip;
                         return true;
                     }
+                case CMD_QUERY_STORELIST_SC stores:
+                    // The top-up products (Store table); the new-player gift (type 1) is sold once.
+                    foreach (FenbeNex.StoreItem row in mGame.Store)
+                        if (p != null && (row.mType != 1 || !p.GotGift))
+                            stores.szStoreList.Add(new StoreItem { strProductID = row.mID, price = row.mPrice, currentPrice = row.mPrice, discount = 1, iType = row.mType });
+                    return true;
+                case CMD_BUY_PRODUCT_SC product:
+                    {
+                        // A paid top-up: only a receipt the billing service gave for this product, and each once.
+                        string id = req.csBuyProduct.strProductID;
+                        FenbeNex.StoreItem row = mGame.Store.FirstOrDefault(r => r.mID == IAPTools.productIDToShort(id));
+                        product.strProductID = id;
+                        if (p == null || row == null || string.IsNullOrEmpty(req.csBuyProduct.receiptdata) || !req.csBuyProduct.receiptdata.Contains("\"" + id + "\"") || !p.Receipts.Add(req.csBuyProduct.receiptdata))
+                            return Fail(product);
+                        p.Diamond += row.mValue;
+                        p.GotGift |= row.mType == 1;
+                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_PUSH_ASSERT, scPushAsset = new CMD_PUSH_ASSERT_SC { updateAssets = Assets(p) } });
+                        return true;
+                    }
                 case CMD_CREATE_TEAM_SC team:
                     {
                         int cost = mGame.GlobalInt(enGlobal.KEY_FIGHTTEAM_NEEDGOLD, 0);
@@ -952,6 +976,28 @@ namespace GameServer
                         mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ATT_CHANGE, scAttChange = att });
                         return false;
                     }
+                case CMD_USE_SKILL_SC skill:
+                    {
+                        // A shot or skill: shown where the player aimed, with the skill's cooldown.
+                        SkillRow row = mGame.Skills.FirstOrDefault(r => r.mID == req.useSkill.iSkillID);
+                        if (p == null || mRound == null || row == null)
+                            return Fail(skill);
+                        p.BattleSkills.Add(row.mID);
+                        skill.iHandle = PlayerHandle;
+                        skill.iSkillID = row.mID;
+                        skill.iCDTime = row.mCDTime;
+                        skill.pos = req.useSkill.pos;
+                        skill.shootRotation = req.useSkill.shootRotation;
+                        return true;
+                    }
+                case CMD_EMOTION_SC emotion:
+                    emotion.entityHandle = PlayerHandle;
+                    emotion.iMotionID = req.emotion.iMotionID;
+                    return true;
+                case CMD_FIGHT_COMMAND_SC command:
+                    command.entityHandle = PlayerHandle;
+                    command.iCommandId = req.csFightCommand.iCommandId;
+                    return true;
                 // ---- end battle ----
                 case null:
                     if (p != null && req.csTeamChatSend != null)
@@ -1013,6 +1059,7 @@ namespace GameServer
         // result when it quits or the round time (rule table) runs out. No fighting is simulated.
         System.Threading.Timer mRound;
         const int PlayerHandle = 1; // the player's entity handle in its battle
+        int mBattleRule; // the battle's rule (RoomGameRule), for its result
 
         // A raw move batch (after the 0xFFFFFFFF marker: int32 CMD_MOVE, int32 count, count x {float time,
         // int x, int z, int rotation, bool move, bool fire, int shootRotation}, little-endian): the player's
@@ -1049,6 +1096,7 @@ namespace GameServer
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
             TankQualityRow row = mGame.Tank.FirstOrDefault(t => t.mID == p.CurTank);
             p.BattleX = p.BattleZ = p.BattleShots = 0;
+            p.BattleSkills.Clear();
             var join = new CMD_FAST_JOINGAME_SC
             {
                 iSceneID = room != null && room.iMap != 0 ? room.iMap : 1,
@@ -1058,6 +1106,12 @@ namespace GameServer
                 bGuide = guide,
                 playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = PlayerHandle, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = row != null ? row.mHp : 1000, iMaxHP = row != null ? row.mHp : 1000, speed = row != null ? row.mSpeed : 4f, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
             };
+            if (row != null)
+            {
+                join.playerInfo.szSkillList.Add(new SkillInfo { iSkillID = row.mAttackSkillID, iCount = 1000 }); // [0] the normal attack, [1] the super skill
+                join.playerInfo.szSkillList.Add(new SkillInfo { iSkillID = row.mSkillID, iCount = 1000 });
+            }
+            mBattleRule = join.iRule;
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
             mRound = new System.Threading.Timer(_ => { lock (mGame) FinishBattle(); }, null, mGame.RoundSeconds * 1000, System.Threading.Timeout.Infinite);
         }
@@ -1079,8 +1133,11 @@ namespace GameServer
                 p.Exp -= row.mPlayerExp;
                 p.Level++;
             }
-            var result = new PlayerGameResult { iRank = 1, iGameResult = 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = 1, iSelfSide = 1 };
-            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = new CMD_GAME_FINISH_SC { result = result } });
+            var result = new PlayerGameResult { iRank = 1, iGameResult = 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = mBattleRule, iSelfSide = 1 };
+            var finish = new CMD_GAME_FINISH_SC { result = result };
+            TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
+            finish.memberList.Add(new GameMemberList { strUUID = p.UUID, strPlayerName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSide = result.iSelfSide, iTankID = p.CurTank, iTankSkinId = tank != null ? tank.iCurSkin : 0, iRank = 1 });
+            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = finish });
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_PLAYER_LEVELANDEXP, scNotifyPlayerLevelAndExp = new CMD_NOTIFY_PLAYER_LEVELANDEXP_SC { iPlayerLevel = p.Level, iPlayerExp = p.Exp } });
         }
 
@@ -1244,6 +1301,7 @@ namespace GameServer
                 if (chest.iChestStartTime > 0)
                     chest.iChestLeftSec = Math.Max(0, chest.iChestStartTime + chest.iTimeToOpen - (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
             a.szChestList.AddRange(p.Chests);
+            a.bIsGetNewPlayerGiftBag = p.GotGift;
             return a;
         }
 
