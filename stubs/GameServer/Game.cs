@@ -39,6 +39,8 @@ namespace GameServer
         public List<ChestItem> Chests = new List<ChestItem>();
         public HashSet<string> Receipts = new HashSet<string>();
         public bool GotGift;
+        public Dictionary<int, DateTime> WelfareTaken = new Dictionary<int, DateTime>(); // activity id -> when its gift was last taken
+        public long FreeChestAt; // unix seconds: the free chest (Shop row 19) can be taken again from then
         public string TeamUUID = string.Empty;
         public string TeamName = string.Empty;
         public string InvitedBy = string.Empty; // the player whose invitation code this one entered
@@ -158,6 +160,7 @@ namespace GameServer
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
         public readonly Dictionary<string, List<string>> MatchTeams = new Dictionary<string, List<string>>(); // championship "match<id>" -> who signed up
         public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
+        public readonly Dictionary<string, List<TeamGroup>> TeamGroups = new Dictionary<string, List<TeamGroup>>(); // a clan's squads, each led by a commander
         public readonly List<TeamRoomList> TeamRoomInvites = new List<TeamRoomList>(); // rooms a member asked the clan into
         public readonly Dictionary<string, List<string>> TeamApplies = new Dictionary<string, List<string>>(); // join requests (player UUIDs) by clan
         public readonly List<FenbeNex.ShopItem> Shop = new List<FenbeNex.ShopItem>();
@@ -173,9 +176,10 @@ namespace GameServer
         public readonly List<PropLvUpRow> PropLvUp;
         public readonly List<TankQualityRow> Tank;
         public readonly List<ItemRow> Item;
-        public readonly List<RuneSlotRow> RuneSlot;
         public readonly List<SkillRow> Skills;
         public readonly List<FenbeNex.StoreItem> Store = new List<FenbeNex.StoreItem>();
+        public readonly List<RuneSlotRow> RuneSlot;
+        public readonly List<FenbeNex.ActivityItem> Activity = new List<FenbeNex.ActivityItem>();
         public int RoundSeconds = 60;
         public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
         public int NextRoomID = 1001;
@@ -195,6 +199,9 @@ namespace GameServer
             var store = Tables.Load(Path.Combine(dataDir, "Store.json")) as FenbeNex.Store;
             if (store != null)
                 Store.AddRange(store.mSzDataList);
+            var activity = Tables.Load(Path.Combine(dataDir, "Activity.json")) as FenbeNex.Activity;
+            if (activity != null)
+                Activity.AddRange(activity.mSzDataList);
             DiamondToGold = Rows<Exchange>("DiamondToGold");
             Runes = Rows<RuneRow>("Rune");
             SignIn = Rows<SignInRow>("SignIn");
@@ -207,8 +214,8 @@ namespace GameServer
             PropLvUp = Rows<PropLvUpRow>("PropLvUp");
             Tank = Rows<TankQualityRow>("Tank");
             Item = Rows<ItemRow>("Item");
-            RuneSlot = Rows<RuneSlotRow>("RuneSlot");
             Skills = Rows<SkillRow>("Skill");
+            RuneSlot = Rows<RuneSlotRow>("RuneSlot");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;

@@ -24,8 +24,11 @@ namespace GameServer
 
         public void Close()
         {
-            mRound?.Dispose();
-            mRound = null;
+            lock (mGame)
+            {
+                mRound?.Dispose();
+                mRound = null;
+            }
         }
 
         public void Handle(CSMessage req)
@@ -172,7 +175,15 @@ namespace GameServer
                         TankInfo tank = owner != null && p != null ? p.Tanks.FirstOrDefault(t => t.iTankID == owner.mTankID) : null;
                         bool attachment = row != null && (skin || row.mItemType == (int)enShopItemType.enShopItemType_SHELL);
                         int newTank = 0;
-                        if (p == null || row == null || (attachment && tank == null) || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= DateTimeOffset.UtcNow.ToUnixTimeSeconds()) && !Pay(p, row.mShopCost))
+                        // The free chest comes back its unlock time after it was taken.
+                        long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                        if (row != null && row.mID == (int)enWildShopItemType.enWildShopItemType_FreeChest)
+                        {
+                            if (p == null || now < p.FreeChestAt)
+                                return Fail(buy);
+                            p.FreeChestAt = now + row.mUnLockTime;
+                        }
+                        if (p == null || row == null || (attachment && tank == null) || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= now) && !Pay(p, fromSlot && slot.iMedalToOpen >= 0 ? MedalPrice(slot) : row.mShopCost))
                             return Fail(buy);
                         if (row.mItemType >= (int)enWildShopItemType.enWildShopItemType_NORMALCHEST && row.mItemType <= (int)enWildShopItemType.enWildShopItemType_BLUECHEST)
                         {
@@ -693,6 +704,32 @@ namespace GameServer
                         mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_PUSH_ASSERT, scPushAsset = new CMD_PUSH_ASSERT_SC { updateAssets = Assets(p) } });
                         return true;
                     }
+                case CMD_QUERY_ACTIVITY_SC activities:
+                    // Welfare: type 1 rows are gifts taken once a day; type 2 rows are ad gifts, listed but never
+                    // paid here, as no ad is ever watched.
+                    foreach (FenbeNex.ActivityItem row in mGame.Activity)
+                    {
+                        DateTime taken;
+                        bool today = p != null && p.WelfareTaken.TryGetValue(row.mActivityID, out taken) && taken.Date == DateTime.Now.Date;
+                        var info = new ClientActivityInfo { iID = row.mActivityID, iState = (int)(today ? enActivityState.enActivityState_Geted : row.mActivityType == 1 ? enActivityState.enActivityState_WaitGet : enActivityState.enActivityState_CD) };
+                        (row.mActivityType == 1 ? activities.szLoginList : activities.szWelfareList).Add(info);
+                    }
+                    return true;
+                case CMD_GET_ACTIVITY_SC welfare:
+                    {
+                        FenbeNex.ActivityItem row = mGame.Activity.FirstOrDefault(r => r.mActivityID == req.getActivity.iID);
+                        DateTime taken;
+                        if (p == null || row == null || row.mActivityType != 1 || (p.WelfareTaken.TryGetValue(row.mActivityID, out taken) && taken.Date == DateTime.Now.Date))
+                            return Fail(welfare);
+                        p.WelfareTaken[row.mActivityID] = DateTime.Now;
+                        p.Gold += row.mGold;
+                        p.Diamond += row.mDiamond;
+                        if (row.mItemID != 0)
+                            AddItem(p, row.mItemID, row.mItemCnt);
+                        welfare.updateAssets = Assets(p);
+                        welfare.activityInfo = new ClientActivityInfo { iID = row.mActivityID, iState = (int)enActivityState.enActivityState_Geted };
+                        return true;
+                    }
                 case CMD_CREATE_TEAM_SC team:
                     {
                         int cost = mGame.GlobalInt(enGlobal.KEY_FIGHTTEAM_NEEDGOLD, 0);
@@ -837,6 +874,60 @@ namespace GameServer
                         p.InvitedBy = friend.UUID;
                         return true;
                     }
+                // Clan squads: the captain or a vice-captain names a commander, who leads a squad and asks clan mates into it.
+                case CMD_TEAM_APPOINT_COMMANDER_SC appoint:
+                    {
+                        Player who = Member(p, req.csAppointCommander.strUUID);
+                        if (who == null || p.TeamRight > (int)TeamMemberRight.en_Right_ViceCaptain || Groups(p.TeamUUID).Any(g => g.strDirectorUUID == who.UUID) != !req.csAppointCommander.bIsAppoint)
+                            return Fail(appoint);
+                        if (!req.csAppointCommander.bIsAppoint)
+                            Groups(p.TeamUUID).RemoveAll(g => g.strDirectorUUID == who.UUID);
+                        else
+                        {
+                            foreach (TeamGroup old in Groups(p.TeamUUID))
+                                old.stTeamGroupMember.RemoveAll(m => m.strUUID == who.UUID);
+                            var group = new TeamGroup { strGroupID = Guid.NewGuid().ToString("N"), strDirectorUUID = who.UUID, strDirectorName = who.Profile.strName };
+                            group.stTeamGroupMember.Add(GroupMember(who));
+                            Groups(p.TeamUUID).Add(group);
+                        }
+                        return true;
+                    }
+                case CMD_TEAM_GET_GROUPLIST_SC groups:
+                    groups.stTeamGroup.AddRange(Groups(req.csGetTeamGroupList.strTeamUUID));
+                    return true;
+                case CMD_TEAM_GET_INVITELIST_SC free:
+                    if (p != null)
+                        free.szMemberList.AddRange(Members(p.TeamUUID).Where(m => !Groups(p.TeamUUID).Any(g => g.stTeamGroupMember.Any(gm => gm.strUUID == m.UUID))).Select(m => TeamMember(m, mGame.Teams[p.TeamUUID])));
+                    return true;
+                case CMD_TEAM_GROUP_INVITE_ANSWER_SC answer:
+                    {
+                        TeamGroup group = p == null ? null : Groups(p.TeamUUID).FirstOrDefault(g => g.strGroupID == req.csTeamGroupInviteAnswer.strGoupUUID);
+                        if (group == null || Groups(p.TeamUUID).Any(g => g.stTeamGroupMember.Any(m => m.strUUID == p.UUID)))
+                            return Fail(answer);
+                        group.stTeamGroupMember.Add(GroupMember(p));
+                        answer.strPlayerName = p.Profile.strName;
+                        answer.strTeamUUID = p.TeamUUID;
+                        ToGroup(group, new CMD_TEAM_GROUP_CHG_SC { strGroupID = group.strGroupID, groupMember = GroupMember(p), isAdd = true });
+                        return true;
+                    }
+                case CMD_TEAM_GROUP_LEAVE_SC leaveGroup:
+                    {
+                        TeamGroup group = p == null ? null : Groups(p.TeamUUID).FirstOrDefault(g => g.strGroupID == req.csTeamGroupLeave.strGroupUUID && g.strDirectorUUID != p.UUID);
+                        if (group == null || group.stTeamGroupMember.RemoveAll(m => m.strUUID == p.UUID) == 0)
+                            return Fail(leaveGroup);
+                        ToGroup(group, new CMD_TEAM_GROUP_CHG_SC { strGroupID = group.strGroupID, groupMember = GroupMember(p), isAdd = false });
+                        return true;
+                    }
+                case CMD_TEAM_GROUP_FORCE_LEAVE_SC sendOut:
+                    {
+                        Player who = Member(p, req.csTeamGroupForceLeave.strPlayerUUID);
+                        TeamGroup group = who == null ? null : Groups(p.TeamUUID).FirstOrDefault(g => g.strGroupID == req.csTeamGroupForceLeave.strGroupUUID && g.strDirectorUUID == p.UUID);
+                        if (group == null || group.stTeamGroupMember.RemoveAll(m => m.strUUID == who.UUID) == 0)
+                            return Fail(sendOut);
+                        ToGroup(group, new CMD_TEAM_GROUP_CHG_SC { strGroupID = group.strGroupID, groupMember = GroupMember(who), isAdd = false });
+                        who.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_GROUP_CHG, scGroupChange = new CMD_TEAM_GROUP_CHG_SC { strGroupID = group.strGroupID, groupMember = GroupMember(who), isAdd = false } });
+                        return true;
+                    }
                 // Friendly clan fights: the rooms clan mates asked the clan into, while those rooms stand.
                 case CMD_TEAM_FIGHTTEAM_ROOMLIST_SC roomList:
                     if (p != null && p.TeamUUID != string.Empty)
@@ -940,6 +1031,20 @@ namespace GameServer
                         }
                         return true;
                     }
+                case CMD_CHAMPIONSHIP_QUERY_DETAIL_SC detail:
+                    {
+                        FenbeNex.ChampionshipItem row = Cups().FirstOrDefault(r => "match" + r.mID == req.csChampionshipQueryDetail.strMatchId);
+                        if (row == null)
+                            return Fail(detail);
+                        List<string> teams;
+                        mGame.MatchTeams.TryGetValue(req.csChampionshipQueryDetail.strMatchId, out teams);
+                        detail.strMatchId = req.csChampionshipQueryDetail.strMatchId;
+                        detail.iId = row.mID;
+                        detail.iCurTeamCount = teams != null ? teams.Count : 0;
+                        detail.iTotalPage = 1;
+                        detail.csUnit = new ChampionshipUnit { strMatchId = detail.strMatchId, iId = row.mID, iState = (int)enChampionshipState.enState_InReport, iCurGroupCount = detail.iCurTeamCount, iRemaindSec = row.mSignUpTime, iTotalSec = row.mSignUpTime, iType = row.mCreateType };
+                        return true;
+                    }
                 case CMD_TEAM_JOIN_MATCH_SC signUp:
                     {
                         List<string> teams;
@@ -1021,6 +1126,15 @@ namespace GameServer
                         var notice = new CMD_TEAM_FIGHTTEAM_INVITE_NOTICE_SC { iChatChannel = req.csTeamFightTeamInvite.iChatChannel, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName, iNowMember = count, iRoomID = p.RoomID, strRoomOwnerUUID = owner.UUID, strRoomOwnerName = owner.Profile.strName, iRoomTypeText = req.csTeamFightTeamInvite.iRoomTypeText, iRoomType = room.iRoomType, iRule = room.iRule };
                         foreach (Player mate in Members(p.TeamUUID).Where(m => m != p).ToList())
                             mate.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_FIGHTTEAM_INVITE_NOTICE, scTeamFightTeamInviteNotice = notice });
+                        return false;
+                    }
+                    if (p != null && req.csTeamGroupInvite != null)
+                    {
+                        // A commander asks a clan mate into the squad: told to the clan mate when online.
+                        Player to = Member(p, req.csTeamGroupInvite.strUUID);
+                        TeamGroup group = Groups(p.TeamUUID).FirstOrDefault(g => g.strGroupID == req.csTeamGroupInvite.strGroupUUID && g.strDirectorUUID == p.UUID);
+                        if (to != null && group != null)
+                            to.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_NOTIFY_GROUP_INVITE, scTeamNotifyGroupInvite = new CMD_TEAM_NOTIFY_GROUP_INVITE_SC { strInviteUUID = p.UUID, strInviteName = p.Profile.strName, strGroupUUID = group.strGroupID, strTeamUUID = p.TeamUUID, iTeamSegment = 1, iHeadID = p.Profile.iHeadId } });
                         return false;
                     }
                     if (p != null && req.csInviteFriend != null)
@@ -1182,6 +1296,13 @@ namespace GameServer
             return true;
         }
 
+        // A win-point chest opened early: a diamond for each Global KEY_DIAMOND_MEDAL medals it lacks (the stand-in counts no medals).
+        string MedalPrice(ChestItem chest)
+        {
+            int per = Math.Max(1, mGame.GlobalInt(enGlobal.KEY_DIAMOND_MEDAL, 1));
+            return "0#" + (int)enMonetaryUnitType.enMonetaryUnitType_GEM + "#" + (chest.iMedalToOpen + per - 1) / per;
+        }
+
         static void AddItem(Player p, int id, int count)
         {
             ItemInfo item = p.Items.FirstOrDefault(i => i.iItemID == id);
@@ -1232,6 +1353,26 @@ namespace GameServer
         IEnumerable<Player> Members(string team)
         {
             return mGame.Players.Values.Where(m => m.TeamUUID == team);
+        }
+
+        List<TeamGroup> Groups(string team)
+        {
+            List<TeamGroup> list;
+            if (!mGame.TeamGroups.TryGetValue(team ?? string.Empty, out list))
+                mGame.TeamGroups[team ?? string.Empty] = list = new List<TeamGroup>();
+            return list;
+        }
+
+        static TeamGroupMember GroupMember(Player p)
+        {
+            return new TeamGroupMember { strUUID = p.UUID, strName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iState = 1 };
+        }
+
+        // A squad change, to the squad's members online.
+        void ToGroup(TeamGroup group, CMD_TEAM_GROUP_CHG_SC change)
+        {
+            foreach (TeamGroupMember m in group.stTeamGroupMember.ToList())
+                mGame.Players[m.strUUID].Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_GROUP_CHG, scGroupChange = change });
         }
 
         // Another member of p's clan, by UUID.
@@ -1302,6 +1443,7 @@ namespace GameServer
                     chest.iChestLeftSec = Math.Max(0, chest.iChestStartTime + chest.iTimeToOpen - (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
             a.szChestList.AddRange(p.Chests);
             a.bIsGetNewPlayerGiftBag = p.GotGift;
+            a.iOnlineChestLeftTime = (int)Math.Max(0, p.FreeChestAt - DateTimeOffset.UtcNow.ToUnixTimeSeconds());
             return a;
         }
 

@@ -87,6 +87,12 @@ namespace Game.Tests
                 Screen<UIRewardsShowScript>(run);
                 Assert.Equal(new[] { 1 }, Me(run).SevenDayGot);
                 Assert.Equal(gold + 100, Me(run).Gold);
+                run.Do("call UILogin OnSevenLoginClick");
+                run.Run(2f);
+                screen.OnReceiveClick(); // day 2 is not reached on the first day
+                run.Run(2f);
+                Assert.Equal(new[] { 1 }, Me(run).SevenDayGot);
+                Assert.Equal(gold + 100, Me(run).Gold);
             }
         }
 
@@ -195,6 +201,64 @@ namespace Game.Tests
                 shop.mDiamondToGoldItems[1].OnBuyClick(); // none left: a tip, nothing sent
                 run.Run(2f);
                 Assert.Equal(gold + 11000, Me(run).Gold);
+            }
+        }
+
+        [Fact]
+        public void FreeChestFromTheHallShowsTheChestAndPaysItsGold()
+        {
+            using (var run = Hall())
+            {
+                int gold = Me(run).Gold;
+                run.Do("call HomePageScript OnClickFreeChest");
+                Screen<WildChestScript>(run);
+                Assert.Equal(gold + 50, Me(run).Gold); // Shop row 19's chest detail
+                run.Do("call HomePageScript OnClickFreeChest"); // back only after its unlock time
+                run.Run(2f);
+                Assert.Equal(gold + 50, Me(run).Gold);
+                Assert.True(run.RunUntil(() => Object.FindObjectOfType<MainTapScript>().GetFreeChestLeftTime() > 14000));
+            }
+        }
+
+        [Fact]
+        public void WelfareDailyGiftIsPaidOnceAndTheAdGiftNeverWithoutAnAd()
+        {
+            using (var run = Hall())
+            {
+                run.Do("call UIHomeMenu OnWelfareClick"); // the hall asks for the welfare lists
+                run.Run(2f);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_OPEN_WELFARE, null); // and opens the screen
+                UIWelfare screen = Screen<UIWelfare>(run);
+                UIWelfareListItem gift = screen.mWelfareList.mContainer.GetComponentsInChildren<UIWelfareListItem>().Single(); // Activity.json: one daily gift
+                int gold = Me(run).Gold;
+                gift.OnBtnEvent();
+                Assert.True(run.RunUntil(() => Me(run).Gold == gold + 200));
+                gift.OnBtnEvent(); // taken today
+                run.Run(2f);
+                Assert.Equal(gold + 200, Me(run).Gold);
+                int diamond = Me(run).Diamond;
+                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<WelfareSystem>().SendGetActivityRequest(2, 0); // what a watched ad would send
+                run.Run(2f);
+                Assert.Equal(diamond, Me(run).Diamond);
+            }
+        }
+
+        [Fact]
+        public void WinPointChestOpensEarlyForItsMissingMedalsInDiamonds()
+        {
+            using (var run = Hall())
+            {
+                var home = Object.FindObjectOfType<HomePageScript>();
+                home.mWildBattleChestItems = Slots<WildBattleChestItemScript>(home, 4);
+                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().SendQueryAssetsRequest(); // the slots show the chest list
+                run.Run(2f);
+                int gold = Me(run).Gold, diamond = Me(run).Diamond;
+                home.mWildBattleChestItems[0].OnOpenChestClick(); // 10 medals short: 1 diamond (Global 127)
+                Screen<UIMessageBoxScript_new>(run).OnRightBtnEvent();
+                Screen<WildChestScript>(run);
+                Assert.Equal(gold + 200, Me(run).Gold); // Shop row 20's chest detail
+                Assert.Equal(diamond - 1, Me(run).Diamond);
+                Assert.Equal(20, Me(run).Chests[0].iChestId); // the win-point chest stays in its slot
             }
         }
     }
