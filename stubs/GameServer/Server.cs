@@ -259,8 +259,15 @@ namespace GameServer
             byte[] frame = mem.ToArray();
             frame[0] = (byte)(frame.Length >> 8);
             frame[1] = (byte)frame.Length;
-            lock (stream)
-                stream.Write(frame, 0, frame.Length);
+            try
+            {
+                lock (stream)
+                    stream.Write(frame, 0, frame.Length);
+            }
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException)
+            {
+                // the client has gone: what was for it is dropped
+            }
         }
     }
 }
