@@ -126,5 +126,23 @@ namespace Game.Tests
                 Assert.Same(p, Player(run)); // the same guest comes back
             }
         }
+
+        [Fact]
+        public void TheNewsPageShowsTheNewsAndMarksThemRead()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                run.Do("call UIRootCache/SetNameMessageBox(Clone) OnCancel"); // keeps the name; the news are fetched
+                Assert.True(run.RunUntil(() => LMMonoSignleton<LoginManager>.GetInstance().mNewsJosn != string.Empty), "the news were not fetched");
+                string news = LMMonoSignleton<LoginManager>.GetInstance().mNewsJosn;
+                run.Do("call HomePageScript OnClickNews");
+                Host.FillList(typeof(WildSetDetailScript), "mSpriteTabBgs", 3);
+                run.Do("call HomePageScript OnClickNews"); // opens on the news tab
+                Assert.Equal(news, run.Text("SetDetail(Clone)/mNew/mLabelNews"));
+                Assert.Equal(GameTool.CalcStringMd5(news), PlayerPrefs.GetString("NewsJsonMD5", string.Empty));
+                Assert.Null(run.Find("SetDetail(Clone)/mNewRedObj"));
+            }
+        }
     }
 }
