@@ -112,13 +112,11 @@ namespace PlayerHost
             };
         }
 
-        // Script, field, items: the zone list's three login buttons and its zone rows; the hall's pairs of
-        // unlocked and locked art for the commander, championship and battle entries, and their seven entrance backgrounds.
+        // Script, field, items: the zone list's rows, which its code fills in a loop (the lists it reads by index
+        // the Unity stand-in sizes itself).
         static readonly string[][] PrefabLists =
         {
-            new[] { "LMZoneList", "mLoginBtns", "3" }, new[] { "LMZoneList", "mZones", "4" },
-            new[] { "MainTapScript", "mCommanderObj", "2" }, new[] { "MainTapScript", "mChampionshipObj", "2" }, new[] { "MainTapScript", "mBattleObj", "2" },
-            new[] { "MainTapScript", "mEntranceBg", "7" },
+            new[] { "LMZoneList", "mZones", "4" },
         };
 
         public static void FillList(Type script, string field, int count)

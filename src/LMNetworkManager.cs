@@ -354,7 +354,7 @@ public static class LMNetworkManager
 
 				mState = enSocketState.enSocketState_Connected;
 
-				mSocket.BeginReceive(mRcvCacheData, 0,mRcvCacheData.Length,SocketFlags.None,new AsyncCallback(RecvCallBack), 0);
+				mSocket.BeginReceive(mRcvCacheData, 0,mRcvCacheData.Length,SocketFlags.None,new AsyncCallback(RecvCallBack), mSocket);
 
 				mSendConected = false;
 			}
@@ -379,7 +379,8 @@ public static class LMNetworkManager
 	{
 		lock(mLock) 
 		{
-			if(mSocket == null)
+			// A receive of a socket already replaced by a new connection ends with that socket, not the new one.
+			if(mSocket == null || ar.AsyncState != mSocket)
 				return;
 
 			Socket socketTmp = mSocket;
@@ -405,7 +406,7 @@ public static class LMNetworkManager
 					return;
 				}
 				mTotalRcvLen += iRecvSize;
-				mSocket.BeginReceive(mRcvCacheData, 0,mRcvCacheData.Length,SocketFlags.None,new AsyncCallback(RecvCallBack), 0);
+				mSocket.BeginReceive(mRcvCacheData, 0,mRcvCacheData.Length,SocketFlags.None,new AsyncCallback(RecvCallBack), mSocket);
 			}
 			catch(SocketException e)
 			{
