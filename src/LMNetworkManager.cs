@@ -354,7 +354,7 @@ public static class LMNetworkManager
 
 				mState = enSocketState.enSocketState_Connected;
 
-				mSocket.BeginReceive(mRcvCacheData, 0,mRcvCacheData.Length,SocketFlags.None,new AsyncCallback(RecvCallBack), 0);
+				mSocket.BeginReceive(mRcvCacheData, 0,mRcvCacheData.Length,SocketFlags.None,new AsyncCallback(RecvCallBack), mSocket);
 
 				mSendConected = false;
 			}
@@ -382,11 +382,15 @@ public static class LMNetworkManager
 			if(mSocket == null)
 				return;
 
-			Socket socketTmp = mSocket;
+			Socket socketTmp = (Socket)ar.AsyncState;
 
 			try 
 			{
-				int iRecvSize = mSocket.EndReceive(ar);
+				int iRecvSize = socketTmp.EndReceive(ar);
+				if (socketTmp != mSocket)
+				{
+					return;
+				}
 
 				//check receive validation
 				if (iRecvSize <= 0)
@@ -405,7 +409,7 @@ public static class LMNetworkManager
 					return;
 				}
 				mTotalRcvLen += iRecvSize;
-				mSocket.BeginReceive(mRcvCacheData, 0,mRcvCacheData.Length,SocketFlags.None,new AsyncCallback(RecvCallBack), 0);
+				mSocket.BeginReceive(mRcvCacheData, 0,mRcvCacheData.Length,SocketFlags.None,new AsyncCallback(RecvCallBack), mSocket);
 			}
 			catch(SocketException e)
 			{

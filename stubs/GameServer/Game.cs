@@ -40,6 +40,7 @@ namespace GameServer
         // of a unit, its heading and gun heading in degrees, and the shots its moves reported.
         public int BattleX, BattleZ, BattleRotation, BattleShootRotation, BattleShots;
         public List<int> BattleSkills = new List<int>(); // the skills (and attacks) it used, in order
+        public CMD_FAST_JOINGAME_SC Battle; // the battle it is in (what it was sent on entering), or null
     }
 
     // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.

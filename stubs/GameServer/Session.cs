@@ -28,6 +28,8 @@ namespace GameServer
             {
                 mRound?.Dispose();
                 mRound = null;
+                if (mPlayer != null)
+                    mPlayer.Battle = null;
             }
         }
 
@@ -538,6 +540,24 @@ namespace GameServer
                     command.entityHandle = PlayerHandle;
                     command.iCommandId = req.csFightCommand.iCommandId;
                     return true;
+                case CMD_SUGGEST_PLAYER_SC suggest:
+                    // The players in a battle now, whom one may watch.
+                    foreach (Player who in mGame.Players.Values)
+                        if (who != p && who.Battle != null)
+                            suggest.szPlayerList.Add(new WatchSuggestPlayer { strUUID = who.UUID, strNickName = who.Profile.strName, iSex = who.Profile.iSex, iHeadICon = who.Profile.iHeadId, iGameRule = who.Battle.iRule });
+                    return true;
+                case CMD_WATCH_PLAYER_SC watch:
+                    {
+                        // The watcher enters the watched player's battle as a spectator, following its tank.
+                        Player who;
+                        if (p == null || !mGame.Players.TryGetValue(req.csWatchPlayer.strTargetUUID ?? string.Empty, out who) || who.Battle == null)
+                            return Fail(watch);
+                        CMD_FAST_JOINGAME_SC join = ProtoBuf.Serializer.DeepClone(who.Battle);
+                        join.bSpectator = true;
+                        mSend(new SCMessage { iCmd = req.iCmd, scWatchPlayer = watch });
+                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
+                        return false;
+                    }
                 // ---- end battle ----
                 case null:
                     if (p != null && req.csTeamChatSend != null)
@@ -613,6 +633,7 @@ namespace GameServer
                 join.playerInfo.szSkillList.Add(new SkillInfo { iSkillID = row.mSkillID, iCount = 1000 });
             }
             mBattleRule = join.iRule;
+            p.Battle = join;
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
             mRound = new System.Threading.Timer(_ => { lock (mGame) FinishBattle(); }, null, mGame.RoundSeconds * 1000, System.Threading.Timeout.Infinite);
         }
@@ -624,6 +645,7 @@ namespace GameServer
             mRound.Dispose();
             mRound = null;
             Player p = mPlayer;
+            p.Battle = null;
             AccountSegment old = Segment(p);
             p.Gold += 50;
             p.Exp += 20;

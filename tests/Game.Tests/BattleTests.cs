@@ -7,21 +7,33 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class BattleTests
+    public class BattleTests : IDisposable
     {
-        // A run whose network handlers are its own: the wrapper's handler lists are static, and the
-        // objects of an earlier run in this process (destroyed by its Reset) would still get the replies.
-        internal static GameRun NewRun()
+        // A run whose network handlers are its own: the network's handler lists are static, so the
+        // objects of another run in this process (destroyed by its Reset) would still get the replies,
+        // and each run's PBNetworkWrapper.Init would add one more copy of every received frame.
+        static void DropNetworkHandlers()
         {
-            foreach (FieldInfo f in typeof(PBNetworkWrapper).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                if (typeof(Delegate).IsAssignableFrom(f.FieldType))
-                    f.SetValue(null, null);
+            foreach (Type type in new[] { typeof(PBNetworkWrapper), typeof(LMNetworkManager) })
+                foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (typeof(Delegate).IsAssignableFrom(f.FieldType))
+                        f.SetValue(null, null);
+        }
+
+        static GameRun NewRun()
+        {
+            DropNetworkHandlers();
             return new GameRun();
+        }
+
+        public void Dispose()
+        {
+            DropNetworkHandlers();
         }
 
         // From the hall into a battle by quick play (the hall's button calls LoginManager.SendJoinGame):
         // the server's scFastJoinGame loads the map and UIBattle, and the local tank is created.
-        internal static TankActor EnterBattle(GameRun run)
+        static TankActor EnterBattle(GameRun run)
         {
             run.LoginAsGuest();
             run.Do("call LoginManager SendJoinGame");
@@ -96,6 +108,56 @@ namespace Game.Tests
                 UIBattle.GetInstance().mRank.OnEmojiItemEvent(new UnityEngine.GameObject("3"));
                 Assert.True(run.RunUntil(() => run.Find("UIBattle/mEmojiChatItem") != null && run.Text("UIBattle/mEmojiChatItem/mName").Contains(player.Profile.strName)), "no emote bubble");
                 Assert.Equal(TankActorManager.GetEmojiStr(3), UIBattle.GetInstance().mEmojiChatItem.mEmoji.spriteName);
+            }
+        }
+
+        [Fact]
+        public void PlayAgainFromTheResultStartsANewRoundOfTheSameRule()
+        {
+            using (var run = NewRun())
+            {
+                run.Server.Game.RoundSeconds = 2;
+                TankActor first = EnterBattle(run);
+                Assert.True(run.RunUntil(() => run.Find("WildResult(Clone)") != null, 20f), "no result screen");
+                run.Server.Game.RoundSeconds = 60;
+                run.Do("call WildResult(Clone) OnOnceAgainClick");
+                // A room of the same rule is created and, still in battle, started at once.
+                Assert.True(run.RunUntil(() => TankActorManager.GetLocalPlayer() != null && TankActorManager.GetLocalPlayer() != first), "no new round");
+                GameServer.Player player = run.Server.Game.Players.Values.Single();
+                Assert.Equal((int)RoomGameRule.enRoomGameRule_Team, run.Server.Game.Rooms[player.RoomID].iRule);
+            }
+        }
+
+        [Fact]
+        public void AWatcherIsOfferedThePlayersInBattleAndFollowsOneAsSpectator()
+        {
+            using (var run = NewRun())
+            {
+                run.LoginAsGuest();
+                // Another player, on its own connection to the stand-in, goes into a battle.
+                var other = new GameServer.Session(run.Server.Game, m => { });
+                try
+                {
+                    other.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_RS_AUTH, reqAuth = new CMD_RS_AUTH_CS { accountInfo = new GameAccount() } });
+                    other.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, fastJoinGame = new CMD_FAST_JOINGAME_CS() });
+                    GameServer.Player target = run.Server.Game.Players.Values.Single(p => p.Battle != null);
+                    CMD_SUGGEST_PLAYER_SC offered = null;
+                    PBNetworkWrapper.mRecvEvent += msg => offered = msg.scSuggestPlayer ?? offered;
+                    MatchesSystem matches = GameManager.GetInstance().GetActor().GetSubSystem<MatchesSystem>();
+                    matches.SendSuggestPlayerReq(enSuggest.enSuggest_All);
+                    Assert.True(run.RunUntil(() => offered != null), "no suggestions");
+                    Assert.Equal(target.UUID, offered.szPlayerList.Single().strUUID);
+                    // The list item's watch button: the server sends its battle, as a spectator.
+                    matches.SendWatchPlayerReq(target.UUID);
+                    Assert.True(run.RunUntil(() => TankActorManager.GetLocalPlayer() != null && run.Find("UIBattle") != null), "the battle did not load");
+                    Assert.True(LMMonoSignleton<LoginManager>.GetInstance().mWatch);
+                    Assert.True(TankActorManager.GetLocalPlayer().mIsSpectator);
+                    Assert.True(run.RunUntil(() => UIBattle.GetInstance().mWatch_1.activeInHierarchy), "no watcher's toolbar");
+                }
+                finally
+                {
+                    other.Close();
+                }
             }
         }
     }
