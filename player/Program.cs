@@ -33,15 +33,29 @@ namespace PlayerHost
             EngineHost.RegisterScene("UILogin", Script("UILogin"), Script("MainTapScript"), Script("HomePageScript"), Script("UIHomeMenu"));
             EngineHost.RegisterScene("UIBattle", Script("UIBattle"));
             EngineHost.RegisterScene("EditMap", Script("WildEditMapScript"));
-            // Each UI scene also holds the UI root "UIRootCache", under which the windows (the *Sgl prefabs) open;
-            // each map scene holds "ActorHelper", whose PlayerCreateHelper puts the players in.
+            // Each UI scene also holds the UI root "UIRootCache", under which the windows (the *Sgl prefabs) open, and
+            // "PopUIRootCache", under which the message boxes open; each map scene holds "ActorHelper", whose
+            // PlayerCreateHelper puts the players in.
             string[] uiScenes = { "UILogo", "UILogin", "UIBattle", "EditMap" };
+            var editorScenes = new HashSet<string>();
             UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
             {
                 if (uiScenes.Contains(scene.name) && GameObject.Find("UIRootCache") == null)
                     new GameObject("UIRootCache");
                 else if (!uiScenes.Contains(scene.name) && scene.buildIndex > 0)
                     new GameObject("ActorHelper").AddComponent(Script("PlayerCreateHelper"));
+                if (uiScenes.Contains(scene.name) && GameObject.Find("PopUIRootCache") == null)
+                    new GameObject("PopUIRootCache");
+                if (editorScenes.Contains(scene.name))
+                    new GameObject("ChessMask");
+                // The hall and the map scenes hold the full-screen fade cover (SceneFadeInOut on a RawImage).
+                if (scene.name == "UILogin" || (!uiScenes.Contains(scene.name) && scene.buildIndex > 0))
+                {
+                    var fade = new GameObject("SceneFadeInOut");
+                    fade.AddComponent<UnityEngine.UI.RawImage>();
+                    fade.AddComponent<RectTransform>();
+                    fade.AddComponent(Script("SceneFadeInOut"));
+                }
             };
             // In "UIBattle" the move and attack joysticks are the objects "TankJoystick_Move" and
             // "TankJoystick_Attack" (the names the tank's controller answers to); the attack stick carries AttackJoystick.
@@ -59,8 +73,14 @@ namespace PlayerHost
             // map's edges (mMapSize "width#depth", centred on the origin).
             var scenes = GameServer.Tables.Load(Path.Combine(dataDir, "Scene.json")) as FenbeNex.Scene;
             var maps = scenes != null ? scenes.mSzDataList.GroupBy(s => s.mMapID).ToDictionary(g => g.Key, g => g.First()) : new Dictionary<string, FenbeNex.SceneItem>();
+            // The map editor's scenes (Scene rows 10000 and up, see TileMapEditorManager) hold the editor, with its
+            // cameras, and the chess mask.
+            if (scenes != null)
+                foreach (var map in scenes.mSzDataList.GroupBy(s => s.mMapID))
+                    if (map.Any(s => s.mID >= 10000))
+                        editorScenes.Add(map.Key);
             foreach (string map in maps.Keys)
-                EngineHost.RegisterScene(map);
+                EngineHost.RegisterScene(map, editorScenes.Contains(map) ? new[] { Script("TileMapEditorManager") } : new Type[0]);
             UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
             {
                 FenbeNex.SceneItem item;
