@@ -57,6 +57,7 @@ namespace GameServer
         public int BattleX, BattleZ, BattleRotation, BattleShootRotation, BattleShots;
         public List<int> BattleSkills = new List<int>(); // the skills (and attacks) it used, in order
         public CMD_FAST_JOINGAME_SC Battle; // the battle it is in (what it was sent on entering), or null
+        public List<int> BattleUpgrades = new List<int>(); // the level-up properties it chose (PropUpgrade ids)
     }
 
     // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.
@@ -138,6 +139,12 @@ namespace GameServer
         public int mPlayerExp;
     }
 
+    // A PropUpgrade row: a property a tank may take on a level-up in battle.
+    public class PropUpgradeRow
+    {
+        public int mID;
+    }
+
     // A Skill row: its cooldown in ms.
     public class SkillRow
     {
@@ -178,6 +185,7 @@ namespace GameServer
         public readonly List<TankQualityRow> Tank;
         public readonly List<ItemRow> Item;
         public readonly List<SkillRow> Skills;
+        public readonly List<PropUpgradeRow> PropUpgrades;
         public readonly List<FenbeNex.StoreItem> Store = new List<FenbeNex.StoreItem>();
         public readonly List<RuneSlotRow> RuneSlot;
         public readonly List<FenbeNex.ActivityItem> Activity = new List<FenbeNex.ActivityItem>();
@@ -216,6 +224,7 @@ namespace GameServer
             Tank = Rows<TankQualityRow>("Tank");
             Item = Rows<ItemRow>("Item");
             Skills = Rows<SkillRow>("Skill");
+            PropUpgrades = Rows<PropUpgradeRow>("PropUpgrade");
             RuneSlot = Rows<RuneSlotRow>("RuneSlot");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)

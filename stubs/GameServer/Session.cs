@@ -1092,6 +1092,16 @@ namespace GameServer
                         skill.shootRotation = req.useSkill.shootRotation;
                         return true;
                     }
+                case CMD_PROP_UPGRADE_CHOOSE_SC choose:
+                    {
+                        // A level-up property chosen in battle: kept for the round.
+                        int id = req.csChoosePropUpgrade.iChooseId;
+                        if (p == null || mRound == null || !mGame.PropUpgrades.Any(r => r.mID == id))
+                            return Fail(choose);
+                        p.BattleUpgrades.Add(id);
+                        choose.iChooseId = id;
+                        return true;
+                    }
                 case CMD_EMOTION_SC emotion:
                     emotion.entityHandle = PlayerHandle;
                     emotion.iMotionID = req.emotion.iMotionID;
@@ -1226,6 +1236,7 @@ namespace GameServer
             TankQualityRow row = mGame.Tank.FirstOrDefault(t => t.mID == p.CurTank);
             p.BattleX = p.BattleZ = p.BattleShots = 0;
             p.BattleSkills.Clear();
+            p.BattleUpgrades.Clear();
             var join = new CMD_FAST_JOINGAME_SC
             {
                 iSceneID = room != null && room.iMap != 0 ? room.iMap : 1,

@@ -160,5 +160,21 @@ namespace Game.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ALevelUpPropertyChosenInBattleIsKeptAndShownAndAnUnknownOneRefused()
+        {
+            using (var run = NewRun())
+            {
+                EnterBattle(run);
+                GameServer.Player player = run.Server.Game.Players.Values.Single();
+                TankSystem tanks = GameManager.GetInstance().GetActor().GetSubSystem<TankSystem>();
+                // The choice buttons send the upgrade's id; the HUD tells the property taken.
+                tanks.SendUpgradeChooseRequest(99);
+                tanks.SendUpgradeChooseRequest(1);
+                Assert.True(run.RunUntil(() => player.BattleUpgrades.Count > 0 && run.Text("UIBattle/mEmojiChatItem/mName") != null && run.Text("UIBattle/mEmojiChatItem/mName").Contains("Armor")), "no tip"); // PropUpgrade 1: mTipID 90112
+                Assert.Equal(new[] { 1 }, player.BattleUpgrades);
+            }
+        }
     }
 }
