@@ -1,36 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using GSProto;
 using Xunit;
 
 namespace Game.Tests
 {
-    public class BattleTests : IDisposable
+    public class BattleTests
     {
-        // A run whose network handlers are its own: the network's handler lists are static, so the
-        // objects of another run in this process (destroyed by its Reset) would still get the replies,
-        // and each run's PBNetworkWrapper.Init would add one more copy of every received frame.
-        static void DropNetworkHandlers()
-        {
-            foreach (Type type in new[] { typeof(PBNetworkWrapper), typeof(LMNetworkManager) })
-                foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                    if (typeof(Delegate).IsAssignableFrom(f.FieldType))
-                        f.SetValue(null, null);
-        }
-
-        static GameRun NewRun()
-        {
-            DropNetworkHandlers();
-            return new GameRun();
-        }
-
-        public void Dispose()
-        {
-            DropNetworkHandlers();
-        }
-
         // From the hall into a battle by quick play (the hall's button calls LoginManager.SendJoinGame):
         // the server's scFastJoinGame loads the map and UIBattle, and the local tank is created.
         static TankActor EnterBattle(GameRun run)
@@ -44,7 +21,7 @@ namespace Game.Tests
         [Fact]
         public void QuickPlayLoadsTheMapAndTheMoveStickDrivesTheTank()
         {
-            using (var run = NewRun())
+            using (var run = new GameRun())
             {
                 TankActor tank = EnterBattle(run);
                 GameServer.Player player = run.Server.Game.Players.Values.Single();
@@ -67,7 +44,7 @@ namespace Game.Tests
         [Fact]
         public void WhenTheRoundEndsTheResultOpensAndLeadsBackToTheHall()
         {
-            using (var run = NewRun())
+            using (var run = new GameRun())
             {
                 run.Server.Game.RoundSeconds = 2;
                 EnterBattle(run);
@@ -83,7 +60,7 @@ namespace Game.Tests
         [Fact]
         public void TheAttackStickFiresTheTanksSkillAndTheServerAnswersIt()
         {
-            using (var run = NewRun())
+            using (var run = new GameRun())
             {
                 TankActor tank = EnterBattle(run);
                 GameServer.Player player = run.Server.Game.Players.Values.Single();
@@ -99,7 +76,7 @@ namespace Game.Tests
         [Fact]
         public void TheHudShowsTheTanksHpAndAnEmoteWithThePlayersName()
         {
-            using (var run = NewRun())
+            using (var run = new GameRun())
             {
                 EnterBattle(run);
                 GameServer.Player player = run.Server.Game.Players.Values.Single();
@@ -114,7 +91,7 @@ namespace Game.Tests
         [Fact]
         public void PlayAgainFromTheResultStartsANewRoundOfTheSameRule()
         {
-            using (var run = NewRun())
+            using (var run = new GameRun())
             {
                 run.Server.Game.RoundSeconds = 2;
                 TankActor first = EnterBattle(run);
@@ -131,7 +108,7 @@ namespace Game.Tests
         [Fact]
         public void AWatcherIsOfferedThePlayersInBattleAndFollowsOneAsSpectator()
         {
-            using (var run = NewRun())
+            using (var run = new GameRun())
             {
                 run.LoginAsGuest();
                 // Another player, on its own connection to the stand-in, goes into a battle.
@@ -164,7 +141,7 @@ namespace Game.Tests
         [Fact]
         public void ALevelUpPropertyChosenInBattleIsKeptAndShownAndAnUnknownOneRefused()
         {
-            using (var run = NewRun())
+            using (var run = new GameRun())
             {
                 EnterBattle(run);
                 GameServer.Player player = run.Server.Game.Players.Values.Single();
