@@ -176,6 +176,7 @@ namespace GameServer
                         TankRow owner = row == null ? null : (skin ? mGame.TankSkin : mGame.TankShell).FirstOrDefault(r => r.mID == row.mItemID);
                         TankInfo tank = owner != null && p != null ? p.Tanks.FirstOrDefault(t => t.iTankID == owner.mTankID) : null;
                         bool attachment = row != null && (skin || row.mItemType == (int)enShopItemType.enShopItemType_SHELL);
+                        int newTank = 0;
                         // The free chest comes back its unlock time after it was taken.
                         long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                         if (row != null && row.mID == (int)enWildShopItemType.enWildShopItemType_FreeChest)
@@ -204,8 +205,7 @@ namespace GameServer
                             if (!p.Tanks.Any(t => t.iTankID == row.mItemID))
                             {
                                 p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
-                                // A new tank is announced (the hero unlock screen).
-                                mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_TANKUNLOCK, scNotifyTankunlock = new CMD_NOTIFY_TANKUNLOCK_SC { iTankID = row.mItemID } });
+                                newTank = row.mItemID;
                             }
                             buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Tank, iId = row.mItemID, iVal = 1 });
                         }
@@ -222,7 +222,12 @@ namespace GameServer
                         buy.iShopID = row.mID;
                         buy.iChestColumn = req.buyShopItem.iChestColumn;
                         buy.updateAssets = Assets(p);
-                        return true;
+                        if (newTank == 0)
+                            return true;
+                        // A new tank is announced after the reply (the hero unlock screen).
+                        mSend(new SCMessage { iCmd = req.iCmd, scBuyShopItem = buy });
+                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_TANKUNLOCK, scNotifyTankunlock = new CMD_NOTIFY_TANKUNLOCK_SC { iTankID = newTank } });
+                        return false;
                     }
                 case CMD_EXCHANGE_SOMETHING_SC exchange:
                     {
