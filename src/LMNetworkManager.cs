@@ -383,11 +383,15 @@ public static class LMNetworkManager
 			if(mSocket == null || ar.AsyncState != mSocket)
 				return;
 
-			Socket socketTmp = mSocket;
+			Socket socketTmp = (Socket)ar.AsyncState;
 
 			try 
 			{
-				int iRecvSize = mSocket.EndReceive(ar);
+				int iRecvSize = socketTmp.EndReceive(ar);
+				if (socketTmp != mSocket)
+				{
+					return;
+				}
 
 				//check receive validation
 				if (iRecvSize <= 0)

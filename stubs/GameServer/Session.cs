@@ -28,6 +28,8 @@ namespace GameServer
             {
                 mRound?.Dispose();
                 mRound = null;
+                if (mPlayer != null)
+                    mPlayer.Battle = null;
             }
         }
 
@@ -1095,6 +1097,16 @@ namespace GameServer
                         skill.shootRotation = req.useSkill.shootRotation;
                         return true;
                     }
+                case CMD_PROP_UPGRADE_CHOOSE_SC choose:
+                    {
+                        // A level-up property chosen in battle: kept for the round.
+                        int id = req.csChoosePropUpgrade.iChooseId;
+                        if (p == null || mRound == null || !mGame.PropUpgrades.Any(r => r.mID == id))
+                            return Fail(choose);
+                        p.BattleUpgrades.Add(id);
+                        choose.iChooseId = id;
+                        return true;
+                    }
                 case CMD_EMOTION_SC emotion:
                     emotion.entityHandle = PlayerHandle;
                     emotion.iMotionID = req.emotion.iMotionID;
@@ -1103,6 +1115,24 @@ namespace GameServer
                     command.entityHandle = PlayerHandle;
                     command.iCommandId = req.csFightCommand.iCommandId;
                     return true;
+                case CMD_SUGGEST_PLAYER_SC suggest:
+                    // The players in a battle now, whom one may watch.
+                    foreach (Player who in mGame.Players.Values)
+                        if (who != p && who.Battle != null)
+                            suggest.szPlayerList.Add(new WatchSuggestPlayer { strUUID = who.UUID, strNickName = who.Profile.strName, iSex = who.Profile.iSex, iHeadICon = who.Profile.iHeadId, iGameRule = who.Battle.iRule });
+                    return true;
+                case CMD_WATCH_PLAYER_SC watch:
+                    {
+                        // The watcher enters the watched player's battle as a spectator, following its tank.
+                        Player who;
+                        if (p == null || !mGame.Players.TryGetValue(req.csWatchPlayer.strTargetUUID ?? string.Empty, out who) || who.Battle == null)
+                            return Fail(watch);
+                        CMD_FAST_JOINGAME_SC join = ProtoBuf.Serializer.DeepClone(who.Battle);
+                        join.bSpectator = true;
+                        mSend(new SCMessage { iCmd = req.iCmd, scWatchPlayer = watch });
+                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
+                        return false;
+                    }
                 // ---- end battle ----
                 case null:
                     if (p != null && req.csTeamChatSend != null)
@@ -1211,6 +1241,7 @@ namespace GameServer
             TankQualityRow row = mGame.Tank.FirstOrDefault(t => t.mID == p.CurTank);
             p.BattleX = p.BattleZ = p.BattleShots = 0;
             p.BattleSkills.Clear();
+            p.BattleUpgrades.Clear();
             var join = new CMD_FAST_JOINGAME_SC
             {
                 iSceneID = room != null && room.iMap != 0 ? room.iMap : 1,
@@ -1226,6 +1257,7 @@ namespace GameServer
                 join.playerInfo.szSkillList.Add(new SkillInfo { iSkillID = row.mSkillID, iCount = 1000 });
             }
             mBattleRule = join.iRule;
+            p.Battle = join;
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
             mRound = new System.Threading.Timer(_ => { lock (mGame) FinishBattle(); }, null, mGame.RoundSeconds * 1000, System.Threading.Timeout.Infinite);
         }
@@ -1237,6 +1269,7 @@ namespace GameServer
             mRound.Dispose();
             mRound = null;
             Player p = mPlayer;
+            p.Battle = null;
             AccountSegment old = Segment(p);
             p.Gold += 50;
             p.Exp += 20;
