@@ -379,19 +379,15 @@ public static class LMNetworkManager
 	{
 		lock(mLock) 
 		{
-			// A receive of a socket already replaced by a new connection ends with that socket, not the new one.
+			// A receive started on a socket that a new connection has since replaced is not this connection's.
 			if(mSocket == null || ar.AsyncState != mSocket)
 				return;
 
-			Socket socketTmp = (Socket)ar.AsyncState;
+			Socket socketTmp = mSocket;
 
 			try 
 			{
-				int iRecvSize = socketTmp.EndReceive(ar);
-				if (socketTmp != mSocket)
-				{
-					return;
-				}
+				int iRecvSize = mSocket.EndReceive(ar);
 
 				//check receive validation
 				if (iRecvSize <= 0)
