@@ -17,6 +17,33 @@ namespace Game.Tests
         public readonly Host Host = new Host();
         readonly string mPrefs = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
 
+        // The game's static fields as the process first had them (lists and maps by their items), put back
+        // after each run, as a new process would start.
+        static readonly System.Collections.Generic.List<Tuple<FieldInfo, object>> sStatics = Statics();
+
+        static System.Collections.Generic.List<Tuple<FieldInfo, object>> Statics()
+        {
+            var kept = new System.Collections.Generic.List<Tuple<FieldInfo, object>>();
+            foreach (Type type in typeof(LoginManager).Assembly.GetTypes())
+                if (!type.ContainsGenericParameters)
+                    foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        if (!field.IsLiteral)
+                        {
+                            object value = field.GetValue(null);
+                            if (value is System.Collections.IList list && !(value is Array))
+                                value = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<object>(list));
+                            else if (value is System.Collections.IDictionary map)
+                            {
+                                var entries = new System.Collections.Generic.List<System.Collections.DictionaryEntry>();
+                                for (var e = map.GetEnumerator(); e.MoveNext();)
+                                    entries.Add(e.Entry);
+                                value = entries.ToArray();
+                            }
+                            kept.Add(Tuple.Create(field, value));
+                        }
+            return kept;
+        }
+
         public GameRun()
         {
             EngineHost.Reset();
@@ -83,10 +110,27 @@ namespace Game.Tests
             // What a new process would start with: no socket, and no handler of the scripts just destroyed
             // left on the static network events.
             LMNetworkManager.Close();
-            foreach (Type type in typeof(LoginManager).Assembly.GetTypes())
-                foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                    if (typeof(Delegate).IsAssignableFrom(field.FieldType) && !type.ContainsGenericParameters && !field.IsLiteral && !field.IsInitOnly)
-                        field.SetValue(null, null);
+            foreach (var kept in sStatics)
+            {
+                FieldInfo field = kept.Item1;
+                object now = field.GetValue(null), first = kept.Item2;
+                if (typeof(Delegate).IsAssignableFrom(field.FieldType))
+                    first = null;
+                if (now is System.Collections.IList list && !(now is Array) && first is object[] items)
+                {
+                    list.Clear();
+                    foreach (object item in items)
+                        list.Add(item);
+                }
+                else if (now is System.Collections.IDictionary map && first is System.Collections.DictionaryEntry[] entries)
+                {
+                    map.Clear();
+                    foreach (var entry in entries)
+                        map.Add(entry.Key, entry.Value);
+                }
+                else if (!field.IsInitOnly && !(first is object[]) && !(first is System.Collections.DictionaryEntry[]))
+                    field.SetValue(null, first);
+            }
             try { Directory.Delete(mPrefs, true); } catch (IOException) { }
         }
     }
