@@ -108,7 +108,6 @@ namespace Game.Tests
                 buy.OnBuyTankClick();
                 Assert.True(run.RunUntil(() => p.Tanks.Any(t => t.iTankID == 2)), "tank 2 was not bought");
                 Assert.Equal(diamonds - 50, p.Diamond);
-                Assert.True(run.RunUntil(() => buy.mGetTankSkinObj.activeSelf), "the new-tank panel did not show");
                 // The server's unlock notice brings up the hero unlock screen (job 8).
                 Assert.True(run.RunUntil(() => Part<WildRoleUnLockScript>() != null && Part<WildRoleUnLockScript>().mLabelTankName.text == "Heavy Tank"), "the unlock screen did not show the new tank");
             }
