@@ -1,6 +1,7 @@
 // The host example: does Unity's part for the game's scripts. It points the server setting at the local
 // stand-in, says which start script each scene holds, loads the boot scene, runs frames (~30 a second) and
-// reads typed commands: show, click <object>, type <object> <text>, call <object> <method>, wait <seconds>, quit.
+// reads typed commands: show, click <object>, type <object> <text>, call <object> <method> [text], wait <seconds>,
+// quit; an object is named by its path, the end of its path or its name, and "name#2" is the second so named.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -58,12 +59,6 @@ namespace PlayerHost
                     fade.AddComponent(Script("SceneFadeInOut"));
                 }
             };
-            // The prefabs' lists that the scripts index by position (a placeholder's are empty).
-            UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
-            {
-                foreach (string[] list in PrefabLists)
-                    FillList(Script(list[0]), list[1], int.Parse(list[2]));
-            };
             // In "UIBattle" the move and attack joysticks are the objects "TankJoystick_Move" and
             // "TankJoystick_Attack" (the names the tank's controller answers to); the attack stick carries AttackJoystick.
             UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
@@ -112,13 +107,6 @@ namespace PlayerHost
             };
         }
 
-        // Script, field, items: the zone list's rows, which its code fills in a loop (the lists it reads by index
-        // the Unity stand-in sizes itself).
-        static readonly string[][] PrefabLists =
-        {
-            new[] { "LMZoneList", "mZones", "4" },
-        };
-
         public static void FillList(Type script, string field, int count)
         {
             FieldInfo f = script.GetField(field);
@@ -142,6 +130,9 @@ namespace PlayerHost
 
         public void Start(string dataDir)
         {
+            // The prefabs' and scenes' content (view files) ships with the scripts, in src/Resources.
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_RESOURCES_PATH")))
+                Environment.SetEnvironmentVariable("UNITY_RESOURCES_PATH", Path.Combine(dataDir, "..", "src", "Resources"));
             RegisterScenes(dataDir);
             EngineHost.LoadBootScene();
             mLast = mClock.Elapsed.TotalSeconds;
@@ -193,8 +184,9 @@ namespace PlayerHost
                 case "call":
                     if (parts.Length < 3 || (go = Find(parts[1])) == null)
                         return "no such object";
-                    go.SendMessage(parts[2]);
-                    return "called " + parts[2] + " on " + PathOf(go);
+                    string[] call = parts[2].Split(new[] { ' ' }, 2); // the method, and a text argument as SendMessage passes it
+                    go.SendMessage(call[0], call.Length > 1 ? call[1] : null);
+                    return "called " + call[0] + " on " + PathOf(go);
                 case "wait":
                     float seconds;
                     if (parts.Length < 2 || !float.TryParse(parts[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
@@ -204,7 +196,7 @@ namespace PlayerHost
                 case "quit":
                     return null;
                 default:
-                    return "commands: show, click <object>, type <object> <text>, call <object> <method>, wait <seconds>, quit";
+                    return "commands: show, click <object>, type <object> <text>, call <object> <method> [text], wait <seconds>, quit";
             }
         }
 
@@ -223,13 +215,23 @@ namespace PlayerHost
             return sb.ToString();
         }
 
-        // An object by its full path (Root/Child/...), the end of its path, or its name; active ones first.
+        // An object by its full path (Root/Child/...), the end of its path, or its name; active ones first; "name#2" is
+        // the second of the objects so named.
         public GameObject Find(string name)
         {
+            int n = 1, at = name.LastIndexOf('#');
+            if (at > 0 && int.TryParse(name.Substring(at + 1), out n))
+                name = name.Substring(0, at);
+            else
+                n = 1;
             var all = All().OrderByDescending(g => g.activeInHierarchy).ToList();
-            return all.FirstOrDefault(g => PathOf(g) == name)
-                ?? all.FirstOrDefault(g => PathOf(g).EndsWith("/" + name))
-                ?? all.FirstOrDefault(g => g.name == name);
+            foreach (Func<GameObject, bool> match in new Func<GameObject, bool>[] { g => PathOf(g) == name, g => PathOf(g).EndsWith("/" + name), g => g.name == name })
+            {
+                var found = all.Where(match).ToList();
+                if (found.Count > 0)
+                    return found.ElementAtOrDefault(n - 1);
+            }
+            return null;
         }
 
         public static IEnumerable<GameObject> All()

@@ -42,10 +42,19 @@ namespace GameServer
             if (payload != null)
                 field.SetValue(sc, payload);
             bool send;
+            Player before = mPlayer;
+            string assets;
             lock (mGame)
+            {
+                assets = AssetsKey(before);
                 send = Answer(req, payload);
+            }
             if (send)
                 mSend(sc);
+            // A change of the player's gold, diamonds, items, tanks or chests is pushed to the client.
+            lock (mGame)
+                if (before != null && before == mPlayer && assets != AssetsKey(before))
+                    mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_PUSH_ASSERT, scPushAsset = new CMD_PUSH_ASSERT_SC { updateAssets = Assets(before) } });
             // Once the role has its profile the player's assets follow, so the hall opens with them.
             if (send && (payload is CM_QUERY_ACCOUNT_PROFILE_SC || payload is CM_SET_ACCOUNT_PROFILE_SC) && mPlayer != null)
                 lock (mGame)
@@ -703,7 +712,6 @@ namespace GameServer
                             return Fail(product);
                         p.Diamond += row.mValue;
                         p.GotGift |= row.mType == 1;
-                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_PUSH_ASSERT, scPushAsset = new CMD_PUSH_ASSERT_SC { updateAssets = Assets(p) } });
                         return true;
                     }
                 case CMD_QUERY_ACTIVITY_SC activities:
@@ -1462,6 +1470,11 @@ namespace GameServer
                     s.lstInvitationList.Add(new InvitationInfo { strUUID = friend.UUID, strNickName = friend.Profile.strName, iHead = friend.Profile.iHeadId });
             }
             return s;
+        }
+
+        static string AssetsKey(Player p)
+        {
+            return p == null ? null : p.Gold + "/" + p.Diamond + "/" + string.Join(",", p.Items.Select(i => i.iItemID + ":" + i.iCount)) + "/" + p.Tanks.Count + "/" + string.Join(",", p.Chests.Select(c => c.iChestId + ":" + c.iChestStartTime));
         }
 
         static AccountAssets Assets(Player p)

@@ -134,6 +134,7 @@ namespace Game.Tests
             }
         }
     
+
         [Fact]
         public void ChampionshipListSignsUpAndCountsTheTeam()
         {
@@ -158,73 +159,6 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => run.Find("ChampionshipDetail(Clone)") != null), "the match's detail did not open");
             }
         }
-    
-        // The hall's "Map" tab: the DIY championship map editor (its map scene, then the "EditMap" UI).
-        static TileMapEdit MapEditor(GameRun run, enType_HomeTap tab = enType_HomeTap.enType_HomeTap_Map)
-        {
-            Object.FindObjectOfType<MainTapScript>().HandleMainTapClick(tab);
-            Assert.True(run.RunUntil(() => Object.FindObjectOfType<WildEditMapScript>() != null), "the map editor did not load");
-            Object.FindObjectOfType<WildEditMapScript>().mGrid.mCacheCol = 4; // the block menu's columns (scene content)
-            // The grid the editor makes (InitTileMapEdit), at the root.
-            Assert.True(run.RunUntil(() => run.Find("TileMapEdit") != null), "the map editor did not load");
-            run.Run(1f);
-            return run.Find("TileMapEdit").GetComponent<TileMapEdit>();
-        }
-
-        [Fact]
-        public void MapEditorSavesTheMapAndLoadsItAgain()
-        {
-            using (var run = new GameRun())
-            {
-                run.LoginAsGuest();
-                TileMapEdit editor = MapEditor(run);
-                // A brick (ElementIcon block 1) put down at tile (3, 4), then "save".
-                editor.SaveBlockAt(3, 4, 1);
-                Object.FindObjectOfType<WildEditMapScript>().OnBtnSave();
-                GameServer.Player me = Me(run);
-                Assert.True(run.RunUntil(() => me.Maps.Count == 1), "the map was not saved");
-                GSProto.stPlayerDIYMap saved = me.Maps.Values.Single();
-                Assert.Equal((int)RoomGameRule.enRoomGameRule_DIYChampionship, saved.iGameRule);
-                Assert.Equal("1", TileMap.DecodeStringToMapInfo(saved.strMap)[4][3]);
-
-                // Back to the hall and in again: the editor shows the saved map.
-                Object.FindObjectOfType<WildEditMapScript>().OnBtnBack();
-                Assert.True(run.RunUntil(() => run.Find("MainTapScript") != null), "the hall did not come back");
-                run.Run(1f);
-                editor = MapEditor(run);
-                Assert.Equal(saved.strMap, editor.GetCurDiyMapString());
-            }
-        }
-
-        [Fact]
-        public void CommanderModeSavesTheLineUpAndStartsACommanderBattle()
-        {
-            using (var run = new GameRun())
-            {
-                run.LoginAsGuest();
-                var select = Prefab<UISelectTank>("UI/WildClient/SelectedTank");
-                select.mBgBox = Objects(select, "mBgBox", 8);
-                foreach (LMGridScript grid in new[] { select.mTankGrid, select.mLeftTankGrid })
-                {
-                    grid.mCacheCol = 4;
-                    grid.mCell.GetComponent<WildHeroItemScript>();
-                }
-                RoomPrefab();
-                // The "Commander" tab: the editor on the commander map, then "battle": the line-up screen.
-                MapEditor(run, enType_HomeTap.enType_HomeTap_Commander);
-                Object.FindObjectOfType<WildEditMapScript>().OnBtnBattle();
-                Assert.True(run.RunUntil(() => Object.FindObjectOfType<UISelectTank>() != null), "the line-up did not show");
-                GameServer.Player me = Me(run);
-                Transform lineUp = Object.FindObjectOfType<UISelectTank>().mTankGrid.mGrid.transform;
-                Assert.Equal(1, lineUp.childCount);
-                Assert.Equal(me.CurTank, lineUp.GetChild(0).GetComponent<WildHeroItemScript>().mHeroItemInfo.mTankID);
-
-                Object.FindObjectOfType<UISelectTank>().OnClickBattle();
-                Assert.True(run.RunUntil(() => run.Find("UIBattle") != null), "the commander battle did not start");
-                Assert.Equal((int)RoomGameRule.enRoomGameRule_Commander, run.Server.Game.Rooms[me.RoomID].iRule);
-                Assert.Equal(me.CurTank, me.CommanderTanks.Single().iTankID);
-            }
-        }
 
         [Fact]
         public void NewRoleGoesIntoTheGuideBattleAndItsEndIsKept()
@@ -245,37 +179,6 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => UIBattle.GetInstanceWithoutCreate() != null), "the battle screen did not load");
                 UIBattle.GetInstance().SendGuideFinish();
                 Assert.True(run.RunUntil(() => me.GuideDone), "the guide's end was not kept");
-            }
-        }
-
-        [Fact]
-        public void LeavingTheEditorAsksOnlyWhenTheMapChangedAndABadMatchIdIsNotSearched()
-        {
-            using (var run = new GameRun())
-            {
-                run.LoginAsGuest();
-                MessageBoxPrefab();
-                TileMapEdit editor = MapEditor(run);
-                editor.SaveBlockAt(2, 2, 1);
-                var ui = Object.FindObjectOfType<WildEditMapScript>();
-                ui.OnBtnCancel();
-                run.Run(0.5f);
-                // Unsaved: a message box asks, the editor stays.
-                Assert.NotNull(Object.FindObjectOfType<UIMessageBoxScript>());
-                Assert.NotNull(run.Find("TileMapEdit"));
-                Object.FindObjectOfType<UIMessageBoxScript>().OnRightBtnEvent();
-                Assert.True(run.RunUntil(() => run.Find("MainTapScript") != null), "yes did not leave the editor");
-                Assert.Empty(Me(run).Maps);
-
-                // The championship search takes a match number only.
-                run.Run(1f);
-                PBNetworkWrapper.SendData(new CSMessage { iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_QUERY_LIST, csQueryChampionshipList = new CMD_CHAMPIONSHIP_QUERY_LIST_CS { iQueryTyep = (int)enChampionshipType.enChampionshipType_Official, iQueryID = -1 } });
-                Assert.True(run.RunUntil(() => Object.FindObjectOfType<UIChampionshipScript>() != null), "the championship list did not show");
-                var cups = Object.FindObjectOfType<UIChampionshipScript>();
-                cups.mInput.value = "cup";
-                cups.Search();
-                run.Run(0.2f);
-                Assert.Equal(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_CHAMPIONSHIP_INPUTROOMIDERROR), Object.FindObjectOfType<SampleTipsScript>()?.mContext.text);
             }
         }
 

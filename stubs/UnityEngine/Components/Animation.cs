@@ -26,6 +26,9 @@ namespace UnityEngine
 		readonly Dictionary<string, object> m_Params = new Dictionary<string, object>();
 		readonly Dictionary<int, AnimatorStateInfo> m_States = new Dictionary<int, AnimatorStateInfo>();
 		readonly Dictionary<int, float> m_Weights = new Dictionary<int, float>();
+		// the view's end events of the states' clips, "state=Function": called on the object's scripts when the clip ends
+		// (a clip runs 1 s at speed 1)
+		[SerializeField] internal string[] m_EndEvents = new string[0];
 
 		public float speed { get; set; } = 1f;
 		public AnimatorCullingMode cullingMode { get; set; }
@@ -39,6 +42,11 @@ namespace UnityEngine
 		public void Play(string stateName, int layer, float normalizedTime)
 		{
 			m_States[Math.Max(layer, 0)] = new AnimatorStateInfo { m_Name = stateName, m_Start = Time.time - normalizedTime, m_Speed = speed };
+			foreach (string e in m_EndEvents)
+				if (speed > 0f && e.StartsWith(stateName + "="))
+					foreach (Component c in gameObject.m_Components)
+						if (c is MonoBehaviour mb && Engine.Methods(mb.GetType(), e.Substring(stateName.Length + 1)).Length > 0)
+							Engine.AddInvoke(mb, e.Substring(stateName.Length + 1), (1f - normalizedTime) / speed, -1f);
 		}
 		public void CrossFade(string stateName, float transitionDuration) { Play(stateName); }
 		public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer); }

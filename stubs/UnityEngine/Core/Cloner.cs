@@ -140,7 +140,7 @@ namespace UnityEngine
 
 	internal static class Placeholders
 	{
-		const int MaxDepth = 4;
+		const int MaxDepth = 6;
 
 		internal static void Fill(Component c, int depth)
 		{
@@ -154,7 +154,7 @@ namespace UnityEngine
 				else if (t.IsArray) v = BlankArray(c, f, depth);
 				else if (t.IsGenericType) v = Activator.CreateInstance(t);
 				else if (t == typeof(GameObject) || t == typeof(Object)) v = Child(c, f.Name, depth);
-				else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && (t == typeof(Transform) || !OnAncestor(c.transform, t))) v = Child(c, f.Name, depth).GetComponent(t);
+				else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract) v = t != typeof(Transform) && OnAncestor(c.transform, t) is Component up ? up : Child(c, f.Name, depth).GetComponent(t);
 				else if (typeof(Object).IsAssignableFrom(t) && !typeof(Component).IsAssignableFrom(t) && !t.IsAbstract) v = Blank(t, f.Name);
 				if (v != null) f.SetValue(c, v);
 			}
@@ -164,7 +164,7 @@ namespace UnityEngine
 		static Array BlankArray(Component c, FieldInfo f, int depth)
 		{
 			Type e = f.FieldType.GetElementType();
-			bool objects = typeof(Object).IsAssignableFrom(e) && !e.IsAbstract && (!typeof(Component).IsAssignableFrom(e) || !OnAncestor(c.transform, e));
+			bool objects = typeof(Object).IsAssignableFrom(e) && !e.IsAbstract && (!typeof(Component).IsAssignableFrom(e) || OnAncestor(c.transform, e) == null);
 			Array a = Array.CreateInstance(e, objects ? HighestIndex(f) + 1 : 0);
 			for (int i = 0; i < a.Length; i++)
 			{
@@ -195,13 +195,14 @@ namespace UnityEngine
 			return max;
 		}
 
-		// a placeholder's own kind is not made again below it (a Transform field gets a child all the same)
-		static bool OnAncestor(Transform t, Type type)
+		// a placeholder's own kind is not made again below it: a field of that kind points at the one above (a Transform
+		// field gets a child all the same)
+		static Component OnAncestor(Transform t, Type type)
 		{
 			for (; t != null && t.gameObject.m_Placeholder > 0; t = t.m_Parent)
 				foreach (Component c in t.gameObject.m_Components)
-					if (type.IsInstanceOfType(c)) return true;
-			return false;
+					if (type.IsInstanceOfType(c)) return c;
+			return null;
 		}
 
 		static GameObject Child(Component c, string name, int depth)

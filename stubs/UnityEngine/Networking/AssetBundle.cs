@@ -62,11 +62,11 @@ namespace UnityEngine
 		{
 			string key = Key(name);
 			if (key == null) return null;
-			// a prefab entry is blank art: one placeholder GameObject per entry, the same on each load (until destroyed)
+			// a prefab entry is a view file (blank art with its content): one GameObject per entry, the same on each load (until destroyed)
 			if (key.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase) && (type == typeof(Object) || type == typeof(GameObject)))
 			{
 				Object prefab;
-				if (!m_Prefabs.TryGetValue(key, out prefab) || prefab == null) m_Prefabs[key] = prefab = Placeholders.Blank(typeof(GameObject), Path.GetFileNameWithoutExtension(key));
+				if (!m_Prefabs.TryGetValue(key, out prefab) || prefab == null) m_Prefabs[key] = prefab = Views.Prefab(Path.GetFileNameWithoutExtension(key), m_Entries[key]);
 				return prefab;
 			}
 			if (type == typeof(Object) || type == typeof(TextAsset)) return new TextAsset(m_Entries[key]) { name = Path.GetFileNameWithoutExtension(key) };

@@ -9,8 +9,7 @@ namespace UnityEngine
 	{
 		internal static readonly Dictionary<(string, Type), Object> s_Cache = new Dictionary<(string, Type), Object>();
 
-		// folder of real resource files: env UNITY_RESOURCES_PATH, default ./Resources
-		static string Folder { get { return Path.GetFullPath(Environment.GetEnvironmentVariable("UNITY_RESOURCES_PATH") ?? "Resources"); } }
+		static string Folder { get { return Views.Folder; } }
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
@@ -23,6 +22,11 @@ namespace UnityEngine
 			string file = Find(path);
 			if (file != null && (systemTypeInstance == typeof(TextAsset) || systemTypeInstance == typeof(Object) && !file.EndsWith(".prefab")))
 				asset = new TextAsset(File.ReadAllBytes(file)) { name = name };
+			else if (file != null && file.EndsWith(".prefab") && (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(GameObject) || typeof(Component).IsAssignableFrom(systemTypeInstance)))
+			{
+				GameObject go = Views.Prefab(name, File.ReadAllBytes(file));
+				asset = systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(GameObject) ? go : go.GetComponent(systemTypeInstance);
+			}
 			else
 				asset = Placeholders.Blank(systemTypeInstance, name);
 			s_Cache[(path, systemTypeInstance)] = asset;

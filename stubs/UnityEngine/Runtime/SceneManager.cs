@@ -110,11 +110,7 @@ namespace UnityEngine.SceneManagement
 				s_Loaded[handle] = p.index;
 				int previous = s_Active;
 				s_Active = handle;
-				foreach (Type t in s_Scenes[p.index].scripts)
-				{
-					GameObject go = new GameObject(t.Name) { m_Placeholder = 1 };
-					go.AddComponent(t);
-				}
+				Views.Scene(s_Scenes[p.index].name, s_Scenes[p.index].scripts);
 				if (p.mode == LoadSceneMode.Additive && s_Loaded.ContainsKey(previous)) s_Active = previous;
 				if (p.op != null) { p.op.m_Progress = 1f; p.op.m_Done = true; }
 				sceneLoaded?.Invoke(new Scene(handle), p.mode);
