@@ -313,10 +313,11 @@ namespace Game.Tests
                 run.Do("call UILogin OnChatEvent");
                 run.Run(1f);
                 UIChat chat = Script<UIChat>();
-                foreach (string text in new[] { "", "you admin" }) // ReservedWords: admin
+                foreach (var (text, tip) in new[] { ("", null), ("you admin", "Your message contains a word that is not allowed.") }) // the button drops empty text without a tip; ReservedWords: admin
                 {
                     chat.mInputText.value = text;
                     chat.OnSendChatInfoClick();
+                    Assert.Equal(tip, Script<SampleTipsScript>()?.mContext.text);
                     run.Run(3f); // past the send cooldown
                 }
                 Assert.Empty(run.Server.Game.ChatHistory);
@@ -324,6 +325,7 @@ namespace Game.Tests
                 chat.OnSendChatInfoClick();
                 chat.mInputText.value = "two";
                 chat.OnSendChatInfoClick(); // within the cooldown: a tip, not sent
+                Assert.Equal("You are sending messages too fast.", Script<SampleTipsScript>()?.mContext.text);
                 run.Run(1f);
                 Assert.Equal(new[] { "one" }, run.Server.Game.ChatHistory.Select(c => c.strChatSend));
             }
