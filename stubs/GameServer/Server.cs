@@ -17,6 +17,9 @@ namespace GameServer
         public int TcpPort;
         public readonly string DataDir;
         public readonly Game Game;
+        // The operator's settings: maintenance ("1" refuses every client at the logo) and the lowest client version let in.
+        public string Maintenance = Environment.GetEnvironmentVariable("GAME_SERVER_MAINTENANCE") ?? "0";
+        public string MinVersion = Environment.GetEnvironmentVariable("GAME_SERVER_MIN_VERSION") ?? BuildSystemConfig.BUILD_VERSION;
         TcpListener mHttp;
         TcpListener mTcp;
         byte[] mExport;
@@ -177,21 +180,21 @@ namespace GameServer
             return string.Empty;
         }
 
-        // The fields of LoginJosnData: the version the client is built as (no forced update), no
-        // maintenance, the downloads and the news at this server, one zone at this server's game port.
+        // The fields of LoginJosnData: the version the client is built as, the maintenance flag and minimum
+        // version as set (by default none and the client's own), the downloads and the news at this server, one zone at this server's game port.
         string ConfigJson()
         {
             string self = "http://127.0.0.1:" + HttpPort;
             var fields = new Dictionary<string, object>
             {
                 ["version"] = BuildSystemConfig.BUILD_VERSION,
-                ["min_version"] = BuildSystemConfig.BUILD_VERSION,
+                ["min_version"] = MinVersion,
                 ["app_update_url"] = self + "/",
                 ["app_rate_url"] = self + "/",
                 ["homesite_url"] = self + "/",
                 ["news_url"] = self + "/news",
                 ["build_mode"] = "release",
-                ["maintenance"] = "0",
+                ["maintenance"] = Maintenance,
                 ["disable_share"] = "1",
                 ["user_config_share_url"] = self + "/",
                 ["user_feedback_url"] = self + "/",
