@@ -30,6 +30,8 @@ namespace GameServer
                 mRound = null;
                 if (mPlayer != null)
                     mPlayer.Battle = null;
+                if (mPlayer != null && mPlayer.Send == mSend)
+                    mPlayer.Send = null; // its connection is gone
             }
         }
 
@@ -65,6 +67,9 @@ namespace GameServer
                         bool newRole;
                         GameAccount account = req.reqAuth != null ? req.reqAuth.accountInfo : null;
                         mPlayer = mGame.Login(account != null ? account.strUUID : null, out newRole);
+                        // The role's other open connection, if any, is kicked off: this login takes the role over.
+                        if (mPlayer.Send != null && mPlayer.Send != mSend)
+                            mPlayer.Send(new SCMessage { iCmd = (int)GAMECMD.CMD_KICK_OFF, scKickOff = new CMD_KICK_OFF_SC() });
                         mPlayer.Send = mSend;
                         auth.strUUID = mPlayer.UUID;
                         auth.bNewRole = newRole;
