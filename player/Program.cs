@@ -1,6 +1,7 @@
 // The host example: does Unity's part for the game's scripts. It points the server setting at the local
 // stand-in, says which start script each scene holds, loads the boot scene, runs frames (~30 a second) and
-// reads typed commands: show, click <object>, type <object> <text>, call <object> <method>, wait <seconds>, quit.
+// reads typed commands: show, click <object>, type <object> <text>, call <object> <method>, wait <seconds>,
+// pause <seconds>, quit.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -201,10 +202,20 @@ namespace PlayerHost
                         return "wait <seconds>";
                     Wait(seconds);
                     return "waited " + seconds + " s";
+                case "pause":
+                    // The app in the background: the scripts hear OnApplicationPause(true), no frames run for that
+                    // much real time, then OnApplicationPause(false); game time goes on from where it stopped.
+                    if (parts.Length < 2 || !float.TryParse(parts[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
+                        return "pause <seconds>";
+                    EngineHost.Pause(true);
+                    Thread.Sleep((int)(seconds * 1000));
+                    EngineHost.Pause(false);
+                    mLast = mClock.Elapsed.TotalSeconds;
+                    return "paused " + seconds + " s";
                 case "quit":
                     return null;
                 default:
-                    return "commands: show, click <object>, type <object> <text>, call <object> <method>, wait <seconds>, quit";
+                    return "commands: show, click <object>, type <object> <text>, call <object> <method>, wait <seconds>, pause <seconds>, quit";
             }
         }
 
