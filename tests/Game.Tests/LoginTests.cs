@@ -60,6 +60,41 @@ namespace Game.Tests
             }
         }
 
+        // With the server in maintenance the logo shows the game's busy message instead of going on to the
+        // download and the login buttons; its OK quits.
+        [Fact]
+        public void MaintenanceStopsAtTheLogoWithTheBusyMessage()
+        {
+            using (var run = new GameRun())
+            {
+                run.Server.Maintenance = "1";
+                Assert.True(run.RunUntil(() => run.Find("PopUIRootCache/MessageBox(Clone)") != null, 10f), "no busy message");
+                Assert.Equal("The server is under maintenance. Please try again later.", run.Text("PopUIRootCache/MessageBox(Clone)/mContent"));
+                run.Run(2f);
+                Assert.NotNull(run.Find("mUIDownLoad/mContent")); // the login buttons do not show
+                run.Do("call MessageBox(Clone) OnMidBtnEvent");
+                Assert.True(UnityEngine.EngineHost.QuitRequested);
+            }
+        }
+
+        // A second login of the same role (another device, with the same guest UUID) makes the server kick the
+        // first game off: it shows the game's kick-off message, whose OK quits.
+        [Fact]
+        public void ASecondLoginOfTheRoleKicksTheFirstGameOff()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                string uuid = run.Server.Game.Players.Values.Single().UUID;
+                new GameServer.Session(run.Server.Game, reply => { }).Handle(new GSProto.CSMessage { iCmd = (int)GSProto.GAMECMD.CMD_RS_AUTH,
+                    reqAuth = new GSProto.CMD_RS_AUTH_CS { accountInfo = new GSProto.GameAccount { strUUID = uuid } } });
+                Assert.True(run.RunUntil(() => run.Find("UIRootCache/AIMessageBox(Clone)") != null, 5f), "no kick-off message");
+                Assert.Equal("Your account has signed in on another device.", run.Text("UIRootCache/AIMessageBox(Clone)/mContent"));
+                run.Do("call AIMessageBox(Clone) OnMidBtnEvent");
+                Assert.True(UnityEngine.EngineHost.QuitRequested);
+            }
+        }
+
         // The mail notice reply is matched in LoginManager, which raises the red-point event that UILogin hears
         // under the name it listens with.
         [Fact]
