@@ -17,7 +17,8 @@ namespace GameServer
         public int TcpPort;
         public readonly string DataDir;
         public readonly Game Game;
-        // The operator's settings: maintenance ("1" refuses every client at the logo) and the lowest client version let in.
+        // The operator's settings: maintenance ("1" refuses every client at the logo) and the lowest client
+        // version let in.
         public string Maintenance = Environment.GetEnvironmentVariable("GAME_SERVER_MAINTENANCE") ?? "0";
         public string MinVersion = Environment.GetEnvironmentVariable("GAME_SERVER_MIN_VERSION") ?? BuildSystemConfig.BUILD_VERSION;
         TcpListener mHttp;
@@ -180,8 +181,9 @@ namespace GameServer
             return string.Empty;
         }
 
-        // The fields of LoginJosnData: the version the client is built as, the maintenance flag and minimum
-        // version as set (by default none and the client's own), the downloads and the news at this server, one zone at this server's game port.
+        // The fields of LoginJosnData: the version the client is built as, the maintenance flag and the minimum
+        // version as set (by default none and the client's own), the downloads and the news at this server, one
+        // zone at this server's game port.
         string ConfigJson()
         {
             string self = "http://127.0.0.1:" + HttpPort;
