@@ -23,6 +23,7 @@ namespace GameServer
         public List<RuneItem> Runes = new List<RuneItem>();
         public List<RunePageInfo> RunePages = new List<RunePageInfo>();
         public int NextRuneBagID = 1;
+        public int RuneDraws; // runes drawn from the rune chest, which picks the Rune rows in turn
         public int FreeDraws; // rune chest draws taken free on FreeDrawDay
         public int CurRunePage = 1; // the page used in battle
         public DateTime FreeDrawDay;
@@ -194,7 +195,7 @@ namespace GameServer
         public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
-        public const int StartDiamond = 100;
+        public const int StartDiamond = 200; // enough for a second rune page (Global KEY_RUNAPAGECOSTLIST)
 
         public Game(string dataDir)
         {

@@ -428,8 +428,13 @@ namespace GameServer
                         }
                         for (int n = some && one > 0 ? cost / one : 1; n > 0; n--)
                         {
-                            int runeID = mGame.Runes[(p.NextRuneBagID - 1) % mGame.Runes.Count].mID;
-                            p.Runes.Add(new RuneItem { iRuneItemBagID = p.NextRuneBagID++, iRuneItemID = runeID, iRuneItemCount = 1 });
+                            // A rune already owned is one more of its bag entry (the client counts a rune by its entry).
+                            int runeID = mGame.Runes[p.RuneDraws++ % mGame.Runes.Count].mID;
+                            RuneItem owned = p.Runes.FirstOrDefault(r => r.iRuneItemID == runeID);
+                            if (owned != null)
+                                owned.iRuneItemCount++;
+                            else
+                                p.Runes.Add(new RuneItem { iRuneItemBagID = p.NextRuneBagID++, iRuneItemID = runeID, iRuneItemCount = 1 });
                             chest.stResultList.Add(new OpenChestResult { iRuneItemID = runeID, iRuneItemCount = 1 });
                         }
                         return true;
