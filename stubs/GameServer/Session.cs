@@ -185,6 +185,8 @@ namespace GameServer
                         TankRow owner = row == null ? null : (skin ? mGame.TankSkin : mGame.TankShell).FirstOrDefault(r => r.mID == row.mItemID);
                         TankInfo tank = owner != null && p != null ? p.Tanks.FirstOrDefault(t => t.iTankID == owner.mTankID) : null;
                         bool attachment = row != null && (skin || row.mItemType == (int)enShopItemType.enShopItemType_SHELL);
+                        // A hero row (type tank) of more than one is that hero's chips; the hero must be owned.
+                        bool chips = row != null && row.mItemType == (int)enShopItemType.enShopItemType_TANK && row.mCount > 1;
                         int newTank = 0;
                         // The free chest comes back its unlock time after it was taken.
                         long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
@@ -194,7 +196,7 @@ namespace GameServer
                                 return Fail(buy);
                             p.FreeChestAt = now + row.mUnLockTime;
                         }
-                        if (p == null || row == null || (attachment && tank == null) || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= now) && !Pay(p, fromSlot && slot.iMedalToOpen >= 0 ? MedalPrice(slot) : row.mShopCost))
+                        if (p == null || row == null || (attachment && tank == null) || (chips && !p.Tanks.Any(t => t.iTankID == row.mItemID)) || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= now) && !Pay(p, fromSlot ? SlotPrice(slot, now) : row.mShopCost))
                             return Fail(buy);
                         if (row.mItemType >= (int)enWildShopItemType.enWildShopItemType_NORMALCHEST && row.mItemType <= (int)enWildShopItemType.enWildShopItemType_BLUECHEST)
                         {
@@ -209,6 +211,8 @@ namespace GameServer
                                 slot.iChestLeftSec = -1;
                             }
                         }
+                        else if (chips)
+                            p.Tanks.First(t => t.iTankID == row.mItemID).iChip += row.mCount;
                         else if (row.mItemType == (int)enShopItemType.enShopItemType_TANK)
                         {
                             if (!p.Tanks.Any(t => t.iTankID == row.mItemID))
@@ -388,11 +392,19 @@ namespace GameServer
                         int tab = req.csQueryShop != null ? req.csQueryShop.iType : 0;
                         int[] types = { (int)enShopItemType.enShopItemType_TANK, (int)enShopItemType.enShopItemType_SKIN, (int)enShopItemType.enShopItemType_SHELL, (int)enShopItemType.enShopItemType_ITEM };
                         shop.iType = tab;
+                        // A hero row (type tank) of more than one is that hero's chips, sold in the daily shop instead.
                         foreach (FenbeNex.ShopItem row in mGame.Shop)
-                            if (tab >= 0 && tab < types.Length && row.mItemType == types[tab])
+                            if (tab >= 0 && tab < types.Length && row.mItemType == types[tab] && !(tab == 0 && row.mCount > 1))
                                 shop.szGoodList.Add(new GoodInfo { iId = row.mID, discount = 1 });
                         return true;
                     }
+                case CMD_QUERY_EVERYDAY_SHOP_SC everyday:
+                    // The day's hero offers: the hero rows of more than one (chips), until midnight.
+                    foreach (FenbeNex.ShopItem row in mGame.Shop)
+                        if (row.mItemType == (int)enShopItemType.enShopItemType_TANK && row.mCount > 1)
+                            everyday.szShopList.Add(new GSProto.ShopItem { iProductID = row.mID });
+                    everyday.iShopLeftTime = (int)(DateTime.Today.AddDays(1) - DateTime.Now).TotalSeconds;
+                    return true;
                 case CMD_REQ_ITEMBAG_INFO_SC bag:
                     bag.iSource = req.csReqItemBagInfo != null ? req.csReqItemBagInfo.iSource : 0; // 1 opens the rune bag
                     if (p != null)
@@ -1342,11 +1354,14 @@ namespace GameServer
             return true;
         }
 
-        // A win-point chest opened early: a diamond for each Global KEY_DIAMOND_MEDAL medals it lacks (the stand-in counts no medals).
-        string MedalPrice(ChestItem chest)
+        // A chest opened early from its slot: a win-point chest a diamond for each Global KEY_DIAMOND_MEDAL medals it lacks (the
+        // stand-in counts no medals), a battle chest a diamond for each KEY_DIAMOND_TIME seconds of its unlock time left (the
+        // price its box shows).
+        string SlotPrice(ChestItem chest, long now)
         {
-            int per = Math.Max(1, mGame.GlobalInt(enGlobal.KEY_DIAMOND_MEDAL, 1));
-            return "0#" + (int)enMonetaryUnitType.enMonetaryUnitType_GEM + "#" + (chest.iMedalToOpen + per - 1) / per;
+            int per = Math.Max(1, mGame.GlobalInt(chest.iMedalToOpen >= 0 ? enGlobal.KEY_DIAMOND_MEDAL : enGlobal.KEY_DIAMOND_TIME, 1));
+            long left = chest.iMedalToOpen >= 0 ? chest.iMedalToOpen : chest.iChestStartTime > 0 ? chest.iChestStartTime + chest.iTimeToOpen - now : chest.iTimeToOpen;
+            return "0#" + (int)enMonetaryUnitType.enMonetaryUnitType_GEM + "#" + (left + per - 1) / per;
         }
 
         static void AddItem(Player p, int id, int count)
