@@ -1,220 +1,188 @@
 using System.Linq;
-using System.Reflection;
-using GSProto;
-using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
-    // Jobs 9-11: rune bag and sale, rune pages, rune lottery.
+    // Jobs 9-11: rune bag and sale, rune pages, rune lottery; driven as the player does, from a new guest.
     public class RunesTests
     {
-        // The prefab content the scripts index into (fixed arrays of objects and sprites) is not in the blank
-        // placeholders: each test gives the screens it opens such slots, as children of the screen.
-        static void Slots(Component screen)
-        {
-            foreach (FieldInfo f in screen.GetType().GetFields().Where(f => f.FieldType.IsArray && typeof(Object).IsAssignableFrom(f.FieldType.GetElementType())))
-            {
-                System.Type t = f.FieldType.GetElementType();
-                if (!(f.GetValue(screen) is System.Array old) || old.Length > 0)
-                    continue;
-                System.Array a = System.Array.CreateInstance(t, 8);
-                for (int i = 0; i < a.Length; i++)
-                {
-                    var go = (GameObject)Resources.Load("slots/" + screen.name + "/" + f.Name + i, typeof(GameObject));
-                    go.transform.SetParent(screen.transform, false);
-                    a.SetValue(t == typeof(GameObject) ? (object)go : go.GetComponent(t), i);
-                }
-                f.SetValue(screen, a);
-            }
-        }
-
-        // A prefab's parts have their slots and point at each other: each part's empty reference to a part type
-        // takes that part.
-        static void Wire(Component root)
-        {
-            Component[] parts = root.gameObject.GetComponentsInChildren<MonoBehaviour>(true);
-            foreach (Component c in parts)
-                Slots(c);
-            foreach (Component c in parts)
-                foreach (FieldInfo f in c.GetType().GetFields().Where(f => typeof(MonoBehaviour).IsAssignableFrom(f.FieldType)))
-                {
-                    Component other = parts.FirstOrDefault(o => f.FieldType.IsInstanceOfType(o));
-                    if (other != null && (Object)f.GetValue(c) == null)
-                        f.SetValue(c, other);
-                }
-            // Below the placeholders' depth the remaining objects and widgets are blank slots too.
-            foreach (Component c in parts)
-                foreach (FieldInfo f in c.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract))
-                    if ((Object)f.GetValue(c) == null)
-                    {
-                        var go = (GameObject)Resources.Load("slots/" + c.name + "/" + f.Name, typeof(GameObject));
-                        go.transform.SetParent(c.transform, false);
-                        f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)go : go.GetComponent(f.FieldType));
-                    }
-        }
-
-        // A named child a prefab holds, as a blank slot.
-        static GameObject Child(Component parent, string name)
-        {
-            var go = (GameObject)Resources.Load("slots/" + name, typeof(GameObject));
-            go.name = name;
-            go.transform.SetParent(parent.transform, false);
-            return go;
-        }
-
-        static T Prefab<T>(string path) where T : Component
-        {
-            return ((GameObject)Resources.Load(path)).GetComponent<T>();
-        }
-
-        // The hall, logged in as a new guest.
-        static GameRun Hall()
-        {
-            var run = new GameRun();
-            run.LoginAsGuest();
-            Slots(Object.FindObjectOfType<MainTapScript>());
-            if (GameObject.Find("PopUIRootCache") == null)
-                new GameObject("PopUIRootCache"); // the UI scenes' root for message boxes
-            return run;
-        }
-
         static GameServer.Player Player(GameRun run)
         {
             return run.Server.Game.Players.Values.Single();
         }
 
-        static T Screen<T>() where T : Component
+        static string Tip(GameRun run)
         {
-            return Object.FindObjectOfType<T>();
+            return run.Text("SampleTips(Clone)/mContext");
         }
 
-        static T Part<T>() where T : Component
+        // A label below the n-th of the objects so named ("name#n").
+        static string Text(GameRun run, string item, string label)
         {
-            return PlayerHost.Host.All().SelectMany(g => g.GetComponents<T>()).FirstOrDefault();
+            return run.Host.Find(item).transform.Find(label).GetComponent<UILabel>().text;
+        }
+
+        // The hall, then the rune zone (it opens on the pages tab).
+        static GameRun RuneZone()
+        {
+            var run = new GameRun();
+            run.LoginAsGuest();
+            run.Do("call UILogin OnRuneZone");
+            Assert.True(run.RunUntil(() => run.Find("RuneZone(Clone)/runeInstallScript") != null), "the rune zone did not open");
+            return run;
+        }
+
+        // The lottery tab: the day's free draw, then ten draws for all the new role's gold.
+        static void DrawElevenRunes(GameRun run)
+        {
+            run.Do("call RuneZone(Clone) OnGet");
+            Assert.True(run.RunUntil(() => run.Find("RuneZone(Clone)/runelotteryScript") != null), "the lottery tab did not show");
+            run.Do("call runelotteryScript OnGoldBuyOne");
+            Assert.True(run.RunUntil(() => run.Find("RewardsShow(Clone)/mRewards0") != null), "the free draw was not shown");
+            run.Do("call RewardsShow(Clone) OnConfirm");
+            run.Run(1f);
+            run.Do("call runelotteryScript OnGoldBuySome");
+            Assert.True(run.RunUntil(() => run.Find("RewardsShow(Clone)/mRewards9") != null && run.Text("MainTapScript/mLabelGold") == "0"), "the ten draws were not shown");
+            run.Do("call RewardsShow(Clone) OnConfirm");
+            run.Run(1f);
         }
 
         [Fact]
-        public void RuneLotteryDrawsFreeOnceADayThenTenForGold()
+        public void RuneLotteryDrawsFreeThenTenForGoldAndRefusesTheThirdWithoutGold()
         {
-            using (var run = Hall())
+            using (var run = RuneZone())
             {
                 GameServer.Player p = Player(run);
-                Wire(Prefab<RuneZoneScript>("UI/RuneZone"));
-                run.Do("call UILogin OnRuneZone");
-                Assert.True(run.RunUntil(() => Part<RuneZoneScript>() != null), "the rune zone did not open");
-                Part<RuneZoneScript>().OnGet();
-                Assert.True(run.RunUntil(() => Part<RuneLotteryScript>() != null && Part<RuneLotteryScript>().gameObject.activeInHierarchy), "the lottery tab did not show");
-                // The day's one free draw, then ten draws for 1000 gold (Global 48-50).
-                Part<RuneLotteryScript>().OnGoldBuyOne();
-                Assert.True(run.RunUntil(() => p.Runes.Count == 1), "no rune was drawn");
+                run.Do("call RuneZone(Clone) OnGet");
+                Assert.True(run.RunUntil(() => run.Text("runelotteryScript/mUIProp/mLabelGold") == p.Gold.ToString()), "the lottery tab did not show");
+                run.Do("call runelotteryScript OnGoldBuyOne"); // free once a day (Global 50)
+                Assert.True(run.RunUntil(() => run.Find("RewardsShow(Clone)/mRewards0") != null), "the free draw was not shown");
+                Assert.Equal("Attack", run.Text("RewardsShow(Clone)/mRewards0/mName"));
                 Assert.Equal(GameServer.Game.StartGold, p.Gold);
+                run.Do("call RewardsShow(Clone) OnConfirm");
                 run.Run(1f);
-                Part<RuneLotteryScript>().OnGoldBuySome();
-                Assert.True(run.RunUntil(() => p.Runes.Count == 11), "the ten draws did not come");
+                run.Do("call runelotteryScript OnGoldBuySome"); // ten for 1000 gold (Global 49)
+                Assert.True(run.RunUntil(() => run.Find("RewardsShow(Clone)/mRewards9") != null), "the ten draws were not shown");
+                Assert.Equal(11, p.Runes.Sum(r => r.iRuneItemCount));
+                Assert.True(run.RunUntil(() => run.Text("MainTapScript/mLabelGold") == "0" && run.Text("runelotteryScript/mUIProp/mLabelGold") == "0"), "the gold labels did not follow");
+                run.Do("call RewardsShow(Clone) OnConfirm");
+                run.Run(1f);
+                run.Do("call runelotteryScript OnGoldBuySome");
+                Assert.Equal("Not enough gold.", Tip(run));
+                run.Run(1f);
+                Assert.Equal(11, p.Runes.Sum(r => r.iRuneItemCount));
+            }
+        }
+
+        [Fact]
+        public void RuneBagSellsTwoRunesFromTheirEntriesAndTheGoldFollows()
+        {
+            using (var run = RuneZone())
+            {
+                GameServer.Player p = Player(run);
+                DrawElevenRunes(run);
+                run.Do("call RuneZone(Clone) OnBag");
+                Assert.True(run.RunUntil(() => run.Text("mGrid/mItemPfb(Clone)/mCount") == "Owned: 6"), "the bag did not list the runes");
+                Assert.Equal("Owned: 5", Text(run, "mGrid/mItemPfb(Clone)#2", "mCount"));
+                run.Do("call mGrid/mItemPfb(Clone) BtnClick"); // an entry opens its sale box
+                Assert.Equal("100", run.Text("RuneSingleSaleBox(Clone)/mPrice"));
+                run.Do("call RuneSingleSaleBox(Clone) OnSale");
+                Assert.True(run.RunUntil(() => run.Text("MainTapScript/mLabelGold") == "100"), "the first sale was not paid");
+                Assert.Equal("Sold.", Tip(run));
+                run.Do("call mGrid/mItemPfb(Clone)#2 BtnClick");
+                run.Do("call RuneSingleSaleBox(Clone) OnSale");
+                Assert.True(run.RunUntil(() => run.Text("MainTapScript/mLabelGold") == "200"), "the second sale was not paid");
+                Assert.Equal(new[] { 5, 4 }, p.Runes.Select(r => r.iRuneItemCount));
+            }
+        }
+
+        [Fact]
+        public void BulkSaleSellsWhatIsChosenAndNothingWithoutAChoice()
+        {
+            using (var run = RuneZone())
+            {
+                GameServer.Player p = Player(run);
+                DrawElevenRunes(run);
+                run.Do("call RuneZone(Clone) OnBag");
+                Assert.True(run.RunUntil(() => run.Find("mGrid/mItemPfb(Clone)") != null), "the bag did not list the runes");
+                run.Do("call runeBagScript SellSome");
+                Assert.True(run.RunUntil(() => run.Find("mRuneBulkSaleItemPfb(Clone)#2") != null), "the bulk sale did not list the runes");
+                Assert.Equal("x5", Text(run, "mRuneBulkSaleItemPfb(Clone)#2", "mCount"));
+                run.Do("call mRuneBulkSaleScript BtnSale"); // nothing chosen: the code asks nothing and sends nothing
+                run.Run(1f);
+                Assert.Null(run.Find("MessageBox(Clone)"));
                 Assert.Equal(0, p.Gold);
-                Assert.True(Part<UIRewardsShowScript>().gameObject.activeInHierarchy, "the draws were not shown");
+                run.Do("call mRuneBulkSaleItemPfb(Clone)#2 OnBtnSelect");
+                run.Do("call mRuneBulkSaleScript BtnSale");
+                Assert.Equal("Sell the selected runes for 500 gold?", run.Text("MessageBox(Clone)/mContent"));
+                run.Do("call MessageBox(Clone) OnRightBtnEvent");
+                Assert.True(run.RunUntil(() => run.Text("MainTapScript/mLabelGold") == "500"), "the chosen runes were not sold");
+                Assert.Equal(new[] { 6 }, p.Runes.Select(r => r.iRuneItemCount));
             }
         }
 
         [Fact]
-        public void RuneBagSellsARuneForItsPrice()
+        public void ASecondRunePageCostsTheNewRolesDiamondsAndTheThirdIsRefused()
         {
-            using (var run = Hall())
+            using (var run = RuneZone())
             {
                 GameServer.Player p = Player(run);
-                p.Runes.Add(new RuneItem { iRuneItemBagID = p.NextRuneBagID++, iRuneItemID = run.Server.Game.Runes[0].mID, iRuneItemCount = 2 });
-                Wire(Prefab<RuneZoneScript>("UI/RuneZone"));
-                run.Do("call UILogin OnRuneZone");
-                Assert.True(run.RunUntil(() => Part<RuneZoneScript>() != null), "the rune zone did not open");
-                Part<RuneZoneScript>().OnBag();
-                Assert.True(run.RunUntil(() => Part<RuneBagScript>() != null && Part<RuneBagScript>().gameObject.activeInHierarchy), "the bag tab did not show");
-                int gold = p.Gold;
-                LMMonoSignleton<UIQRuneSingleSaleBoxSgl>.GetInstance().Open(p.Runes[0]);
-                Part<RuneSingleSaleBoxScript>().OnSale();
-                Assert.True(run.RunUntil(() => p.Runes.Count == 0 || p.Runes[0].iRuneItemCount < 2), "the rune was not sold");
-                Assert.True(p.Gold > gold);
-            }
-        }
-
-        [Fact]
-        public void RunePagesCreateAndRename()
-        {
-            using (var run = Hall())
-            {
-                GameServer.Player p = Player(run);
-                p.Diamond = 300; // the second page costs 200 (Global KEY_RUNAPAGECOSTLIST)
-                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().SendQueryAssetsRequest();
-                Wire(Prefab<RuneZoneScript>("UI/RuneZone"));
-                run.Do("call UILogin OnRuneZone");
-                Assert.True(run.RunUntil(() => Part<RunePageTopScript>() != null), "the rune pages did not open");
-                Slots(Prefab<UIMessageBoxScript>("UI/WildClient/MessageBox"));
-                Part<RunePageTopScript>().Add();
-                Part<UIMessageBoxScript>().OnRightBtnEvent();
-                Assert.True(run.RunUntil(() => p.RunePages.Count == 2), "no page was created");
-                Assert.Equal(100, p.Diamond);
-                Part<RuneInstallScript>().pageId = 2;
-                Part<RunePageTopScript>().OnModifyName();
-                RunePageModifyNameBoxScript box = Part<RunePageModifyNameBoxScript>();
-                box.mInput.value = "Attack";
-                box.Confirm();
-                Assert.True(run.RunUntil(() => p.RunePages[1].strRuneName == "Attack"), "the page was not renamed");
-            }
-        }
-
-        [Fact]
-        public void RuneLotteryWithoutGoldShowsTheTipAndDrawsNothing()
-        {
-            using (var run = Hall())
-            {
-                GameServer.Player p = Player(run);
-                p.Gold = 50; // ten draws cost 1000 (Global KEY_EQUIPZONE_LOSOMECOST)
-                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().SendQueryAssetsRequest();
-                Wire(Prefab<RuneZoneScript>("UI/RuneZone"));
-                run.Do("call UILogin OnRuneZone");
-                Assert.True(run.RunUntil(() => Part<RuneZoneScript>() != null), "the rune zone did not open");
-                Part<RuneZoneScript>().OnGet();
-                Assert.True(run.RunUntil(() => Part<RuneLotteryScript>() != null && Part<RuneLotteryScript>().gameObject.activeInHierarchy), "the lottery tab did not show");
-                Slots(Prefab<UIMessageBoxScript>("UI/WildClient/MessageBox"));
-                Part<RuneLotteryScript>().OnGoldBuySome();
-                Assert.Equal("Not enough gold.", Part<SampleTipsScript>().mContext.text);
+                int diamonds = p.Diamond;
+                run.Do("call mRunePageTopScript Add"); // the second page: 200 diamonds (Global 57)
+                run.Do("call MessageBox(Clone) OnRightBtnEvent");
+                Assert.True(run.RunUntil(() => run.Find("mRunePageTopScript/mPageBtn1") != null), "no second page was made");
+                Assert.Equal(2, p.RunePages.Count);
+                Assert.True(run.RunUntil(() => run.Text("MainTapScript/mLabelDiamond") == (diamonds - 200).ToString()), "the diamond label did not follow");
+                run.Do("call mRunePageTopScript OnPageBtn1");
+                run.Do("call mRunePageTopScript OnModifyName");
+                run.Do("type mRunePageModifyNameBoxScript/mInput Attack");
+                run.Do("call mRunePageModifyNameBoxScript Confirm");
+                Assert.True(run.RunUntil(() => run.Text("mRunePageTopScript/mPageName") == "Attack"), "the page was not renamed");
+                Assert.Equal("Attack", p.RunePages[1].strRuneName);
+                run.Do("call mRunePageTopScript Add"); // the third: 300
+                run.Do("call MessageBox(Clone) OnRightBtnEvent");
+                Assert.Equal("Not enough diamonds.", Tip(run));
                 run.Run(1f);
-                Assert.Empty(p.Runes);
-                Assert.Equal(50, p.Gold);
+                Assert.Equal(2, p.RunePages.Count);
             }
         }
 
         [Fact]
-        public void RunePageInstallsRunesTakesThemAllOffAndOpensASlotForDiamonds()
+        public void RunePageSlotsInstallUninstallTakeAllOffAndOpenForDiamonds()
         {
-            using (var run = Hall())
+            using (var run = RuneZone())
             {
                 GameServer.Player p = Player(run);
-                p.Runes.Add(new RuneItem { iRuneItemBagID = p.NextRuneBagID++, iRuneItemID = 1, iRuneItemCount = 1 });
-                p.Diamond = 200; // slot 2 (limit level 2) costs 100 + (2 - 1) * 50 at level 1
-                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<TankSystem>().SendQueryAssetsRequest();
-                RuneZoneScript zone = Prefab<RuneZoneScript>("UI/RuneZone");
-                Wire(zone);
-                // The page's four slot units (RuneSlot 1-4), as the prefab numbers them.
-                RunePosScript pos = zone.runeInstallScript.mRunePagesScript.mRunePosScript;
-                pos.mUnits = pos.mUnits.Take(4).ToArray();
-                for (int n = 0; n < 4; n++)
-                    pos.mUnits[n].slotid = n + 1;
-                Slots(Prefab<UIMessageBoxScript>("UI/WildClient/MessageBox"));
-                run.Do("call UILogin OnRuneZone");
-                Assert.True(run.RunUntil(() => Part<RunePagesScript>() != null && p.RunePages[0].stRunePageInfoDetailList.Count == 1), "the rune pages did not open");
-                RunePagesScript pages = Part<RunePagesScript>();
-                pages.RightSightItemClick(p.Runes[0]);
-                Assert.True(run.RunUntil(() => p.RunePages[0].stRunePageInfoDetailList[0].iRuneEquipItemId == 1), "the rune was not installed");
+                DrawElevenRunes(run);
+                run.Do("call RuneZone(Clone) OnInstall");
                 run.Run(1f);
-                pages.OneKeyDown();
-                Part<UIMessageBoxScript>().OnRightBtnEvent();
-                Assert.True(run.RunUntil(() => p.RunePages[0].stRunePageInfoDetailList[0].iRuneEquipItemId == 0), "the runes were not taken off");
-                run.Run(1f);
-                pages.OnSlotClick(2);
-                Part<UIMessageBoxScript>().OnRightBtnEvent();
-                Assert.True(run.RunUntil(() => p.RunePages[0].stRunePageInfoDetailList.Count == 2), "slot 2 did not open");
-                Assert.Equal(50, p.Diamond);
+                run.Do("call mUnits0 OnBtnClick"); // slot 1 (open at level 1): the bag of its rune type shows
+                Assert.True(run.RunUntil(() => run.Find("mRightSideRuneBagScript/mGrid/mRightSideRuneBagItemPfb(Clone)") != null), "the slot's runes did not show");
+                run.Do("call mRightSideRuneBagItemPfb(Clone) BtnClick");
+                Assert.True(run.RunUntil(() => run.Text("RuneChangeTip(Clone)/mName") == "Attack up"), "the rune was not installed");
+                Assert.Equal(1, p.RunePages[0].stRunePageInfoDetailList.Single(d => d.iRuneSlotId == 1).iRuneEquipItemId);
+                run.Do("call mUnits0 OnBtnClick");
+                run.Do("call mRunePagesScript OnRuneDown");
+                Assert.True(run.RunUntil(() => run.Text("RuneChangeTip(Clone)/mName") == "Attack down"), "the rune was not taken off");
+                run.Do("call mRightSideRuneBagItemPfb(Clone) BtnClick");
+                Assert.True(run.RunUntil(() => p.RunePages[0].stRunePageInfoDetailList.Any(d => d.iRuneEquipItemId > 0)), "the rune was not installed again");
+                run.Do("call mPageRuneTotalScript Down");
+                Assert.Equal("Remove all runes from this page?", run.Text("MessageBox(Clone)/mContent"));
+                run.Do("call MessageBox(Clone) OnRightBtnEvent");
+                Assert.True(run.RunUntil(() => p.RunePages[0].stRunePageInfoDetailList.All(d => d.iRuneEquipItemId == 0)), "the runes were not all taken off");
+
+                // Slot 2 opens at level 2; early it costs 100 + (2 - 1) * 50 diamonds (Global 58, 59).
+                int diamonds = p.Diamond;
+                run.Do("call RuneZone(Clone) OnInstall");
+                Assert.True(run.RunUntil(() => run.Text("mUnits1/mLbl") == "Unlocks at level 2"), "slot 2 is not for sale");
+                run.Do("call mUnits1 OnBtnClick");
+                run.Do("call MessageBox(Clone) OnRightBtnEvent");
+                Assert.True(run.RunUntil(() => p.RunePages[0].stRunePageInfoDetailList.Any(d => d.iRuneSlotId == 2)), "slot 2 did not open");
+                Assert.True(run.RunUntil(() => run.Text("MainTapScript/mLabelDiamond") == (diamonds - 150).ToString()), "the diamond label did not follow");
+                // What is left is short of a second page.
+                run.Do("call mRunePageTopScript Add");
+                run.Do("call MessageBox(Clone) OnRightBtnEvent");
+                Assert.Equal("Not enough diamonds.", Tip(run));
             }
         }
     }
