@@ -156,7 +156,7 @@ public class WelfareSystem : EntitySubSystem
                 }
                 // Raised only when the payload was present, after both lists are filled, so
                 // listeners see the new data.
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_WELFARE, null);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_OPEN_WELFARE, null);
             }
         }
         else if (msg.iCmd == (int)GAMECMD.CMD_GET_ACTIVITY)

@@ -190,6 +190,8 @@ namespace GameServer
         public readonly List<FenbeNex.StoreItem> Store = new List<FenbeNex.StoreItem>();
         public readonly List<RuneSlotRow> RuneSlot;
         public readonly List<FenbeNex.ActivityItem> Activity = new List<FenbeNex.ActivityItem>();
+        public readonly List<FenbeNex.Model_EventItem> ModelEvent = new List<FenbeNex.Model_EventItem>();
+        public readonly List<FenbeNex.MailItem> Mail = new List<FenbeNex.MailItem>();
         public int RoundSeconds = 60;
         public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
         public int NextRoomID = 1001;
@@ -212,6 +214,12 @@ namespace GameServer
             var activity = Tables.Load(Path.Combine(dataDir, "Activity.json")) as FenbeNex.Activity;
             if (activity != null)
                 Activity.AddRange(activity.mSzDataList);
+            var modelEvent = Tables.Load(Path.Combine(dataDir, "Model_Event.json")) as FenbeNex.Model_Event;
+            if (modelEvent != null)
+                ModelEvent.AddRange(modelEvent.mSzDataList);
+            var mail = Tables.Load(Path.Combine(dataDir, "Mail.json")) as FenbeNex.Mail;
+            if (mail != null)
+                Mail.AddRange(mail.mSzDataList);
             DiamondToGold = Rows<Exchange>("DiamondToGold");
             Runes = Rows<RuneRow>("Rune");
             SignIn = Rows<SignInRow>("SignIn");
@@ -274,10 +282,15 @@ namespace GameServer
                 p.Tanks.Add(new TankInfo { iTankID = tank, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
                 p.CurTank = tank;
                 p.CommanderTanks.Add(new TankInfoCommander { iTankID = tank });
-                // A welcome mail (Mail table row 1) with 100 gold attached.
-                var mail = new MailUnit { strMailUUID = Guid.NewGuid().ToString("N"), iMailId = 1, iSendSec = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), iRemaindSec = 30 * 24 * 3600 };
-                mail.szAttachment.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = 100 });
-                p.Mails.Add(mail);
+                // A mail for each Mail table row, in the table's order from the newest; the welcome mail (row 1) has
+                // 100 gold attached.
+                foreach (FenbeNex.MailItem row in Mail)
+                {
+                    var mail = new MailUnit { strMailUUID = Guid.NewGuid().ToString("N"), iMailId = row.mID, iSendSec = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - p.Mails.Count, iRemaindSec = 30 * 24 * 3600 };
+                    if (row.mID == 1)
+                        mail.szAttachment.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = 100 });
+                    p.Mails.Add(mail);
+                }
                 // Chest slots: the win-point (sequence) chest, a locked battle chest (Shop row 20), two empty slots.
                 p.Chests.Add(new ChestItem { iChestId = 20, iType = 1, iChestLeftSec = -1, iMedalToOpen = 10 });
                 p.Chests.Add(new ChestItem { iChestId = 20, iChestLeftSec = -1, iTimeToOpen = 3600, iMedalToOpen = -1 });

@@ -545,8 +545,9 @@ namespace GameServer
                     {
                         // Today's award: the SignIn row of this month and the next day in the count.
                         SignInRow row = mGame.SignIn.FirstOrDefault(r => r.mMonth == DateTime.Now.Month && r.mDay == (p != null ? p.SignIns + 1 : 0));
+                        // A refused sign-in gets no reply: the client counts any reply as one more sign-in.
                         if (p == null || row == null || p.LastSignIn.Date == DateTime.Now.Date)
-                            return true;
+                            return false;
                         p.SignIns++;
                         p.LastSignIn = DateTime.Now;
                         foreach (AwardUnit award in Game.Awards(row.mAward))
@@ -590,7 +591,8 @@ namespace GameServer
                     taskRed.bRed = p != null && mGame.DayTask.Any(r => p.Battles >= r.mGoal && !p.TasksDone.Contains(r.mID));
                     return true;
                 case CMD_PLAYERINFO_ACHIEVEMENT_RED_SC achievementRed:
-                    achievementRed.bIsRed = p != null && mGame.Achievement.Any(r => p.Battles >= r.mMaxProgress && !p.AchievementsDone.Contains(r.mAchievementID));
+                    achievementRed.iAchievementItemType = req.csPlayerInfoAchievementRed != null ? req.csPlayerInfoAchievementRed.iAchievementItemType : 0;
+                    achievementRed.bIsRed = p != null && mGame.Achievement.Any(r => r.mAchievementType == achievementRed.iAchievementItemType && p.Battles >= r.mMaxProgress && !p.AchievementsDone.Contains(r.mAchievementID));
                     return true;
                 case CMD_DAY_TASK_REQ_SC tasks:
                     // Daily tasks and achievements count finished battles.
@@ -611,8 +613,10 @@ namespace GameServer
                         return true;
                     }
                 case CMD_PLAYERINFO_ACHIEVEMENT_SC achievements:
+                    // The rows of the asked type (enAchievementItemType: the achievement tab, the level line, ...).
+                    achievements.iAchievementItemType = req.csPlayerInfoAchievement != null ? req.csPlayerInfoAchievement.iAchievementItemType : 0;
                     if (p != null)
-                        foreach (TaskRow row in mGame.Achievement)
+                        foreach (TaskRow row in mGame.Achievement.Where(r => r.mAchievementType == achievements.iAchievementItemType))
                             achievements.szAchievementList.Add(new AchievementItem { iAchievementID = row.mAchievementID, iAchievementItemType = row.mAchievementType, iCurProgress = Math.Min(p.Battles, row.mMaxProgress), bGetReward = p.AchievementsDone.Contains(row.mAchievementID) });
                     return true;
                 case CMD_PLAYERINFO_ACHIEVEMENT_RECEIVE_SC achievementReward:
@@ -724,6 +728,11 @@ namespace GameServer
                         var info = new ClientActivityInfo { iID = row.mActivityID, iState = (int)(today ? enActivityState.enActivityState_Geted : row.mActivityType == 1 ? enActivityState.enActivityState_WaitGet : enActivityState.enActivityState_CD) };
                         (row.mActivityType == 1 ? activities.szLoginList : activities.szWelfareList).Add(info);
                     }
+                    return true;
+                case CMD_QUERY_RANKNUMBERICAL_SC rankings:
+                    // The "New" tab's ranking categories: one a Model_Event row, by its id.
+                    foreach (FenbeNex.Model_EventItem row in mGame.ModelEvent)
+                        rankings.lstRankType.Add(new curRankNumbericalInfo { iRankType = row.mID });
                     return true;
                 case CMD_GET_ACTIVITY_SC welfare:
                     {

@@ -4,42 +4,15 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Jobs 14-19: welfare, sign-in, seven-day rewards, daily tasks, achievements, mail.
+    // Jobs 14-19: welfare, sign-in, seven-day rewards, daily tasks, achievements, mail, as the player runs them from
+    // the hall; the windows come from their view files.
     public class EconomyTests
     {
-        // The hall, with the two-state entrance objects its prefab gives MainTapScript (the placeholder has none).
         static GameRun Hall()
         {
             var run = new GameRun();
             run.LoginAsGuest();
-            var tap = Object.FindObjectOfType<MainTapScript>();
-            tap.mCommanderObj = Slots<Transform>(tap, 2).Select(t => t.gameObject).ToArray();
-            tap.mChampionshipObj = Slots<Transform>(tap, 2).Select(t => t.gameObject).ToArray();
-            tap.mBattleObj = Slots<Transform>(tap, 2).Select(t => t.gameObject).ToArray();
-            tap.mEntranceBg = Slots<UISprite>(tap, 7);
             return run;
-        }
-
-        // n cells of a screen's list, as its prefab holds them.
-        static T[] Slots<T>(Component screen, int n) where T : Component
-        {
-            return Enumerable.Range(0, n).Select(i => NGUITools.AddChild(screen.gameObject, ((Component)Resources.Load(typeof(T).Name + i, typeof(T))).gameObject).GetComponent<T>()).ToArray();
-        }
-
-        // A list screen's grid as its prefab sets it: one column of cells made from a template carrying T.
-        static T Grid<T>(LMGridScript grid) where T : LMBaseCellScript
-        {
-            grid.mCol = grid.mCacheCol = 1;
-            var cell = (T)Resources.Load(typeof(T).Name, typeof(T));
-            grid.mCell = cell.gameObject;
-            return cell;
-        }
-
-        static T Screen<T>(GameRun run) where T : Object
-        {
-            T screen = null;
-            Assert.True(run.RunUntil(() => (screen = Object.FindObjectOfType<T>()) != null), typeof(T).Name + " did not open");
-            return screen;
         }
 
         static GameServer.Player Me(GameRun run)
@@ -47,28 +20,94 @@ namespace Game.Tests
             return run.Server.Game.Players.Values.Single();
         }
 
+        // The hall's gold shows the server's gold.
+        static bool HallGoldIs(GameRun run, int gold)
+        {
+            return run.RunUntil(() => run.Text("MainTapScript/mLabelGold") == gold.ToString());
+        }
+
+        static bool Shown(GameRun run, string name)
+        {
+            return run.RunUntil(() => run.Find(name) != null);
+        }
+
+        // The text of a label below a row, and whether an object below it is shown.
+        static string Text(GameRun run, string row, string child)
+        {
+            return run.Find(row).transform.Find(child).GetComponent<UILabel>().text;
+        }
+
+        static bool Active(GameRun run, string row, string child)
+        {
+            return run.Find(row).transform.Find(child).gameObject.activeSelf;
+        }
+
         [Fact]
-        public void SignInFromTheHallMenuPaysTodaysAwardOnce()
+        public void WelfareOpensFromTheHallMenuAndPaysADailyGiftOnce()
+        {
+            using (var run = Hall())
+            {
+                run.Do("call UIHomeMenu OnWelfareClick");
+                Assert.True(Shown(run, "mWelfareList/mContainer/mItem(Clone)#2"), "the welfare window did not list the two daily gifts");
+                Assert.Equal("Daily supply", run.Text("mWelfareList/mContainer/mItem(Clone)/mName"));
+                int gold = Me(run).Gold;
+                run.Do("call mWelfareList/mContainer/mItem(Clone) OnBtnEvent");
+                Assert.True(HallGoldIs(run, gold + 200));
+                Assert.Equal(gold + 200, Me(run).Gold);
+                string taken = LocManager.GetInstance().GetText(enLanguage.KEY_WELFARE_HAVEGOT);
+                Assert.True(run.RunUntil(() => run.Text("mWelfareList/mContainer/mItem(Clone)/mLookAds") == taken));
+                run.Do("call mWelfareList/mContainer/mItem(Clone) OnBtnEvent"); // taken today
+                run.Run(2f);
+                Assert.Equal(gold + 200, Me(run).Gold);
+            }
+        }
+
+        [Fact]
+        public void TheAdGiftIsListedOnItsTabAndATapAloneDoesNotPayIt()
+        {
+            using (var run = Hall())
+            {
+                run.Do("call UIHomeMenu OnWelfareClick");
+                Assert.True(Shown(run, "mWelfareList/mContainer/mItem(Clone)"));
+                run.Do("call mTabList/mListItem1 OnClickEvent");
+                Assert.Null(run.Find("mWelfareList"));
+                Assert.Equal("Sponsor gift", run.Text("mWelfareAdsList/mContainer/mItem(Clone)/mName"));
+                int diamond = Me(run).Diamond;
+                run.Do("call mWelfareAdsList/mContainer/mItem(Clone) OnBtnEvent"); // its claim waits for a watched ad
+                run.Run(2f);
+                Assert.Equal(diamond, Me(run).Diamond);
+                Assert.Empty(Me(run).WelfareTaken);
+            }
+        }
+
+        [Fact]
+        public void SignInFromTheHallMenuPaysTodaysAwardAndNotASecondTime()
         {
             using (var run = Hall())
             {
                 run.Do("call UIHomeMenu OnSignIn");
-                SignInScript screen = Screen<SignInScript>(run);
-                screen.mSignInItems = Slots<SignInItemScript>(screen, 31);
-                run.Do("call UIHomeMenu OnSignIn");
-                Assert.True(run.RunUntil(() => !screen.mSignInItems[3].gameObject.activeSelf)); // SignIn.json has three days a month
-                Assert.True(screen.mSignInItems[2].gameObject.activeSelf);
-                Assert.True(screen.mBtn.gameObject.activeSelf);
+                Assert.True(Shown(run, "SignIn(Clone)/mSignInItems0/mHighLight"), "today's cell is not offered");
+                Assert.NotNull(run.Find("mSignInItems2")); // SignIn.json has three days a month
+                Assert.Null(run.Find("mSignInItems3"));
                 int gold = Me(run).Gold;
-                screen.OnSignIn();
-                Screen<UIRewardsShowScript>(run);
-                Assert.Equal(1, Me(run).SignIns);
-                Assert.Equal(gold + 50, Me(run).Gold);
-                Assert.Contains("1", screen.mSignCount.text);
-                screen.OnSignIn();
+                run.Do("call SignIn(Clone) OnSignIn");
+                Assert.True(Shown(run, "RewardsShow(Clone)/mRewards0"));
+                Assert.Equal("50", run.Text("RewardsShow(Clone)/mRewards0/mCount"));
+                Assert.True(HallGoldIs(run, gold + 50));
+                Assert.NotNull(run.Find("mSignInItems0/mHaveGet"));
+                Assert.Null(run.Find("SignIn(Clone)/mBtn"));
+                run.Do("call RewardsShow(Clone) OnConfirm");
+
+                // The same day again: no sign-in button, and the next day's cell takes no tap.
+                run.Do("call UIHomeMenu OnSignIn");
+                run.Run(2f);
+                Assert.Null(run.Find("SignIn(Clone)/mBtn"));
+                Assert.Null(run.Find("mSignInItems1/mHighLight"));
+                run.Do("call mSignInItems1 OnBtnClick");
                 run.Run(2f);
                 Assert.Equal(1, Me(run).SignIns);
                 Assert.Equal(gold + 50, Me(run).Gold);
+                Assert.Contains("1", run.Text("SignIn(Clone)/mSignCount"));
             }
         }
 
@@ -78,104 +117,155 @@ namespace Game.Tests
             using (var run = Hall())
             {
                 run.Do("call UILogin OnSevenLoginClick");
-                SevenRewardScript screen = Screen<SevenRewardScript>(run);
-                screen.mSzSevenRewardList = Slots<SevenRewardItem>(screen, 7);
-                run.Do("call UILogin OnSevenLoginClick");
-                run.Run(2f);
+                Assert.True(run.RunUntil(() => run.Text("mSzSevenRewardList6/mLabelDay") == "Day 7"), "the days are not listed");
+                Assert.NotNull(run.Find("mSzSevenRewardList0/mSelectObj"));
                 int gold = Me(run).Gold;
-                screen.OnReceiveClick();
-                Screen<UIRewardsShowScript>(run);
+                run.Do("call SevenTask(Clone) OnReceiveClick");
+                Assert.True(Shown(run, "RewardsShow(Clone)/mRewards0"));
+                Assert.Equal("100", run.Text("RewardsShow(Clone)/mRewards0/mCount"));
+                Assert.True(HallGoldIs(run, gold + 100));
+                Assert.True(Shown(run, "mSzSevenRewardList0/mGetObj"));
+                Assert.False(Object.FindObjectOfType<SevenRewardScript>().mBtnCollider.enabled); // nothing more to take today
+                run.Do("call RewardsShow(Clone) OnConfirm");
+
+                run.Do("call SevenTask(Clone) OnReceiveClick"); // asks for day 2, not reached on the first day
+                run.Run(2f);
                 Assert.Equal(new[] { 1 }, Me(run).SevenDayGot);
                 Assert.Equal(gold + 100, Me(run).Gold);
-                run.Do("call UILogin OnSevenLoginClick");
-                run.Run(2f);
-                screen.OnReceiveClick(); // day 2 is not reached on the first day
-                run.Run(2f);
-                Assert.Equal(new[] { 1 }, Me(run).SevenDayGot);
-                Assert.Equal(gold + 100, Me(run).Gold);
+                Assert.Null(run.Find("mSzSevenRewardList1/mSelectObj"));
             }
         }
 
         [Fact]
-        public void MailOpensFromTheHallAndItsAttachmentIsTakenOnce()
+        public void TheSeventhDayIsTheLowestNotTakenAndItsClaimClosesTheWindow()
         {
             using (var run = Hall())
             {
-                run.Do("call UILogin OpenMail");
-                MailMainScript screen = Screen<MailMainScript>(run);
-                Assert.True(run.RunUntil(() => screen.mHaveMail != null && screen.mMailListObj.activeSelf));
+                Me(run).Created = System.DateTime.Now.AddDays(-6);
+                Me(run).SevenDayGot.AddRange(new[] { 1, 2, 3, 4, 5, 6 });
+                run.Do("call UILogin OnSevenLoginClick");
+                Assert.True(run.RunUntil(() => run.Text("mSzSevenRewardList6/mLabelDay") == "Day 7"));
+                Assert.NotNull(run.Find("mSzSevenRewardList6/mSelectObj"));
+                Assert.Null(run.Find("mSzSevenRewardList0/mSelectObj"));
                 int gold = Me(run).Gold;
-                screen.OnSelectMail(0);
-                Assert.True(run.RunUntil(() => Me(run).Mails[0].bHaveRead));
-                screen.OnGetAwards();
-                Assert.True(run.RunUntil(() => Me(run).Gold == gold + 100));
-                screen.OnSelectMail(0);
-                screen.OnGetAwards();
-                run.Run(2f);
-                Assert.Equal(gold + 100, Me(run).Gold);
+                run.Do("call SevenTask(Clone) OnReceiveClick");
+                Assert.True(HallGoldIs(run, gold + 700));
+                Assert.True(run.RunUntil(() => run.Find("SevenTask(Clone)") == null), "the window stayed open");
             }
         }
 
         [Fact]
-        public void DailyTaskIsPaidOnlyOnceItsGoalIsReached()
+        public void ADailyTaskIsPaidOnceReachedAndNotBefore()
         {
             using (var run = Hall())
             {
                 run.Do("call HomePageScript OnClickTask");
-                WildDayTaskScript tasks = Object.FindObjectOfType<WildTaskScript>().mWildDayTask;
-                Grid<UIDayTaskItemScript>(tasks.mGrid);
-                Assert.True(run.RunUntil(() => tasks.mGrid.GetListData().Count == 2)); // DayTask.json
-                var first = tasks.mGrid.GetListData().Cast<UIDayTaskItemScript>().Single(c => c.GetDayTaskID() == 1);
+                Assert.True(Shown(run, "mWildDayTask/mGrid/mGrid/mCell(Clone)#2"), "the task list does not show both tasks");
+                Assert.Equal("Daily check-in", run.Text("mWildDayTask/mGrid/mGrid/mCell(Clone)/mLabelName"));
+                Assert.Equal("0/3", Text(run, "mWildDayTask/mGrid/mGrid/mCell(Clone)#2", "mLabelPropress"));
+                Assert.False(Active(run, "mWildDayTask/mGrid/mGrid/mCell(Clone)#2", "mGetBtn"));
                 int gold = Me(run).Gold;
-                first.OnReceiveAchievementClick(); // no battle yet
+                run.Do("call mWildDayTask/mGrid/mGrid/mCell(Clone)#2 OnReceiveAchievementClick"); // not done
                 run.Run(2f);
                 Assert.Empty(Me(run).TasksDone);
                 Assert.Equal(gold, Me(run).Gold);
-                Me(run).Battles = 1;
-                first.OnReceiveAchievementClick();
-                Assert.True(run.RunUntil(() => Me(run).Gold == gold + 100));
+                run.Do("call mWildDayTask/mGrid/mGrid/mCell(Clone) OnReceiveAchievementClick");
+                Assert.True(HallGoldIs(run, gold + 100));
                 Assert.Equal(new[] { 1 }, Me(run).TasksDone);
             }
         }
 
         [Fact]
-        public void AchievementTabListsAchievementsAndPaysAReachedOne()
+        public void TheTaskAndAchievementListsPutWhatCanBeTakenFirst()
         {
             using (var run = Hall())
             {
+                Me(run).TasksDone.Add(1);
+                Me(run).AchievementsDone.Add(1);
+                Me(run).Battles = 3;
                 run.Do("call HomePageScript OnClickTask");
-                var task = Object.FindObjectOfType<WildTaskScript>();
-                Grid<UIAchievementItemScript>(task.mWildAchievement.mGrid).mStars = Slots<UISprite>(task, 3);
-                Me(run).Battles = 1;
-                task.OnTab2Click();
-                Assert.True(run.RunUntil(() => task.mWildAchievement.mGrid.GetListData().Count == 1)); // Achievement.json
-                int gold = Me(run).Gold;
-                ((UIAchievementItemScript)task.mWildAchievement.mGrid.GetListData()[0]).OnReceiveAchievementClick();
-                Assert.True(run.RunUntil(() => Me(run).Gold == gold + 100));
-                Assert.Equal(new[] { 1 }, Me(run).AchievementsDone);
+                Assert.True(Shown(run, "mWildDayTask/mGrid/mGrid/mCell(Clone)#2"));
+                Assert.Equal("Play 3 battles", run.Text("mWildDayTask/mGrid/mGrid/mCell(Clone)/mLabelName"));
+                Assert.True(Active(run, "mWildDayTask/mGrid/mGrid/mCell(Clone)", "mGetBtn"));
+                Assert.True(Active(run, "mWildDayTask/mGrid/mGrid/mCell(Clone)#2", "mCompleteObj"));
+
+                run.Do("call WildTask(Clone) OnTab2Click");
+                Assert.True(run.RunUntil(() => run.Find("mWildDayTask/mGrid") == null && run.Find("mWildAchievement/mGrid/mGrid/mCell(Clone)#2") != null));
+                Assert.Equal("Recruit", run.Text("mWildAchievement/mGrid/mGrid/mCell(Clone)/mLabelName"));
+                Assert.True(Active(run, "mWildAchievement/mGrid/mGrid/mCell(Clone)", "mGetBtn"));
+                Assert.True(Active(run, "mWildAchievement/mGrid/mGrid/mCell(Clone)#2", "mCompleteObj"));
             }
         }
 
         [Fact]
-        public void WelfareDailyGiftIsPaidOnceAndTheAdGiftNeverWithoutAnAd()
+        public void TheAchievementTabPaysAReachedAchievementAndNotOneToCome()
         {
             using (var run = Hall())
             {
-                run.Do("call UIHomeMenu OnWelfareClick"); // the hall asks for the welfare lists
-                run.Run(2f);
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_OPEN_WELFARE, null); // and opens the screen
-                UIWelfare screen = Screen<UIWelfare>(run);
-                UIWelfareListItem gift = screen.mWelfareList.mContainer.GetComponentsInChildren<UIWelfareListItem>().Single(); // Activity.json: one daily gift
+                run.Do("call HomePageScript OnClickTask");
+                run.Do("call WildTask(Clone) OnTab2Click");
+                Assert.True(Shown(run, "mWildAchievement/mGrid/mGrid/mCell(Clone)#2"), "the achievement list does not show both achievements");
+                Assert.Equal("Recruit", run.Text("mWildAchievement/mGrid/mGrid/mCell(Clone)/mLabelName"));
+                Assert.Equal("0/1", Text(run, "mWildAchievement/mGrid/mGrid/mCell(Clone)#2", "mLabelPropress"));
                 int gold = Me(run).Gold;
-                gift.OnBtnEvent();
-                Assert.True(run.RunUntil(() => Me(run).Gold == gold + 200));
-                gift.OnBtnEvent(); // taken today
+                run.Do("call mWildAchievement/mGrid/mGrid/mCell(Clone)#2 OnReceiveAchievementClick"); // no battle won yet
                 run.Run(2f);
-                Assert.Equal(gold + 200, Me(run).Gold);
-                int diamond = Me(run).Diamond;
-                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<WelfareSystem>().SendGetActivityRequest(2, 0); // what a watched ad would send
-                run.Run(2f);
-                Assert.Equal(diamond, Me(run).Diamond);
+                Assert.Empty(Me(run).AchievementsDone);
+                run.Do("call mWildAchievement/mGrid/mGrid/mCell(Clone) OnReceiveAchievementClick");
+                Assert.True(HallGoldIs(run, gold + 50));
+                Assert.Equal(new[] { 2 }, Me(run).AchievementsDone);
+            }
+        }
+
+        [Fact]
+        public void MailListsTheTablesMailsAndTheWelcomeGoldIsTakenOnce()
+        {
+            using (var run = Hall())
+            {
+                run.Do("call UILogin OpenMail");
+                Assert.True(Shown(run, "mMailItemGrid/mMailItemPfb(Clone)#2"), "the mail list does not show both mails");
+                Assert.Equal("Welcome", run.Text("mMailItemGrid/mMailItemPfb(Clone)/mTitle"));
+                Assert.True(Active(run, "mMailItemGrid/mMailItemPfb(Clone)", "mAttachObj"));
+                Assert.False(Active(run, "mMailItemGrid/mMailItemPfb(Clone)#2", "mAttachObj"));
+                run.Do("call mMailItemGrid/mMailItemPfb(Clone) OnItemClick");
+                Assert.Equal("Welcome to the game, commander!", run.Text("MailMain(Clone)/mText"));
+                Assert.Equal("100", run.Text("MailMain(Clone)/mRewards0/mCount"));
+                int gold = Me(run).Gold;
+                run.Do("call MailMain(Clone) OnGetAwards");
+                Assert.True(Shown(run, "RewardsShow(Clone)/mRewards0"));
+                Assert.Equal("100", run.Text("RewardsShow(Clone)/mRewards0/mCount"));
+                Assert.True(HallGoldIs(run, gold + 100));
+                run.Do("call RewardsShow(Clone) OnConfirm");
+
+                run.Do("call MailMain(Clone) OnCloseBackCall");
+                Assert.True(run.RunUntil(() => run.Find("MailMain(Clone)") == null));
+                run.Do("call UILogin OpenMail"); // the welcome mail again, its gold taken
+                Assert.True(Shown(run, "mMailItemGrid/mMailItemPfb(Clone)#2"));
+                Assert.False(Active(run, "mMailItemGrid/mMailItemPfb(Clone)", "mAttachObj") || Active(run, "mMailItemGrid/mMailItemPfb(Clone)#2", "mAttachObj"));
+                Assert.Equal(gold + 100, Me(run).Gold);
+            }
+        }
+
+        [Fact]
+        public void MailDeletesOnlyWhatIsReadAndFreeOfAttachmentsAndTellsWhenNothingIsSelected()
+        {
+            using (var run = Hall())
+            {
+                run.Do("call UILogin OpenMail");
+                Assert.True(Shown(run, "mMailItemGrid/mMailItemPfb(Clone)#2"));
+                run.Do("call MailMain(Clone) OnDelSelect");
+                Assert.True(run.RunUntil(() => run.Text("SampleTips(Clone)/mContext") == LocManager.GetInstance().GetText(enLanguage.KEY_MAIL_DEL_SELECT_TIP)));
+                Assert.Equal(2, Me(run).Mails.Count);
+                run.Do("call mMailItemGrid/mMailItemPfb(Clone) OnItemClick");
+                run.Do("call MailMain(Clone) OnMailCloseClick");
+                run.Do("call mMailItemGrid/mMailItemPfb(Clone)#2 OnItemClick");
+                run.Do("call MailMain(Clone) OnMailCloseClick");
+                Assert.True(run.RunUntil(() => Me(run).Mails.All(m => m.bHaveRead)));
+                run.Do("call MailMain(Clone) OnOneKeyDel"); // both read; the welcome mail still holds its gold
+                Assert.True(run.RunUntil(() => Me(run).Mails.Count == 1));
+                Assert.Equal(1, Me(run).Mails.Single().iMailId);
+                Assert.True(run.RunUntil(() => run.Find("mMailItemGrid/mMailItemPfb(Clone)#2") == null));
+                Assert.Equal("Welcome", run.Text("mMailItemGrid/mMailItemPfb(Clone)/mTitle"));
             }
         }
     }
