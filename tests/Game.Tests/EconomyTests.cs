@@ -160,16 +160,16 @@ namespace Game.Tests
             using (var run = Hall())
             {
                 run.Do("call HomePageScript OnClickTask");
-                Assert.True(Shown(run, "mWildDayTask/mGrid/mGrid/mCell(Clone)#2"), "the task list does not show both tasks");
-                Assert.Equal("Daily check-in", run.Text("mWildDayTask/mGrid/mGrid/mCell(Clone)/mLabelName"));
-                Assert.Equal("0/3", Text(run, "mWildDayTask/mGrid/mGrid/mCell(Clone)#2", "mLabelPropress"));
-                Assert.False(Active(run, "mWildDayTask/mGrid/mGrid/mCell(Clone)#2", "mGetBtn"));
+                Assert.True(Shown(run, "DayTaskCell(Clone)#2"), "the task list does not show both tasks");
+                Assert.Equal("Daily check-in", run.Text("DayTaskCell(Clone)/mLabelName"));
+                Assert.Equal("0/3", Text(run, "DayTaskCell(Clone)#2", "mLabelPropress"));
+                Assert.False(Active(run, "DayTaskCell(Clone)#2", "mGetBtn"));
                 int gold = Me(run).Gold;
-                run.Do("call mWildDayTask/mGrid/mGrid/mCell(Clone)#2 OnReceiveAchievementClick"); // not done
+                run.Do("call DayTaskCell(Clone)#2 OnReceiveAchievementClick"); // not done
                 run.Run(2f);
                 Assert.Empty(Me(run).TasksDone);
                 Assert.Equal(gold, Me(run).Gold);
-                run.Do("call mWildDayTask/mGrid/mGrid/mCell(Clone) OnReceiveAchievementClick");
+                run.Do("call DayTaskCell(Clone) OnReceiveAchievementClick");
                 Assert.True(HallGoldIs(run, gold + 100));
                 Assert.Equal(new[] { 1 }, Me(run).TasksDone);
             }
@@ -184,16 +184,16 @@ namespace Game.Tests
                 Me(run).AchievementsDone.Add(1);
                 Me(run).Battles = 3;
                 run.Do("call HomePageScript OnClickTask");
-                Assert.True(Shown(run, "mWildDayTask/mGrid/mGrid/mCell(Clone)#2"));
-                Assert.Equal("Play 3 battles", run.Text("mWildDayTask/mGrid/mGrid/mCell(Clone)/mLabelName"));
-                Assert.True(Active(run, "mWildDayTask/mGrid/mGrid/mCell(Clone)", "mGetBtn"));
-                Assert.True(Active(run, "mWildDayTask/mGrid/mGrid/mCell(Clone)#2", "mCompleteObj"));
+                Assert.True(Shown(run, "DayTaskCell(Clone)#2"));
+                Assert.Equal("Play 3 battles", run.Text("DayTaskCell(Clone)/mLabelName"));
+                Assert.True(Active(run, "DayTaskCell(Clone)", "mGetBtn"));
+                Assert.True(Active(run, "DayTaskCell(Clone)#2", "mCompleteObj"));
 
                 run.Do("call WildTask(Clone) OnTab2Click");
-                Assert.True(run.RunUntil(() => run.Find("mWildDayTask/mGrid") == null && run.Find("mWildAchievement/mGrid/mGrid/mCell(Clone)#2") != null));
-                Assert.Equal("Recruit", run.Text("mWildAchievement/mGrid/mGrid/mCell(Clone)/mLabelName"));
-                Assert.True(Active(run, "mWildAchievement/mGrid/mGrid/mCell(Clone)", "mGetBtn"));
-                Assert.True(Active(run, "mWildAchievement/mGrid/mGrid/mCell(Clone)#2", "mCompleteObj"));
+                Assert.True(run.RunUntil(() => run.Find("mWildDayTask/mGrid") == null && run.Find("AchievementCell(Clone)#2") != null));
+                Assert.Equal("Recruit", run.Text("AchievementCell(Clone)/mLabelName"));
+                Assert.True(Active(run, "AchievementCell(Clone)", "mGetBtn"));
+                Assert.True(Active(run, "AchievementCell(Clone)#2", "mCompleteObj"));
             }
         }
 
@@ -204,14 +204,14 @@ namespace Game.Tests
             {
                 run.Do("call HomePageScript OnClickTask");
                 run.Do("call WildTask(Clone) OnTab2Click");
-                Assert.True(Shown(run, "mWildAchievement/mGrid/mGrid/mCell(Clone)#2"), "the achievement list does not show both achievements");
-                Assert.Equal("Recruit", run.Text("mWildAchievement/mGrid/mGrid/mCell(Clone)/mLabelName"));
-                Assert.Equal("0/1", Text(run, "mWildAchievement/mGrid/mGrid/mCell(Clone)#2", "mLabelPropress"));
+                Assert.True(Shown(run, "AchievementCell(Clone)#2"), "the achievement list does not show both achievements");
+                Assert.Equal("Recruit", run.Text("AchievementCell(Clone)/mLabelName"));
+                Assert.Equal("0/1", Text(run, "AchievementCell(Clone)#2", "mLabelPropress"));
                 int gold = Me(run).Gold;
-                run.Do("call mWildAchievement/mGrid/mGrid/mCell(Clone)#2 OnReceiveAchievementClick"); // no battle won yet
+                run.Do("call AchievementCell(Clone)#2 OnReceiveAchievementClick"); // no battle won yet
                 run.Run(2f);
                 Assert.Empty(Me(run).AchievementsDone);
-                run.Do("call mWildAchievement/mGrid/mGrid/mCell(Clone) OnReceiveAchievementClick");
+                run.Do("call AchievementCell(Clone) OnReceiveAchievementClick");
                 Assert.True(HallGoldIs(run, gold + 50));
                 Assert.Equal(new[] { 2 }, Me(run).AchievementsDone);
             }
@@ -223,11 +223,11 @@ namespace Game.Tests
             using (var run = Hall())
             {
                 run.Do("call UILogin OpenMail");
-                Assert.True(Shown(run, "mMailItemGrid/mMailItemPfb(Clone)#2"), "the mail list does not show both mails");
-                Assert.Equal("Welcome", run.Text("mMailItemGrid/mMailItemPfb(Clone)/mTitle"));
-                Assert.True(Active(run, "mMailItemGrid/mMailItemPfb(Clone)", "mAttachObj"));
-                Assert.False(Active(run, "mMailItemGrid/mMailItemPfb(Clone)#2", "mAttachObj"));
-                run.Do("call mMailItemGrid/mMailItemPfb(Clone) OnItemClick");
+                Assert.True(Shown(run, "MailItem(Clone)#2"), "the mail list does not show both mails");
+                Assert.Equal("Welcome", run.Text("MailItem(Clone)/mTitle"));
+                Assert.True(Active(run, "MailItem(Clone)", "mAttachObj"));
+                Assert.False(Active(run, "MailItem(Clone)#2", "mAttachObj"));
+                run.Do("call MailItem(Clone) OnItemClick");
                 Assert.Equal("Welcome to the game, commander!", run.Text("MailMain(Clone)/mText"));
                 Assert.Equal("100", run.Text("MailMain(Clone)/mRewards0/mCount"));
                 int gold = Me(run).Gold;
@@ -240,8 +240,8 @@ namespace Game.Tests
                 run.Do("call MailMain(Clone) OnCloseBackCall");
                 Assert.True(run.RunUntil(() => run.Find("MailMain(Clone)") == null));
                 run.Do("call UILogin OpenMail"); // the welcome mail again, its gold taken
-                Assert.True(Shown(run, "mMailItemGrid/mMailItemPfb(Clone)#2"));
-                Assert.False(Active(run, "mMailItemGrid/mMailItemPfb(Clone)", "mAttachObj") || Active(run, "mMailItemGrid/mMailItemPfb(Clone)#2", "mAttachObj"));
+                Assert.True(Shown(run, "MailItem(Clone)#2"));
+                Assert.False(Active(run, "MailItem(Clone)", "mAttachObj") || Active(run, "MailItem(Clone)#2", "mAttachObj"));
                 Assert.Equal(gold + 100, Me(run).Gold);
             }
         }
@@ -252,20 +252,20 @@ namespace Game.Tests
             using (var run = Hall())
             {
                 run.Do("call UILogin OpenMail");
-                Assert.True(Shown(run, "mMailItemGrid/mMailItemPfb(Clone)#2"));
+                Assert.True(Shown(run, "MailItem(Clone)#2"));
                 run.Do("call MailMain(Clone) OnDelSelect");
                 Assert.True(run.RunUntil(() => run.Text("SampleTips(Clone)/mContext") == LocManager.GetInstance().GetText(enLanguage.KEY_MAIL_DEL_SELECT_TIP)));
                 Assert.Equal(2, Me(run).Mails.Count);
-                run.Do("call mMailItemGrid/mMailItemPfb(Clone) OnItemClick");
+                run.Do("call MailItem(Clone) OnItemClick");
                 run.Do("call MailMain(Clone) OnMailCloseClick");
-                run.Do("call mMailItemGrid/mMailItemPfb(Clone)#2 OnItemClick");
+                run.Do("call MailItem(Clone)#2 OnItemClick");
                 run.Do("call MailMain(Clone) OnMailCloseClick");
                 Assert.True(run.RunUntil(() => Me(run).Mails.All(m => m.bHaveRead)));
                 run.Do("call MailMain(Clone) OnOneKeyDel"); // both read; the welcome mail still holds its gold
                 Assert.True(run.RunUntil(() => Me(run).Mails.Count == 1));
                 Assert.Equal(1, Me(run).Mails.Single().iMailId);
-                Assert.True(run.RunUntil(() => run.Find("mMailItemGrid/mMailItemPfb(Clone)#2") == null));
-                Assert.Equal("Welcome", run.Text("mMailItemGrid/mMailItemPfb(Clone)/mTitle"));
+                Assert.True(run.RunUntil(() => run.Find("MailItem(Clone)#2") == null));
+                Assert.Equal("Welcome", run.Text("MailItem(Clone)/mTitle"));
             }
         }
     }
