@@ -81,6 +81,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheNewTabListsTheRankingEvents()
+        {
+            using (var run = Hall())
+            {
+                run.Do("click mMainTapItem4");
+                Assert.True(run.RunUntil(() => run.Text("WildActivity(Clone)/mLabelActivity0") == "Team Battle"), "the New tab did not list the Model_Event row");
+                Assert.True(run.RunUntil(() => !string.IsNullOrEmpty(run.Text("WildActivity(Clone)/mLabelHelp"))), "the ranking period is not shown");
+            }
+        }
+
+        [Fact]
         public void SignInFromTheHallMenuPaysTodaysAwardAndNotASecondTime()
         {
             using (var run = Hall())
