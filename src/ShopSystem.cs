@@ -426,7 +426,8 @@ public class ShopSystem : EntitySubSystem
                 if (msg.scQueryShop.iType == (int)enShopTab.enShopTab_Tank)
                 {
                     // Owned and unowned tank entries are sorted into temporary lists and kept for the
-                    // tank tab, unowned first; the event receives mTankShopItemInfoList, which has just been cleared.
+                    // tank tab, unowned first; the tank shop reads them with GetShopItemInfoList when the
+                    // refresh event comes (mTankShopItemInfoList, of store items, stays empty).
                     mTankShopItemInfoList.Clear();
                     List<GoodInfo> goodsList = msg.scQueryShop.szGoodList;
                     List<ShopItemInfo> tempUnownedList = new List<ShopItemInfo>();

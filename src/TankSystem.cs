@@ -999,6 +999,8 @@ public class TankSystem : EntitySubSystem
                             break;
                         }
                     }
+                    // The screens that show the worn skin and shell redraw on this.
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_TANK_ATTACHMENT_WEARFINISH, null);
                 }
                 else
                 {

@@ -447,17 +447,17 @@ public class UIBuyTankScript : MonoBehaviour {
 			}
 		} else {
 			//没有足够的钱
-			if (mCurShowTank.mEnMonetaryUnit == enMonetaryUnitType.enMonetaryUnitType_CocoaBeans) {
+			if ((enMonetaryUnitType)int.Parse(strCost[1]) == enMonetaryUnitType.enMonetaryUnitType_CocoaBeans) {
 				MessageBoxData messageBoxData = new MessageBoxData ();
 				messageBoxData.mMessageBoxType = enMessageBoxType.enType_OK;
 				messageBoxData.mTitle = LocManager.GetInstance ().GetText (enLanguage.KEY_MESSAGEBOX_NOCOCOABEANS);
 				messageBoxData.mMidBtnDes = LocManager.GetInstance ().GetText (enLanguage.KEY_MESSAGEBOX_OK);
 				messageBoxData.mContent = LocManager.GetInstance ().GetText (enLanguage.KEY_MESSAGEBOX_GETMORECOCOABEANS);
 				UIMessageBoxSgl.GetInstance ().Open (messageBoxData, HandleNoBuyMessageBox, enMessageGetMoreType.enType_Diamond);
-			} else if (mCurShowTank.mEnMonetaryUnit == enMonetaryUnitType.enMonetaryUnitType_Gold) {
+			} else if ((enMonetaryUnitType)int.Parse(strCost[1]) == enMonetaryUnitType.enMonetaryUnitType_Gold) {
 				string tips = LocManager.GetInstance ().GetText (enLanguage.KEY_BUY_NOGOLDTIP);
 				SampleTipsSgl.GetInstance ().Open (tips, mRoot, 3f, TipsType.Warn);
-			} else if (mCurShowTank.mEnMonetaryUnit == enMonetaryUnitType.enMonetaryUnitType_GEM) {
+			} else if ((enMonetaryUnitType)int.Parse(strCost[1]) == enMonetaryUnitType.enMonetaryUnitType_GEM) {
 				MessageBoxData messageBoxData = new MessageBoxData ();
 				messageBoxData.mMessageBoxType = enMessageBoxType.enType_OK;
 				messageBoxData.mTitle = LocManager.GetInstance ().GetText (enLanguage.KEY_MESSAGEBOX_NODIAMIND);

@@ -68,8 +68,9 @@ public class UIMessageBoxSgl : LMMonoSignleton<UIMessageBoxSgl>
                 {
                     mPrefaObj = NGUITools.AddChild(rootObj, PrefabObj);
                 }
-                // Pushed only when the instance is created, so one PopHidden matches one push.
-                UIRootCacheManager.DoPush(new Func(enFuncName.enFuncName_MessageBox, this.gameObject, UIPriority.Default));
+                // Pushed only when the instance is created, so one PopHidden matches one push. A box
+                // inside the top window leaves that window shown (hiding it would hide the box too).
+                UIRootCacheManager.DoPush(new Func(enFuncName.enFuncName_MessageBox, this.gameObject, UIPriority.Default), pRootObj == null);
 
                 if (mPrefaObj != null)
                 {

@@ -41,7 +41,8 @@ public class UITankAttachmentBuyBoxSgl : LMMonoSignleton<UITankAttachmentBuyBoxS
                 {
                     mPrefaObj = NGUITools.AddChild(rootObj, PrefabObj);
                 }
-                UIRootCacheManager.DoPush(new Func(enFuncName.enFuncName_BuyTankAttachment, this.gameObject, UIPriority.Default));
+                // Inside the buy-tank window the window stays shown (hiding it would hide the pop-up too).
+                UIRootCacheManager.DoPush(new Func(enFuncName.enFuncName_BuyTankAttachment, this.gameObject, UIPriority.Default), pRootObj == null);
             }
 
             // mPrefaObj is assumed non-null here; a failed load or AddChild throws at this call.

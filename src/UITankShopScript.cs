@@ -28,6 +28,9 @@ public class UITankShopScript : MonoBehaviour
         LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_U9SDK_PAYCALLBACK, HandleU9payEvent);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_U9SDK_PAYCALLBACK, HandleU9payEvent);
 
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_REFRESH, HandleShopRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_REFRESH, HandleShopRefreshEvent);
+
         mTextureBg.SetDisplay("bj_1", false, null);
 
         mGrid.onSetCell -= HandleSetCell;
@@ -140,6 +143,15 @@ public class UITankShopScript : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The shop's reply for the current tab is kept by ShopSystem; the grid shows that list.
+    /// </summary>
+    private void HandleShopRefreshEvent(int iEventID, object args)
+    {
+        mShopItemInfoList = LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<ShopSystem>().GetShopItemInfoList(mShopTab);
+        mGrid.SetCount(mShopItemInfoList.Count);
+    }
+
     private void HandleTabEvent(int index)
     {
         mShopTab = (enShopTab)(int)index;
@@ -187,6 +199,7 @@ public class UITankShopScript : MonoBehaviour
         {
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyItemFinishEvent);
             LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_U9SDK_PAYCALLBACK, HandleU9payEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_SHOP_QUERY_REFRESH, HandleShopRefreshEvent);
         }
 
         mUIProperty = null;

@@ -657,6 +657,9 @@ namespace GameServer
                         int missing = 100 - (have != null ? have.iCount : 0);
                         int price = row != null ? missing * (mGame.Item.FirstOrDefault(i => i.mID == row.mSkillItem)?.mGoldPrice ?? 0) : 0;
                         fill.iTankID = req.fillTank.iTankID;
+                        // Gold short: the client shows its text for error code 28 (enLanguage.KEY_ERR_NOENGOUGHGOLD).
+                        if (row != null && missing > 0 && p.Gold < price)
+                            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ERROR_MSG, scErrorMsg = new CMD_ERROR_MSG_SC { strErrorMsg = string.Empty, iErrorCode = 28 } });
                         if (row == null || missing <= 0 || p.Gold < price)
                             return Fail(fill);
                         p.Gold -= price;
