@@ -963,6 +963,11 @@ public partial class UILogin : LMMonoSignleton<UILogin> {
         if(mUIActorInfo != null) {
             mUIActorInfo.SetDisplayNickName();
         }
+        // The profile changed (a new name): the player's info is read again, as on entry.
+        Actor actor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
+        if (actor != null && actor.GetSubSystem<PlayerSystem>() != null) {
+            actor.GetSubSystem<PlayerSystem>().SendQueryPlayerInfoRequest(PlayerPrefs.GetString("UserUUID"));
+        }
     }
 
     // A window opened or closed over the home screen: the money may have changed meanwhile.

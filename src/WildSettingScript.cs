@@ -238,7 +238,7 @@ public class WildSettingScript : MonoBehaviour
 
     public void OnModifyName()
     {
-        WildSetDetailSgl.PopHidden();
+        WildSettingSgl.PopHidden();
         LMMonoSignleton<UIReNameMessageBoxSgl>.GetInstance().Open(false);
     }
     
