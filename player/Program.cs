@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using UnityEngine;
@@ -105,27 +104,6 @@ namespace PlayerHost
                     go.transform.position = edge.Item2;
                 }
             };
-        }
-
-        public static void FillList(Type script, string field, int count)
-        {
-            FieldInfo f = script.GetField(field);
-            foreach (GameObject go in All().ToList())
-                foreach (Component owner in go.GetComponents<Component>().Where(c => c.GetType() == script))
-                {
-                    var array = (Array)f.GetValue(owner);
-                    if (array != null && array.Length > 0)
-                        continue;
-                    Type type = f.FieldType.GetElementType();
-                    array = Array.CreateInstance(type, count);
-                    for (int i = 0; i < count; i++)
-                    {
-                        GameObject item = NGUITools.AddChild(go, Resources.Load<GameObject>(field + i));
-                        item.name = field + i;
-                        array.SetValue(type == typeof(GameObject) ? (object)item : item.GetComponent(type), i);
-                    }
-                    f.SetValue(owner, array);
-                }
         }
 
         public void Start(string dataDir)

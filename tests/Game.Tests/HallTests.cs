@@ -1,5 +1,4 @@
 using System.Linq;
-using PlayerHost;
 using UnityEngine;
 using Xunit;
 
@@ -53,7 +52,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheHallShowsThePlayerItsMoneyAndItsSideMenu()
+        public void TheHallShowsThePlayerItsMoneyItsSideMenuAndItsTabs()
         {
             using (var run = new GameRun())
             {
@@ -76,6 +75,11 @@ namespace Game.Tests
                 run.Do("call UIHomeMenu OnHomeMenuClick");
                 Assert.Null(run.Find("UIHomeMenu/mOpenBtn"));
                 Assert.NotNull(run.Find("UIHomeMenu/mCloseBtn"));
+
+                // A tab of the bottom bar opens its screen in place of the window.
+                run.Do("click mMainTapItem1");
+                Assert.NotNull(run.Find("UIRootCache/Hero(Clone)"));
+                Assert.Null(run.Find("UIRootCache/Setting(Clone)"));
             }
         }
 
@@ -87,18 +91,47 @@ namespace Game.Tests
                 run.LoginAsGuest();
                 GameServer.Player p = Player(run);
                 run.Do("call MainTapScript OnPlayerInfoClick");
-                Host.FillList(typeof(WildActorInfoScript), "mSpriteTabBgs", 3);
                 Assert.True(run.RunUntil(() => run.Text("InfoObj/mNameUILabel") == p.Profile.strName), "the profile did not show");
                 Assert.Equal(p.UUID + "@" + PlayerPrefs.GetInt(LocalConstKey.ZoneId, -1), run.Text("InfoObj/mLabelUUID"));
                 Assert.Equal("1", run.Text("InfoObj/mPlayerLevelUILabel"));
+                Assert.Equal("Light Tank", run.Text("InfoObj/mWildRoleScript/mGrid/mGrid/mCell(Clone)/mLabelName")); // the heroes owned
+                run.Do("call RoleInfo(Clone) OnTap2Click"); // the flags collected
+                Assert.Equal("0/2", run.Text("CollectionObj/mProcess"));
+                run.Do("call RoleInfo(Clone) OnTap1Click");
 
                 run.Do("call InfoObj HandlePlayerHeadSettingEvent");
-                Host.FillList(typeof(WildActorHeadSelectScript), "mWildActorHeadSelectItemArray", 3);
-                WildActorHeadSelectSgl.GetInstance().Open(); // the picker's slots are filled from the HeadPortrait table
-                Assert.NotNull(run.Find("RoleInfoHeadSelect(Clone)"));
+                Assert.NotNull(run.Find("RoleInfoHeadSelect(Clone)/mWildActorHeadSelectItemArray2")); // a slot a portrait
                 run.Do("click RoleInfoHeadSelect(Clone)/mWildActorHeadSelectItemArray1");
                 Assert.True(run.RunUntil(() => p.Profile.iHeadId == 2), "the head was not saved");
                 Assert.Null(run.Find("RoleInfoHeadSelect(Clone)"));
+            }
+        }
+
+        [Fact]
+        public void ARenamedPlayerKeepsTheNameAReservedOneIsRefused()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest(); // a "PLAYER..." name: the rename box is open
+                GameServer.Player p = Player(run);
+                string old = p.Profile.strName;
+                run.Do("type SetNameMessageBox(Clone)/mInput admin");
+                run.Do("call SetNameMessageBox(Clone) OnOkEvent");
+                Assert.Equal(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_INPUT_RESERVED_WORLDS), run.Text("SetNameMessageBox(Clone)/mNotice"));
+                run.Do("type SetNameMessageBox(Clone)/mInput Tanker");
+                run.Do("call SetNameMessageBox(Clone) OnOkEvent");
+                Assert.True(run.RunUntil(() => run.Text("mUIActorInfo/mActorName") == "Tanker"), "the hall did not show the new name");
+                Assert.Equal("Tanker", p.Profile.strName);
+                run.Run(1f);
+
+                // The settings' flag switch sends the profile with the player's name: the new one.
+                run.Do("call MainTapScript OnSettingClick");
+                run.Do("call Setting(Clone) OnFlagShowClick");
+                Assert.True(run.RunUntil(() => p.Profile.strFlag == "*"), "the flag did not hide");
+                run.Run(1f);
+                Assert.Equal("Tanker", p.Profile.strName);
+                Assert.Equal("Tanker", run.Text("mUIActorInfo/mActorName"));
+                Assert.NotEqual(old, p.Profile.strName);
             }
         }
 
@@ -128,6 +161,31 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void SettingsListTwoLanguagesAndItsRenameButtonClosesThem()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                run.Do("call SetNameMessageBox(Clone) OnCancel");
+                run.Do("call MainTapScript OnSettingClick");
+                run.Do("call Setting(Clone) HandleLanuageEvent");
+                Assert.Equal("English", run.Text("LanguageSelect(Clone)/mGrid/mGrid/mCell(Clone)/mLanguageName"));
+                Assert.Equal("中文", run.Text("LanguageSelect(Clone)/mGrid/mGrid/mCell(Clone)/mLanguageName#2"));
+                run.Do("click LanguageSelect(Clone)/mGrid/mGrid/mCell(Clone)#2");
+                Assert.Equal(enLocalization.KEY_CN, LMMonoSignleton<LocManager>.GetInstance().GetLanguage());
+                run.Do("call LanguageSelect(Clone) OnCloseClick");
+
+                run.Do("call Setting(Clone) OnModifyName");
+                Assert.NotNull(run.Find("SetNameMessageBox(Clone)"));
+                run.Do("call SetNameMessageBox(Clone) OnCancel");
+                run.Run(0.5f);
+                Assert.Null(run.Host.Find("Setting(Clone)"));
+                run.Do("call MainTapScript OnSettingClick");
+                Assert.NotNull(run.Find("Setting(Clone)"));
+            }
+        }
+
+        [Fact]
         public void TheNewsPageShowsTheNewsAndMarksThemRead()
         {
             using (var run = new GameRun())
@@ -136,8 +194,6 @@ namespace Game.Tests
                 run.Do("call UIRootCache/SetNameMessageBox(Clone) OnCancel"); // keeps the name; the news are fetched
                 Assert.True(run.RunUntil(() => LMMonoSignleton<LoginManager>.GetInstance().mNewsJosn != string.Empty), "the news were not fetched");
                 string news = LMMonoSignleton<LoginManager>.GetInstance().mNewsJosn;
-                run.Do("call HomePageScript OnClickNews");
-                Host.FillList(typeof(WildSetDetailScript), "mSpriteTabBgs", 3);
                 run.Do("call HomePageScript OnClickNews"); // opens on the news tab
                 Assert.Equal(news, run.Text("SetDetail(Clone)/mNew/mLabelNews"));
                 Assert.Equal(GameTool.CalcStringMd5(news), PlayerPrefs.GetString("NewsJsonMD5", string.Empty));
