@@ -447,17 +447,19 @@ public class UIBuyTankScript : MonoBehaviour {
 			}
 		} else {
 			//没有足够的钱
-			if ((enMonetaryUnitType)int.Parse(strCost[1]) == enMonetaryUnitType.enMonetaryUnitType_CocoaBeans) {
+			// The tip is the one of the price's currency: the tank's, or the shells' gold.
+			enMonetaryUnitType unit = (enMonetaryUnitType)int.Parse(strCost[1]);
+			if (unit == enMonetaryUnitType.enMonetaryUnitType_CocoaBeans) {
 				MessageBoxData messageBoxData = new MessageBoxData ();
 				messageBoxData.mMessageBoxType = enMessageBoxType.enType_OK;
 				messageBoxData.mTitle = LocManager.GetInstance ().GetText (enLanguage.KEY_MESSAGEBOX_NOCOCOABEANS);
 				messageBoxData.mMidBtnDes = LocManager.GetInstance ().GetText (enLanguage.KEY_MESSAGEBOX_OK);
 				messageBoxData.mContent = LocManager.GetInstance ().GetText (enLanguage.KEY_MESSAGEBOX_GETMORECOCOABEANS);
 				UIMessageBoxSgl.GetInstance ().Open (messageBoxData, HandleNoBuyMessageBox, enMessageGetMoreType.enType_Diamond);
-			} else if ((enMonetaryUnitType)int.Parse(strCost[1]) == enMonetaryUnitType.enMonetaryUnitType_Gold) {
+			} else if (unit == enMonetaryUnitType.enMonetaryUnitType_Gold) {
 				string tips = LocManager.GetInstance ().GetText (enLanguage.KEY_BUY_NOGOLDTIP);
 				SampleTipsSgl.GetInstance ().Open (tips, mRoot, 3f, TipsType.Warn);
-			} else if ((enMonetaryUnitType)int.Parse(strCost[1]) == enMonetaryUnitType.enMonetaryUnitType_GEM) {
+			} else if (unit == enMonetaryUnitType.enMonetaryUnitType_GEM) {
 				MessageBoxData messageBoxData = new MessageBoxData ();
 				messageBoxData.mMessageBoxType = enMessageBoxType.enType_OK;
 				messageBoxData.mTitle = LocManager.GetInstance ().GetText (enLanguage.KEY_MESSAGEBOX_NODIAMIND);
