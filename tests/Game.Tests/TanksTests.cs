@@ -36,7 +36,7 @@ namespace Game.Tests
         const string Cell = "TankShop(Clone)/mGrid/mGrid/mCell(Clone)";
 
         [Fact]
-        public void TankShopListsTwoTanksAndBuysTheOneNotOwnedWithDiamonds()
+        public void TankShopListsTheTanksAndBuysOneWithDiamondsAndOneWithGold()
         {
             using (var run = new GameRun())
             {
@@ -44,7 +44,7 @@ namespace Game.Tests
                 GameServer.Player p = Player(run);
                 int diamonds = p.Diamond;
                 run.Do("call UILogin OnShopEvent");
-                Assert.True(run.RunUntil(() => run.Text(Cell + "/mBuyLabelBtn#2") == Text(enLanguage.KEY_MYTANK_HAS_ONOWN_TANK)), "the shop did not list the own tank");
+                Assert.True(run.RunUntil(() => run.Text(Cell + "/mBuyLabelBtn#3") == Text(enLanguage.KEY_MYTANK_HAS_ONOWN_TANK)), "the shop did not list the own tank");
                 Assert.Equal("50", run.Text(Cell + "/mLabelMoneyLabel")); // the Heavy Tank, not owned, first
 
                 // A skin that comes with its tank: the cell opens the item source box.
@@ -65,7 +65,16 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => run.Text("UnLockTank(Clone)/mLabelTankName") == "Heavy Tank"), "the unlock card did not show the new tank");
                 Assert.True(run.RunUntil(() => run.Find("UnLockTank(Clone)/mTextureBg/Attribute/AttributeIcon") != null), "the card's attribute did not show");
                 Assert.Equal(p.Diamond.ToString(), run.Text("MainTapScript/mLabelDiamond"));
-                Assert.Equal(Text(enLanguage.KEY_MYTANK_HAS_ONOWN_TANK), run.Text("TankShop(Clone)/mGrid/mGrid/mCell(Clone)/mBuyLabelBtn"));
+                run.Do("call UnLockTank(Clone) OnCloseClick");
+
+                // The Medium Tank, for gold, now listed first.
+                int gold = p.Gold;
+                Assert.Equal("800", run.Text(Cell + "/mLabelMoneyLabel"));
+                run.Do("call " + Cell + " OnBuyClick");
+                run.Do("call TankBuyMessageBox(Clone) OnMidBtnEvent");
+                Assert.True(run.RunUntil(() => p.Tanks.Count == 3), "the Medium Tank was not bought");
+                Assert.Equal(gold - 800, p.Gold);
+                Assert.True(run.RunUntil(() => Enumerable.Range(1, 3).All(i => run.Text(Cell + "/mBuyLabelBtn#" + i) == Text(enLanguage.KEY_MYTANK_HAS_ONOWN_TANK))), "the shop did not show the tanks owned");
             }
         }
 
@@ -174,7 +183,7 @@ namespace Game.Tests
             {
                 run.LoginAsGuest();
                 run.Do("click mMainTapItem1");
-                Assert.Equal("1/2", run.Text("Hero(Clone)/mHeroNumber"));
+                Assert.Equal("1/3", run.Text("Hero(Clone)/mHeroNumber"));
                 Assert.Equal("Light Tank", run.Text("Hero(Clone)/mGrid/mGrid/mCell(Clone)/mLabelName"));
                 run.Do("click Hero(Clone)/mGrid/mGrid/mCell(Clone)");
                 Assert.Equal("0/10", run.Text("RoleDetail(Clone)/mLabelChips"));
