@@ -1,7 +1,8 @@
 // The host example: does Unity's part for the game's scripts. It points the server setting at the local
 // stand-in, says which start script each scene holds, loads the boot scene, runs frames (~30 a second) and
-// reads typed commands: show, click <object>, type <object> <text>, call <object> <method> [text], wait <seconds>,
-// quit; an object is named by its path, the end of its path or its name, and "name#2" is the second so named.
+// reads typed commands: show, click <object>, type <object> <text>, call <object> <method> [text], tap <x> <y>,
+// swipe <x1> <y1> <x2> <y2>, wait <seconds>, quit; an object is named by its path, the end of its path or its name,
+// and "name#2" is the second so named.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -187,6 +188,22 @@ namespace PlayerHost
                     string[] call = parts[2].Split(new[] { ' ' }, 2); // the method, and a text argument as SendMessage passes it
                     go.SendMessage(call[0], call.Length > 1 ? call[1] : null);
                     return "called " + call[0] + " on " + PathOf(go);
+                case "tap":
+                case "swipe":
+                    {
+                        // A touch on the screen (pixels from the bottom left), as EasyTouch reports it: a tap at x y, or a
+                        // swipe from x1 y1 to x2 y2.
+                        float[] at = parts.Skip(1).SelectMany(p => p.Split(' ', StringSplitOptions.RemoveEmptyEntries)).Select(p => float.TryParse(p, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float v) ? v : float.NaN).ToArray();
+                        if (at.Length != (parts[0] == "tap" ? 2 : 4) || at.Any(float.IsNaN))
+                            return parts[0] == "tap" ? "tap <x> <y>" : "swipe <x1> <y1> <x2> <y2>";
+                        if (parts[0] == "tap")
+                        {
+                            EasyTouch.Tap(new Vector2(at[0], at[1]));
+                            return "tapped at " + at[0] + " " + at[1];
+                        }
+                        EasyTouch.Swipe(new Vector2(at[0], at[1]), new Vector2(at[2], at[3]));
+                        return "swiped from " + at[0] + " " + at[1] + " to " + at[2] + " " + at[3];
+                    }
                 case "wait":
                     float seconds;
                     if (parts.Length < 2 || !float.TryParse(parts[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
@@ -196,7 +213,7 @@ namespace PlayerHost
                 case "quit":
                     return null;
                 default:
-                    return "commands: show, click <object>, type <object> <text>, call <object> <method> [text], wait <seconds>, quit";
+                    return "commands: show, click <object>, type <object> <text>, call <object> <method> [text], tap <x> <y>, swipe <x1> <y1> <x2> <y2>, wait <seconds>, quit";
             }
         }
 

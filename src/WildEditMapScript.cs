@@ -991,6 +991,24 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
         }
     }
 
+    /// <summary>
+    /// 建造确认、取消、继续建造 (the building-position panel's buttons)
+    /// </summary>
+    public void OnBtnBuildConfirm()
+    {
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK_CONFIRM);
+    }
+
+    public void OnBtnBuildCancel()
+    {
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK_CANCEL);
+    }
+
+    public void OnBtnBuildContinue()
+    {
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK_CONTINUE);
+    }
+
     public void OnBackEditSceneByBattle()
     {
         mBattleInfoObj.gameObject.SetActive(false);

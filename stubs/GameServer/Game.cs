@@ -52,6 +52,11 @@ namespace GameServer
         public Action<SCMessage> Send; // to this player's client
         public bool GuideDone;
         public List<TankInfoCommander> CommanderTanks = new List<TankInfoCommander>(); // commander mode's line-up
+        // The DIY maps (jobs 39, 40): iron and source, which building upgrades cost; by game rule, how many of each block
+        // the player may place and the building being upgraded (iBeginTime in unix seconds).
+        public int Iron, Source;
+        public Dictionary<int, Dictionary<int, int>> Blocks = new Dictionary<int, Dictionary<int, int>>();
+        public Dictionary<int, stUpgradeItem> Upgrades = new Dictionary<int, stUpgradeItem>();
         // In battle (helper battle): the last position from the client's move batches, in hundredths
         // of a unit, its heading and gun heading in degrees, and the shots its moves reported.
         public int BattleX, BattleZ, BattleRotation, BattleShootRotation, BattleShots;
@@ -195,6 +200,9 @@ namespace GameServer
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
         public const int StartDiamond = 100;
+        public const int StartIron = 150;
+        public const int StartSource = 100;
+        public const int StartBlocks = 8; // of each block a map starts with (not the upgraded levels)
 
         public Game(string dataDir)
         {
@@ -270,6 +278,8 @@ namespace GameServer
                 p = new Player { UUID = string.IsNullOrEmpty(uuid) ? Guid.NewGuid().ToString("N") : uuid };
                 p.Gold = StartGold;
                 p.Diamond = StartDiamond;
+                p.Iron = StartIron;
+                p.Source = StartSource;
                 int tank = GlobalInt(enGlobal.KEY_DEFALT_TANK, 1);
                 p.Tanks.Add(new TankInfo { iTankID = tank, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
                 p.CurTank = tank;

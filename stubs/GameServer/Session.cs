@@ -314,8 +314,95 @@ namespace GameServer
                 case CMD_QUERY_PLAYER_DIY_MAP_SC maps:
                     maps.iGameRule = req.csQueryPlayerDIYMap != null ? req.csQueryPlayerDIYMap.iGameRule : 0;
                     if (p != null)
+                    {
                         maps.lstPlayerMap.AddRange(p.Maps.Values.Where(m => m.iGameRule == maps.iGameRule));
+                        maps.lstBlockCapacity.AddRange(Blocks(p, maps.iGameRule).Select(b => new stBlockCapacity { iBlockID = b.Key, iMaxCount = b.Value, iGameRule = maps.iGameRule }));
+                        stUpgradeItem running;
+                        maps.upgradingItem = p.Upgrades.TryGetValue(maps.iGameRule, out running) ? Upgrading(running) : null;
+                    }
                     return true;
+                // A building's upgrade: command 1 starts it (paying what its BuildingLvUp row names: "|" parts for the DIY
+                // championship and the commander map, item 9 iron and 10 source), 2 cancels it, 3 moves it.
+                case CMD_UPGRADE_PLAYER_DIY_MAP_SC upgrade:
+                    {
+                        CMD_UPGRADE_PLAYER_DIY_MAP_CS up = req.csUpgradePlayerDiyMap;
+                        if (p == null || up == null)
+                            return Fail(upgrade);
+                        upgrade.iComand = up.iComand;
+                        upgrade.iBlockID = up.iBlockID;
+                        upgrade.iGameRule = up.iGameRule;
+                        upgrade.posX = up.posX;
+                        upgrade.posY = up.posY;
+                        stUpgradeItem running;
+                        p.Upgrades.TryGetValue(up.iGameRule, out running);
+                        FenbeNex.BuildingLvUpItem row = Building(up.iBlockID);
+                        if (up.iComand == 1)
+                        {
+                            if (running != null)
+                            {
+                                upgrade.iResult = (int)EERROR_CODE.EC_CrystalIsUngrading; // one upgrade at a time
+                                return true;
+                            }
+                            if (row == null || row.mNextBuildingId == 0)
+                                return Fail(upgrade);
+                            List<AwardUnit> cost = Game.Awards(Part(row.mBuildingLvUpNeed, up.iGameRule));
+                            int iron = cost.Where(c => c.iId == 9).Sum(c => c.iVal), source = cost.Where(c => c.iId == 10).Sum(c => c.iVal);
+                            if (p.Iron < iron || p.Source < source)
+                                return Refuse(upgrade, 78); // KEY_EN_ERRORCODE_DIYMAP_NOTENOUGH_COST
+                            p.Iron -= iron;
+                            p.Source -= source;
+                            upgrade.iTotalTime = upgrade.iLeftTime = int.Parse(Part(row.mBuildingLvUpTime, up.iGameRule));
+                            p.Upgrades[up.iGameRule] = new stUpgradeItem { iBlockID = up.iBlockID, iGameRule = up.iGameRule, posX = up.posX, posY = up.posY, iTotalTime = upgrade.iTotalTime, iBeginTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+                        }
+                        else if (running == null)
+                            return Fail(upgrade);
+                        else if (up.iComand == 2)
+                            p.Upgrades.Remove(up.iGameRule);
+                        else
+                        {
+                            running.posX = up.posX;
+                            running.posY = up.posY;
+                        }
+                        if (!string.IsNullOrEmpty(up.strMap))
+                            p.Maps[up.iGameRule * 100] = new stPlayerDIYMap { iGameRule = up.iGameRule, strMap = up.strMap };
+                        return true;
+                    }
+                // The upgrade's end: when its time is up (finish type 0) or at once for a diamond a Global
+                // KEY_DIAMOND_BUILDINGTIME seconds left (type 1). The building becomes its next level on the map, and the
+                // blocks its level unlocks (mNextUnlockBuilding "id#count") are added.
+                case CMD_NOTIFY_UNGRADINGITEM_PLAYER_DIY_MAP_SC done:
+                    {
+                        CMD_NOTIFY_UNGRADINGITEM_PLAYER_DIY_MAP_CS end = req.csNotifyUngradingitemPlayerDiyMap;
+                        stUpgradeItem running = null;
+                        if (p == null || end == null || !p.Upgrades.TryGetValue(end.iGameRule, out running))
+                        {
+                            done.upgradingItem = new stUpgradeItem { iGameRule = end != null ? end.iGameRule : 0, iBlockID = end != null ? end.iBlockID : 0 };
+                            return Fail(done);
+                        }
+                        done.upgradingItem = Upgrading(running);
+                        int left = done.upgradingItem.iLeftTime, price = (left + mGame.GlobalInt(enGlobal.KEY_DIAMOND_BUILDINGTIME, 1) - 1) / Math.Max(1, mGame.GlobalInt(enGlobal.KEY_DIAMOND_BUILDINGTIME, 1));
+                        if (end.iFinishType == 0 ? left > 0 : p.Diamond < price)
+                            return end.iFinishType == 0 ? Fail(done) : Refuse(done, 62); // KEY_ERRORCODE_NOENGOUGHDIAMOND
+                        if (end.iFinishType == 1)
+                            p.Diamond -= price;
+                        p.Upgrades.Remove(end.iGameRule);
+                        FenbeNex.BuildingLvUpItem row = Building(running.iBlockID);
+                        Dictionary<int, int> blocks = Blocks(p, end.iGameRule);
+                        blocks[running.iBlockID] = Math.Max(0, blocks.GetValueOrDefault(running.iBlockID) - 1);
+                        blocks[row.mNextBuildingId] = blocks.GetValueOrDefault(row.mNextBuildingId) + 1;
+                        string[] unlocked = Part(row.mNextUnlockBuilding, end.iGameRule).Split(new[] { '#' }, StringSplitOptions.RemoveEmptyEntries);
+                        for (int i = 0; i + 1 < unlocked.Length; i += 2)
+                        {
+                            var block = new stBlockCapacity { iBlockID = int.Parse(unlocked[i]), iMaxCount = int.Parse(unlocked[i + 1]), iGameRule = end.iGameRule };
+                            blocks[block.iBlockID] = blocks.GetValueOrDefault(block.iBlockID) + block.iMaxCount;
+                            done.lstGetNewBlock.Add(block);
+                        }
+                        List<List<string>> map = TileMap.DecodeStringToMapInfo(!string.IsNullOrEmpty(end.strMap) ? end.strMap : p.Maps.TryGetValue(end.iGameRule * 100, out stPlayerDIYMap saved) ? saved.strMap : string.Empty);
+                        if (running.posY < map.Count && running.posX < map[running.posY].Count)
+                            map[running.posY][running.posX] = row.mNextBuildingId.ToString();
+                        p.Maps[end.iGameRule * 100] = new stPlayerDIYMap { iGameRule = end.iGameRule, strMap = TileMap.EncodeMapInfoToString(map) };
+                        return true;
+                    }
                 case CMD_CREATE_ROOM_SC room:
                     if (p == null)
                         return Fail(room);
@@ -1079,6 +1166,14 @@ namespace GameServer
                         return Fail(lineUp);
                     p.CommanderTanks = req.csSaveCommanderTank.lstTankListCommander.ToList();
                     return true;
+                // The game rules: one for each GameEntry row (the entry and its mode's rule), with nothing yet taken.
+                case CMD_QUERY_GAMERULE_SC rules:
+                    {
+                        var entries = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "GameEntry.json")) as FenbeNex.GameEntry;
+                        if (entries != null)
+                            rules.szRuleInfo.AddRange(entries.mSzDataList.Select(e => new RuleInfo { iId = e.mID, iRuleId = e.mModeID }));
+                        return true;
+                    }
                 // ---- battle (helper battle) ----
                 case null when req.iCmd == (int)GAMECMD.CMD_SCENE_LOADFINISH:
                     {
@@ -1449,6 +1544,49 @@ namespace GameServer
             return new TeamMember { strUUID = p.UUID, strName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSex = p.Profile.iSex, iSegment = 1, iTeamSegment = 1, bOnline = 1, iMemberRight = p.TeamRight };
         }
 
+        // The DIY maps: the blocks p may place under a game rule (at first Game.StartBlocks of each ElementIcon block that no
+        // BuildingLvUp row has as its next level), a building's level row, a table string's part for the rule ("DIY map|commander
+        // map"), the running upgrade with its time left, and a refusal with the error code the client shows.
+        Dictionary<int, int> Blocks(Player p, int rule)
+        {
+            Dictionary<int, int> blocks;
+            if (!p.Blocks.TryGetValue(rule, out blocks))
+            {
+                var icons = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "ElementIcon.json")) as FenbeNex.ElementIcon;
+                var levels = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "BuildingLvUp.json")) as FenbeNex.BuildingLvUp;
+                p.Blocks[rule] = blocks = new Dictionary<int, int>();
+                foreach (FenbeNex.ElementIconItem icon in icons != null ? icons.mSzDataList : new List<FenbeNex.ElementIconItem>())
+                    if (levels == null || !levels.mSzDataList.Any(l => l.mNextBuildingId == icon.mBlockID))
+                        blocks[icon.mBlockID] = Game.StartBlocks;
+            }
+            return blocks;
+        }
+
+        FenbeNex.BuildingLvUpItem Building(int id)
+        {
+            var levels = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "BuildingLvUp.json")) as FenbeNex.BuildingLvUp;
+            return levels != null ? levels.mSzDataList.FirstOrDefault(l => l.mBuildingId == id) : null;
+        }
+
+        static string Part(string value, int rule)
+        {
+            string[] parts = (value ?? string.Empty).Split('|');
+            return rule == (int)RoomGameRule.enRoomGameRule_DIYChampionship || parts.Length < 2 ? parts[0] : parts[1];
+        }
+
+        static stUpgradeItem Upgrading(stUpgradeItem running)
+        {
+            int left = Math.Max(0, running.iBeginTime + running.iTotalTime - (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+            return new stUpgradeItem { iBlockID = running.iBlockID, iGameRule = running.iGameRule, posX = running.posX, posY = running.posY, iTotalTime = running.iTotalTime, iBeginTime = running.iBeginTime, iLeftTime = left };
+        }
+
+        bool Refuse(object reply, int error)
+        {
+            SetMember(reply, "iResult", error);
+            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ERROR_MSG, scErrorMsg = new CMD_ERROR_MSG_SC { strErrorMsg = string.Empty, iErrorCode = error } });
+            return true;
+        }
+
         static bool Fail(object reply)
         {
             SetMember(reply, "iResult", 1);
@@ -1474,12 +1612,12 @@ namespace GameServer
 
         static string AssetsKey(Player p)
         {
-            return p == null ? null : p.Gold + "/" + p.Diamond + "/" + string.Join(",", p.Items.Select(i => i.iItemID + ":" + i.iCount)) + "/" + p.Tanks.Count + "/" + string.Join(",", p.Chests.Select(c => c.iChestId + ":" + c.iChestStartTime));
+            return p == null ? null : p.Gold + "/" + p.Diamond + "/" + p.Iron + "/" + p.Source + "/" + string.Join(",", p.Items.Select(i => i.iItemID + ":" + i.iCount)) + "/" + p.Tanks.Count + "/" + string.Join(",", p.Chests.Select(c => c.iChestId + ":" + c.iChestStartTime));
         }
 
         static AccountAssets Assets(Player p)
         {
-            var a = new AccountAssets { iGold = p.Gold, iDiamond = p.Diamond, iCurrentTank = p.CurTank };
+            var a = new AccountAssets { iGold = p.Gold, iDiamond = p.Diamond, iCurrentTank = p.CurTank, iCostIron = p.Iron, iCostSource = p.Source };
             a.szTankList.AddRange(p.Tanks);
             a.szItemList.AddRange(p.Items);
             a.lstTankListCommander.AddRange(p.CommanderTanks);

@@ -26,4 +26,24 @@ public class EasyTouch : MonoBehaviour
 
 	void Awake() { instance = this; }
 	void OnDestroy() { if (instance == this) instance = null; }
+
+	// The host's touches (screen points in pixels from the bottom left): a tap, and a one-finger swipe from one point to
+	// another, reported in steps as a finger moves.
+	public static void Tap(Vector2 position)
+	{
+		if (On_SimpleTap != null) On_SimpleTap(new Gesture { startPosition = position, position = position });
+	}
+
+	public static void Swipe(Vector2 from, Vector2 to, int steps = 5)
+	{
+		if (On_SwipeStart != null) On_SwipeStart(new Gesture { startPosition = from, position = from });
+		Vector2 last = from;
+		for (int i = 1; i <= steps; i++)
+		{
+			Vector2 at = Vector2.Lerp(from, to, i / (float)steps);
+			if (On_Swipe != null) On_Swipe(new Gesture { startPosition = from, position = at, deltaPosition = at - last });
+			last = at;
+		}
+		if (On_SwipeEnd != null) On_SwipeEnd(new Gesture { startPosition = from, position = to });
+	}
 }

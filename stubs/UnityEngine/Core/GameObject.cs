@@ -77,7 +77,8 @@ namespace UnityEngine
 		{
 			Component found = Find(type);
 			if (found != null) return found;
-			if (m_Placeholder > 0 && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !m_Destroyed)
+			// a placeholder's own kind is not made again below it (a block's part is no block)
+			if (m_Placeholder > 0 && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !m_Destroyed && (type == typeof(Transform) || Placeholders.OnAncestor(transform.m_Parent, type) == null))
 				return AddComponent(type);
 			return null;
 		}

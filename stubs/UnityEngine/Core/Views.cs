@@ -125,6 +125,9 @@ namespace UnityEngine
 			object value = Value(t, v, old, owner, m.Name, top);
 			if (m is FieldInfo fi) fi.SetValue(target, value);
 			else ((PropertyInfo)m).SetValue(target, value);
+			// null: the field is empty in the prefab, so the placeholder made for it goes
+			if (value == null && owner != null && ((old as Component)?.gameObject ?? old as GameObject) is GameObject g && g.m_Placeholder > 0 && g.transform.m_Parent == owner.transform && g.name == m.Name)
+				Engine.DestroyNow(g);
 		}
 
 		// a field's value: a scalar, a vector or colour as an array of numbers, a list (its items, or only how many),
