@@ -1,8 +1,8 @@
 // The host example: does Unity's part for the game's scripts. It points the server setting at the local
 // stand-in, says which start script each scene holds, loads the boot scene, runs frames (~30 a second) and
 // reads typed commands: show, click <object>, type <object> <text>, call <object> <method> [text], tap <x> <y>,
-// swipe <x1> <y1> <x2> <y2>, wait <seconds>, quit; an object is named by its path, the end of its path or its name,
-// and "name#2" is the second so named.
+// swipe <x1> <y1> <x2> <y2>, drop <object> <x> <y>, wait <seconds>, quit; an object is named by its path, the end of
+// its path or its name, and "name#2" is the second so named.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -204,6 +204,18 @@ namespace PlayerHost
                         EasyTouch.Swipe(new Vector2(at[0], at[1]), new Vector2(at[2], at[3]));
                         return "swiped from " + at[0] + " " + at[1] + " to " + at[2] + " " + at[3];
                     }
+                case "drop":
+                    {
+                        // A finger drags the object (a card) and lets go at a point of the screen.
+                        string[] drop = parts.Length == 3 ? parts[2].Split(' ', StringSplitOptions.RemoveEmptyEntries) : new string[0];
+                        float dx = 0f, dy = 0f;
+                        if (drop.Length != 2 || !float.TryParse(drop[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dx) || !float.TryParse(drop[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dy))
+                            return "drop <object> <x> <y>";
+                        if ((go = Find(parts[1])) == null)
+                            return "no such object";
+                        UICamera.Drag(go, new Vector2(dx, dy));
+                        return "dropped " + PathOf(go) + " at " + dx + " " + dy;
+                    }
                 case "wait":
                     float seconds;
                     if (parts.Length < 2 || !float.TryParse(parts[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
@@ -213,7 +225,7 @@ namespace PlayerHost
                 case "quit":
                     return null;
                 default:
-                    return "commands: show, click <object>, type <object> <text>, call <object> <method> [text], tap <x> <y>, swipe <x1> <y1> <x2> <y2>, wait <seconds>, quit";
+                    return "commands: show, click <object>, type <object> <text>, call <object> <method> [text], tap <x> <y>, swipe <x1> <y1> <x2> <y2>, drop <object> <x> <y>, wait <seconds>, quit";
             }
         }
 

@@ -1162,7 +1162,7 @@ namespace GameServer
                     return true;
                 // Commander mode (job 40): the line-up picked for it.
                 case CMD_SAVE_COMMANDER_TANK_SC lineUp:
-                    if (p == null || req.csSaveCommanderTank.lstTankListCommander.Any(t => !p.Tanks.Any(o => o.iTankID == t.iTankID)))
+                    if (p == null || req.csSaveCommanderTank.lstTankListCommander.Count > LineUpPlaces || req.csSaveCommanderTank.lstTankListCommander.Any(t => !p.Tanks.Any(o => o.iTankID == t.iTankID)))
                         return Fail(lineUp);
                     p.CommanderTanks = req.csSaveCommanderTank.lstTankListCommander.ToList();
                     return true;
@@ -1172,6 +1172,29 @@ namespace GameServer
                         var entries = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "GameEntry.json")) as FenbeNex.GameEntry;
                         if (entries != null)
                             rules.szRuleInfo.AddRange(entries.mSzDataList.Select(e => new RuleInfo { iId = e.mID, iRuleId = e.mModeID }));
+                        return true;
+                    }
+                // A card deployed in a commander battle costs its tank's energy (Tank mEnergyPoint): the player has a point
+                // a Global KEY_COMMANDER_ENERGYRECOVERY ms since the battle began, up to KEY_COMMANDER_ENERGYMAX, less what it
+                // spent. The card's place takes the next card of the line-up.
+                case CMD_USE_COMMANDER_TANK_SC use:
+                    {
+                        CMD_USE_COMMANDER_TANK_CS card = req.csUseCommanderTank;
+                        use.iIndex = card != null ? card.iIndex : -1;
+                        if (p == null || card == null || mHand == null || use.iIndex < 0 || use.iIndex >= mHand.Count || card.tankCommander == null || mHand[use.iIndex].iTankID != card.tankCommander.iTankID)
+                            return Fail(use);
+                        var tanks = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "Tank.json")) as FenbeNex.Tank;
+                        FenbeNex.TankItem row = tanks != null ? tanks.mSzDataList.FirstOrDefault(t => t.mID == card.tankCommander.iTankID) : null;
+                        int cost = row != null ? row.mEnergyPoint : 0;
+                        int energy = Math.Min(mGame.GlobalInt(enGlobal.KEY_COMMANDER_ENERGYMAX, 10), mGame.GlobalInt(enGlobal.KEY_COMMANDER_INITIALENERGY, 0) + (int)((DateTime.Now - mCommanderStart).TotalMilliseconds / Math.Max(1, mGame.GlobalInt(enGlobal.KEY_COMMANDER_ENERGYRECOVERY, 1000)))) - mEnergySpent;
+                        if (energy < cost)
+                            return Fail(use);
+                        mEnergySpent += cost;
+                        use.tankCommander = mHand[use.iIndex];
+                        mHand[use.iIndex] = mNextCard;
+                        List<TankInfoCommander> lineUp = LineUp(p);
+                        use.nextTankCommander = mNextCard = lineUp[++mDealt % lineUp.Count];
+                        use.iEnergy = energy - cost;
                         return true;
                     }
                 // ---- battle (helper battle) ----
@@ -1307,6 +1330,12 @@ namespace GameServer
         System.Threading.Timer mRound;
         const int PlayerHandle = 1; // the player's entity handle in its battle
         int mBattleRule; // the battle's rule (RoomGameRule), for its result
+        // A commander battle: the cards in hand (four places), the next card, how many were dealt, when it began and the energy spent.
+        List<TankInfoCommander> mHand;
+        TankInfoCommander mNextCard;
+        int mDealt, mEnergySpent;
+        DateTime mCommanderStart;
+        const int LineUpPlaces = 8; // the commander line-up's places (UISelectTank.mBgBox)
 
         // A raw move batch (after the 0xFFFFFFFF marker: int32 CMD_MOVE, int32 count, count x {float time,
         // int x, int z, int rotation, bool move, bool fire, int shootRotation}, little-endian): the player's
@@ -1358,6 +1387,23 @@ namespace GameServer
             {
                 join.playerInfo.szSkillList.Add(new SkillInfo { iSkillID = row.mAttackSkillID, iCount = 1000 }); // [0] the normal attack, [1] the super skill
                 join.playerInfo.szSkillList.Add(new SkillInfo { iSkillID = row.mSkillID, iCount = 1000 });
+            }
+            // Commander mode (job 40): on the commander map unless the room names one; the hand is the line-up's first
+            // four tanks and the next card the one after them.
+            mHand = null;
+            if (join.iRule == (int)RoomGameRule.enRoomGameRule_Commander && LineUp(p).Count > 0)
+            {
+                List<TankInfoCommander> lineUp = LineUp(p);
+                if (room == null || room.iMap == 0)
+                    join.iSceneID = 10001;
+                mHand = lineUp.Take(4).ToList();
+                mDealt = mHand.Count;
+                mNextCard = lineUp[mDealt % lineUp.Count];
+                mEnergySpent = 0;
+                mCommanderStart = DateTime.Now;
+                join.lstTankCommander.AddRange(mHand);
+                join.nextTankCommander = mNextCard;
+                join.iEnergy = mGame.GlobalInt(enGlobal.KEY_COMMANDER_INITIALENERGY, 0);
             }
             mBattleRule = join.iRule;
             p.Battle = join;
@@ -1615,12 +1661,20 @@ namespace GameServer
             return p == null ? null : p.Gold + "/" + p.Diamond + "/" + p.Iron + "/" + p.Source + "/" + string.Join(",", p.Items.Select(i => i.iItemID + ":" + i.iCount)) + "/" + p.Tanks.Count + "/" + string.Join(",", p.Chests.Select(c => c.iChestId + ":" + c.iChestStartTime));
         }
 
+        // Commander mode's line-up: the one saved, then the player's other tanks, in its eight places.
+        static List<TankInfoCommander> LineUp(Player p)
+        {
+            List<TankInfoCommander> lineUp = p.CommanderTanks.Where(t => p.Tanks.Any(o => o.iTankID == t.iTankID)).ToList();
+            lineUp.AddRange(p.Tanks.Where(t => !lineUp.Any(c => c.iTankID == t.iTankID)).Select(t => new TankInfoCommander { iTankID = t.iTankID }));
+            return lineUp.Take(LineUpPlaces).ToList();
+        }
+
         static AccountAssets Assets(Player p)
         {
             var a = new AccountAssets { iGold = p.Gold, iDiamond = p.Diamond, iCurrentTank = p.CurTank, iCostIron = p.Iron, iCostSource = p.Source };
             a.szTankList.AddRange(p.Tanks);
             a.szItemList.AddRange(p.Items);
-            a.lstTankListCommander.AddRange(p.CommanderTanks);
+            a.lstTankListCommander.AddRange(LineUp(p));
             // An unlocking chest counts down from its start time to 0 (ready).
             foreach (ChestItem chest in p.Chests)
                 if (chest.iChestStartTime > 0)

@@ -66,4 +66,28 @@ public class UICamera : MonoBehaviour
 		if (go.activeInHierarchy) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 		currentTouch = null;
 	}
+
+	// Sends what a finger dragging the object to a screen point and letting go sends: OnPress(true), OnDragStart,
+	// OnDrag(delta) as it moves, OnDragEnd, OnPress(false).
+	public static void Drag(GameObject go, Vector2 to, int steps = 5)
+	{
+		if (go == null || !go.activeInHierarchy) return;
+		currentCamera = mainCamera;
+		lastWorldPosition = go.transform.position;
+		lastEventPosition = currentCamera != null ? (Vector2)currentCamera.WorldToScreenPoint(lastWorldPosition) : Vector2.zero;
+		currentTouch = new MouseOrTouch { pos = lastEventPosition, current = go, pressed = go };
+		go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		go.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+		Vector2 from = lastEventPosition;
+		for (int i = 1; i <= steps; i++)
+		{
+			Vector2 at = Vector2.Lerp(from, to, i / (float)steps);
+			currentTouch.delta = at - currentTouch.pos;
+			currentTouch.pos = lastEventPosition = at;
+			go.SendMessage("OnDrag", currentTouch.delta, SendMessageOptions.DontRequireReceiver);
+		}
+		go.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+		go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+		currentTouch = null;
+	}
 }

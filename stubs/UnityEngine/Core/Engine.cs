@@ -245,6 +245,7 @@ namespace UnityEngine
 
 		internal static void Step(float dt)
 		{
+			DestroyDue(); // what the host destroyed between frames went at the end of the frame it acted in
 			Time.Advance(dt);
 			SceneManagement.SceneManager.ProcessLoads();
 			foreach (MonoBehaviour mb in Live())
@@ -265,6 +266,11 @@ namespace UnityEngine
 			Coroutine.Run(0);
 			Each("LateUpdate");
 			Coroutine.Run(1);
+			DestroyDue();
+		}
+
+		static void DestroyDue()
+		{
 			foreach (var d in s_Destroy.ToArray())
 			{
 				if (d.due > Time.time) continue;
