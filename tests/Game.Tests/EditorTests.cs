@@ -5,157 +5,165 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Jobs 39, 40: the map editor and commander mode.
+    // Jobs 39, 40: the map editor and commander mode. The editor's preview camera looks straight down at the map: the tile
+    // (x, y), where the block named "x_y" stands, is at the screen point (946 - 36x, 666 - 36y).
     public class EditorTests
     {
-        // The prefab content the scripts index into (fixed slot arrays and lists) is not in the placeholders, so each
-        // test gives the prefab it opens those slots, as the prefab's own children.
-        static T Prefab<T>(string path) where T : Component
-        {
-            return ((GameObject)Resources.Load(path)).GetComponent<T>();
-        }
-
-        static T[] Slots<T>(Component owner, string name, int count) where T : Component
-        {
-            var slots = new T[count];
-            for (int i = 0; i < count; i++)
-            {
-                var go = (GameObject)Resources.Load("slots/" + owner.name + "/" + name + i, typeof(GameObject));
-                go.transform.SetParent(owner.transform, false);
-                slots[i] = typeof(T) == typeof(Transform) ? (T)(Component)go.transform : go.GetComponent<T>();
-            }
-            return slots;
-        }
-
-        static GameObject[] Objects(Component owner, string name, int count)
-        {
-            return Slots<Transform>(owner, name, count).Select(t => t.gameObject).ToArray();
-        }
-
-        static UIWildOnBattleScript RoomPrefab()
-        {
-            var room = Prefab<UIWildOnBattleScript>("UI/WildClient/WildOnBattle");
-            room.mWildHeroTeamItems1 = Slots<WildHeroTeamItemScript>(room, "mWildHeroTeamItems1", 5);
-            room.mWildHeroTeamItems2 = Slots<WildHeroTeamItemScript>(room, "mWildHeroTeamItems2", 10);
-            room.mGrid.mCacheCol = 4;
-            room.mGrid.mCell.GetComponent<WildHeroItemScript>();
-            return room;
-        }
-
-        // The message box: its buttons (no, middle, yes) and cost slots.
-        static void MessageBoxPrefab()
-        {
-            var box = Prefab<UIMessageBoxScript>("UI/WildClient/MessageBox");
-            box.mBtnArray = Objects(box, "mBtnArray", 3);
-            box.mBtnLabelArray = Slots<UILabel>(box, "mBtnLabelArray", 3);
-            box.mBtnSpriteArray = Slots<UISprite>(box, "mBtnSpriteArray", 3);
-            box.mCostArray = Objects(box, "mCostArray", 3);
-            box.mCostLabelArray = Slots<UILabel>(box, "mCostLabelArray", 3);
-            box.mCostSpriteArray = Slots<UISprite>(box, "mCostSpriteArray", 3);
-        }
-
-        // The hall's "Battle" tab, then the first mode of the list (GameEntry row 1, team battle): its info panel.
-        static WildBattleInfoScript BattleMode(GameRun run)
-        {
-            var hub = Prefab<WildBattleScript>("UI/WildClient/Battle");
-            hub.mGameModes.AddRange(Slots<WildModelItemScript>(hub, "mode", 1));
-            Slots<WildSeasonLevelScript>(hub.mGameModes[0].mSeasonLevelObj.transform, "level", 1);
-            Slots<UILabel>(hub.mGameModes[0].mCubNumUILabelObj.transform, "label", 1);
-            RoomPrefab();
-            Object.FindObjectOfType<MainTapScript>().HandleMainTapClick(enType_HomeTap.enType_HomeTap_Battle);
-            run.Run(0.5f);
-            Object.FindObjectOfType<WildBattleScript>().SelectBattleMode(1, 1);
-            return Object.FindObjectOfType<WildBattleInfoScript>();
-        }
-
         static GameServer.Player Me(GameRun run)
         {
             return run.Server.Game.Players.Values.Single(p => p.Send != null);
         }
 
-        // The hall's "Map" tab: the DIY championship map editor (its map scene, then the "EditMap" UI).
-        static TileMapEdit MapEditor(GameRun run, enType_HomeTap tab = enType_HomeTap.enType_HomeTap_Map)
+        // The hall's tab (mMainTapItem6 "Map", mMainTapItem5 "Commander"): the editor, once its palette is filled.
+        static void OpenEditor(GameRun run, string tab)
         {
-            Object.FindObjectOfType<MainTapScript>().HandleMainTapClick(tab);
-            Assert.True(run.RunUntil(() => Object.FindObjectOfType<WildEditMapScript>() != null), "the map editor did not load");
-            Object.FindObjectOfType<WildEditMapScript>().mGrid.mCacheCol = 4; // the block menu's columns (scene content)
-            // The grid the editor makes (InitTileMapEdit), at the root.
-            Assert.True(run.RunUntil(() => run.Find("TileMapEdit") != null), "the map editor did not load");
+            Assert.True(run.RunUntil(() => run.Find(tab) != null), "the hall's tab bar did not show");
+            run.Run(2f);
+            run.Do("click " + tab);
+            Assert.True(run.RunUntil(() => run.Find("TileMapEdit") != null && (run.Text("WildEditMapScript/mGrid/mGrid/mCell(Clone)/mLabelNum") ?? "0") != "0"), "the map editor did not load");
             run.Run(1f);
-            return run.Find("TileMapEdit").GetComponent<TileMapEdit>();
+        }
+
+        // The DIY championship map saved on the server: the block at tile (x, y).
+        static string Saved(GameServer.Player me, int x, int y)
+        {
+            stPlayerDIYMap map = me.Maps.Values.FirstOrDefault(m => m.iGameRule == (int)RoomGameRule.enRoomGameRule_DIYChampionship);
+            return map != null ? TileMap.DecodeStringToMapInfo(map.strMap)[y][x] : null;
+        }
+
+        static int Block(GameRun run, string tile)
+        {
+            GameObject go = run.Find("TileMapEdit/" + tile);
+            return go != null ? go.GetComponent<OrientedBlock>().m_blockID : 0;
+        }
+
+        static string Tip()
+        {
+            return Object.FindObjectOfType<SampleTipsScript>()?.mContext.text;
         }
 
         [Fact]
-        public void MapEditorSavesTheMapAndLoadsItAgain()
+        public void MapEditorBuildsTwoBlocksUpgradesOneAndLoadsTheSavedMapAgain()
         {
             using (var run = new GameRun())
             {
                 run.LoginAsGuest();
-                TileMapEdit editor = MapEditor(run);
-                // A brick (ElementIcon block 1) put down at tile (3, 4), then "save".
-                editor.SaveBlockAt(3, 4, 1);
-                Object.FindObjectOfType<WildEditMapScript>().OnBtnSave();
                 GameServer.Player me = Me(run);
-                Assert.True(run.RunUntil(() => me.Maps.Count == 1), "the map was not saved");
-                GSProto.stPlayerDIYMap saved = me.Maps.Values.Single();
-                Assert.Equal((int)RoomGameRule.enRoomGameRule_DIYChampionship, saved.iGameRule);
-                Assert.Equal("1", TileMap.DecodeStringToMapInfo(saved.strMap)[4][3]);
+                OpenEditor(run, "mMainTapItem6");
+                // A brick (the palette's first block) and a turret, each confirmed where the editor puts it.
+                run.Do("click mCell(Clone)");
+                run.Do("call WildEditMapScript OnBtnBuildConfirm");
+                run.Do("click mCell(Clone)#2");
+                run.Do("call WildEditMapScript OnBtnBuildConfirm");
+                Assert.True(run.RunUntil(() => Saved(me, 8, 8) == "100"), "the turret was not saved");
+                Assert.Equal("1", Saved(me, 9, 9));
 
-                // Back to the hall and in again: the editor shows the saved map.
-                Object.FindObjectOfType<WildEditMapScript>().OnBtnBack();
+                // The turret tapped, then upgraded from its info panel: it costs the iron its level names and ends in time.
+                int iron = me.Iron;
+                run.Do("tap 658 378");
+                run.Do("call WildEditMapScript OnBtnUpgrade");
+                run.Run(0.5f);
+                run.Do("call BuildInfoPanel(Clone) OnBtnUpgrade");
+                Assert.True(run.RunUntil(() => Saved(me, 8, 8) == "101"), "the turret was not upgraded");
+                Assert.Equal(iron - 100, me.Iron);
+
+                // Back to the hall and in again: the saved map is built again.
+                run.Do("call WildEditMapScript OnBtnBack");
                 Assert.True(run.RunUntil(() => run.Find("MainTapScript") != null), "the hall did not come back");
-                run.Run(1f);
-                editor = MapEditor(run);
-                Assert.Equal(saved.strMap, editor.GetCurDiyMapString());
+                OpenEditor(run, "mMainTapItem6");
+                Assert.True(run.RunUntil(() => Block(run, "9_9") == 1 && Block(run, "8_8") == 101), "the saved map was not loaded");
             }
         }
 
         [Fact]
-        public void CommanderModeSavesTheLineUpAndStartsACommanderBattle()
+        public void CommanderModeSavesALineUpOfTwoTanksAndDeploysACardWhenItHasTheEnergy()
         {
             using (var run = new GameRun())
             {
                 run.LoginAsGuest();
-                var select = Prefab<UISelectTank>("UI/WildClient/SelectedTank");
-                select.mBgBox = Objects(select, "mBgBox", 8);
-                foreach (LMGridScript grid in new[] { select.mTankGrid, select.mLeftTankGrid })
-                {
-                    grid.mCacheCol = 4;
-                    grid.mCell.GetComponent<WildHeroItemScript>();
-                }
-                RoomPrefab();
-                // The "Commander" tab: the editor on the commander map, then "battle": the line-up screen.
-                MapEditor(run, enType_HomeTap.enType_HomeTap_Commander);
-                Object.FindObjectOfType<WildEditMapScript>().OnBtnBattle();
-                Assert.True(run.RunUntil(() => Object.FindObjectOfType<UISelectTank>() != null), "the line-up did not show");
                 GameServer.Player me = Me(run);
-                Transform lineUp = Object.FindObjectOfType<UISelectTank>().mTankGrid.mGrid.transform;
-                Assert.Equal(1, lineUp.childCount);
-                Assert.Equal(me.CurTank, lineUp.GetChild(0).GetComponent<WildHeroItemScript>().mHeroItemInfo.mTankID);
+                // The heavy tank bought (the request the tank window sends): it takes the line-up's second place.
+                Actor actor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
+                actor.GetSubSystem<ShopSystem>().SendBuyShopItemRequest(2, 0);
+                Assert.True(run.RunUntil(() => actor.GetSubSystem<TankSystem>().mUseAllItemInfoList.Count == 2), "the heavy tank was not bought");
 
-                Object.FindObjectOfType<UISelectTank>().OnClickBattle();
-                Assert.True(run.RunUntil(() => run.Find("UIBattle") != null), "the commander battle did not start");
+                OpenEditor(run, "mMainTapItem5");
+                run.Do("call WildEditMapScript OnBtnBattle");
+                Assert.True(run.RunUntil(() => run.Find("SelectedTank(Clone)/mTankGrid/mGrid/mCell(Clone)#2") != null), "the line-up did not show");
+                run.Do("call SelectedTank(Clone) OnClose");
+                Assert.True(run.RunUntil(() => me.CommanderTanks.Count == 2), "the line-up was not saved");
+                Assert.Equal(new[] { 1, 2 }, me.CommanderTanks.Select(t => t.iTankID));
+
+                run.Do("call WildEditMapScript OnBtnBattle");
+                run.Run(0.5f);
+                run.Do("call SelectedTank(Clone) OnClickBattle");
+                Assert.True(run.RunUntil(() => run.Find("mCommanderObj/mTankItemList0") != null), "the commander battle did not start");
                 Assert.Equal((int)RoomGameRule.enRoomGameRule_Commander, run.Server.Game.Rooms[me.RoomID].iRule);
-                Assert.Equal(me.CurTank, me.CommanderTanks.Single().iTankID);
+                // A card dragged onto the field at once: there is no energy for it yet.
+                run.Do("drop mTankItemList0 700 400");
+                Assert.Equal(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_LEVELUP_WORD4), Tip());
+
+                CommanderSystem commander = actor.GetSubSystem<CommanderSystem>();
+                run.Run(9f);
+                int energy = commander.curEnergy;
+                Assert.Equal(1, commander.nextTankCommander.iTankID);
+                run.Do("drop mTankItemList0 700 400");
+                Assert.True(run.RunUntil(() => commander.nextTankCommander.iTankID == 2), "the card was not deployed");
+                Assert.True(commander.curEnergy < energy);
             }
         }
 
         [Fact]
-        public void LeavingTheEditorAsksOnlyWhenTheMapChangedAndABadMatchIdIsNotSearched()
+        public void AnUpgradeWithoutTheMeansIsRefusedAndOneWithThemTakesItsTime()
         {
             using (var run = new GameRun())
             {
                 run.LoginAsGuest();
-                MessageBoxPrefab();
-                TileMapEdit editor = MapEditor(run);
-                editor.SaveBlockAt(2, 2, 1);
-                var ui = Object.FindObjectOfType<WildEditMapScript>();
-                ui.OnBtnCancel();
+                GameServer.Player me = Me(run);
+                OpenEditor(run, "mMainTapItem6");
+                run.Do("click mCell(Clone)#2"); // a turret, on the middle tile (9, 9)
+                run.Do("call WildEditMapScript OnBtnBuildConfirm");
+                Assert.True(run.RunUntil(() => Saved(me, 9, 9) == "100"), "the turret was not saved");
+                lock (run.Server.Game)
+                    me.Iron = 99; // one short of the turret's upgrade
+
+                run.Do("tap 622 342");
+                run.Do("call WildEditMapScript OnBtnUpgrade");
+                run.Run(0.5f);
+                run.Do("call BuildInfoPanel(Clone) OnBtnUpgrade");
+                Assert.True(run.RunUntil(() => Tip() == LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_EN_ERRORCODE_DIYMAP_NOTENOUGH_COST)), "the refusal was not shown");
+                Assert.Empty(me.Upgrades);
+                Assert.Equal(99, me.Iron);
+
+                lock (run.Server.Game)
+                    me.Iron = 100;
+                run.Do("call BuildInfoPanel(Clone) OnBtnUpgrade");
+                Assert.True(run.RunUntil(() => me.Upgrades.Count == 1), "the upgrade did not start");
+                Assert.Equal(0, me.Iron);
+                run.Run(3f);
+                Assert.Equal("100", Saved(me, 9, 9)); // five seconds, BuildingLvUp's time
+                Assert.True(run.RunUntil(() => Saved(me, 9, 9) == "101"), "the upgrade did not end");
+            }
+        }
+
+        [Fact]
+        public void LeavingTheEditorAsksWhenTheMapChangedAndABadMatchIdIsNotSearched()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                OpenEditor(run, "mMainTapItem6");
+                // In edit mode a block is not saved until the map is.
+                run.Do("call WildEditMapScript OnBtnChangeModel");
+                run.Run(1.5f);
+                run.Do("click mCell(Clone)");
+                run.Do("call WildEditMapScript OnBtnBuildConfirm");
+                run.Do("call WildEditMapScript OnBtnCancel");
                 run.Run(0.5f);
                 // Unsaved: a message box asks, the editor stays.
-                Assert.NotNull(Object.FindObjectOfType<UIMessageBoxScript>());
-                Assert.NotNull(run.Find("TileMapEdit"));
-                Object.FindObjectOfType<UIMessageBoxScript>().OnRightBtnEvent();
+                Assert.NotNull(run.Find("MessageBox(Clone)"));
+                Assert.NotNull(run.Find("TileMapEdit/9_9"));
+                run.Do("call MessageBox(Clone) OnRightBtnEvent");
                 Assert.True(run.RunUntil(() => run.Find("MainTapScript") != null), "yes did not leave the editor");
                 Assert.Empty(Me(run).Maps);
 
@@ -167,7 +175,7 @@ namespace Game.Tests
                 cups.mInput.value = "cup";
                 cups.Search();
                 run.Run(0.2f);
-                Assert.Equal(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_CHAMPIONSHIP_INPUTROOMIDERROR), Object.FindObjectOfType<SampleTipsScript>()?.mContext.text);
+                Assert.Equal(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_CHAMPIONSHIP_INPUTROOMIDERROR), Tip());
             }
         }
     }
