@@ -182,7 +182,7 @@ namespace Game.Tests
                 // What is left is short of a second page.
                 run.Do("call mRunePageTopScript Add");
                 run.Do("call MessageBox(Clone) OnRightBtnEvent");
-                Assert.Equal("Not enough diamonds.", Tip(run));
+                Assert.True(run.RunUntil(() => Tip(run) == "Not enough diamonds."), "the second page was not refused");
             }
         }
     }
