@@ -50,6 +50,7 @@ namespace GameServer
         public int MemberID; // in the room: 1 is the one who made it
         public int Side;
         public Action<SCMessage> Send; // to this player's client
+        public Session Session; // its client's session: a room's start and a match start each member's battle
         public bool GuideDone;
         public List<TankInfoCommander> CommanderTanks = new List<TankInfoCommander>(); // commander mode's line-up
         // In battle (helper battle): the last position from the client's move batches, in hundredths
@@ -168,6 +169,7 @@ namespace GameServer
         public readonly List<TeamChatMessage> ChatHistory = new List<TeamChatMessage>();
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
         public readonly Dictionary<string, List<string>> MatchTeams = new Dictionary<string, List<string>>(); // championship "match<id>" -> who signed up
+        public readonly Dictionary<int, List<Session>> Queues = new Dictionary<int, List<Session>>(); // matchmaking queues by rule (RoomGameRule)
         public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
         public readonly Dictionary<string, List<TeamGroup>> TeamGroups = new Dictionary<string, List<TeamGroup>>(); // a clan's squads, each led by a commander
         public readonly List<TeamRoomList> TeamRoomInvites = new List<TeamRoomList>(); // rooms a member asked the clan into
@@ -191,7 +193,8 @@ namespace GameServer
         public readonly List<RuneSlotRow> RuneSlot;
         public readonly List<FenbeNex.ActivityItem> Activity = new List<FenbeNex.ActivityItem>();
         public int RoundSeconds = 60;
-        public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
+        // on: a role that has not finished or skipped the guide is sent into the guide battle (setting GAME_GUIDE_FOR_NEW_ROLES=1)
+        public bool GuideForNewRoles = Environment.GetEnvironmentVariable("GAME_GUIDE_FOR_NEW_ROLES") == "1";
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
         public const int StartDiamond = 100;

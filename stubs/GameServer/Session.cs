@@ -28,6 +28,7 @@ namespace GameServer
             {
                 mRound?.Dispose();
                 mRound = null;
+                LeaveQueue();
                 if (mPlayer != null)
                     mPlayer.Battle = null;
             }
@@ -75,6 +76,7 @@ namespace GameServer
                         GameAccount account = req.reqAuth != null ? req.reqAuth.accountInfo : null;
                         mPlayer = mGame.Login(account != null ? account.strUUID : null, out newRole);
                         mPlayer.Send = mSend;
+                        mPlayer.Session = this;
                         auth.strUUID = mPlayer.UUID;
                         auth.bNewRole = newRole;
                         auth.strToken = mPlayer.UUID;
@@ -340,8 +342,13 @@ namespace GameServer
                 case CMD_JOIN_ROOM_SC join:
                     {
                         CMD_CREATE_ROOM_CS found;
-                        if (p == null || !mGame.Rooms.TryGetValue(req.joinRoom.iRoomID, out found) || (found.bRequirePassWD && found.iPasswd != req.joinRoom.iPassWD))
+                        if (p == null)
                             return Fail(join);
+                        // A room that is not there, or a wrong password, is refused with the error the client shows.
+                        if (!mGame.Rooms.TryGetValue(req.joinRoom.iRoomID, out found))
+                            return Refuse(join, ErrorCode.en_ErrorCode_RoomNotExist);
+                        if (found.bRequirePassWD && found.iPasswd != req.joinRoom.iPassWD)
+                            return Refuse(join, ErrorCode.en_ErrorCode_RoomPassWDError);
                         List<Player> members = mGame.Players.Values.Where(o => o.RoomID == req.joinRoom.iRoomID).ToList();
                         p.RoomID = req.joinRoom.iRoomID;
                         p.MemberID = members.Count == 0 ? 1 : members.Max(o => o.MemberID) + 1;
@@ -355,6 +362,9 @@ namespace GameServer
                         join.iGameThirdType = found.iGameThirdType;
                         return true;
                     }
+                case CMD_QUIT_ROOM_SC when req.iCmd == (int)GAMECMD.CMD_QUIT_TEAMQUEUE: // leaving the queue, sent with the room's quit payload
+                    mSend(new SCMessage { iCmd = req.iCmd, scQuitTeamQueue = new CMD_QUIT_TEAMQUEUE_SC { iResult = LeaveQueue() ? 0 : 1 } });
+                    return false;
                 case CMD_QUIT_ROOM_SC quit:
                     if (p != null && p.RoomID != 0)
                     {
@@ -377,11 +387,52 @@ namespace GameServer
                     JoinBattle(p);
                     return false;
                 case CMD_ROOM_START_SC start:
+                    {
+                        if (p == null)
+                            return Fail(start);
+                        mSend(new SCMessage { iCmd = req.iCmd, scStartRoom = start });
+                        CMD_CREATE_ROOM_CS made;
+                        // A matching room (the battle button's, third type 1) queues its player for the rule; a training one
+                        // is matched with the stand-in's robots.
+                        if (mGame.Rooms.TryGetValue(p.RoomID, out made) && made.iGameThirdType == (int)RoomGameThirdType.RoomGameThirdType_SingleRoom)
+                        {
+                            Queue(made.iRule, made.iGameSecondType == (int)GameSecondType.GameSecondType_Training || made.iGameSecondType == (int)GameSecondType.GameSecondType_TeamTraining);
+                            return false;
+                        }
+                        // Otherwise every member of the room goes into the battle.
+                        foreach (Player member in mGame.Players.Values.Where(o => o == p || (p.RoomID != 0 && o.RoomID == p.RoomID)).ToList())
+                            if (member.Session != null)
+                                member.Session.JoinBattle(member);
+                        return false;
+                    }
+                // The matchmaking queues (job 28): a player waits for the rule's other player; leaving is answered.
+                case CMD_TEAM_QUEUE_SC teamQueue:
+                    {
+                        CMD_CREATE_ROOM_CS made;
+                        if (p == null)
+                            return Fail(teamQueue);
+                        Queue(mGame.Rooms.TryGetValue(p.RoomID, out made) ? made.iRule : (int)RoomGameRule.enRoomGameRule_Team, false);
+                        return false;
+                    }
+                case CMD_ONEPKONE_QUEUE_SC onePkOne:
                     if (p == null)
-                        return Fail(start);
-                    mSend(new SCMessage { iCmd = req.iCmd, scStartRoom = start });
-                    JoinBattle(p);
+                        return Fail(onePkOne);
+                    Queue((int)RoomGameRule.enRoomGameRule_OnePKOne, false);
                     return false;
+                case CMD_MISC_QUEUE_SC misc:
+                    if (p == null)
+                        return Fail(misc);
+                    Queue((int)RoomGameRule.enRoomGameRule_Misc, false);
+                    return false;
+                case CMD_QUIT_TEAMQUEUE_SC quitTeam:
+                    quitTeam.iResult = LeaveQueue() ? 0 : 1;
+                    return true;
+                case CMD_ONEPKONE_QUITQUEUE_SC quitOnePkOne:
+                    quitOnePkOne.iResult = LeaveQueue() ? 0 : 1;
+                    return true;
+                case CMD_MISC_QUIT_QUEUE_SC quitMisc:
+                    quitMisc.iResult = LeaveQueue() ? 0 : 1;
+                    return true;
                 case CMD_QUERY_SHOP_SC shop:
                     {
                         // A shop tab (enShopTab: tank, skin, shell, equip) lists the Shop rows of its item type.
@@ -1000,6 +1051,7 @@ namespace GameServer
                         pick.iTankID = tank.iTankID;
                         pick.iTankSkinID = tank.iCurSkin;
                         pick.iTankShellID = tank.iCurShell;
+                        ToRoom(p, new SCMessage { iCmd = (int)GAMECMD.CMD_ROOM_OTHER_SELECT_TANK, scRoomOtherSelectTank = new CMD_ROOM_OTHER_SELECT_TANK_SC { iMemberID = p.MemberID, iTankID = tank.iTankID, iTankSkinID = tank.iCurSkin, iTankShellID = tank.iCurShell, iHealthLv = tank.iHealthLv, iCommonAttackLv = tank.iCommonAttackLv, iSuperSkillLv = tank.iSuperSkillLv } });
                         return true;
                     }
                 case CMD_CHANGE_TEAMSIDE_SC side:
@@ -1308,6 +1360,46 @@ namespace GameServer
             foreach (Player o in mGame.Players.Values)
                 if (o != p && o.RoomID == p.RoomID && o.Send != null)
                     o.Send(msg);
+        }
+
+        // Puts this client in the rule's queue and tells it it waits; when the queue holds the rule's players (two, or one
+        // with the stand-in's robots) they are matched and their battles start.
+        void Queue(int rule, bool robots)
+        {
+            List<Session> queue;
+            if (!mGame.Queues.TryGetValue(rule, out queue))
+                mGame.Queues[rule] = queue = new List<Session>();
+            LeaveQueue();
+            queue.Add(this);
+            if (rule == (int)RoomGameRule.enRoomGameRule_OnePKOne)
+                mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ONEPKONE_QUEUE, scOnePkOneQueue = new CMD_ONEPKONE_QUEUE_SC() });
+            else if (rule == (int)RoomGameRule.enRoomGameRule_Misc)
+                mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_MISC_QUEUE, scMiscQueue = new CMD_MISC_QUEUE_SC() });
+            else
+                mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_QUEUE, scTeamQueue = new CMD_TEAM_QUEUE_SC() });
+            int players = robots ? 1 : 2;
+            if (queue.Count < players)
+                return;
+            List<Session> matched = queue.Take(players).ToList();
+            queue.RemoveRange(0, players);
+            foreach (Session s in matched)
+                s.JoinBattle(s.mPlayer);
+        }
+
+        // False when this client waited in no queue.
+        bool LeaveQueue()
+        {
+            bool left = false;
+            foreach (List<Session> queue in mGame.Queues.Values)
+                left |= queue.Remove(this);
+            return left;
+        }
+
+        // A refusal that the client shows with its own text for the error code.
+        bool Refuse(object reply, ErrorCode code)
+        {
+            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ERROR_MSG, scErrorMsg = new CMD_ERROR_MSG_SC { strErrorMsg = code.ToString(), iErrorCode = (int)code } });
+            return Fail(reply);
         }
 
         static RoomMember Member(Player p, bool owner)
