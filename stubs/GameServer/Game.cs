@@ -51,6 +51,8 @@ namespace GameServer
         public int Side;
         public Action<SCMessage> Send; // to this player's client
         public Session Session; // its client's session: a room's start and a match start each member's battle
+        public string CupMatch = string.Empty; // the championship match it was invited into when the match filled, till its result
+        public bool CupFought; // its championship battle has started
         public bool GuideDone;
         public List<TankInfoCommander> CommanderTanks = new List<TankInfoCommander>(); // commander mode's line-up
         // In battle (helper battle): the last position from the client's move batches, in hundredths
@@ -169,6 +171,7 @@ namespace GameServer
         public readonly List<TeamChatMessage> ChatHistory = new List<TeamChatMessage>();
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
         public readonly Dictionary<string, List<string>> MatchTeams = new Dictionary<string, List<string>>(); // championship "match<id>" -> who signed up
+        public readonly Dictionary<string, List<string>> MatchRanks = new Dictionary<string, List<string>>(); // championship match -> who got a result, by rank
         public readonly Dictionary<int, List<Session>> Queues = new Dictionary<int, List<Session>>(); // matchmaking queues by rule (RoomGameRule)
         public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
         public readonly Dictionary<string, List<TeamGroup>> TeamGroups = new Dictionary<string, List<TeamGroup>>(); // a clan's squads, each led by a commander

@@ -114,7 +114,7 @@ namespace GameServer
                     segment.segmentInfo = Segment(p);
                     return true;
                 case CMD_QUERY_CURSTATE_SC state:
-                    state.iPlayerState = p != null && p.RoomID != 0 ? (int)PlayerState.enPlayerState_InRoom : (int)PlayerState.enPlayerState_Begin;
+                    state.iPlayerState = p != null && p.RoomID != 0 ? (int)PlayerState.enPlayerState_InRoom : p != null && p.CupMatch != string.Empty ? (int)PlayerState.enPlayerState_InChampionship : (int)PlayerState.enPlayerState_Begin;
                     return true;
                 case CMD_QUERY_PLAYERINFO_SC info:
                     {
@@ -1075,8 +1075,9 @@ namespace GameServer
                         ToRoom(p, new SCMessage { iCmd = (int)GAMECMD.CMD_QUIT_ROOM, scQuitRoom = left });
                         return true;
                     }
-                // Championship (job 27): the Championship table's official rows, open for sign-up; signing up puts the player
-                // on the match's list.
+                // Championship (job 27): the Championship table's official rows, open for sign-up until they hold mLimit teams (each
+                // player a team); a full one invites its teams and is fought, each team's battle started by its leader; a team that
+                // comes back from it gets its rank (in the order they come back) and the ChampionshipAward of that rank.
                 case CMD_CHAMPIONSHIP_QUERY_LIST_SC cups:
                     {
                         int type = req.csQueryChampionshipList != null ? req.csQueryChampionshipList.iQueryTyep : (int)enChampionshipType.enChampionshipType_Official;
@@ -1088,8 +1089,10 @@ namespace GameServer
                             List<string> teams;
                             mGame.MatchTeams.TryGetValue(id, out teams);
                             bool mine = p != null && teams != null && teams.Contains(p.UUID);
-                            if (type == row.mCreateType || (type == (int)enChampionshipType.enChampionshipType_Self && mine))
-                                cups.szList.Add(new ChampionshipUnit { strMatchId = id, iId = row.mID, iState = (int)enChampionshipState.enState_InReport, iCurGroupCount = teams != null ? teams.Count : 0, iRemaindSec = row.mSignUpTime, iTotalSec = row.mSignUpTime, bHaveReport = mine, iType = row.mCreateType, strName = string.Empty, strKey = string.Empty, strCreater = string.Empty, strHaveReportMatchId = mine ? id : string.Empty });
+                            bool full = teams != null && teams.Count >= row.mLimit;
+                            if (CupOver(row) || type != row.mCreateType && !(type == (int)enChampionshipType.enChampionshipType_Self && mine))
+                                continue;
+                            cups.szList.Add(new ChampionshipUnit { strMatchId = id, iId = row.mID, iState = (int)(full ? enChampionshipState.enState_InFight : enChampionshipState.enState_InReport), iCurGroupCount = teams != null ? teams.Count : 0, iRemaindSec = full ? row.mGameTime : row.mSignUpTime, iTotalSec = full ? row.mGameTime : row.mSignUpTime, bHaveReport = mine, iType = row.mCreateType, strName = string.Empty, strKey = string.Empty, strCreater = string.Empty, strHaveReportMatchId = mine ? id : string.Empty });
                         }
                         return true;
                     }
@@ -1110,14 +1113,78 @@ namespace GameServer
                 case CMD_TEAM_JOIN_MATCH_SC signUp:
                     {
                         List<string> teams;
-                        if (p == null || !Cups().Any(r => "match" + r.mID == req.csTeamJoinMatch.strMatchId))
+                        FenbeNex.ChampionshipItem row = Cups().FirstOrDefault(r => "match" + r.mID == req.csTeamJoinMatch.strMatchId);
+                        if (p == null || row == null)
                             return Fail(signUp);
                         if (!mGame.MatchTeams.TryGetValue(req.csTeamJoinMatch.strMatchId, out teams))
                             mGame.MatchTeams[req.csTeamJoinMatch.strMatchId] = teams = new List<string>();
-                        if (!teams.Contains(p.UUID))
-                            teams.Add(p.UUID);
+                        if (teams.Contains(p.UUID))
+                            return true;
+                        // A championship that is over, or full (its fight has started), takes no one.
+                        if (CupOver(row))
+                            return Refuse(signUp, ErrorCode.en_ErrorCode_Chamapionship_GameOver);
+                        if (teams.Count >= row.mLimit)
+                            return Refuse(signUp, ErrorCode.en_ErrorCode_StartGame);
+                        teams.Add(p.UUID);
+                        if (teams.Count < row.mLimit)
+                            return true;
+                        // Full: each team is invited into the match.
+                        foreach (string uuid in teams)
+                        {
+                            Player team = mGame.Players[uuid];
+                            team.CupMatch = req.csTeamJoinMatch.strMatchId;
+                            team.CupFought = false;
+                            team.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_INVITE, scChampionshipInvite = new CMD_CHAMPIONSHIP_INVITE_SC { strMatchId = team.CupMatch, strActorName = p.Profile.strName, iHeadId = p.Profile.iHeadId, iTeamSegment = 1 } });
+                        }
                         return true;
                     }
+                case CMD_CHAMPIONSHIP_CLICK_ATTEND_SC attend:
+                    {
+                        FenbeNex.ChampionshipItem row = p == null ? null : Cups().FirstOrDefault(r => "match" + r.mID == p.CupMatch);
+                        if (row == null)
+                            return Refuse(attend, ErrorCode.en_ErrorCode_NotInReport);
+                        if (p.CupFought && p.Battle == null)
+                        {
+                            // Back from its battle: the team's rank, and the award of that rank.
+                            List<string> ranks;
+                            if (!mGame.MatchRanks.TryGetValue(p.CupMatch, out ranks))
+                                mGame.MatchRanks[p.CupMatch] = ranks = new List<string>();
+                            ranks.Add(p.UUID);
+                            var cupAwards = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "ChampionshipAward.json")) as FenbeNex.ChampionshipAward;
+                            FenbeNex.ChampionshipAwardItem award = cupAwards?.mSzDataList.FirstOrDefault(a => a.mSizeID == row.mSizeID && a.mRank == ranks.Count);
+                            foreach (AwardUnit unit in Game.Awards(award != null ? award.mAward : null))
+                                Award(p, unit);
+                            p.CupMatch = string.Empty;
+                            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_RESULT, scChampionshipResult = new CMD_CHAMPIONSHIP_RESULT_SC { iId = row.mID, iCurRank = ranks.Count, iCurScore = row.mLimit - ranks.Count } });
+                            return false;
+                        }
+                        List<string> teams = mGame.MatchTeams[p.CupMatch];
+                        TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
+                        attend.strMatchId = p.CupMatch;
+                        attend.iId = row.mID;
+                        attend.strTeamId = p.UUID;
+                        attend.strLeaderUUID = p.UUID;
+                        attend.szActorList.Add(new FightActor { strActorUUID = p.UUID, strName = p.Profile.strName, iTankId = p.CurTank, iHeadId = p.Profile.iHeadId, iSex = p.Profile.iSex, iSegment = 1, iTeamSegment = 1, iState = (int)(p.Battle != null ? ActorState.enActorState_INGAME : ActorState.enActorState_INROOM) });
+                        attend.iRemaindTeam = teams.Count - (mGame.MatchRanks.TryGetValue(p.CupMatch, out List<string> done) ? done.Count : 0);
+                        attend.bPrepare = true;
+                        return true;
+                    }
+                case null when req.iCmd == (int)GAMECMD.CMD_CHAMPIONSHIP_CHG_TANK:
+                    // The team's tank for the match: one it owns; the match room shows it again.
+                    if (p != null && p.CupMatch != string.Empty && p.Tanks.Any(t => t.iTankID == req.csChampionshipChgTank.iTankId))
+                    {
+                        p.CurTank = req.csChampionshipChgTank.iTankId;
+                        Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_CLICK_ATTEND });
+                    }
+                    return false;
+                case null when req.iCmd == (int)GAMECMD.CMD_CHAMPIONSHIP_CLICK_START:
+                    // The leader starts the team's battle of the match.
+                    if (p != null && p.CupMatch != string.Empty && !p.CupFought)
+                    {
+                        p.CupFought = true;
+                        JoinBattle(p);
+                    }
+                    return false;
                 // The guide (job 30): the guide battle's end.
                 case CMD_FINISH_NEW_GUIDE_SC finished:
                     if (p == null)
@@ -1346,6 +1413,13 @@ namespace GameServer
             finish.memberList.Add(new GameMemberList { strUUID = p.UUID, strPlayerName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSide = result.iSelfSide, iTankID = p.CurTank, iTankSkinId = tank != null ? tank.iCurSkin : 0, iRank = 1 });
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = finish });
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_PLAYER_LEVELANDEXP, scNotifyPlayerLevelAndExp = new CMD_NOTIFY_PLAYER_LEVELANDEXP_SC { iPlayerLevel = p.Level, iPlayerExp = p.Exp } });
+        }
+
+        // Over: every team of the full match has its result.
+        bool CupOver(FenbeNex.ChampionshipItem row)
+        {
+            List<string> ranks;
+            return mGame.MatchRanks.TryGetValue("match" + row.mID, out ranks) && ranks.Count >= row.mLimit;
         }
 
         List<FenbeNex.ChampionshipItem> Cups()
