@@ -349,16 +349,22 @@ namespace GameServer
                             return Refuse(join, ErrorCode.en_ErrorCode_RoomNotExist);
                         if (found.bRequirePassWD && found.iPasswd != req.joinRoom.iPassWD)
                             return Refuse(join, ErrorCode.en_ErrorCode_RoomPassWDError);
-                        List<Player> members = mGame.Players.Values.Where(o => o.RoomID == req.joinRoom.iRoomID).ToList();
-                        p.RoomID = req.joinRoom.iRoomID;
-                        p.MemberID = members.Count == 0 ? 1 : members.Max(o => o.MemberID) + 1;
-                        p.Side = members.Count(o => o.Side == 0) < members.Count(o => o.Side == 1) ? 0 : 1;
+                        // A member asking again (the client follows a room link at each state query) keeps its place.
+                        bool again = p.RoomID == req.joinRoom.iRoomID;
+                        List<Player> members = mGame.Players.Values.Where(o => o != p && o.RoomID == req.joinRoom.iRoomID).ToList();
+                        if (!again)
+                        {
+                            p.RoomID = req.joinRoom.iRoomID;
+                            p.MemberID = members.Count == 0 ? 1 : members.Max(o => o.MemberID) + 1;
+                            p.Side = members.Count(o => o.Side == 0) < members.Count(o => o.Side == 1) ? 0 : 1;
+                        }
                         join.roomInfo = new RoomListItem { iRoomID = p.RoomID, strRoomName = found.strRoomName, iRule = found.iRule, iMapID = found.iMap, iRoomType = found.iRoomType, bRequirePassWD = found.bRequirePassWD };
                         foreach (Player o in members)
                             join.szMemberList.Add(Member(o, o.MemberID == 1));
-                        join.szMemberList.Add(Member(p, false));
+                        join.szMemberList.Add(Member(p, p.MemberID == 1));
                         join.iMemberID = p.MemberID;
-                        ToRoom(p, new SCMessage { iCmd = (int)GAMECMD.CMD_ROOM_OTHERJOIN, scRoomOtherJoin = new CMD_ROOM_OTHERJOIN_SC { newMember = Member(p, false) } });
+                        if (!again)
+                            ToRoom(p, new SCMessage { iCmd = (int)GAMECMD.CMD_ROOM_OTHERJOIN, scRoomOtherJoin = new CMD_ROOM_OTHERJOIN_SC { newMember = Member(p, false) } });
                         join.iGameThirdType = found.iGameThirdType;
                         return true;
                     }
