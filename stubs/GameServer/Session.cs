@@ -1457,13 +1457,14 @@ namespace GameServer
                 mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_MISC_QUEUE, scMiscQueue = new CMD_MISC_QUEUE_SC() });
             else
                 mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_QUEUE, scTeamQueue = new CMD_TEAM_QUEUE_SC() });
-            int players = robots ? 1 : 2;
-            if (queue.Count < players)
+            List<Session> matched = robots ? new List<Session> { this } : queue.Take(2).ToList();
+            if (matched.Count < 2 && !robots)
                 return;
-            List<Session> matched = queue.Take(players).ToList();
-            queue.RemoveRange(0, players);
             foreach (Session s in matched)
+            {
+                queue.Remove(s);
                 s.JoinBattle(s.mPlayer);
+            }
         }
 
         // False when this client waited in no queue.

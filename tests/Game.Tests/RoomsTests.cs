@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using GSProto;
 using UnityEngine;
@@ -5,158 +6,268 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Jobs 27-30, 39, 40: championship, the battle-mode hub and queue, custom rooms, the guide, the map editor and
-    // commander mode, up to the start of a battle.
+    // Jobs 27-30: championship, the battle-mode hub and queue, custom rooms and the guide, driven as the player types them;
+    // a second player is another client of the stand-in.
     public class RoomsTests
     {
-        // The prefab content the scripts index into (fixed slot arrays and lists) is not in the placeholders, so each
-        // test gives the prefab it opens those slots, as the prefab's own children.
-        static T Prefab<T>(string path) where T : Component
-        {
-            return ((GameObject)Resources.Load(path)).GetComponent<T>();
-        }
-
-        static T[] Slots<T>(Component owner, string name, int count) where T : Component
-        {
-            var slots = new T[count];
-            for (int i = 0; i < count; i++)
-            {
-                var go = (GameObject)Resources.Load("slots/" + owner.name + "/" + name + i, typeof(GameObject));
-                go.transform.SetParent(owner.transform, false);
-                slots[i] = typeof(T) == typeof(Transform) ? (T)(Component)go.transform : go.GetComponent<T>();
-            }
-            return slots;
-        }
-
-        static GameObject[] Objects(Component owner, string name, int count)
-        {
-            return Slots<Transform>(owner, name, count).Select(t => t.gameObject).ToArray();
-        }
-
-        static UIWildOnBattleScript RoomPrefab()
-        {
-            var room = Prefab<UIWildOnBattleScript>("UI/WildClient/WildOnBattle");
-            room.mWildHeroTeamItems1 = Slots<WildHeroTeamItemScript>(room, "mWildHeroTeamItems1", 5);
-            room.mWildHeroTeamItems2 = Slots<WildHeroTeamItemScript>(room, "mWildHeroTeamItems2", 10);
-            room.mGrid.mCacheCol = 4;
-            room.mGrid.mCell.GetComponent<WildHeroItemScript>();
-            return room;
-        }
-
-        // The message box: its buttons (no, middle, yes) and cost slots.
-        static void MessageBoxPrefab()
-        {
-            var box = Prefab<UIMessageBoxScript>("UI/WildClient/MessageBox");
-            box.mBtnArray = Objects(box, "mBtnArray", 3);
-            box.mBtnLabelArray = Slots<UILabel>(box, "mBtnLabelArray", 3);
-            box.mBtnSpriteArray = Slots<UISprite>(box, "mBtnSpriteArray", 3);
-            box.mCostArray = Objects(box, "mCostArray", 3);
-            box.mCostLabelArray = Slots<UILabel>(box, "mCostLabelArray", 3);
-            box.mCostSpriteArray = Slots<UISprite>(box, "mCostSpriteArray", 3);
-        }
-
-        // The hall's "Battle" tab, then the first mode of the list (GameEntry row 1, team battle): its info panel.
-        static WildBattleInfoScript BattleMode(GameRun run)
-        {
-            var hub = Prefab<WildBattleScript>("UI/WildClient/Battle");
-            hub.mGameModes.AddRange(Slots<WildModelItemScript>(hub, "mode", 1));
-            Slots<WildSeasonLevelScript>(hub.mGameModes[0].mSeasonLevelObj.transform, "level", 1);
-            Slots<UILabel>(hub.mGameModes[0].mCubNumUILabelObj.transform, "label", 1);
-            RoomPrefab();
-            Object.FindObjectOfType<MainTapScript>().HandleMainTapClick(enType_HomeTap.enType_HomeTap_Battle);
-            run.Run(0.5f);
-            Object.FindObjectOfType<WildBattleScript>().SelectBattleMode(1, 1);
-            return Object.FindObjectOfType<WildBattleInfoScript>();
-        }
-
         static GameServer.Player Me(GameRun run)
         {
-            return run.Server.Game.Players.Values.Single(p => p.Send != null);
+            return run.Server.Game.Players[PlayerPrefs.GetString("UserUUID")];
+        }
+
+        // Another player signed in to the stand-in through its own session; what it is sent goes to inbox.
+        static GameServer.Session Client(GameRun run, string name, List<SCMessage> inbox)
+        {
+            var session = new GameServer.Session(run.Server.Game, m => { lock (inbox) inbox.Add(m); });
+            session.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_RS_AUTH, reqAuth = new CMD_RS_AUTH_CS() });
+            GameServer.Player who = run.Server.Game.Players.Values.Single(p => p.Send != null && p.Session == session);
+            who.HasProfile = true;
+            who.Profile.strName = name;
+            return session;
+        }
+
+        static bool Got(List<SCMessage> inbox, GAMECMD cmd)
+        {
+            lock (inbox)
+                return inbox.Any(m => m.iCmd == (int)cmd);
+        }
+
+        static string Tip(GameRun run)
+        {
+            return run.Text("SampleTips(Clone)/mContext") ?? string.Empty;
+        }
+
+        // The hall's Battle tab, its first mode (GameEntry row 1, team battle), and its battle button: the room's tank list.
+        static void BattleButton(GameRun run, string button = "OnClickBattle")
+        {
+            run.Do("click mMainTapItem2");
+            run.Run(1f);
+            run.Do("call mGameModes0 OnLevelClick");
+            run.Run(0.5f);
+            run.Do("call mBattleInfoScript " + button);
+            Assert.True(run.RunUntil(() => run.Find("WildOnBattle(Clone)/mGrid/mGrid/mCell(Clone)") != null), "the room's tank list did not show");
+        }
+
+        // Another player's battle button and tank: its room started as the battle button's is (team rule, matching).
+        static void Queue(GameServer.Session other)
+        {
+            other.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_CREATE_ROOM, createRoom = new CMD_CREATE_ROOM_CS { iRule = 1, iRoomType = (int)RoomType.RoomType_PlayerRoom, iGameThirdType = (int)enRoomGameThirdType.enRoomGameThirdType_Softing } });
+            other.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_ROOM_START, startRoom = new CMD_ROOM_START_CS() });
         }
 
         [Fact]
-        public void BattleModePicksATankAndStartsTheBattle()
+        public void BattleModeQueuesUntilASecondPlayerComesThenBothFight()
         {
             using (var run = new GameRun())
             {
                 run.LoginAsGuest();
-                WildBattleInfoScript info = BattleMode(run);
+                BattleButton(run);
                 Assert.Equal("Team Battle", run.Text("mBattleInfoScript/mLabelModelName"));
+                run.Do("click mCell(Clone)");
+                Assert.True(run.RunUntil(() => run.Find("WaitVS(Clone)") != null), "the queue's wait did not show");
+                Assert.Equal("Team Battle", run.Text("WaitVS(Clone)/mLabelMode"));
+                run.Run(2f);
+                Assert.Null(run.Find("UIBattle"));
 
-                info.OnClickBattle();
-                Assert.True(run.RunUntil(() => run.Find("WildOnBattle(Clone)/mSelectObj") != null), "the tank choice did not show");
-                GameServer.Player me = Me(run);
-                Assert.Equal(1, run.Server.Game.Rooms[me.RoomID].iRule);
-                Assert.Null(run.Find("WildOnBattle(Clone)/mPlayerRoomObj"));
-
-                var cell = Object.FindObjectOfType<UIWildOnBattleScript>().mGrid.GetComponentsInChildren<WildHeroItemScript>()[0];
-                UICamera.Click(cell.gameObject);
-                Assert.True(run.RunUntil(() => run.Find("UIBattle") != null), "the battle did not start");
+                var inbox = new List<SCMessage>();
+                Queue(Client(run, "Second", inbox));
+                Assert.True(run.RunUntil(() => run.Find("UIBattle") != null), "the match did not start the battle");
+                Assert.True(Got(inbox, GAMECMD.CMD_FAST_JOINGAME));
+                Assert.Empty(run.Server.Game.Queues[1]);
             }
         }
 
         [Fact]
-        public void CustomRoomShowsWhoJoinsTheirSidesAndTheOneKickedOut()
+        public void LeavingTheQueueIsAnsweredAndAPracticeNeedsNoSecondPlayer()
         {
             using (var run = new GameRun())
             {
                 run.LoginAsGuest();
-                BattleMode(run).OnClickCreateRoom();
-                Assert.True(run.RunUntil(() => run.Find("WildOnBattle(Clone)/mPlayerRoomObj") != null), "the room did not show");
-                var room = Object.FindObjectOfType<UIWildOnBattleScript>();
+                BattleButton(run);
+                run.Do("click mCell(Clone)");
+                Assert.True(run.RunUntil(() => run.Find("WaitVS(Clone)") != null), "the queue's wait did not show");
+                // Cancel: the queue and the room are left, back to the modes.
+                run.Do("call WaitVS(Clone) OnCancelEvent");
+                Assert.True(run.RunUntil(() => run.Find("WaitVS(Clone)") == null && run.Find("WildOnBattle(Clone)") == null), "the wait did not close");
+                Assert.Equal(0, Me(run).RoomID);
+                var inbox = new List<SCMessage>();
+                Queue(Client(run, "Second", inbox));
+                run.Run(1f);
+                Assert.True(Got(inbox, GAMECMD.CMD_TEAM_QUEUE));
+                Assert.False(Got(inbox, GAMECMD.CMD_FAST_JOINGAME));
+
+                // Practice (a training game): the stand-in's robots make up the match.
+                run.Do("call mBattleInfoScript OnClickPractice");
+                Assert.True(run.RunUntil(() => run.Find("WildOnBattle(Clone)/mGrid/mGrid/mCell(Clone)") != null), "the practice room did not show");
+                run.Do("click mCell(Clone)");
+                Assert.True(run.RunUntil(() => run.Find("UIBattle") != null), "the practice did not start");
+            }
+        }
+
+        [Fact]
+        public void ASecondPlayerJoinsByLinkPicksATankAndIsSentOut()
+        {
+            using (var run = new GameRun())
+            {
+                // The owner's room: team rule, a password.
+                var inbox = new List<SCMessage>();
+                GameServer.Session owner = Client(run, "Owner", inbox);
+                owner.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_CREATE_ROOM, createRoom = new CMD_CREATE_ROOM_CS { iRule = 1, iMap = 1, iRoomType = (int)RoomType.RoomType_PlayerRoom, bRequirePassWD = true, iPasswd = 321 } });
+                int room = run.Server.Game.Rooms.Keys.Single();
+
+                // The link opens the game: after the login the player is in the owner's room.
+                Assert.True(run.RunUntil(() => run.Host.Find("mUIDownLoad/mContent") != null && run.Find("mUIDownLoad/mContent") == null), "the login buttons did not show");
+                run.Do("call LoginManager HandleOpenURL " + PlayerPrefs.GetInt("ZoneId", -1) + "&" + room + "&321");
+                run.Do("call mUIDownLoad OnLoginGuest");
+                Assert.True(run.RunUntil(() => !string.IsNullOrEmpty(run.Text("WildOnBattle(Clone)/mWildHeroTeamItems21/mLabelName"))), "the link did not bring the player into the room");
+                Assert.Equal(Me(run).Profile.strName, run.Text("WildOnBattle(Clone)/mWildHeroTeamItems21/mLabelName"));
+                Assert.Equal("Owner", run.Text("WildOnBattle(Clone)/mWildHeroTeamItems26/mLabelName"));
+                Assert.True(Got(inbox, GAMECMD.CMD_ROOM_OTHERJOIN));
+
+                // The tank picked is told to the owner.
+                run.Do("click mCell(Clone)");
+                Assert.True(run.RunUntil(() => Got(inbox, GAMECMD.CMD_ROOM_OTHER_SELECT_TANK)), "the owner was not told the tank");
+
+                owner.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_ROOM_FORCELEAVE, csRoomForceLeave = new CMD_ROOM_FORCELEAVE_CS { iMemberID = Me(run).MemberID } });
+                Assert.True(run.RunUntil(() => Tip(run) == "You were removed from the room."), "the player was not told");
+                Assert.True(run.RunUntil(() => run.Find("WildOnBattle(Clone)") == null), "the room stayed open");
+            }
+        }
+
+        [Fact]
+        public void AWrongRoomPasswordIsRefusedWithTheGamesMessage()
+        {
+            using (var run = new GameRun())
+            {
+                var inbox = new List<SCMessage>();
+                Client(run, "Owner", inbox).Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_CREATE_ROOM, createRoom = new CMD_CREATE_ROOM_CS { iRule = 1, iRoomType = (int)RoomType.RoomType_PlayerRoom, bRequirePassWD = true, iPasswd = 321 } });
+                Assert.True(run.RunUntil(() => run.Host.Find("mUIDownLoad/mContent") != null && run.Find("mUIDownLoad/mContent") == null), "the login buttons did not show");
+                run.Do("call LoginManager HandleOpenURL " + PlayerPrefs.GetInt("ZoneId", -1) + "&" + run.Server.Game.Rooms.Keys.Single() + "&123");
+                run.Do("call mUIDownLoad OnLoginGuest");
+                Assert.True(run.RunUntil(() => Tip(run) == "Wrong room password."), "the refusal was not shown");
+                Assert.Equal(0, Me(run).RoomID);
+                Assert.Null(run.Find("WildOnBattle(Clone)"));
+                Assert.False(Got(inbox, GAMECMD.CMD_ROOM_OTHERJOIN));
+            }
+        }
+
+        [Fact]
+        public void OwnersPasswordRoomShowsWhoJoinsTheSidesAndTheOneSentOut()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
                 GameServer.Player me = Me(run);
-                // Team rule: side 0 fills slots 1-3, side 1 slots 6-8; the owner starts on side 1.
-                Assert.Equal(me.Profile.strName, room.mWildHeroTeamItems2[6].mLabelName.text);
+                // The hall's guide button, the login guide's custom fight: team mode, a password, create.
+                run.Do("call UILogin OnPCGuideClick");
+                run.Run(0.5f);
+                run.Do("call LoginGuide(Clone) OnCoustomFightClick");
+                run.Run(0.5f);
+                run.Do("call mTypeSwitch OnType1ClickEvent");
+                run.Do("call mSwitchBtn0 OnOpenEvent");
+                int password = int.Parse(run.Text("CreateBattle(Clone)/mSwitchBtn0/mPasswd"));
+                run.Do("call CreateBattle(Clone) OnCreateBattleEvent");
+                Assert.True(run.RunUntil(() => run.Text("WildOnBattle(Clone)/mWildHeroTeamItems26/mLabelName") == me.Profile.strName), "the room did not show its owner");
+                Assert.Equal(password, run.Server.Game.Rooms[me.RoomID].iPasswd);
 
-                // A second client joins through the server: the owner sees them on the emptier side.
-                var guest = new GameServer.Session(run.Server.Game, m => { });
-                guest.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_RS_AUTH, reqAuth = new CMD_RS_AUTH_CS() });
-                GameServer.Player other = run.Server.Game.Players.Values.Single(p => p != me);
-                other.Profile.strName = "Second";
-                guest.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_JOIN_ROOM, joinRoom = new CMD_JOIN_ROOM_CS { iRoomID = me.RoomID } });
-                Assert.True(run.RunUntil(() => room.mWildHeroTeamItems2[1].mLabelName.text == "Second"), "the one who joined did not show");
-                Assert.True(room.mWildHeroTeamItems2[1].mQuitObj.activeSelf);
+                var inbox = new List<SCMessage>();
+                GameServer.Session guest = Client(run, "Second", inbox);
+                guest.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_JOIN_ROOM, joinRoom = new CMD_JOIN_ROOM_CS { iRoomID = me.RoomID, iPassWD = password } });
+                Assert.True(run.RunUntil(() => run.Text("WildOnBattle(Clone)/mWildHeroTeamItems21/mLabelName") == "Second"), "the one who joined did not show");
+                Assert.True(run.Find("WildOnBattle(Clone)/mWildHeroTeamItems21/mQuitObj") != null);
 
-                // The owner moves to side 0 (red): both in slots 1-2.
-                room.fRedSwitchClick();
-                Assert.True(run.RunUntil(() => !room.mWildHeroTeamItems2[6].mPlayerJoinObj.activeSelf), "the side did not change");
+                // The owner moves to the red side (0): both in its slots 1-2.
+                run.Do("call WildOnBattle(Clone) fRedSwitchClick");
+                Assert.True(run.RunUntil(() => run.Find("WildOnBattle(Clone)/mWildHeroTeamItems26/mPlayerJoinObj") == null), "the side did not change");
                 Assert.Equal(0, me.Side);
-                Assert.Equal(me.Profile.strName, room.mWildHeroTeamItems2[1].mLabelName.text);
-                Assert.Equal("Second", room.mWildHeroTeamItems2[2].mLabelName.text);
+                Assert.Equal("Second", run.Text("WildOnBattle(Clone)/mWildHeroTeamItems22/mLabelName"));
 
-                // Kick: the slot's button, then YES in the message box.
-                MessageBoxPrefab();
-                room.mWildHeroTeamItems2[2].OnQuitPlayerClick();
+                // Kick: the slot's button, then yes in the message box.
+                run.Do("call mWildHeroTeamItems22 OnQuitPlayerClick");
                 run.Run(0.2f);
-                Object.FindObjectOfType<UIMessageBoxScript>().OnRightBtnEvent();
-                Assert.True(run.RunUntil(() => other.RoomID == 0 && room.mWildHeroTeamItems2[2].mPlayerJoinObj.activeSelf == false), "the kicked member stayed");
-                Assert.Equal(me.Profile.strName, room.mWildHeroTeamItems2[1].mLabelName.text);
+                Assert.Equal("Remove Second from the room?", run.Text("MessageBox(Clone)/mContent"));
+                run.Do("call MessageBox(Clone) OnRightBtnEvent");
+                Assert.True(run.RunUntil(() => run.Find("WildOnBattle(Clone)/mWildHeroTeamItems22/mPlayerJoinObj") == null), "the one sent out stayed");
+                Assert.Equal(0, run.Server.Game.Players.Values.Single(p => p.Session == guest).RoomID);
             }
         }
-    
+
+        // The hall's clan ranking, a clan's detail and its championship button: the official championships.
+        static void ChampionshipList(GameRun run)
+        {
+            run.Do("call UILogin OnRankEvent");
+            run.Run(1f);
+            run.Do("call mListItem3 OnClickEvent");
+            Assert.True(run.RunUntil(() => run.Find("RankingList(Clone)/mGrid/mGrid/mCell(Clone)") != null), "the clan ranking did not fill");
+            run.Do("click mCell(Clone)");
+            run.Run(0.5f);
+            run.Do("call mFightTeamDetailInfo OnChampionshipClick");
+            Assert.True(run.RunUntil(() => Cup(run, "mName") == "Duel Cup"), "the championship list did not show");
+        }
+
+        // A label of the list's second championship (the Duel Cup, Championship row 2), or null when it is not listed.
+        static string Cup(GameRun run, string label)
+        {
+            GameObject item = run.Find("mChampionshipItemPfb(Clone)#2");
+            return item != null ? item.transform.Find(label).GetComponent<UILabel>().text : null;
+        }
+
+        static void SignUp(GameServer.Session team)
+        {
+            team.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_TEAM_JOIN_MATCH, csTeamJoinMatch = new CMD_TEAM_JOIN_MATCH_CS { strMatchId = "match2" } });
+        }
 
         [Fact]
-        public void ChampionshipListSignsUpAndCountsTheTeam()
+        public void AFullChampionshipStartsItsBattleAndEndsInItsResult()
+        {
+            using (var run = new GameRun())
+            {
+                run.Server.Game.RoundSeconds = 3;
+                run.LoginAsGuest();
+                GameServer.Player me = Me(run);
+                me.Tanks.Add(new TankInfo { iTankID = 2, iLevel = 1 });
+                ChampionshipList(run);
+                // The Duel Cup (Championship row 2) takes two teams.
+                run.Do("call mChampionshipItemPfb(Clone)#2 OnBtnClick");
+                Assert.True(run.RunUntil(() => run.Server.Game.MatchTeams.TryGetValue("match2", out List<string> teams) && teams.Contains(me.UUID)), "the sign-up was not kept");
+                var inbox = new List<SCMessage>();
+                SignUp(Client(run, "Second", inbox));
+
+                // Full: both teams are invited; yes opens the match room, where the leader picks a tank and starts.
+                Assert.True(Got(inbox, GAMECMD.CMD_CHAMPIONSHIP_INVITE));
+                Assert.True(run.RunUntil(() => run.Find("FTGroupInvatationMessageBox(Clone)") != null), "the invitation did not show");
+                run.Do("call FTGroupInvatationMessageBox(Clone) OnRightBtnEvent");
+                Assert.True(run.RunUntil(() => run.Text("ChampionshipOnBattle(Clone)/mRemain") == "Teams left: 2"), "the match room did not show");
+                run.Do("call mTankSelectPfb(Clone)#2 OnClickE");
+                Assert.True(run.RunUntil(() => me.CurTank == 2), "the tank was not changed");
+                run.Do("call ChampionshipOnBattle(Clone) OnStartGame");
+                Assert.True(run.RunUntil(() => run.Find("UIBattle") != null), "the battle did not start");
+
+                // After the battle, back in the hall: the rank and the award of the ChampionshipAward row.
+                Assert.True(run.RunUntil(() => run.Find("WildResult(Clone)") != null), "the battle did not end");
+                int gold = me.Gold;
+                run.Do("call WildResult(Clone) OnBackMainTap");
+                Assert.True(run.RunUntil(() => run.Text("ChampionshipResult(Clone)/mRank") == "Rank: 1"), "the result did not show");
+                Assert.Equal("200", run.Text("ChampionshipResult(Clone)/mAward/mCount0"));
+                Assert.Equal(gold + 200, me.Gold);
+            }
+        }
+
+        [Fact]
+        public void AFullChampionshipRefusesASignUpWithTheGamesMessage()
         {
             using (var run = new GameRun())
             {
                 run.LoginAsGuest();
-                // The official tab's query, as the window sends it: its reply opens the window.
-                PBNetworkWrapper.SendData(new CSMessage { iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_QUERY_LIST, csQueryChampionshipList = new CMD_CHAMPIONSHIP_QUERY_LIST_CS { iQueryTyep = (int)enChampionshipType.enChampionshipType_Official, iQueryID = -1 } });
-                Assert.True(run.RunUntil(() => Object.FindObjectOfType<ChampionshipItemScript>() != null), "the championship list did not show");
-                var item = Object.FindObjectOfType<ChampionshipItemScript>();
-                Assert.Equal("Weekly Cup", item.mName.text);
-                Assert.Equal("0/16", item.mPeople.text);
-                Assert.Equal("1/1", Object.FindObjectOfType<UIChampionshipScript>().mLblPage.text);
-
-                item.OnBtnClick();
-                GameServer.Player me = Me(run);
-                Assert.True(run.RunUntil(() => Object.FindObjectOfType<ChampionshipItemScript>().mPeople.text == "1/16"), "the sign-up did not count");
-                Assert.Contains(me.UUID, run.Server.Game.MatchTeams["match1"]);
-
-                // The match's detail.
-                Object.FindObjectOfType<ChampionshipItemScript>().OnItemClick();
-                Assert.True(run.RunUntil(() => run.Find("ChampionshipDetail(Clone)") != null), "the match's detail did not open");
+                var inbox = new List<SCMessage>();
+                SignUp(Client(run, "First", inbox));
+                ChampionshipList(run);
+                Assert.Equal("1/2", Cup(run, "mPeople"));
+                SignUp(Client(run, "Second", inbox));
+                // The list still offers the sign-up; the full championship refuses it.
+                run.Do("call mChampionshipItemPfb(Clone)#2 OnBtnClick");
+                Assert.True(run.RunUntil(() => Tip(run) == "The battle has already started."), "the refusal was not shown");
+                Assert.DoesNotContain(Me(run).UUID, run.Server.Game.MatchTeams["match2"]);
             }
         }
 
@@ -183,40 +294,33 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ClassicCreateBattleMakesARoomOnlyItsPasswordOpens()
+        public void TheLoginGuideTurnsItsPageAndTheTeamGuideStepsThroughItsPracticeRoom()
         {
             using (var run = new GameRun())
             {
                 run.LoginAsGuest();
-                RoomPrefab();
-                // The hall's guide button, the login guide's "custom fight", then the create-battle screen with a password.
                 run.Do("call UILogin OnPCGuideClick");
-                run.Run(0.5f);
-                Object.FindObjectOfType<UILoginGuide>().OnCoustomFightClick();
-                run.Run(0.5f);
-                var create = Object.FindObjectOfType<UICreateBattle>();
-                create.mSwitchBtn0.SetDesplay(true, string.Empty);
-                create.mSwitchBtn0.mPasswd.text = "1234";
-                create.OnCreateBattleEvent();
-                Assert.True(run.RunUntil(() => run.Find("WildOnBattle(Clone)/mPlayerRoomObj") != null), "the room did not show");
-                GameServer.Player me = Me(run);
-                CMD_CREATE_ROOM_CS made = run.Server.Game.Rooms[me.RoomID];
-                Assert.True(made.bRequirePassWD);
-                Assert.Equal(1234, made.iPasswd);
+                Assert.True(run.RunUntil(() => run.Find("LoginGuide(Clone)/mGameGuideObjs0") != null), "the login guide did not open");
+                Assert.Null(run.Find("LoginGuide(Clone)/mGameGuideObjs1"));
+                run.Run(2.5f); // its voice (GuideSound row 11) plays first
+                run.Do("call LoginGuide(Clone) OnStartGuideClick");
+                Assert.True(run.Find("LoginGuide(Clone)/mGameGuideObjs1") != null && run.Find("LoginGuide(Clone)/mGameGuideObjs0") == null, "the guide did not turn its page");
 
-                // Another client: a wrong password keeps it out, the right one lets it in.
-                var guest = new GameServer.Session(run.Server.Game, m => { });
-                guest.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_RS_AUTH, reqAuth = new CMD_RS_AUTH_CS() });
-                GameServer.Player other = run.Server.Game.Players.Values.Single(p => p != me);
-                other.Profile.strName = "Second";
-                guest.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_JOIN_ROOM, joinRoom = new CMD_JOIN_ROOM_CS { iRoomID = me.RoomID, iPassWD = 4321 } });
-                run.Run(1f);
-                Assert.Equal(0, other.RoomID);
-                Assert.DoesNotContain("Second", Object.FindObjectOfType<SampleTipsScript>()?.mContext.text ?? string.Empty);
-                guest.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_JOIN_ROOM, joinRoom = new CMD_JOIN_ROOM_CS { iRoomID = me.RoomID, iPassWD = 1234 } });
-                // The owner's room tells who came in.
-                Assert.True(run.RunUntil(() => (Object.FindObjectOfType<SampleTipsScript>()?.mContext.text ?? string.Empty).Contains("Second")), "the right password did not let the other in");
-                Assert.Equal(me.RoomID, other.RoomID);
+                // The team practice: its room opens under the team guide, which runs its steps (GuideSound rows 15-20) to the last.
+                run.Do("call LoginGuide(Clone) OnTeamFightFightClick");
+                Assert.True(run.RunUntil(() => run.Text("TeamGuide(Clone)/mLabelDetail") == "In team battles, work with your team to score points."), "the team guide did not open");
+                var log = new System.IO.StringWriter();
+                System.IO.TextWriter console = System.Console.Error;
+                System.Console.SetError(log);
+                try { Assert.True(run.RunUntil(() => run.Text("TeamGuide(Clone)/mLabelDetail") == "Your team reached 100 points and won!"), "the team guide did not step on"); }
+                finally { System.Console.SetError(console); }
+                Assert.DoesNotContain("Exception", log.ToString());
+                Assert.Equal("100", run.Text("TeamGuide(Clone)/mLabelRightScore"));
+                run.Do("call TeamGuide(Clone) OnFinishAnimationClick");
+                Assert.True(run.RunUntil(() => run.Find("TeamGuide(Clone)") == null), "the team guide did not close");
+                Assert.True(run.Find("WildOnBattle(Clone)") != null);
+                run.Do("call WildOnBattle(Clone) OnStartFightClick");
+                Assert.True(run.RunUntil(() => run.Find("UIBattle") != null), "the practice did not start");
             }
         }
 
@@ -230,9 +334,9 @@ namespace Game.Tests
                 // The hall's guide button opens the login guide; its "skip" tells the server, and the hall comes back.
                 run.Do("call UILogin OnPCGuideClick");
                 run.Run(0.5f);
-                Object.FindObjectOfType<UILoginGuide>().OnLeftBtnClick();
+                run.Do("call LoginGuide(Clone) OnLeftBtnClick");
                 Assert.True(run.RunUntil(() => me.GuideDone), "the skip did not reach the server");
-                Assert.True(run.RunUntil(() => run.Find("MainTapScript") != null && Object.FindObjectOfType<UILoginGuide>() == null), "the hall did not come back");
+                Assert.True(run.RunUntil(() => run.Find("MainTapScript") != null && run.Find("LoginGuide(Clone)") == null), "the hall did not come back");
             }
         }
     }
