@@ -1165,7 +1165,6 @@ namespace GameServer
                             return false;
                         }
                         List<string> teams = mGame.MatchTeams[p.CupMatch];
-                        TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
                         attend.strMatchId = p.CupMatch;
                         attend.iId = row.mID;
                         attend.strTeamId = p.UUID;
