@@ -51,6 +51,9 @@ namespace GameServer
         public int MemberID; // in the room: 1 is the one who made it
         public int Side;
         public Action<SCMessage> Send; // to this player's client
+        public Session Session; // its client's session: a room's start and a match start each member's battle
+        public string CupMatch = string.Empty; // the championship match it was invited into when the match filled, till its result
+        public bool CupFought; // its championship battle has started
         public bool GuideDone;
         public List<TankInfoCommander> CommanderTanks = new List<TankInfoCommander>(); // commander mode's line-up
         // The DIY maps (jobs 39, 40): iron and source, which building upgrades cost; by game rule, how many of each block
@@ -174,6 +177,8 @@ namespace GameServer
         public readonly List<TeamChatMessage> ChatHistory = new List<TeamChatMessage>();
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
         public readonly Dictionary<string, List<string>> MatchTeams = new Dictionary<string, List<string>>(); // championship "match<id>" -> who signed up
+        public readonly Dictionary<string, List<string>> MatchRanks = new Dictionary<string, List<string>>(); // championship match -> who got a result, by rank
+        public readonly Dictionary<int, List<Session>> Queues = new Dictionary<int, List<Session>>(); // matchmaking queues by rule (RoomGameRule)
         public readonly Dictionary<string, TeamInfo> Teams = new Dictionary<string, TeamInfo>();
         public readonly Dictionary<string, List<TeamGroup>> TeamGroups = new Dictionary<string, List<TeamGroup>>(); // a clan's squads, each led by a commander
         public readonly List<TeamRoomList> TeamRoomInvites = new List<TeamRoomList>(); // rooms a member asked the clan into
@@ -199,7 +204,8 @@ namespace GameServer
         public readonly List<FenbeNex.Model_EventItem> ModelEvent = new List<FenbeNex.Model_EventItem>();
         public readonly List<FenbeNex.MailItem> Mail = new List<FenbeNex.MailItem>();
         public int RoundSeconds = 60;
-        public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
+        // on: a role that has not finished or skipped the guide is sent into the guide battle (setting GAME_GUIDE_FOR_NEW_ROLES=1)
+        public bool GuideForNewRoles = Environment.GetEnvironmentVariable("GAME_GUIDE_FOR_NEW_ROLES") == "1";
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
         public const int StartDiamond = 200; // enough for a second rune page (Global KEY_RUNAPAGECOSTLIST)

@@ -28,6 +28,7 @@ namespace GameServer
             {
                 mRound?.Dispose();
                 mRound = null;
+                LeaveQueue();
                 if (mPlayer != null)
                     mPlayer.Battle = null;
                 if (mPlayer != null && mPlayer.Send == mSend)
@@ -80,6 +81,7 @@ namespace GameServer
                         if (mPlayer.Send != null && mPlayer.Send != mSend)
                             mPlayer.Send(new SCMessage { iCmd = (int)GAMECMD.CMD_KICK_OFF, scKickOff = new CMD_KICK_OFF_SC() });
                         mPlayer.Send = mSend;
+                        mPlayer.Session = this;
                         auth.strUUID = mPlayer.UUID;
                         auth.bNewRole = newRole;
                         auth.strToken = mPlayer.UUID;
@@ -117,7 +119,7 @@ namespace GameServer
                     segment.segmentInfo = Segment(p);
                     return true;
                 case CMD_QUERY_CURSTATE_SC state:
-                    state.iPlayerState = p != null && p.RoomID != 0 ? (int)PlayerState.enPlayerState_InRoom : (int)PlayerState.enPlayerState_Begin;
+                    state.iPlayerState = p != null && p.RoomID != 0 ? (int)PlayerState.enPlayerState_InRoom : p != null && p.CupMatch != string.Empty ? (int)PlayerState.enPlayerState_InChampionship : (int)PlayerState.enPlayerState_Begin;
                     return true;
                 case CMD_QUERY_PLAYERINFO_SC info:
                     {
@@ -436,21 +438,35 @@ namespace GameServer
                 case CMD_JOIN_ROOM_SC join:
                     {
                         CMD_CREATE_ROOM_CS found;
-                        if (p == null || !mGame.Rooms.TryGetValue(req.joinRoom.iRoomID, out found) || (found.bRequirePassWD && found.iPasswd != req.joinRoom.iPassWD))
+                        if (p == null)
                             return Fail(join);
-                        List<Player> members = mGame.Players.Values.Where(o => o.RoomID == req.joinRoom.iRoomID).ToList();
-                        p.RoomID = req.joinRoom.iRoomID;
-                        p.MemberID = members.Count == 0 ? 1 : members.Max(o => o.MemberID) + 1;
-                        p.Side = members.Count(o => o.Side == 0) < members.Count(o => o.Side == 1) ? 0 : 1;
+                        // A room that is not there, or a wrong password, is refused with the error the client shows.
+                        if (!mGame.Rooms.TryGetValue(req.joinRoom.iRoomID, out found))
+                            return Refuse(join, ErrorCode.en_ErrorCode_RoomNotExist);
+                        if (found.bRequirePassWD && found.iPasswd != req.joinRoom.iPassWD)
+                            return Refuse(join, ErrorCode.en_ErrorCode_RoomPassWDError);
+                        // A member asking again (the client follows a room link at each state query) keeps its place.
+                        bool again = p.RoomID == req.joinRoom.iRoomID;
+                        List<Player> members = mGame.Players.Values.Where(o => o != p && o.RoomID == req.joinRoom.iRoomID).ToList();
+                        if (!again)
+                        {
+                            p.RoomID = req.joinRoom.iRoomID;
+                            p.MemberID = members.Count == 0 ? 1 : members.Max(o => o.MemberID) + 1;
+                            p.Side = members.Count(o => o.Side == 0) < members.Count(o => o.Side == 1) ? 0 : 1;
+                        }
                         join.roomInfo = new RoomListItem { iRoomID = p.RoomID, strRoomName = found.strRoomName, iRule = found.iRule, iMapID = found.iMap, iRoomType = found.iRoomType, bRequirePassWD = found.bRequirePassWD };
                         foreach (Player o in members)
                             join.szMemberList.Add(Member(o, o.MemberID == 1));
-                        join.szMemberList.Add(Member(p, false));
+                        join.szMemberList.Add(Member(p, p.MemberID == 1));
                         join.iMemberID = p.MemberID;
-                        ToRoom(p, new SCMessage { iCmd = (int)GAMECMD.CMD_ROOM_OTHERJOIN, scRoomOtherJoin = new CMD_ROOM_OTHERJOIN_SC { newMember = Member(p, false) } });
+                        if (!again)
+                            ToRoom(p, new SCMessage { iCmd = (int)GAMECMD.CMD_ROOM_OTHERJOIN, scRoomOtherJoin = new CMD_ROOM_OTHERJOIN_SC { newMember = Member(p, false) } });
                         join.iGameThirdType = found.iGameThirdType;
                         return true;
                     }
+                case CMD_QUIT_ROOM_SC when req.iCmd == (int)GAMECMD.CMD_QUIT_TEAMQUEUE: // leaving the queue, sent with the room's quit payload
+                    mSend(new SCMessage { iCmd = req.iCmd, scQuitTeamQueue = new CMD_QUIT_TEAMQUEUE_SC { iResult = LeaveQueue() ? 0 : 1 } });
+                    return false;
                 case CMD_QUIT_ROOM_SC quit:
                     if (p != null && p.RoomID != 0)
                     {
@@ -473,11 +489,52 @@ namespace GameServer
                     JoinBattle(p);
                     return false;
                 case CMD_ROOM_START_SC start:
+                    {
+                        if (p == null)
+                            return Fail(start);
+                        mSend(new SCMessage { iCmd = req.iCmd, scStartRoom = start });
+                        CMD_CREATE_ROOM_CS made;
+                        // A matching room (the battle button's, third type 1) queues its player for the rule; a training one
+                        // is matched with the stand-in's robots.
+                        if (mGame.Rooms.TryGetValue(p.RoomID, out made) && made.iGameThirdType == (int)RoomGameThirdType.RoomGameThirdType_SingleRoom)
+                        {
+                            Queue(made.iRule, made.iGameSecondType == (int)GameSecondType.GameSecondType_Training || made.iGameSecondType == (int)GameSecondType.GameSecondType_TeamTraining);
+                            return false;
+                        }
+                        // Otherwise every member of the room goes into the battle.
+                        foreach (Player member in mGame.Players.Values.Where(o => o == p || (p.RoomID != 0 && o.RoomID == p.RoomID)).ToList())
+                            if (member.Session != null)
+                                member.Session.JoinBattle(member);
+                        return false;
+                    }
+                // The matchmaking queues (job 28): a player waits for the rule's other player; leaving is answered.
+                case CMD_TEAM_QUEUE_SC teamQueue:
+                    {
+                        CMD_CREATE_ROOM_CS made;
+                        if (p == null)
+                            return Fail(teamQueue);
+                        Queue(mGame.Rooms.TryGetValue(p.RoomID, out made) ? made.iRule : (int)RoomGameRule.enRoomGameRule_Team, false);
+                        return false;
+                    }
+                case CMD_ONEPKONE_QUEUE_SC onePkOne:
                     if (p == null)
-                        return Fail(start);
-                    mSend(new SCMessage { iCmd = req.iCmd, scStartRoom = start });
-                    JoinBattle(p);
+                        return Fail(onePkOne);
+                    Queue((int)RoomGameRule.enRoomGameRule_OnePKOne, false);
                     return false;
+                case CMD_MISC_QUEUE_SC misc:
+                    if (p == null)
+                        return Fail(misc);
+                    Queue((int)RoomGameRule.enRoomGameRule_Misc, false);
+                    return false;
+                case CMD_QUIT_TEAMQUEUE_SC quitTeam:
+                    quitTeam.iResult = LeaveQueue() ? 0 : 1;
+                    return true;
+                case CMD_ONEPKONE_QUITQUEUE_SC quitOnePkOne:
+                    quitOnePkOne.iResult = LeaveQueue() ? 0 : 1;
+                    return true;
+                case CMD_MISC_QUIT_QUEUE_SC quitMisc:
+                    quitMisc.iResult = LeaveQueue() ? 0 : 1;
+                    return true;
                 case CMD_QUERY_SHOP_SC shop:
                     {
                         // A shop tab (enShopTab: tank, skin, shell, equip) lists the Shop rows of its item type.
@@ -1121,6 +1178,7 @@ namespace GameServer
                         pick.iTankID = tank.iTankID;
                         pick.iTankSkinID = tank.iCurSkin;
                         pick.iTankShellID = tank.iCurShell;
+                        ToRoom(p, new SCMessage { iCmd = (int)GAMECMD.CMD_ROOM_OTHER_SELECT_TANK, scRoomOtherSelectTank = new CMD_ROOM_OTHER_SELECT_TANK_SC { iMemberID = p.MemberID, iTankID = tank.iTankID, iTankSkinID = tank.iCurSkin, iTankShellID = tank.iCurShell, iHealthLv = tank.iHealthLv, iCommonAttackLv = tank.iCommonAttackLv, iSuperSkillLv = tank.iSuperSkillLv } });
                         return true;
                     }
                 case CMD_CHANGE_TEAMSIDE_SC side:
@@ -1144,8 +1202,9 @@ namespace GameServer
                         ToRoom(p, new SCMessage { iCmd = (int)GAMECMD.CMD_QUIT_ROOM, scQuitRoom = left });
                         return true;
                     }
-                // Championship (job 27): the Championship table's official rows, open for sign-up; signing up puts the player
-                // on the match's list.
+                // Championship (job 27): the Championship table's official rows, open for sign-up until they hold mLimit teams (each
+                // player a team); a full one invites its teams and is fought, each team's battle started by its leader; a team that
+                // comes back from it gets its rank (in the order they come back) and the ChampionshipAward of that rank.
                 case CMD_CHAMPIONSHIP_QUERY_LIST_SC cups:
                     {
                         int type = req.csQueryChampionshipList != null ? req.csQueryChampionshipList.iQueryTyep : (int)enChampionshipType.enChampionshipType_Official;
@@ -1157,8 +1216,10 @@ namespace GameServer
                             List<string> teams;
                             mGame.MatchTeams.TryGetValue(id, out teams);
                             bool mine = p != null && teams != null && teams.Contains(p.UUID);
-                            if (type == row.mCreateType || (type == (int)enChampionshipType.enChampionshipType_Self && mine))
-                                cups.szList.Add(new ChampionshipUnit { strMatchId = id, iId = row.mID, iState = (int)enChampionshipState.enState_InReport, iCurGroupCount = teams != null ? teams.Count : 0, iRemaindSec = row.mSignUpTime, iTotalSec = row.mSignUpTime, bHaveReport = mine, iType = row.mCreateType, strName = string.Empty, strKey = string.Empty, strCreater = string.Empty, strHaveReportMatchId = mine ? id : string.Empty });
+                            bool full = teams != null && teams.Count >= row.mLimit;
+                            if (CupOver(row) || type != row.mCreateType && !(type == (int)enChampionshipType.enChampionshipType_Self && mine))
+                                continue;
+                            cups.szList.Add(new ChampionshipUnit { strMatchId = id, iId = row.mID, iState = (int)(full ? enChampionshipState.enState_InFight : enChampionshipState.enState_InReport), iCurGroupCount = teams != null ? teams.Count : 0, iRemaindSec = full ? row.mGameTime : row.mSignUpTime, iTotalSec = full ? row.mGameTime : row.mSignUpTime, bHaveReport = mine, iType = row.mCreateType, strName = string.Empty, strKey = string.Empty, strCreater = string.Empty, strHaveReportMatchId = mine ? id : string.Empty });
                         }
                         return true;
                     }
@@ -1179,14 +1240,77 @@ namespace GameServer
                 case CMD_TEAM_JOIN_MATCH_SC signUp:
                     {
                         List<string> teams;
-                        if (p == null || !Cups().Any(r => "match" + r.mID == req.csTeamJoinMatch.strMatchId))
+                        FenbeNex.ChampionshipItem row = Cups().FirstOrDefault(r => "match" + r.mID == req.csTeamJoinMatch.strMatchId);
+                        if (p == null || row == null)
                             return Fail(signUp);
                         if (!mGame.MatchTeams.TryGetValue(req.csTeamJoinMatch.strMatchId, out teams))
                             mGame.MatchTeams[req.csTeamJoinMatch.strMatchId] = teams = new List<string>();
-                        if (!teams.Contains(p.UUID))
-                            teams.Add(p.UUID);
+                        if (teams.Contains(p.UUID))
+                            return true;
+                        // A championship that is over, or full (its fight has started), takes no one.
+                        if (CupOver(row))
+                            return Refuse(signUp, ErrorCode.en_ErrorCode_Chamapionship_GameOver);
+                        if (teams.Count >= row.mLimit)
+                            return Refuse(signUp, ErrorCode.en_ErrorCode_StartGame);
+                        teams.Add(p.UUID);
+                        if (teams.Count < row.mLimit)
+                            return true;
+                        // Full: each team is invited into the match.
+                        foreach (string uuid in teams)
+                        {
+                            Player team = mGame.Players[uuid];
+                            team.CupMatch = req.csTeamJoinMatch.strMatchId;
+                            team.CupFought = false;
+                            team.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_INVITE, scChampionshipInvite = new CMD_CHAMPIONSHIP_INVITE_SC { strMatchId = team.CupMatch, strActorName = p.Profile.strName, iHeadId = p.Profile.iHeadId, iTeamSegment = 1 } });
+                        }
                         return true;
                     }
+                case CMD_CHAMPIONSHIP_CLICK_ATTEND_SC attend:
+                    {
+                        FenbeNex.ChampionshipItem row = p == null ? null : Cups().FirstOrDefault(r => "match" + r.mID == p.CupMatch);
+                        if (row == null)
+                            return Refuse(attend, ErrorCode.en_ErrorCode_NotInReport);
+                        if (p.CupFought && p.Battle == null)
+                        {
+                            // Back from its battle: the team's rank, and the award of that rank.
+                            List<string> ranks;
+                            if (!mGame.MatchRanks.TryGetValue(p.CupMatch, out ranks))
+                                mGame.MatchRanks[p.CupMatch] = ranks = new List<string>();
+                            ranks.Add(p.UUID);
+                            var cupAwards = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "ChampionshipAward.json")) as FenbeNex.ChampionshipAward;
+                            FenbeNex.ChampionshipAwardItem award = cupAwards?.mSzDataList.FirstOrDefault(a => a.mSizeID == row.mSizeID && a.mRank == ranks.Count);
+                            foreach (AwardUnit unit in Game.Awards(award != null ? award.mAward : null))
+                                Award(p, unit);
+                            p.CupMatch = string.Empty;
+                            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_RESULT, scChampionshipResult = new CMD_CHAMPIONSHIP_RESULT_SC { iId = row.mID, iCurRank = ranks.Count, iCurScore = row.mLimit - ranks.Count } });
+                            return false;
+                        }
+                        List<string> teams = mGame.MatchTeams[p.CupMatch];
+                        attend.strMatchId = p.CupMatch;
+                        attend.iId = row.mID;
+                        attend.strTeamId = p.UUID;
+                        attend.strLeaderUUID = p.UUID;
+                        attend.szActorList.Add(new FightActor { strActorUUID = p.UUID, strName = p.Profile.strName, iTankId = p.CurTank, iHeadId = p.Profile.iHeadId, iSex = p.Profile.iSex, iSegment = 1, iTeamSegment = 1, iState = (int)(p.Battle != null ? ActorState.enActorState_INGAME : ActorState.enActorState_INROOM) });
+                        attend.iRemaindTeam = teams.Count - (mGame.MatchRanks.TryGetValue(p.CupMatch, out List<string> done) ? done.Count : 0);
+                        attend.bPrepare = true;
+                        return true;
+                    }
+                case null when req.iCmd == (int)GAMECMD.CMD_CHAMPIONSHIP_CHG_TANK:
+                    // The team's tank for the match: one it owns; the match room shows it again.
+                    if (p != null && p.CupMatch != string.Empty && p.Tanks.Any(t => t.iTankID == req.csChampionshipChgTank.iTankId))
+                    {
+                        p.CurTank = req.csChampionshipChgTank.iTankId;
+                        Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_CHAMPIONSHIP_CLICK_ATTEND });
+                    }
+                    return false;
+                case null when req.iCmd == (int)GAMECMD.CMD_CHAMPIONSHIP_CLICK_START:
+                    // The leader starts the team's battle of the match.
+                    if (p != null && p.CupMatch != string.Empty && !p.CupFought)
+                    {
+                        p.CupFought = true;
+                        JoinBattle(p);
+                    }
+                    return false;
                 // The guide (job 30): the guide battle's end.
                 case CMD_FINISH_NEW_GUIDE_SC finished:
                     if (p == null)
@@ -1471,6 +1595,13 @@ namespace GameServer
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_PLAYER_LEVELANDEXP, scNotifyPlayerLevelAndExp = new CMD_NOTIFY_PLAYER_LEVELANDEXP_SC { iPlayerLevel = p.Level, iPlayerExp = p.Exp } });
         }
 
+        // Over: every team of the full match has its result.
+        bool CupOver(FenbeNex.ChampionshipItem row)
+        {
+            List<string> ranks;
+            return mGame.MatchRanks.TryGetValue("match" + row.mID, out ranks) && ranks.Count >= row.mLimit;
+        }
+
         List<FenbeNex.ChampionshipItem> Cups()
         {
             var table = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "Championship.json")) as FenbeNex.Championship;
@@ -1483,6 +1614,47 @@ namespace GameServer
             foreach (Player o in mGame.Players.Values)
                 if (o != p && o.RoomID == p.RoomID && o.Send != null)
                     o.Send(msg);
+        }
+
+        // Puts this client in the rule's queue and tells it it waits; when the queue holds the rule's players (two, or one
+        // with the stand-in's robots) they are matched and their battles start.
+        void Queue(int rule, bool robots)
+        {
+            List<Session> queue;
+            if (!mGame.Queues.TryGetValue(rule, out queue))
+                mGame.Queues[rule] = queue = new List<Session>();
+            LeaveQueue();
+            queue.Add(this);
+            if (rule == (int)RoomGameRule.enRoomGameRule_OnePKOne)
+                mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ONEPKONE_QUEUE, scOnePkOneQueue = new CMD_ONEPKONE_QUEUE_SC() });
+            else if (rule == (int)RoomGameRule.enRoomGameRule_Misc)
+                mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_MISC_QUEUE, scMiscQueue = new CMD_MISC_QUEUE_SC() });
+            else
+                mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_QUEUE, scTeamQueue = new CMD_TEAM_QUEUE_SC() });
+            List<Session> matched = robots ? new List<Session> { this } : queue.Take(2).ToList();
+            if (matched.Count < 2 && !robots)
+                return;
+            foreach (Session s in matched)
+            {
+                queue.Remove(s);
+                s.JoinBattle(s.mPlayer);
+            }
+        }
+
+        // False when this client waited in no queue.
+        bool LeaveQueue()
+        {
+            bool left = false;
+            foreach (List<Session> queue in mGame.Queues.Values)
+                left |= queue.Remove(this);
+            return left;
+        }
+
+        // A refusal that the client shows with its own text for the error code.
+        bool Refuse(object reply, ErrorCode code)
+        {
+            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ERROR_MSG, scErrorMsg = new CMD_ERROR_MSG_SC { strErrorMsg = code.ToString(), iErrorCode = (int)code } });
+            return Fail(reply);
         }
 
         static RoomMember Member(Player p, bool owner)
