@@ -301,6 +301,9 @@ namespace GameServer
                         {
                             follows.szList.Add(new RelationUnit { strUUID = who.UUID, strName = who.Profile.strName, iHeadId = who.Profile.iHeadId, iSex = who.Profile.iSex, accountSegmentInfo = Segment(who) });
                         }
+                    // The count of each list, in the order follows, followers, mutual, rivals.
+                    foreach (RelationType type in new[] { RelationType.en_RelationType_Follow, RelationType.en_RelationType_Follower, RelationType.en_RelationType_MutualFollowing, RelationType.en_RelationType_Rival })
+                        follows.szNavList.Add(new NavUnit { iType = (int)type, iNum = p != null ? Relations(p, type).Count() : 0 });
                     return true;
                 case CMD_TEAM_CHATHISTORY_QUEUE_SC history:
                     history.szChatHistoryList.AddRange(mGame.ChatHistory);
@@ -804,7 +807,13 @@ namespace GameServer
                         if (info.iTeamType == (int)em_team_type.em_team_type_open)
                             JoinTeam(p, info);
                         else if (!mGame.TeamApplies[info.strTeamUUID].Contains(p.UUID))
+                        {
+                            // The captain and vice-captains online are told of the request (the client reads the join
+                            // notice of one already in a clan as a new request).
                             mGame.TeamApplies[info.strTeamUUID].Add(p.UUID);
+                            foreach (Player head in Members(info.strTeamUUID).Where(m => m.TeamRight <= (int)TeamMemberRight.en_Right_ViceCaptain).ToList())
+                                head.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_JOIN_TEAM_NOTICE, scJoinFightTeamNotice = new CMD_TEAM_JOIN_TEAM_NOTICE_SC { strTeamUUID = info.strTeamUUID, strTeamName = info.strTeamName } });
+                        }
                         return true;
                     }
                 case CMD_TEAM_GET_APPLY_LIST_SC applies:
@@ -1145,10 +1154,15 @@ namespace GameServer
                 case null:
                     if (p != null && req.csTeamChatSend != null)
                     {
-                        // Team and world chat: kept for the history query and sent back as the notice.
+                        // Team and world chat: kept for the history query and sent back as the notice, clan chat to the
+                        // clan mates online too.
                         var said = new TeamChatMessage { iChatChannel = req.csTeamChatSend.iChatChannel, strChatSend = req.csTeamChatSend.strChatSend, strSendUserUUID = p.UUID, iSendName = p.Profile.strName, iSendTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
                         mGame.ChatHistory.Add(said);
-                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_CHAT_NOTICE, scTeamChatNotice = new CMD_TEAM_CHAT_NOTICE_SC { iChatChannel = said.iChatChannel, strChatSend = said.strChatSend, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName } });
+                        var notice = new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_CHAT_NOTICE, scTeamChatNotice = new CMD_TEAM_CHAT_NOTICE_SC { iChatChannel = said.iChatChannel, strChatSend = said.strChatSend, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName } };
+                        mSend(notice);
+                        if (said.iChatChannel == (int)ChatChannelType.en_ChatChannel_FightTeam && p.TeamUUID != string.Empty)
+                            foreach (Player mate in Members(p.TeamUUID).Where(m => m != p).ToList())
+                                mate.Send?.Invoke(notice);
                         return false;
                     }
                     if (p != null && req.csTeamFightTeamInvite != null)
