@@ -185,7 +185,11 @@ namespace PlayerHost
                     if (parts.Length < 3 || (go = Find(parts[1])) == null)
                         return "no such object";
                     string[] call = parts[2].Split(new[] { ' ' }, 2); // the method, and a text argument as SendMessage passes it
-                    go.SendMessage(call[0], call.Length > 1 ? call[1] : null);
+                    object arg = call.Length > 1 ? call[1] : null;
+                    // a method that takes an object (a button wired to pass one) gets the object so named
+                    if (arg != null && go.GetComponents<Component>().Any(c => c.GetType().GetMethod(call[0], new[] { typeof(GameObject) }) != null))
+                        arg = Find(call[1]);
+                    go.SendMessage(call[0], arg);
                     return "called " + call[0] + " on " + PathOf(go);
                 case "wait":
                     float seconds;

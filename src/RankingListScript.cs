@@ -37,9 +37,9 @@ public class RankingListScript : MonoBehaviour
         mGrid.onCellPressStart += HandlePressStart;
         mGrid.onCellPressEnd += HandlePressEnd;
         mTabList.onTabDelegate += HandleTabEvent;
-        // The tab order must match the enRankingTab values, because the selected tab index is cast
+        // The tab order matches the enRankingTab values, because the selected tab index is cast
         // straight to enRankingTab and then to RankType.
-        int[] array = new int[(int)enRankingTab.enRankingTab_Count] { (int)enLanguage.KEY_RANKING_SEGMENT, (int)enLanguage.KEY_RANKING_TEAMSEGMENT, (int)enLanguage.KEY_RANKING_SENTIMENT, (int)enLanguage.KEY_RANKING_FIGHTTEAM };
+        int[] array = new int[(int)enRankingTab.enRankingTab_Count] { (int)enLanguage.KEY_RANKING_SENTIMENT, (int)enLanguage.KEY_RANKING_SEGMENT, (int)enLanguage.KEY_RANKING_TEAMSEGMENT, (int)enLanguage.KEY_RANKING_FIGHTTEAM };
         mTabList.SetTabList(array);
         // Set up the titles and the selected tab before the request goes out, so the header
         // matches the data that arrives later.

@@ -45,7 +45,10 @@ namespace GameServer
         public string TeamName = string.Empty;
         public string InvitedBy = string.Empty; // the player whose invitation code this one entered
         public int TeamRight; // TeamMemberRight in the clan (1 captain .. 4 member)
+        public int TeamContribution; // the gold given to the clan
         public int SeasonPoints; // the season's valiant points (SeasonPointlevel table)
+        public NumbericalRankRecord RankRecord = new NumbericalRankRecord(); // its numerical activity scores
+        public List<int> RankRewardsTaken = new List<int>(); // the numerical activities whose reward it took
         public int RoomID;
         public int MemberID; // in the room: 1 is the one who made it
         public int Side;
@@ -192,6 +195,9 @@ namespace GameServer
         public readonly List<FenbeNex.ActivityItem> Activity = new List<FenbeNex.ActivityItem>();
         public int RoundSeconds = 60;
         public bool GuideForNewRoles; // on: a role that has not finished or skipped the guide is sent into the guide battle
+        public int Season = 1;
+        public int SeasonSeconds = 30 * 24 * 3600; // setting GAME_SEASON_SECONDS: how long a season lasts
+        public DateTime SeasonEnd;
         public int NextRoomID = 1001;
         public const int StartGold = 1000;
         public const int StartDiamond = 100;
@@ -227,6 +233,10 @@ namespace GameServer
             Skills = Rows<SkillRow>("Skill");
             PropUpgrades = Rows<PropUpgradeRow>("PropUpgrade");
             RuneSlot = Rows<RuneSlotRow>("RuneSlot");
+            int seconds;
+            if (int.TryParse(Environment.GetEnvironmentVariable("GAME_SEASON_SECONDS"), out seconds) && seconds > 0)
+                SeasonSeconds = seconds;
+            SeasonEnd = DateTime.Now.AddSeconds(SeasonSeconds);
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;

@@ -46,6 +46,8 @@ namespace GameServer
             string assets;
             lock (mGame)
             {
+                if (DateTime.Now >= mGame.SeasonEnd)
+                    FinishSeason();
                 assets = AssetsKey(before);
                 send = Answer(req, payload);
             }
@@ -632,13 +634,53 @@ namespace GameServer
                     }
                 case CMD_RANK_SC rank:
                     {
-                        // Everyone this server knows, by level and experience.
-                        var order = mGame.Players.Values.Where(w => w.HasProfile).OrderByDescending(w => w.Level).ThenByDescending(w => w.Exp).ToList();
                         rank.iRankType = req.csRankCommand != null ? req.csRankCommand.iRankType : 0;
                         rank.iRankStatPeriod = req.csRankCommand != null ? req.csRankCommand.iRankStatPeriod : 0;
+                        rank.iHeroId = req.csRankCommand != null ? req.csRankCommand.iHeroId : 0;
+                        if (rank.iRankType == (int)RankType.enRankType_FightTeam)
+                        {
+                            // The clans, by their members' season points.
+                            var clans = mGame.Teams.Values.OrderByDescending(t => Members(t.strTeamUUID).Sum(m => m.SeasonPoints)).ToList();
+                            for (int i = 0; i < clans.Count; i++)
+                                rank.szRankList.Add(new RankPlayerInfo { sFightTeamUUID = clans[i].strTeamUUID, sTeamName = clans[i].strTeamName, strName = clans[i].strTeamName, iTeamFlagID = clans[i].iTeamFlagID, iRankPos = i + 1, iNowMemberNum = Members(clans[i].strTeamUUID).Count(), iMaxMemberNum = clans[i].iTeamMaxMemberCount, iRankData = Members(clans[i].strTeamUUID).Sum(m => m.SeasonPoints) });
+                            rank.iSelfRank = p != null ? clans.FindIndex(t => t.strTeamUUID == p.TeamUUID) + 1 : 0;
+                            return true;
+                        }
+                        // Everyone this server knows, by what the list's type names (followers, season points, a numerical
+                        // activity's score), then by level and experience.
+                        var order = mGame.Players.Values.Where(w => w.HasProfile).OrderByDescending(w => RankScore(w, rank.iRankType)).ThenByDescending(w => w.Level).ThenByDescending(w => w.Exp).ToList();
                         for (int i = 0; i < order.Count; i++)
-                            rank.szRankList.Add(new RankPlayerInfo { strUUID = order[i].UUID, strName = order[i].Profile.strName, iRankPos = i + 1, iHeadID = order[i].Profile.iHeadId, iSex = order[i].Profile.iSex, iRankData = order[i].Exp, sTeamName = order[i].TeamName });
+                        {
+                            AccountSegment tier = Segment(order[i]);
+                            int data = rank.iRankType == (int)RankType.enRankType_Segment ? tier.iSegment : rank.iRankType == (int)RankType.enRankType_TeamSegment ? tier.iTeamSegment : RankScore(order[i], rank.iRankType);
+                            rank.szRankList.Add(new RankPlayerInfo { strUUID = order[i].UUID, strName = order[i].Profile.strName, iRankPos = i + 1, iHeadID = order[i].Profile.iHeadId, iSex = order[i].Profile.iSex, iRankData = data, iValiant = order[i].SeasonPoints, sTeamName = order[i].TeamName, sFightTeamUUID = order[i].TeamUUID });
+                        }
                         rank.iSelfRank = p != null ? order.IndexOf(p) + 1 : 0;
+                        return true;
+                    }
+                // Numerical activities (the New tab): one for each Model_Event row (a tank's row by its tank); reaching the
+                // row's score once gives its participation reward.
+                case CMD_QUERY_RANKNUMBERICAL_SC activities:
+                    foreach (FenbeNex.Model_EventItem row in Activities())
+                        activities.lstRankType.Add(row.mType == 1 ? new curRankNumbericalInfo { iRankType = (int)RankType.RankType_Card_Number, iHeroID = row.mID } : new curRankNumbericalInfo { iRankType = row.mID });
+                    return true;
+                case CMD_QUERY_RANKNUMBERICAL_REWARD_SC rewardState:
+                    rewardState.iRankType = req.csQueryRanknumbericalReward.iRankType;
+                    if (ActivityReward(p, rewardState.iRankType) == null)
+                        return Fail(rewardState);
+                    return true;
+                case CMD_RECEIVE_RANKNUMBERICAL_REWARD_SC rankReward:
+                    {
+                        FenbeNex.Model_EventItem row = ActivityReward(p, req.csReceiveRanknumbericalReward.iRankType);
+                        rankReward.iRankType = req.csReceiveRanknumbericalReward.iRankType;
+                        if (row == null)
+                            return Fail(rankReward);
+                        p.RankRewardsTaken.Add(row.mID);
+                        foreach (AwardUnit award in Game.Awards(row.mParticipateReward))
+                        {
+                            Award(p, award);
+                            rankReward.szAwardList.Add(award);
+                        }
                         return true;
                     }
                 // Economy (shop, chests, welfare, CDKeys).
@@ -755,6 +797,7 @@ namespace GameServer
                         p.TeamUUID = info.strTeamUUID;
                         p.TeamName = info.strTeamName;
                         p.TeamRight = (int)TeamMemberRight.en_Right_Captain;
+                        p.TeamContribution = 0;
                         team.stTeamInfo = info;
                         return true;
                     }
@@ -864,6 +907,7 @@ namespace GameServer
                         mine.iApplySize = Applies(info.strTeamUUID).Count;
                         mine.iTeamType = info.iTeamType;
                         mine.iTeamCupNumMin = info.iTeamCumNumMin;
+                        mine.iTeamLevelProcess = info.iTeamTotalContribution;
                         return true;
                     }
                 case CMD_TEAM_GET_TEAMINFO_SC other:
@@ -882,6 +926,7 @@ namespace GameServer
                         other.bCanApply = p != null && p.TeamUUID == string.Empty && info.iTeamType != (int)em_team_type.em_team_type_close;
                         other.iTeamType = info.iTeamType;
                         other.iTeamCupNumMin = info.iTeamCumNumMin;
+                        other.iTeamLevelProcess = info.iTeamTotalContribution;
                         return true;
                     }
                 // Invitation codes: a new player enters a friend's code once (no rewards are kept here).
@@ -995,6 +1040,7 @@ namespace GameServer
                         if (p == null || golds <= 0 || p.Gold < golds || p.TeamUUID != req.csContributionTeam.strTeamUUID || !mGame.Teams.TryGetValue(p.TeamUUID, out info))
                             return Fail(give);
                         p.Gold -= golds;
+                        p.TeamContribution += golds;
                         info.iTeamTotalContribution += golds;
                         give.iGolds = golds;
                         return true;
@@ -1295,6 +1341,7 @@ namespace GameServer
             AccountSegment old = Segment(p);
             p.Gold += 50;
             p.Exp += 20;
+            p.SeasonPoints += 50; // a battle gives season points (job 26)
             p.Battles++;
             // The Exp row of the current level holds the experience that level needs.
             for (ExpRow row; (row = mGame.Exp.FirstOrDefault(r => r.mID == p.Level)) != null && p.Exp >= row.mPlayerExp && mGame.Exp.Any(r => r.mID == p.Level + 1);)
@@ -1314,6 +1361,59 @@ namespace GameServer
         {
             var table = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "Championship.json")) as FenbeNex.Championship;
             return table != null ? table.mSzDataList : new List<FenbeNex.ChampionshipItem>();
+        }
+
+        List<FenbeNex.Model_EventItem> Activities()
+        {
+            var table = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "Model_Event.json")) as FenbeNex.Model_Event;
+            return table != null ? table.mSzDataList : new List<FenbeNex.Model_EventItem>();
+        }
+
+        // The activity whose reward p may take now (its score reached, not taken yet), or null.
+        FenbeNex.Model_EventItem ActivityReward(Player p, int type)
+        {
+            FenbeNex.Model_EventItem row = Activities().FirstOrDefault(r => r.mType != 1 && r.mID == type);
+            return p != null && row != null && RankScore(p, type) >= row.mScoreValue && !p.RankRewardsTaken.Contains(row.mID) ? row : null;
+        }
+
+        // A player's score in a ranking: followers, season points, or its record of a numerical activity (enX: iX).
+        int RankScore(Player p, int type)
+        {
+            if (type == (int)RankType.enRankType_Fans)
+                return mGame.Players.Values.Count(o => o.Follows.Contains(p.UUID));
+            if (type == (int)RankType.enRankType_Segment || type == (int)RankType.enRankType_Valiant)
+                return p.SeasonPoints;
+            string name = Enum.GetName(typeof(RankType), type);
+            PropertyInfo record = name != null && name.StartsWith("en") ? typeof(NumbericalRankRecord).GetProperty("i" + name.Substring(2)) : null;
+            return record != null ? (int)record.GetValue(p.RankRecord) : 0;
+        }
+
+        // The season's level row of so many points (SeasonPointlevel: the last whose points are reached).
+        FenbeNex.SeasonPointlevelItem SeasonLevel(int points)
+        {
+            var table = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "SeasonPointlevel.json")) as FenbeNex.SeasonPointlevel;
+            return table?.mSzDataList.Where(r => r.mSeasonPointNum <= points).OrderBy(r => r.mSeasonPointNum).LastOrDefault();
+        }
+
+        // The season's end (setting GAME_SEASON_SECONDS): each player gets the reward of its season level and starts the
+        // next season at 0 points; the players online are told (CMD_SEASON_FINISH) and sent their assets.
+        void FinishSeason()
+        {
+            foreach (Player w in mGame.Players.Values.Where(o => o.HasProfile).ToList())
+            {
+                AccountSegment tier = Segment(w);
+                var finish = new CMD_SEASON_FINISH_SC { iCurSeason = mGame.Season, iSegment = tier.iSegment, iStar = tier.iStar, iTeamSegment = tier.iTeamSegment, iCupBeforeSeason = w.SeasonPoints };
+                foreach (AwardUnit award in Game.Awards(SeasonLevel(w.SeasonPoints)?.mSeasonReward))
+                {
+                    Award(w, award);
+                    finish.awardList.Add(award);
+                }
+                w.SeasonPoints = 0;
+                w.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_SEASON_FINISH, scSeasonFinish = finish });
+                w.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_PUSH_ASSERT, scPushAsset = new CMD_PUSH_ASSERT_SC { updateAssets = Assets(w) } });
+            }
+            mGame.Season++;
+            mGame.SeasonEnd = DateTime.Now.AddSeconds(mGame.SeasonSeconds);
         }
 
         // To the other members of p's room.
@@ -1448,6 +1548,7 @@ namespace GameServer
             p.TeamUUID = info.strTeamUUID;
             p.TeamName = info.strTeamName;
             p.TeamRight = (int)TeamMemberRight.en_Right_Member;
+            p.TeamContribution = 0;
             foreach (List<string> list in mGame.TeamApplies.Values)
                 list.Remove(p.UUID);
             p.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_JOIN_TEAM_NOTICE, scJoinFightTeamNotice = new CMD_TEAM_JOIN_TEAM_NOTICE_SC { strTeamUUID = info.strTeamUUID, strTeamName = info.strTeamName } });
@@ -1460,7 +1561,7 @@ namespace GameServer
 
         static TeamMember TeamMember(Player p, TeamInfo info)
         {
-            return new TeamMember { strUUID = p.UUID, strName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSex = p.Profile.iSex, iSegment = 1, iTeamSegment = 1, bOnline = 1, iMemberRight = p.TeamRight };
+            return new TeamMember { strUUID = p.UUID, strName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSex = p.Profile.iSex, iSegment = 1, iTeamSegment = 1, bOnline = 1, iMemberRight = p.TeamRight, iTotalContribution = p.TeamContribution };
         }
 
         static bool Fail(object reply)
@@ -1471,9 +1572,17 @@ namespace GameServer
 
         AccountSegment Segment(Player p)
         {
-            var s = new AccountSegment { iSegment = 1, iTeamSegment = 1, bFinishGuide = true, iCurSeason = 1, iCurSeasonLeftSec = 30 * 24 * 3600 };
+            var s = new AccountSegment { iSegment = 1, iTeamSegment = 1, bFinishGuide = true, iCurSeason = mGame.Season, iCurSeasonLeftSec = (int)Math.Max(0, (mGame.SeasonEnd - DateTime.Now).TotalSeconds) };
             if (p != null)
             {
+                // The tier and its stars: the season level of the player's points.
+                FenbeNex.SeasonPointlevelItem level = SeasonLevel(p.SeasonPoints);
+                if (level != null)
+                {
+                    s.iSegment = level.mSeasonPointLevel;
+                    s.iStar = level.mStarLevel;
+                }
+                s.RankRecord = p.RankRecord;
                 s.iPlayerLevel = p.Level;
                 s.iPlayerExp = p.Exp;
                 s.strTeamUUID = p.TeamUUID;
