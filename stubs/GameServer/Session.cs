@@ -618,13 +618,13 @@ namespace GameServer
                 case CMD_PLAYERINFO_ACHIEVEMENT_SC achievements:
                     if (p != null)
                         foreach (TaskRow row in mGame.Achievement)
-                            achievements.szAchievementList.Add(new AchievementItem { iAchievementID = row.mAchievementID, iAchievementItemType = row.mAchievementType, iCurProgress = Math.Min(p.Battles, row.mMaxProgress), bGetReward = p.AchievementsDone.Contains(row.mAchievementID) });
+                            achievements.szAchievementList.Add(new AchievementItem { iAchievementID = row.mAchievementID, iAchievementItemType = row.mAchievementType, iCurProgress = Math.Min(Progress(p, row), row.mMaxProgress), bGetReward = p.AchievementsDone.Contains(row.mAchievementID) });
                     return true;
                 case CMD_PLAYERINFO_ACHIEVEMENT_RECEIVE_SC achievementReward:
                     {
                         TaskRow row = mGame.Achievement.FirstOrDefault(r => r.mAchievementID == req.csPlayerInfoAchievementReceive.iAchievementID);
                         achievementReward.iAchievementID = req.csPlayerInfoAchievementReceive.iAchievementID;
-                        if (p == null || row == null || p.Battles < row.mMaxProgress || p.AchievementsDone.Contains(row.mAchievementID))
+                        if (p == null || row == null || Progress(p, row) < row.mMaxProgress || p.AchievementsDone.Contains(row.mAchievementID))
                             return Fail(achievementReward);
                         p.AchievementsDone.Add(row.mAchievementID);
                         foreach (AwardUnit award in Game.Awards(row.mReward))
@@ -908,6 +908,10 @@ namespace GameServer
                         mine.iTeamType = info.iTeamType;
                         mine.iTeamCupNumMin = info.iTeamCumNumMin;
                         mine.iTeamLevelProcess = info.iTeamTotalContribution;
+                        // As many squads as the clan's level has commanders (TeamGroup table).
+                        var levels = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "TeamGroup.json")) as FenbeNex.TeamGroup;
+                        mine.iDirectorMaxCount = levels?.mSzDataList.FirstOrDefault(r => r.mFightTeamLevel == info.iTeamLevel)?.mCommanderNum ?? 0;
+                        mine.iDirectorCount = Groups(info.strTeamUUID).Count;
                         return true;
                     }
                 case CMD_TEAM_GET_TEAMINFO_SC other:
@@ -1363,6 +1367,12 @@ namespace GameServer
             return table != null ? table.mSzDataList : new List<FenbeNex.ChampionshipItem>();
         }
 
+        // An achievement's progress: the battles played, on the level line (type 2) the player's level.
+        static int Progress(Player p, TaskRow row)
+        {
+            return row.mAchievementType == (int)enAchievementItemType.enAchievementItemType_LevelLine ? p.Level : p.Battles;
+        }
+
         List<FenbeNex.Model_EventItem> Activities()
         {
             var table = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "Model_Event.json")) as FenbeNex.Model_Event;
@@ -1559,9 +1569,9 @@ namespace GameServer
             return new TeamListInfo { strTeamUUID = info.strTeamUUID, strTeamName = info.strTeamName, iTeamFlagID = info.iTeamFlagID, iTeamMemberCount = Members(info.strTeamUUID).Count(), iTeamMaxMemberCount = info.iTeamMaxMemberCount, iTeamType = info.iTeamType, iTeamCupNumMin = info.iTeamCumNumMin };
         }
 
-        static TeamMember TeamMember(Player p, TeamInfo info)
+        TeamMember TeamMember(Player p, TeamInfo info)
         {
-            return new TeamMember { strUUID = p.UUID, strName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSex = p.Profile.iSex, iSegment = 1, iTeamSegment = 1, bOnline = 1, iMemberRight = p.TeamRight, iTotalContribution = p.TeamContribution };
+            return new TeamMember { strUUID = p.UUID, strName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSex = p.Profile.iSex, iSegment = 1, iTeamSegment = 1, bOnline = 1, iMemberRight = p.TeamRight, iTotalContribution = p.TeamContribution, bDirector = Groups(info.strTeamUUID).Any(g => g.strDirectorUUID == p.UUID) };
         }
 
         static bool Fail(object reply)
