@@ -616,8 +616,10 @@ namespace GameServer
                         return true;
                     }
                 case CMD_PLAYERINFO_ACHIEVEMENT_SC achievements:
+                    // The level line (type 2) asks for its own rows; the other lists get the rest.
+                    achievements.iAchievementItemType = req.csPlayerInfoAchievement != null ? req.csPlayerInfoAchievement.iAchievementItemType : 0;
                     if (p != null)
-                        foreach (TaskRow row in mGame.Achievement)
+                        foreach (TaskRow row in mGame.Achievement.Where(r => (r.mAchievementType == (int)enAchievementItemType.enAchievementItemType_LevelLine) == (achievements.iAchievementItemType == (int)enAchievementItemType.enAchievementItemType_LevelLine)))
                             achievements.szAchievementList.Add(new AchievementItem { iAchievementID = row.mAchievementID, iAchievementItemType = row.mAchievementType, iCurProgress = Math.Min(Progress(p, row), row.mMaxProgress), bGetReward = p.AchievementsDone.Contains(row.mAchievementID) });
                     return true;
                 case CMD_PLAYERINFO_ACHIEVEMENT_RECEIVE_SC achievementReward:
