@@ -49,6 +49,8 @@ namespace GameServer
             string assets;
             lock (mGame)
             {
+                if (DateTime.Now >= mGame.SeasonEnd)
+                    FinishSeason();
                 assets = AssetsKey(before);
                 send = Answer(req, payload);
             }
@@ -312,6 +314,9 @@ namespace GameServer
                         {
                             follows.szList.Add(new RelationUnit { strUUID = who.UUID, strName = who.Profile.strName, iHeadId = who.Profile.iHeadId, iSex = who.Profile.iSex, accountSegmentInfo = Segment(who) });
                         }
+                    // The count of each list, in the order follows, followers, mutual, rivals.
+                    foreach (RelationType type in new[] { RelationType.en_RelationType_Follow, RelationType.en_RelationType_Follower, RelationType.en_RelationType_MutualFollowing, RelationType.en_RelationType_Rival })
+                        follows.szNavList.Add(new NavUnit { iType = (int)type, iNum = p != null ? Relations(p, type).Count() : 0 });
                     return true;
                 case CMD_TEAM_CHATHISTORY_QUEUE_SC history:
                     history.szChatHistoryList.AddRange(mGame.ChatHistory);
@@ -783,13 +788,13 @@ namespace GameServer
                     achievements.iAchievementItemType = req.csPlayerInfoAchievement != null ? req.csPlayerInfoAchievement.iAchievementItemType : 0;
                     if (p != null)
                         foreach (TaskRow row in mGame.Achievement.Where(r => r.mAchievementType == achievements.iAchievementItemType))
-                            achievements.szAchievementList.Add(new AchievementItem { iAchievementID = row.mAchievementID, iAchievementItemType = row.mAchievementType, iCurProgress = Math.Min(p.Battles, row.mMaxProgress), bGetReward = p.AchievementsDone.Contains(row.mAchievementID) });
+                            achievements.szAchievementList.Add(new AchievementItem { iAchievementID = row.mAchievementID, iAchievementItemType = row.mAchievementType, iCurProgress = Math.Min(Progress(p, row), row.mMaxProgress), bGetReward = p.AchievementsDone.Contains(row.mAchievementID) });
                     return true;
                 case CMD_PLAYERINFO_ACHIEVEMENT_RECEIVE_SC achievementReward:
                     {
                         TaskRow row = mGame.Achievement.FirstOrDefault(r => r.mAchievementID == req.csPlayerInfoAchievementReceive.iAchievementID);
                         achievementReward.iAchievementID = req.csPlayerInfoAchievementReceive.iAchievementID;
-                        if (p == null || row == null || p.Battles < row.mMaxProgress || p.AchievementsDone.Contains(row.mAchievementID))
+                        if (p == null || row == null || Progress(p, row) < row.mMaxProgress || p.AchievementsDone.Contains(row.mAchievementID))
                             return Fail(achievementReward);
                         p.AchievementsDone.Add(row.mAchievementID);
                         foreach (AwardUnit award in Game.Awards(row.mReward))
@@ -799,13 +804,53 @@ namespace GameServer
                     }
                 case CMD_RANK_SC rank:
                     {
-                        // Everyone this server knows, by level and experience.
-                        var order = mGame.Players.Values.Where(w => w.HasProfile).OrderByDescending(w => w.Level).ThenByDescending(w => w.Exp).ToList();
                         rank.iRankType = req.csRankCommand != null ? req.csRankCommand.iRankType : 0;
                         rank.iRankStatPeriod = req.csRankCommand != null ? req.csRankCommand.iRankStatPeriod : 0;
+                        rank.iHeroId = req.csRankCommand != null ? req.csRankCommand.iHeroId : 0;
+                        if (rank.iRankType == (int)RankType.enRankType_FightTeam)
+                        {
+                            // The clans, by their members' season points.
+                            var clans = mGame.Teams.Values.OrderByDescending(t => Members(t.strTeamUUID).Sum(m => m.SeasonPoints)).ToList();
+                            for (int i = 0; i < clans.Count; i++)
+                                rank.szRankList.Add(new RankPlayerInfo { sFightTeamUUID = clans[i].strTeamUUID, sTeamName = clans[i].strTeamName, strName = clans[i].strTeamName, iTeamFlagID = clans[i].iTeamFlagID, iRankPos = i + 1, iNowMemberNum = Members(clans[i].strTeamUUID).Count(), iMaxMemberNum = clans[i].iTeamMaxMemberCount, iRankData = Members(clans[i].strTeamUUID).Sum(m => m.SeasonPoints) });
+                            rank.iSelfRank = p != null ? clans.FindIndex(t => t.strTeamUUID == p.TeamUUID) + 1 : 0;
+                            return true;
+                        }
+                        // Everyone this server knows, by what the list's type names (followers, season points, a numerical
+                        // activity's score), then by level and experience.
+                        var order = mGame.Players.Values.Where(w => w.HasProfile).OrderByDescending(w => RankScore(w, rank.iRankType)).ThenByDescending(w => w.Level).ThenByDescending(w => w.Exp).ToList();
                         for (int i = 0; i < order.Count; i++)
-                            rank.szRankList.Add(new RankPlayerInfo { strUUID = order[i].UUID, strName = order[i].Profile.strName, iRankPos = i + 1, iHeadID = order[i].Profile.iHeadId, iSex = order[i].Profile.iSex, iRankData = order[i].Exp, sTeamName = order[i].TeamName });
+                        {
+                            AccountSegment tier = Segment(order[i]);
+                            int data = rank.iRankType == (int)RankType.enRankType_Segment ? tier.iSegment : rank.iRankType == (int)RankType.enRankType_TeamSegment ? tier.iTeamSegment : RankScore(order[i], rank.iRankType);
+                            rank.szRankList.Add(new RankPlayerInfo { strUUID = order[i].UUID, strName = order[i].Profile.strName, iRankPos = i + 1, iHeadID = order[i].Profile.iHeadId, iSex = order[i].Profile.iSex, iRankData = data, iValiant = order[i].SeasonPoints, sTeamName = order[i].TeamName, sFightTeamUUID = order[i].TeamUUID });
+                        }
                         rank.iSelfRank = p != null ? order.IndexOf(p) + 1 : 0;
+                        return true;
+                    }
+                // Numerical activities (the New tab): one for each Model_Event row (a tank's row by its tank); reaching the
+                // row's score once gives its participation reward.
+                case CMD_QUERY_RANKNUMBERICAL_SC activities:
+                    foreach (FenbeNex.Model_EventItem row in mGame.ModelEvent)
+                        activities.lstRankType.Add(row.mType == 1 ? new curRankNumbericalInfo { iRankType = (int)RankType.RankType_Card_Number, iHeroID = row.mID } : new curRankNumbericalInfo { iRankType = row.mID });
+                    return true;
+                case CMD_QUERY_RANKNUMBERICAL_REWARD_SC rewardState:
+                    rewardState.iRankType = req.csQueryRanknumbericalReward.iRankType;
+                    if (ActivityReward(p, rewardState.iRankType) == null)
+                        return Fail(rewardState);
+                    return true;
+                case CMD_RECEIVE_RANKNUMBERICAL_REWARD_SC rankReward:
+                    {
+                        FenbeNex.Model_EventItem row = ActivityReward(p, req.csReceiveRanknumbericalReward.iRankType);
+                        rankReward.iRankType = req.csReceiveRanknumbericalReward.iRankType;
+                        if (row == null)
+                            return Fail(rankReward);
+                        p.RankRewardsTaken.Add(row.mID);
+                        foreach (AwardUnit award in Game.Awards(row.mParticipateReward))
+                        {
+                            Award(p, award);
+                            rankReward.szAwardList.Add(award);
+                        }
                         return true;
                     }
                 // Economy (shop, chests, welfare, CDKeys).
@@ -898,11 +943,6 @@ namespace GameServer
                         (row.mActivityType == 1 ? activities.szLoginList : activities.szWelfareList).Add(info);
                     }
                     return true;
-                case CMD_QUERY_RANKNUMBERICAL_SC rankings:
-                    // The "New" tab's ranking categories: one a Model_Event row, by its id.
-                    foreach (FenbeNex.Model_EventItem row in mGame.ModelEvent)
-                        rankings.lstRankType.Add(new curRankNumbericalInfo { iRankType = row.mID });
-                    return true;
                 case CMD_GET_ACTIVITY_SC welfare:
                     {
                         FenbeNex.ActivityItem row = mGame.Activity.FirstOrDefault(r => r.mActivityID == req.getActivity.iID);
@@ -930,6 +970,7 @@ namespace GameServer
                         p.TeamUUID = info.strTeamUUID;
                         p.TeamName = info.strTeamName;
                         p.TeamRight = (int)TeamMemberRight.en_Right_Captain;
+                        p.TeamContribution = 0;
                         team.stTeamInfo = info;
                         return true;
                     }
@@ -982,7 +1023,13 @@ namespace GameServer
                         if (info.iTeamType == (int)em_team_type.em_team_type_open)
                             JoinTeam(p, info);
                         else if (!mGame.TeamApplies[info.strTeamUUID].Contains(p.UUID))
+                        {
+                            // The captain and vice-captains online are told of the request (the client reads the join
+                            // notice of one already in a clan as a new request).
                             mGame.TeamApplies[info.strTeamUUID].Add(p.UUID);
+                            foreach (Player head in Members(info.strTeamUUID).Where(m => m.TeamRight <= (int)TeamMemberRight.en_Right_ViceCaptain).ToList())
+                                head.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_JOIN_TEAM_NOTICE, scJoinFightTeamNotice = new CMD_TEAM_JOIN_TEAM_NOTICE_SC { strTeamUUID = info.strTeamUUID, strTeamName = info.strTeamName } });
+                        }
                         return true;
                     }
                 case CMD_TEAM_GET_APPLY_LIST_SC applies:
@@ -1033,6 +1080,11 @@ namespace GameServer
                         mine.iApplySize = Applies(info.strTeamUUID).Count;
                         mine.iTeamType = info.iTeamType;
                         mine.iTeamCupNumMin = info.iTeamCumNumMin;
+                        mine.iTeamLevelProcess = info.iTeamTotalContribution;
+                        // As many squads as the clan's level has commanders (TeamGroup table).
+                        var levels = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "TeamGroup.json")) as FenbeNex.TeamGroup;
+                        mine.iDirectorMaxCount = levels?.mSzDataList.FirstOrDefault(r => r.mFightTeamLevel == info.iTeamLevel)?.mCommanderNum ?? 0;
+                        mine.iDirectorCount = Groups(info.strTeamUUID).Count;
                         return true;
                     }
                 case CMD_TEAM_GET_TEAMINFO_SC other:
@@ -1051,6 +1103,7 @@ namespace GameServer
                         other.bCanApply = p != null && p.TeamUUID == string.Empty && info.iTeamType != (int)em_team_type.em_team_type_close;
                         other.iTeamType = info.iTeamType;
                         other.iTeamCupNumMin = info.iTeamCumNumMin;
+                        other.iTeamLevelProcess = info.iTeamTotalContribution;
                         return true;
                     }
                 // Invitation codes: a new player enters a friend's code once (no rewards are kept here).
@@ -1164,6 +1217,7 @@ namespace GameServer
                         if (p == null || golds <= 0 || p.Gold < golds || p.TeamUUID != req.csContributionTeam.strTeamUUID || !mGame.Teams.TryGetValue(p.TeamUUID, out info))
                             return Fail(give);
                         p.Gold -= golds;
+                        p.TeamContribution += golds;
                         info.iTeamTotalContribution += golds;
                         give.iGolds = golds;
                         return true;
@@ -1421,10 +1475,15 @@ namespace GameServer
                 case null:
                     if (p != null && req.csTeamChatSend != null)
                     {
-                        // Team and world chat: kept for the history query and sent back as the notice.
+                        // Team and world chat: kept for the history query and sent back as the notice, clan chat to the
+                        // clan mates online too.
                         var said = new TeamChatMessage { iChatChannel = req.csTeamChatSend.iChatChannel, strChatSend = req.csTeamChatSend.strChatSend, strSendUserUUID = p.UUID, iSendName = p.Profile.strName, iSendTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
                         mGame.ChatHistory.Add(said);
-                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_CHAT_NOTICE, scTeamChatNotice = new CMD_TEAM_CHAT_NOTICE_SC { iChatChannel = said.iChatChannel, strChatSend = said.strChatSend, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName } });
+                        var notice = new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_CHAT_NOTICE, scTeamChatNotice = new CMD_TEAM_CHAT_NOTICE_SC { iChatChannel = said.iChatChannel, strChatSend = said.strChatSend, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName } };
+                        mSend(notice);
+                        if (said.iChatChannel == (int)ChatChannelType.en_ChatChannel_FightTeam && p.TeamUUID != string.Empty)
+                            foreach (Player mate in Members(p.TeamUUID).Where(m => m != p).ToList())
+                                mate.Send?.Invoke(notice);
                         return false;
                     }
                     if (p != null && req.csTeamFightTeamInvite != null)
@@ -1580,6 +1639,7 @@ namespace GameServer
             AccountSegment old = Segment(p);
             p.Gold += 50;
             p.Exp += 20;
+            p.SeasonPoints += 50; // a battle gives season points (job 26)
             p.Battles++;
             // The Exp row of the current level holds the experience that level needs.
             for (ExpRow row; (row = mGame.Exp.FirstOrDefault(r => r.mID == p.Level)) != null && p.Exp >= row.mPlayerExp && mGame.Exp.Any(r => r.mID == p.Level + 1);)
@@ -1606,6 +1666,59 @@ namespace GameServer
         {
             var table = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "Championship.json")) as FenbeNex.Championship;
             return table != null ? table.mSzDataList : new List<FenbeNex.ChampionshipItem>();
+        }
+
+        // An achievement's progress: the battles played, on the level line (type 2) the player's level.
+        static int Progress(Player p, TaskRow row)
+        {
+            return row.mAchievementType == (int)enAchievementItemType.enAchievementItemType_LevelLine ? p.Level : p.Battles;
+        }
+
+        // The activity whose reward p may take now (its score reached, not taken yet), or null.
+        FenbeNex.Model_EventItem ActivityReward(Player p, int type)
+        {
+            FenbeNex.Model_EventItem row = mGame.ModelEvent.FirstOrDefault(r => r.mType != 1 && r.mID == type);
+            return p != null && row != null && RankScore(p, type) >= row.mScoreValue && !p.RankRewardsTaken.Contains(row.mID) ? row : null;
+        }
+
+        // A player's score in a ranking: followers, season points, or its record of a numerical activity (enX: iX).
+        int RankScore(Player p, int type)
+        {
+            if (type == (int)RankType.enRankType_Fans)
+                return mGame.Players.Values.Count(o => o.Follows.Contains(p.UUID));
+            if (type == (int)RankType.enRankType_Segment || type == (int)RankType.enRankType_Valiant)
+                return p.SeasonPoints;
+            string name = Enum.GetName(typeof(RankType), type);
+            PropertyInfo record = name != null && name.StartsWith("en") ? typeof(NumbericalRankRecord).GetProperty("i" + name.Substring(2)) : null;
+            return record != null ? (int)record.GetValue(p.RankRecord) : 0;
+        }
+
+        // The season's level row of so many points (SeasonPointlevel: the last whose points are reached).
+        FenbeNex.SeasonPointlevelItem SeasonLevel(int points)
+        {
+            var table = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "SeasonPointlevel.json")) as FenbeNex.SeasonPointlevel;
+            return table?.mSzDataList.Where(r => r.mSeasonPointNum <= points).OrderBy(r => r.mSeasonPointNum).LastOrDefault();
+        }
+
+        // The season's end (setting GAME_SEASON_SECONDS): each player gets the reward of its season level and starts the
+        // next season at 0 points; the players online are told (CMD_SEASON_FINISH) and sent their assets.
+        void FinishSeason()
+        {
+            foreach (Player w in mGame.Players.Values.Where(o => o.HasProfile).ToList())
+            {
+                AccountSegment tier = Segment(w);
+                var finish = new CMD_SEASON_FINISH_SC { iCurSeason = mGame.Season, iSegment = tier.iSegment, iStar = tier.iStar, iTeamSegment = tier.iTeamSegment, iCupBeforeSeason = w.SeasonPoints };
+                foreach (AwardUnit award in Game.Awards(SeasonLevel(w.SeasonPoints)?.mSeasonReward))
+                {
+                    Award(w, award);
+                    finish.awardList.Add(award);
+                }
+                w.SeasonPoints = 0;
+                w.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_SEASON_FINISH, scSeasonFinish = finish });
+                w.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_PUSH_ASSERT, scPushAsset = new CMD_PUSH_ASSERT_SC { updateAssets = Assets(w) } });
+            }
+            mGame.Season++;
+            mGame.SeasonEnd = DateTime.Now.AddSeconds(mGame.SeasonSeconds);
         }
 
         // To the other members of p's room.
@@ -1784,6 +1897,7 @@ namespace GameServer
             p.TeamUUID = info.strTeamUUID;
             p.TeamName = info.strTeamName;
             p.TeamRight = (int)TeamMemberRight.en_Right_Member;
+            p.TeamContribution = 0;
             foreach (List<string> list in mGame.TeamApplies.Values)
                 list.Remove(p.UUID);
             p.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_JOIN_TEAM_NOTICE, scJoinFightTeamNotice = new CMD_TEAM_JOIN_TEAM_NOTICE_SC { strTeamUUID = info.strTeamUUID, strTeamName = info.strTeamName } });
@@ -1794,9 +1908,9 @@ namespace GameServer
             return new TeamListInfo { strTeamUUID = info.strTeamUUID, strTeamName = info.strTeamName, iTeamFlagID = info.iTeamFlagID, iTeamMemberCount = Members(info.strTeamUUID).Count(), iTeamMaxMemberCount = info.iTeamMaxMemberCount, iTeamType = info.iTeamType, iTeamCupNumMin = info.iTeamCumNumMin };
         }
 
-        static TeamMember TeamMember(Player p, TeamInfo info)
+        TeamMember TeamMember(Player p, TeamInfo info)
         {
-            return new TeamMember { strUUID = p.UUID, strName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSex = p.Profile.iSex, iSegment = 1, iTeamSegment = 1, bOnline = 1, iMemberRight = p.TeamRight };
+            return new TeamMember { strUUID = p.UUID, strName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSex = p.Profile.iSex, iSegment = 1, iTeamSegment = 1, bOnline = 1, iMemberRight = p.TeamRight, iTotalContribution = p.TeamContribution, bDirector = Groups(info.strTeamUUID).Any(g => g.strDirectorUUID == p.UUID) };
         }
 
         // The DIY maps: the blocks p may place under a game rule (at first Game.StartBlocks of each ElementIcon block that no
@@ -1850,9 +1964,17 @@ namespace GameServer
 
         AccountSegment Segment(Player p)
         {
-            var s = new AccountSegment { iSegment = 1, iTeamSegment = 1, bFinishGuide = true, iCurSeason = 1, iCurSeasonLeftSec = 30 * 24 * 3600 };
+            var s = new AccountSegment { iSegment = 1, iTeamSegment = 1, bFinishGuide = true, iCurSeason = mGame.Season, iCurSeasonLeftSec = (int)Math.Max(0, (mGame.SeasonEnd - DateTime.Now).TotalSeconds) };
             if (p != null)
             {
+                // The tier and its stars: the season level of the player's points.
+                FenbeNex.SeasonPointlevelItem level = SeasonLevel(p.SeasonPoints);
+                if (level != null)
+                {
+                    s.iSegment = level.mSeasonPointLevel;
+                    s.iStar = level.mStarLevel;
+                }
+                s.RankRecord = p.RankRecord;
                 s.iPlayerLevel = p.Level;
                 s.iPlayerExp = p.Exp;
                 s.strTeamUUID = p.TeamUUID;
