@@ -1,7 +1,8 @@
 // The host example: does Unity's part for the game's scripts. It points the server setting at the local
 // stand-in, says which start script each scene holds, loads the boot scene, runs frames (~30 a second) and
-// reads typed commands: show, click <object>, type <object> <text>, call <object> <method> [text], wait <seconds>,
-// quit; an object is named by its path, the end of its path or its name, and "name#2" is the second so named.
+// reads typed commands: show, click <object>, type <object> <text>, call <object> <method> [text], hold <stick> <x> <y>
+// <seconds>, drag <object> <x> <y>, wait <seconds>, quit; an object is named by its path, the end of its path or its
+// name, and "name#2" is the second so named.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -71,8 +72,8 @@ namespace PlayerHost
                 battle.mEasyJoystickAttack.GetComponent<AttackJoystick>(); // the attack stick's script
             };
             // Map scenes: the Scene table's mMapID names them. Besides level art and "ActorHelper" each holds the camera rig
-            // "CameraMove/MainCamera", the ground "SceneRoot/tile" and the camera's bounds "CameraEdge/Left|Right|Up|Down" at the
-            // map's edges (mMapSize "width#depth", centred on the origin).
+            // "CameraMove/MainCamera", the ground "SceneRoot/tile", the camera's bounds "CameraEdge/Left|Right|Up|Down" at the
+            // map's edges (mMapSize "width#depth", centred on the origin) and the effects' pool "ObjPool".
             var scenes = GameServer.Tables.Load(Path.Combine(dataDir, "Scene.json")) as FenbeNex.Scene;
             var maps = scenes != null ? scenes.mSzDataList.GroupBy(s => s.mMapID).ToDictionary(g => g.Key, g => g.First()) : new Dictionary<string, FenbeNex.SceneItem>();
             // The map editor's scenes (Scene rows 10000 and up, see TileMapEditorManager) hold the editor, with its
@@ -88,6 +89,7 @@ namespace PlayerHost
                 FenbeNex.SceneItem item;
                 if (!maps.TryGetValue(scene.name, out item))
                     return;
+                new GameObject("ObjPool");
                 var rig = new GameObject("CameraMove");
                 rig.AddComponent<TweenPosition>().enabled = false; // its camera moves (a kill, a goal) are tweens
                 new GameObject("MainCamera", typeof(Camera)).transform.parent = rig.transform;
@@ -185,8 +187,51 @@ namespace PlayerHost
                     if (parts.Length < 3 || (go = Find(parts[1])) == null)
                         return "no such object";
                     string[] call = parts[2].Split(new[] { ' ' }, 2); // the method, and a text argument as SendMessage passes it
-                    go.SendMessage(call[0], call.Length > 1 ? call[1] : null);
+                    object argument = call.Length > 1 ? call[1] : null;
+                    // a method that takes an object (a button's wiring passes the item clicked) gets the object named
+                    if (argument != null && go.GetComponents<Component>().Any(c => c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Any(m => m.Name == call[0] && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == typeof(GameObject))))
+                        argument = Find(call[1]) ?? argument;
+                    go.SendMessage(call[0], argument);
                     return "called " + call[0] + " on " + PathOf(go);
+                case "hold":
+                    {
+                        // A finger holds the stick towards (x, y) for the seconds, then lets it go.
+                        string[] a = parts.Length > 2 ? parts[2].Split(' ') : new string[0];
+                        float x, y, hold;
+                        go = parts.Length > 2 ? Find(parts[1]) : null;
+                        EasyJoystick stick = go != null ? go.GetComponent<EasyJoystick>() : null;
+                        if (stick == null || a.Length < 3 || !Number(a[0], out x) || !Number(a[1], out y) || !Number(a[2], out hold))
+                            return "hold <stick> <x> <y> <seconds>";
+                        stick.Move(new Vector2(x, y));
+                        mLast = mClock.Elapsed.TotalSeconds;
+                        Wait(hold);
+                        stick.Move(Vector2.zero);
+                        return "held " + PathOf(go) + " for " + hold + " s";
+                    }
+                case "drag":
+                    {
+                        // A finger presses the object, moves by (x, y) in the UI's units and lets go, as the UI camera
+                        // reports it (the object's OnPress, OnDrag, OnPress).
+                        string[] a = parts.Length > 2 ? parts[2].Split(' ') : new string[0];
+                        float x, y;
+                        Camera camera = UICamera.mainCamera;
+                        if (parts.Length < 3 || (go = Find(parts[1])) == null || a.Length < 2 || !Number(a[0], out x) || !Number(a[1], out y))
+                            return "drag <object> <x> <y>";
+                        if (camera == null)
+                            return "no UI camera";
+                        Vector3 at = go.transform.position, to = at + new Vector3(x, y, 0);
+                        UICamera.currentCamera = camera;
+                        UICamera.lastHit.point = at;
+                        UICamera.currentTouch = new UICamera.MouseOrTouch { pos = camera.WorldToScreenPoint(at), current = go, pressed = go };
+                        go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+                        Vector2 from = UICamera.currentTouch.pos;
+                        UICamera.currentTouch.pos = camera.WorldToScreenPoint(to);
+                        UICamera.currentTouch.delta = UICamera.currentTouch.pos - from;
+                        go.SendMessage("OnDrag", UICamera.currentTouch.delta, SendMessageOptions.DontRequireReceiver);
+                        go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+                        UICamera.currentTouch = null;
+                        return "dragged " + PathOf(go);
+                    }
                 case "wait":
                     float seconds;
                     if (parts.Length < 2 || !float.TryParse(parts[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
@@ -196,8 +241,13 @@ namespace PlayerHost
                 case "quit":
                     return null;
                 default:
-                    return "commands: show, click <object>, type <object> <text>, call <object> <method> [text], wait <seconds>, quit";
+                    return "commands: show, click <object>, type <object> <text>, call <object> <method> [text], hold <stick> <x> <y> <seconds>, drag <object> <x> <y>, wait <seconds>, quit";
             }
+        }
+
+        static bool Number(string s, out float value)
+        {
+            return float.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value);
         }
 
         // The active objects, one a line by path, with the text of their labels.

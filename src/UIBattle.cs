@@ -35,6 +35,7 @@ public class UIBattle : LMMonoSignleton<UIBattle>
     public GameObject mNormal_1;
     public GameObject mNormal_2;
     public GameObject mWatch_1;
+    public UIBattleDM mBattleDM;
     public UIBattleGuide mBattleGuide;
     public GameObject mEasyTouchObj;
     public UISprite mSliderExp;
@@ -173,7 +174,8 @@ public class UIBattle : LMMonoSignleton<UIBattle>
             GlobalEventManager.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_BATTLE_COMMANDER_UI_TWEEN, HandleBattleCommanderUIEvent);
         }
 
-        SortedDictionary<float,List<GameObject>>.Enumerator it =  mDelayDestroyGoList.GetEnumerator();
+        // A copy is walked: setting a value of the dictionary itself would invalidate its enumerator.
+        SortedDictionary<float,List<GameObject>>.Enumerator it =  new SortedDictionary<float, List<GameObject>>(mDelayDestroyGoList).GetEnumerator();
         while(it.MoveNext())
         {
           if(it.Current.Value == null)
@@ -191,8 +193,6 @@ public class UIBattle : LMMonoSignleton<UIBattle>
             it.Current.Value.RemoveAt(i);
           }
            
-          // The value is set to null instead of removing the key. Removing a key while enumerating
-          // a SortedDictionary would invalidate the enumerator.
           mDelayDestroyGoList[it.Current.Key] = null;
         }
         mDelayDestroyGoList = null;
@@ -1721,6 +1721,23 @@ public class UIBattle : LMMonoSignleton<UIBattle>
             else
             {
                 LMMonoSignleton<UIBattle>.GetInstance().ShowMacthTips(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_LOOKAT_INPUT_TIPS_2));
+            }
+        }
+        else if (msg.iCmd == (int)GAMECMD.CMD_DANMU_UPDATE)
+        {
+            // Barrages of the battle's watchers: kept for the history and run across the screen, but for
+            // those of players blocked.
+            if (null != msg.scDanmuUpdate)
+            {
+                for (int i = 0; i < msg.scDanmuUpdate.szMsgList.Count; ++i)
+                {
+                    DanmuMsgItem item = msg.scDanmuUpdate.szMsgList[i];
+                    if (!HasKeyInPingBiCache(item.strUUID))
+                    {
+                        mDanmuCache.Add(item);
+                        mBattleDM.PushMessage(new DMMessage { mUUID = item.strUUID, mName = item.strNickName, mContent = item.strMessage });
+                    }
+                }
             }
         }
         else if (msg.iCmd == (int)GAMECMD.CMD_UPDATE_SPECTATOR_COUNT)

@@ -58,6 +58,9 @@ namespace GameServer
         public List<int> BattleSkills = new List<int>(); // the skills (and attacks) it used, in order
         public CMD_FAST_JOINGAME_SC Battle; // the battle it is in (what it was sent on entering), or null
         public List<int> BattleUpgrades = new List<int>(); // the level-up properties it chose (PropUpgrade ids)
+        public Arena Arena; // the battle it fights or watches in, or null
+        public Fighter Fighter; // its tank there, or null
+        public Action<byte[]> SendRaw; // a raw packet (replicate moves, bullets) to this player's client
     }
 
     // The columns the server reads of DiamondToGold, Rune, SignIn and SevenDayAward rows.
@@ -100,6 +103,9 @@ namespace GameServer
         public float mSpeed;
         public int mAttackSkillID; // the normal attack
         public int mSkillID; // the super skill
+        public int mAttackDamage; // a shot's damage
+        public int mBulletBaseReinstate; // ms for a spent bullet to come back
+        public int mTankDefaultSkinID;
     }
 
     public class RuneSlotRow
@@ -145,11 +151,33 @@ namespace GameServer
         public int mID;
     }
 
-    // A Skill row: its cooldown in ms.
+    // A Skill row: its cooldown in ms, its range, whether it is a normal attack (takes a bullet) and the buffs
+    // it gives ("id#id").
     public class SkillRow
     {
         public int mID;
         public int mCDTime;
+        public float mAttackRange;
+        public int mIsNormalAtt;
+        public string mBuffID;
+    }
+
+    // A FightExp row: the exp a tank of that level in battle needs for the next one.
+    public class FightExpRow
+    {
+        public int mID;
+        public int mFightExp;
+    }
+
+    public class BuffRow
+    {
+        public int mID;
+        public string mTime; // ms
+    }
+
+    public class SceneEntityRow
+    {
+        public int mID;
     }
 
     public class SevenDayRow
@@ -187,6 +215,11 @@ namespace GameServer
         public readonly List<ItemRow> Item;
         public readonly List<SkillRow> Skills;
         public readonly List<PropUpgradeRow> PropUpgrades;
+        public readonly List<FightExpRow> FightExp;
+        public readonly List<BuffRow> Buffs;
+        public readonly List<SceneEntityRow> SceneEntities;
+        public readonly List<Arena> Arenas = new List<Arena>(); // the battles in progress
+        public int ReliveSeconds = 5; // a dead tank comes back after this
         public readonly List<FenbeNex.StoreItem> Store = new List<FenbeNex.StoreItem>();
         public readonly List<RuneSlotRow> RuneSlot;
         public readonly List<FenbeNex.ActivityItem> Activity = new List<FenbeNex.ActivityItem>();
@@ -226,6 +259,9 @@ namespace GameServer
             Item = Rows<ItemRow>("Item");
             Skills = Rows<SkillRow>("Skill");
             PropUpgrades = Rows<PropUpgradeRow>("PropUpgrade");
+            FightExp = Rows<FightExpRow>("FightExp");
+            Buffs = Rows<BuffRow>("Buff");
+            SceneEntities = Rows<SceneEntityRow>("SceneEntity");
             RuneSlot = Rows<RuneSlotRow>("RuneSlot");
             var rule = Tables.Load(Path.Combine(dataDir, "rule.json")) as FenbeNex.rule;
             if (rule != null && rule.mSzDataList.Count > 0)

@@ -212,7 +212,7 @@ namespace GameServer
         {
             client.NoDelay = true;
             var stream = client.GetStream();
-            var session = new Session(Game, msg => Send(stream, msg));
+            var session = new Session(Game, msg => Send(stream, msg), raw => SendRaw(stream, raw));
             Server.Log.WriteLine("GameServer: client connected");
             byte[] len = new byte[2];
             try
@@ -257,7 +257,20 @@ namespace GameServer
             var mem = new MemoryStream();
             mem.Write(new byte[2], 0, 2);
             ProtoBuf.Serializer.Serialize(mem, msg);
-            byte[] frame = mem.ToArray();
+            Write(stream, mem.ToArray());
+        }
+
+        // A raw packet (0xFFFFFFFF, its command and data) in a frame.
+        static void SendRaw(NetworkStream stream, byte[] body)
+        {
+            var frame = new byte[body.Length + 2];
+            Buffer.BlockCopy(body, 0, frame, 2, body.Length);
+            Write(stream, frame);
+        }
+
+        // The frame's first two bytes take its length.
+        static void Write(NetworkStream stream, byte[] frame)
+        {
             frame[0] = (byte)(frame.Length >> 8);
             frame[1] = (byte)frame.Length;
             try

@@ -14,12 +14,14 @@ namespace GameServer
     {
         readonly Game mGame;
         readonly Action<SCMessage> mSend;
+        readonly Action<byte[]> mSendRaw;
         Player mPlayer;
 
-        public Session(Game game, Action<SCMessage> send)
+        public Session(Game game, Action<SCMessage> send, Action<byte[]> sendRaw = null)
         {
             mGame = game;
             mSend = send;
+            mSendRaw = sendRaw;
         }
 
         public void Close()
@@ -30,6 +32,7 @@ namespace GameServer
                 mRound = null;
                 if (mPlayer != null)
                     mPlayer.Battle = null;
+                LeaveArena(mPlayer);
             }
         }
 
@@ -75,6 +78,7 @@ namespace GameServer
                         GameAccount account = req.reqAuth != null ? req.reqAuth.accountInfo : null;
                         mPlayer = mGame.Login(account != null ? account.strUUID : null, out newRole);
                         mPlayer.Send = mSend;
+                        mPlayer.SendRaw = mSendRaw;
                         auth.strUUID = mPlayer.UUID;
                         auth.bNewRole = newRole;
                         auth.strToken = mPlayer.UUID;
@@ -1082,27 +1086,36 @@ namespace GameServer
                 // ---- battle (helper battle) ----
                 case null when req.iCmd == (int)GAMECMD.CMD_SCENE_LOADFINISH:
                     {
-                        // The map is loaded: the fight starts and the player may move (attribute BanMove 0).
+                        // The map is loaded: the fight starts and the player may move (attribute BanMove 0); the map's
+                        // scene entities appear.
                         if (p == null || mRound == null)
                             return false;
-                        var att = new CMD_ATT_CHANGE_SC { iHandle = PlayerHandle };
+                        var att = new CMD_ATT_CHANGE_SC { iHandle = Handle(p) };
                         att.szChangeList.Add(new AttData { iPropID = (int)enClientAtt.enClientAtt_BanMove, iType = (int)enClientAttType.EN_ATTDATA_INT, iIntValue = 0 });
                         mSend(new SCMessage { iCmd = req.iCmd });
                         mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ATT_CHANGE, scAttChange = att });
+                        if (p.Arena != null && p.Arena.Entities.Count > 0)
+                        {
+                            var entities = new CMD_SCENEENTITY_APPEAR_SC();
+                            entities.szSceneEntityList.AddRange(p.Arena.Entities);
+                            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_SCENEENTITY_APPEAR, scSceneEntityApp = entities });
+                        }
                         return false;
                     }
                 case CMD_USE_SKILL_SC skill:
                     {
-                        // A shot or skill: shown where the player aimed, with the skill's cooldown.
+                        // A shot or skill: shown where the player aimed, with the skill's cooldown, to all in the
+                        // battle; refused with no bullet left (Arena.Shoot).
                         SkillRow row = mGame.Skills.FirstOrDefault(r => r.mID == req.useSkill.iSkillID);
-                        if (p == null || mRound == null || row == null)
+                        skill.iHandle = Handle(p);
+                        if (p == null || mRound == null || row == null || p.Fighter == null || !p.Arena.Shoot(p.Fighter, row, req.useSkill.pos))
                             return Fail(skill);
                         p.BattleSkills.Add(row.mID);
-                        skill.iHandle = PlayerHandle;
                         skill.iSkillID = row.mID;
                         skill.iCDTime = row.mCDTime;
                         skill.pos = req.useSkill.pos;
                         skill.shootRotation = req.useSkill.shootRotation;
+                        p.Arena.ToAll(new SCMessage { iCmd = req.iCmd, scUseSkill = skill }, p);
                         return true;
                     }
                 case CMD_PROP_UPGRADE_CHOOSE_SC choose:
@@ -1113,15 +1126,25 @@ namespace GameServer
                             return Fail(choose);
                         p.BattleUpgrades.Add(id);
                         choose.iChooseId = id;
+                        if (p.Fighter != null && p.Fighter.Choices > 0)
+                            p.Fighter.Choices--;
                         return true;
                     }
+                case CMD_PROP_UPGRADE_NOTICE_CHOOSE_SC notice:
+                    // The client asks on entering whether a level-up choice is pending: answered only when one is.
+                    if (p == null || p.Fighter == null || p.Fighter.Choices == 0)
+                        return false;
+                    notice.szUpGradeList.AddRange(p.Arena.Choose(p.Fighter).szUpGradeList);
+                    return true;
                 case CMD_EMOTION_SC emotion:
-                    emotion.entityHandle = PlayerHandle;
+                    emotion.entityHandle = Handle(p);
                     emotion.iMotionID = req.emotion.iMotionID;
+                    p?.Arena?.ToAll(new SCMessage { iCmd = req.iCmd, scEmotion = emotion }, p);
                     return true;
                 case CMD_FIGHT_COMMAND_SC command:
-                    command.entityHandle = PlayerHandle;
+                    command.entityHandle = Handle(p);
                     command.iCommandId = req.csFightCommand.iCommandId;
+                    p?.Arena?.ToAll(new SCMessage { iCmd = req.iCmd, scFightCommand = command }, p);
                     return true;
                 case CMD_SUGGEST_PLAYER_SC suggest:
                     // The players in a battle now, whom one may watch.
@@ -1131,14 +1154,37 @@ namespace GameServer
                     return true;
                 case CMD_WATCH_PLAYER_SC watch:
                     {
-                        // The watcher enters the watched player's battle as a spectator, following its tank.
+                        // The watcher enters the watched player's battle as a spectator, following its tank; the
+                        // battle's players are told how many watch.
                         Player who;
-                        if (p == null || !mGame.Players.TryGetValue(req.csWatchPlayer.strTargetUUID ?? string.Empty, out who) || who.Battle == null)
+                        if (p == null || !mGame.Players.TryGetValue(req.csWatchPlayer.strTargetUUID ?? string.Empty, out who) || who.Battle == null || who.Fighter == null)
                             return Fail(watch);
-                        CMD_FAST_JOINGAME_SC join = ProtoBuf.Serializer.DeepClone(who.Battle);
+                        CMD_FAST_JOINGAME_SC join = Join(who.Arena, who.Fighter, who.Battle);
                         join.bSpectator = true;
                         mSend(new SCMessage { iCmd = req.iCmd, scWatchPlayer = watch });
                         mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
+                        LeaveArena(p);
+                        p.Arena = who.Arena;
+                        who.Arena.Watchers[p] = who;
+                        who.Arena.SpectatorCount();
+                        return false;
+                    }
+                case CMD_QUIT_WATCH_SC quitWatch:
+                    if (p == null || p.Arena == null || !p.Arena.Watchers.ContainsKey(p))
+                        return Fail(quitWatch);
+                    LeaveArena(p);
+                    return true;
+                case CMD_SEND_DANMU_SC danmu:
+                    {
+                        // A barrage from a watcher: to the battle's watchers.
+                        string text = req.csSendDanmu != null ? req.csSendDanmu.strMsg : null;
+                        if (p == null || p.Arena == null || !p.Arena.Watchers.ContainsKey(p) || string.IsNullOrEmpty(text))
+                            return Fail(danmu);
+                        var update = new CMD_DANMU_UPDATE_SC();
+                        update.szMsgList.Add(new DanmuMsgItem { strUUID = p.UUID, strNickName = p.Profile.strName, strMessage = text, iSex = p.Profile.iSex });
+                        mSend(new SCMessage { iCmd = req.iCmd, scSendDanmu = danmu });
+                        foreach (Player w in p.Arena.Watchers.Keys.ToList())
+                            w.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_DANMU_UPDATE, scDanmuUpdate = update });
                         return false;
                     }
                 // ---- end battle ----
@@ -1207,11 +1253,16 @@ namespace GameServer
             }
         }
 
-        // The battle: the client is sent into the room's map (or the first Scene row) and gets its
-        // result when it quits or the round time (rule table) runs out. No fighting is simulated.
+        // The battle: the client is sent into the room's map (or the first Scene row), into the battle
+        // (Arena) of its room or, for quick play, the one open on that map, and gets its result when it quits
+        // or the round time (rule table) runs out.
         System.Threading.Timer mRound;
-        const int PlayerHandle = 1; // the player's entity handle in its battle
         int mBattleRule; // the battle's rule (RoomGameRule), for its result
+
+        static int Handle(Player p) // the player's entity handle in its battle
+        {
+            return p != null && p.Fighter != null ? p.Fighter.Handle : 1;
+        }
 
         // A raw move batch (after the 0xFFFFFFFF marker: int32 CMD_MOVE, int32 count, count x {float time,
         // int x, int z, int rotation, bool move, bool fire, int shootRotation}, little-endian): the player's
@@ -1224,9 +1275,10 @@ namespace GameServer
             lock (mGame)
             {
                 Player p = mPlayer;
+                var moves = new List<float[]>(); // time, x, z, rotation, gun rotation
                 for (int n = r.ReadInt32(), i = 0; i < n && p != null; i++)
                 {
-                    r.ReadSingle();
+                    float time = r.ReadSingle();
                     p.BattleX = r.ReadInt32();
                     p.BattleZ = r.ReadInt32();
                     p.BattleRotation = r.ReadInt32();
@@ -1234,7 +1286,10 @@ namespace GameServer
                     if (r.ReadBoolean())
                         p.BattleShots++;
                     p.BattleShootRotation = r.ReadInt32();
+                    moves.Add(new float[] { time, p.BattleX, p.BattleZ, p.BattleRotation, p.BattleShootRotation });
                 }
+                if (p != null && p.Fighter != null)
+                    p.Arena.Moved(p.Fighter, moves);
             }
         }
 
@@ -1246,7 +1301,6 @@ namespace GameServer
             if (guide && scenes != null) // the guide battle: on the Scene table's guide map
                 room = new CMD_CREATE_ROOM_CS { iMap = scenes.mSzDataList.First(s => s.mGUideMap == 1).mID, iRule = (int)RoomGameRule.enRoomGameRule_Team };
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
-            TankQualityRow row = mGame.Tank.FirstOrDefault(t => t.mID == p.CurTank);
             p.BattleX = p.BattleZ = p.BattleShots = 0;
             p.BattleSkills.Clear();
             p.BattleUpgrades.Clear();
@@ -1257,16 +1311,38 @@ namespace GameServer
                 iSecondRule = room != null ? room.iGameSecondType : 0,
                 gameScene = new GameScene(),
                 bGuide = guide,
-                playerInfo = new PlayerBase { strUserUUID = p.UUID, strNickName = p.Profile.strName, entityHandle = PlayerHandle, iTankID = p.CurTank, iSkinId = tank != null ? tank.iCurSkin : 0, iBulletId = tank != null ? tank.iCurShell : 0, iHP = row != null ? row.mHp : 1000, iMaxHP = row != null ? row.mHp : 1000, speed = row != null ? row.mSpeed : 4f, iLevel = p.Level, gameLeftTime = mGame.RoundSeconds, pos = new GSProto.PBVector3(), bulletCount = 5, maxBulletCount = 5 },
             };
-            if (row != null)
+            // The battle of the room (or quick play's open one on the map); one that starts with a single player
+            // gets the robot. A battle of a rule the player saved a DIY map for is played on that map.
+            LeaveArena(p);
+            Arena arena = guide ? null : mGame.Arenas.FirstOrDefault(a => a.RoomID == p.RoomID && a.SceneID == join.iSceneID && a.Rule == join.iRule && a.HasPlayers);
+            if (arena == null)
             {
-                join.playerInfo.szSkillList.Add(new SkillInfo { iSkillID = row.mAttackSkillID, iCount = 1000 }); // [0] the normal attack, [1] the super skill
-                join.playerInfo.szSkillList.Add(new SkillInfo { iSkillID = row.mSkillID, iCount = 1000 });
+                arena = new Arena(mGame, join.iSceneID, join.iRule, guide ? -1 : p.RoomID);
+                mGame.Arenas.Add(arena);
+                stPlayerDIYMap map = p.Maps.Values.FirstOrDefault(m => m.iGameRule == join.iRule && !string.IsNullOrEmpty(m.strMap));
+                if (map != null)
+                    arena.DIYMap = map.strMap.TrimEnd('\n').Split('\n').Select(line => line.TrimEnd(',').Split(',').ToList()).ToList();
+                arena.Add(p, p.CurTank, tank != null ? tank.iCurSkin : 0, tank != null ? tank.iCurShell : 0);
+                if (!guide)
+                    arena.Add(null, mGame.Tank.Count > 0 ? mGame.Tank[0].mID : p.CurTank, 0, 0);
+            }
+            else
+                arena.Add(p, p.CurTank, tank != null ? tank.iCurSkin : 0, tank != null ? tank.iCurShell : 0);
+            p.Arena = arena;
+            p.Fighter = arena.Fighters.Last(f => f.Player == p);
+            join = Join(arena, p.Fighter, join);
+            if (arena.DIYMap != null)
+            {
+                join.strDIYMap = p.Maps.Values.First(m => m.iGameRule == join.iRule).strMap;
+                join.strDIYMapPlayerUUID = p.UUID;
             }
             mBattleRule = join.iRule;
             p.Battle = join;
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
+            var appear = new CMD_PLAYER_APPEAR_SC();
+            appear.szPlayerList.Add(arena.Appear(p.Fighter));
+            arena.ToAll(new SCMessage { iCmd = (int)GAMECMD.CMD_PLAYER_APPEAR, scAppear = appear }, p);
             mRound = new System.Threading.Timer(_ => { lock (mGame) FinishBattle(); }, null, mGame.RoundSeconds * 1000, System.Threading.Timeout.Infinite);
         }
 
@@ -1278,6 +1354,11 @@ namespace GameServer
             mRound = null;
             Player p = mPlayer;
             p.Battle = null;
+            // The battle's tanks with their kills and deaths; the side with more kills wins.
+            Arena arena = p.Arena;
+            Fighter me = p.Fighter;
+            List<Fighter> fighters = arena != null && !arena.Watchers.ContainsKey(p) ? arena.Fighters.ToList() : new List<Fighter>();
+            LeaveArena(p);
             AccountSegment old = Segment(p);
             p.Gold += 50;
             p.Exp += 20;
@@ -1288,12 +1369,49 @@ namespace GameServer
                 p.Exp -= row.mPlayerExp;
                 p.Level++;
             }
-            var result = new PlayerGameResult { iRank = 1, iGameResult = 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = mBattleRule, iSelfSide = 1 };
+            int side = me != null ? me.Side : 1, mine = fighters.Where(f => f.Side == side).Sum(f => f.Kills), theirs = fighters.Where(f => f.Side != side).Sum(f => f.Kills);
+            var result = new PlayerGameResult { iRank = 1, iGameResult = mine > theirs ? 0 : mine < theirs ? 2 : 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = mBattleRule, iSelfSide = side, iKillCount = me != null ? me.Kills : 0, iDeathCount = me != null ? me.Deaths : 0 };
             var finish = new CMD_GAME_FINISH_SC { result = result };
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
-            finish.memberList.Add(new GameMemberList { strUUID = p.UUID, strPlayerName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSide = result.iSelfSide, iTankID = p.CurTank, iTankSkinId = tank != null ? tank.iCurSkin : 0, iRank = 1 });
+            finish.memberList.Add(new GameMemberList { strUUID = p.UUID, strPlayerName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSide = result.iSelfSide, iTankID = p.CurTank, iTankSkinId = me != null ? me.SkinID : tank != null ? tank.iCurSkin : 0, iRank = 1, iKillCount = result.iKillCount, iDeadCount = result.iDeathCount });
+            foreach (Fighter f in fighters.Where(f => f != me))
+                finish.memberList.Add(new GameMemberList { strUUID = f.Player?.UUID ?? string.Empty, strPlayerName = f.Name, iHeadID = f.Player?.Profile.iHeadId ?? 0, iSide = f.Side, iTankID = f.TankID, iTankSkinId = f.SkinID, iKillCount = f.Kills, iDeadCount = f.Deaths });
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_GAME_FINISH, scGameResult = finish });
             mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_PLAYER_LEVELANDEXP, scNotifyPlayerLevelAndExp = new CMD_NOTIFY_PLAYER_LEVELANDEXP_SC { iPlayerLevel = p.Level, iPlayerExp = p.Exp } });
+        }
+
+        // What a player entering the battle with tank me is sent: its tank, the other tanks, the scores, the
+        // saved map's bricks shot down.
+        CMD_FAST_JOINGAME_SC Join(Arena arena, Fighter me, CMD_FAST_JOINGAME_SC first)
+        {
+            CMD_FAST_JOINGAME_SC join = ProtoBuf.Serializer.DeepClone(first);
+            join.playerInfo = arena.Base(me);
+            join.otherPlayerList.Clear();
+            join.otherPlayerList.AddRange(arena.Fighters.Where(f => f != me).Select(arena.Appear));
+            join.iRedScore = arena.Scores[0];
+            join.iBlueScore = arena.Scores[1];
+            join.tilePosList.Clear();
+            join.tilePosList.AddRange(arena.Broken);
+            return join;
+        }
+
+        // Out of the battle it fights or watches in; an empty battle ends.
+        void LeaveArena(Player p)
+        {
+            Arena arena = p != null ? p.Arena : null;
+            if (arena == null)
+                return;
+            p.Arena = null;
+            p.Fighter = null;
+            arena.Fighters.RemoveAll(f => f.Player == p);
+            if (arena.Watchers.Remove(p) || arena.Watchers.Values.Contains(p))
+            {
+                foreach (Player w in arena.Watchers.Where(w => w.Value == p).Select(w => w.Key).ToList())
+                    arena.Watchers.Remove(w);
+                arena.SpectatorCount();
+            }
+            if (!arena.HasPlayers)
+                mGame.Arenas.Remove(arena);
         }
 
         List<FenbeNex.ChampionshipItem> Cups()

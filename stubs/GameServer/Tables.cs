@@ -68,7 +68,8 @@ namespace GameServer
         }
 
         // The art bundles (enResType names: Tank, Effect, ...): one folder each under data/bundles, holding
-        // a blank file per asset (e.g. tank_light.prefab); the game loads each as blank art.
+        // a blank file per asset (e.g. tank_light.prefab, or Effect/shoot.prefab for the asset "Effect/shoot");
+        // the game loads each as blank art.
         public static string[] ArtBundles(string dataDir)
         {
             string dir = Path.Combine(dataDir, "bundles");
@@ -79,8 +80,8 @@ namespace GameServer
         {
             var mem = new MemoryStream();
             using (var zip = new ZipArchive(mem, ZipArchiveMode.Create, true))
-                foreach (string file in Directory.GetFiles(Path.Combine(dataDir, "bundles", name)).OrderBy(f => f))
-                    using (var s = zip.CreateEntry(Path.GetFileName(file)).Open())
+                foreach (string file in Directory.GetFiles(Path.Combine(dataDir, "bundles", name), "*", SearchOption.AllDirectories).OrderBy(f => f))
+                    using (var s = zip.CreateEntry(Path.GetRelativePath(Path.Combine(dataDir, "bundles", name), file).Replace('\\', '/')).Open())
                         s.Write(File.ReadAllBytes(file));
             return mem.ToArray();
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using GSProto;
@@ -9,82 +10,174 @@ namespace Game.Tests
     public class BattleTests
     {
         // From the hall into a battle by quick play (the hall's button calls LoginManager.SendJoinGame):
-        // the server's scFastJoinGame loads the map and UIBattle, and the local tank is created.
-        static TankActor EnterBattle(GameRun run)
+        // the server's scFastJoinGame loads the map and UIBattle, and the local tank is created; once the
+        // map is loaded the server lets it move.
+        static TankActor EnterBattle(GameRun run, bool login = true)
         {
-            run.LoginAsGuest();
+            if (login)
+                run.LoginAsGuest();
             run.Do("call LoginManager SendJoinGame");
             Assert.True(run.RunUntil(() => TankActorManager.GetLocalPlayer() != null && run.Find("UIBattle") != null), "the battle did not load");
-            return TankActorManager.GetLocalPlayer();
+            TankActor tank = TankActorManager.GetLocalPlayer();
+            Assert.True(run.RunUntil(() => tank.GetAttData(enClientAtt.enClientAtt_BanMove) != null), "no move permission");
+            return tank;
+        }
+
+        static GameServer.Player Me(GameRun run)
+        {
+            return run.Server.Game.Players[UnityEngine.PlayerPrefs.GetString(LocalConstKey.UserUUID)];
+        }
+
+        // Another player on its own connection to the stand-in, in a quick battle on the same map; what it
+        // is sent is kept.
+        sealed class Other : IDisposable
+        {
+            public readonly GameServer.Session Session;
+            public readonly List<SCMessage> Got = new List<SCMessage>();
+            public readonly List<byte[]> Raw = new List<byte[]>();
+
+            public Other(GameRun run)
+            {
+                Session = new GameServer.Session(run.Server.Game, m => { lock (Got) Got.Add(m); }, b => { lock (Raw) Raw.Add(b); });
+                Session.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_RS_AUTH, reqAuth = new CMD_RS_AUTH_CS { accountInfo = new GameAccount() } });
+                Session.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, fastJoinGame = new CMD_FAST_JOINGAME_CS() });
+            }
+
+            // A move batch to (x, z), as a client sends it.
+            public void MoveTo(float x, float z)
+            {
+                var mem = new MemoryStream();
+                var w = new BinaryWriter(mem);
+                w.Write(uint.MaxValue); w.Write((int)GAMECMD.CMD_MOVE); w.Write(1);
+                w.Write(1f); w.Write((int)(x * 100)); w.Write((int)(z * 100)); w.Write(0); w.Write(true); w.Write(false); w.Write(0);
+                Session.Move(mem.ToArray());
+            }
+
+            public void Dispose() { Session.Close(); }
+        }
+
+        // Taps the attack stick every half second (a tap aims at the nearest enemy) until done() holds.
+        static bool FireUntil(GameRun run, Func<bool> done, float seconds = 60f)
+        {
+            float next = 0f, t = 0f;
+            return run.RunUntil(() =>
+            {
+                if ((t += PlayerHost.Host.FrameTime) >= next && !done())
+                {
+                    run.Do("click TankJoystick_Attack");
+                    next = t + 0.5f;
+                }
+                return done();
+            }, seconds);
         }
 
         [Fact]
-        public void QuickPlayLoadsTheMapAndTheMoveStickDrivesTheTank()
+        public void TheMoveStickDrivesTheTankAndAnotherPlayerInTheBattleSeesItMove()
         {
             using (var run = new GameRun())
             {
-                TankActor tank = EnterBattle(run);
-                GameServer.Player player = run.Server.Game.Players.Values.Single();
-                Assert.Equal("Map_Desert", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
-                Assert.Equal(player.Profile.strName, tank.GetLocalPlayerBase().strNickName);
-                // Once the map is loaded the server lets the tank move; the stick then drives it.
-                Assert.True(run.RunUntil(() => tank.GetAttData(enClientAtt.enClientAtt_BanMove) != null), "no move permission");
-                UnityEngine.Vector3 start = tank.transform.position;
-                EasyJoystick stick = run.Find("TankJoystick_Move").GetComponent<EasyJoystick>();
-                stick.Move(new UnityEngine.Vector2(1, 0));
-                run.Run(1f);
-                stick.Move(UnityEngine.Vector2.zero);
-                run.Run(0.5f);
-                Assert.True(UnityEngine.Vector3.Distance(start, tank.transform.position) > 1f, "the tank did not move");
-                // The move batches reach the server: it holds where the tank stopped.
-                Assert.True(run.RunUntil(() => player.BattleX == (int)(tank.transform.position.x * 100f) && player.BattleZ == (int)(tank.transform.position.z * 100f)), "the server has another position");
+                run.LoginAsGuest();
+                using (var other = new Other(run))
+                {
+                    TankActor tank = EnterBattle(run, false);
+                    GameServer.Player me = Me(run), him = run.Server.Game.Players.Values.Single(p => p != me);
+                    Assert.Equal("Map_Desert", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+                    Assert.Equal(him.Arena, me.Arena);
+                    TankActor his = TankActorManager.GetPlayer(him.Fighter.Handle);
+                    Assert.NotNull(his);
+
+                    // A finger holds the move stick for a second.
+                    UnityEngine.Vector3 start = tank.transform.position;
+                    run.Do("hold TankJoystick_Move 1 0 1");
+                    run.Run(0.5f);
+                    Assert.True(UnityEngine.Vector3.Distance(start, tank.transform.position) > 1f, "the tank did not move");
+                    // The other player is sent the moves (replicate packets: handle, time, x, z, ...) up to where it stopped.
+                    Assert.True(run.RunUntil(() =>
+                    {
+                        lock (other.Raw)
+                        {
+                            byte[] last = other.Raw.LastOrDefault(b => BitConverter.ToInt32(b, 4) == (int)GAMECMD.CMD_REPLICATE_MOVE);
+                            return last != null && BitConverter.ToInt32(last, 12) == tank.GetHandle()
+                                && Math.Abs(BitConverter.ToSingle(last, last.Length - 12) - tank.transform.position.x) < 0.02f
+                                && Math.Abs(BitConverter.ToSingle(last, last.Length - 8) - tank.transform.position.z) < 0.02f;
+                        }
+                    }), "the other player did not see the tank move");
+
+                    // And this game sees the other player's tank move.
+                    other.MoveTo(3f, 4f);
+                    Assert.True(run.RunUntil(() => UnityEngine.Vector3.Distance(his.transform.position, new UnityEngine.Vector3(3f, his.transform.position.y, 4f)) < 0.05f), "the other tank did not move");
+                }
             }
         }
 
         [Fact]
-        public void WhenTheRoundEndsTheResultOpensAndLeadsBackToTheHall()
+        public void ShotsKillTheRobotTheKillIsShownTheKillerLevelsUpAndChoosesAndTheRobotRelives()
+        {
+            using (var run = new GameRun())
+            {
+                TankActor tank = EnterBattle(run);
+                GameServer.Player me = Me(run);
+                GameServer.Fighter robot = me.Arena.Fighters.Single(f => f.Player == null);
+                TankActor robotTank = TankActorManager.GetPlayer(robot.Handle);
+                Assert.Equal("Robot", robotTank.GetOtherPlayerBase().strNickName);
+
+                // Tank row 1: 100 damage a shot, 1000 HP; the ammo runs out and comes back on the way.
+                Assert.True(FireUntil(run, () => !robotTank.gameObject.activeSelf), "the robot did not die");
+                Assert.Equal(0, robot.Hp);
+                // The kill feed names the killer and the killed, the rank panel counts the kill.
+                Assert.True(run.RunUntil(() => run.Find("UIBattle/mKill/mAchievementKill") != null), "no kill feed");
+                Assert.Equal(me.Profile.strName, run.Text("UIBattle/mKill/mAchievementKill/mKiller"));
+                Assert.Equal("Robot", run.Text("UIBattle/mKill/mAchievementKill/mBeKiller"));
+                Assert.Equal(1, tank.GetLocalPlayerBase().killCount);
+                Assert.Equal(1, me.Arena.Scores[me.Fighter.Side]);
+
+                // The kill's exp (FightExp row 1) makes level 2, and the three properties are offered.
+                Assert.True(run.RunUntil(() => tank.GetLevel() == 2), "no level-up");
+                Assert.True(run.RunUntil(() => run.Text("UIBattle/mPropertyObj/mLabelTexts0") == "Armor"), "no property choice");
+                Assert.Equal("Speed", run.Text("UIBattle/mPropertyObj/mLabelTexts2"));
+                run.Do("call UIBattle/mPropertyObj OnUpPropertyClick2");
+                Assert.True(run.RunUntil(() => me.BattleUpgrades.SequenceEqual(new[] { 2 }) && run.Text("UIBattle/mEmojiChatItem/mName").Contains("Attack")), "the choice was not made");
+
+                // The robot comes back after the relive time, at its spawn point with full HP.
+                Assert.True(run.RunUntil(() => robotTank.gameObject.activeSelf, run.Server.Game.ReliveSeconds * 3), "the robot did not relive");
+                Assert.Equal(1000, robot.Hp);
+            }
+        }
+
+        [Fact]
+        public void FiringWithNoAmmoLeftShowsTheTipAndSendsNothing()
+        {
+            using (var run = new GameRun())
+            {
+                EnterBattle(run);
+                GameServer.Player me = Me(run);
+                // Five shells; each shot the server takes is counted down on the client.
+                Assert.True(FireUntil(run, () => run.Text("UIRootCache/SampleTips(Clone)/mContext") == "Out of shells!", 10f), "no tip");
+                Assert.Equal(5, me.BattleSkills.Count);
+                Assert.Equal(0, me.Fighter.Bullets);
+            }
+        }
+
+        [Fact]
+        public void WhenTheRoundEndsTheResultShowsTheGoldAndExpAndLeadsBackToTheHall()
         {
             using (var run = new GameRun())
             {
                 run.Server.Game.RoundSeconds = 2;
                 EnterBattle(run);
-                GameServer.Player player = run.Server.Game.Players.Values.Single();
+                GameServer.Player player = Me(run);
                 int gold = player.Gold;
                 Assert.True(run.RunUntil(() => run.Find("WildResult(Clone)") != null, 20f), "no result screen");
                 Assert.Equal(gold + 50, player.Gold);
+                // The teams with each tank's kills and deaths; a tap on the screen shows the round's gold and exp.
+                Assert.Equal(player.Profile.strName, run.Text("WildResult(Clone)/mPlayerItem/mPlayerName"));
+                Assert.Equal("0", run.Text("WildResult(Clone)/mPlayerItem/mLabelInfos0"));
+                Assert.Equal("Robot", run.Text("WildResult(Clone)/mEnemyTeam0/mPlayerName"));
+                run.Do("call WildResult(Clone) OnMaskClick");
+                Assert.Equal("50", run.Text("WildResult(Clone)/mResultGolds0/mLabelValue"));
+                Assert.Equal("+20", run.Text("WildResult(Clone)/mLabelWinExp"));
                 run.Do("call WildResult(Clone) OnBackMainTap");
                 Assert.True(run.RunUntil(() => run.Find("UILogin") != null && run.Text("MainTapScript/mLabelGold") == player.Gold.ToString()), "the hall did not show the new gold");
-            }
-        }
-
-        [Fact]
-        public void TheAttackStickFiresTheTanksSkillAndTheServerAnswersIt()
-        {
-            using (var run = new GameRun())
-            {
-                TankActor tank = EnterBattle(run);
-                GameServer.Player player = run.Server.Game.Players.Values.Single();
-                // The server hands out the tank's skills (Tank table: attack and super skill).
-                Assert.Equal(new[] { 1, 1 }, tank.GetLocalPlayerBase().szSkillList.Select(s => s.iSkillID));
-                Assert.True(run.RunUntil(() => tank.GetAttData(enClientAtt.enClientAtt_BanMove) != null), "no move permission");
-                UICamera.Click(run.Find("TankJoystick_Attack"));
-                Assert.True(run.RunUntil(() => player.BattleSkills.Count > 0), "no skill reached the server");
-                Assert.Equal(1, player.BattleSkills[0]);
-            }
-        }
-
-        [Fact]
-        public void TheHudShowsTheTanksHpAndAnEmoteWithThePlayersName()
-        {
-            using (var run = new GameRun())
-            {
-                EnterBattle(run);
-                GameServer.Player player = run.Server.Game.Players.Values.Single();
-                Assert.True(run.RunUntil(() => run.Text("UIBattle/mBullet/mHp/mLabelHp") == "1000"), "no HP on the HUD"); // Tank row 1: mHp
-                // The emote panel's button (named by the emote id) sends it; the server shows it to all.
-                UIBattle.GetInstance().mRank.OnEmojiItemEvent(new UnityEngine.GameObject("3"));
-                Assert.True(run.RunUntil(() => run.Find("UIBattle/mEmojiChatItem") != null && run.Text("UIBattle/mEmojiChatItem/mName").Contains(player.Profile.strName)), "no emote bubble");
-                Assert.Equal(TankActorManager.GetEmojiStr(3), UIBattle.GetInstance().mEmojiChatItem.mEmoji.spriteName);
             }
         }
 
@@ -100,23 +193,44 @@ namespace Game.Tests
                 run.Do("call WildResult(Clone) OnOnceAgainClick");
                 // A room of the same rule is created and, still in battle, started at once.
                 Assert.True(run.RunUntil(() => TankActorManager.GetLocalPlayer() != null && TankActorManager.GetLocalPlayer() != first), "no new round");
-                GameServer.Player player = run.Server.Game.Players.Values.Single();
+                GameServer.Player player = Me(run);
                 Assert.Equal((int)RoomGameRule.enRoomGameRule_Team, run.Server.Game.Rooms[player.RoomID].iRule);
             }
         }
 
         [Fact]
-        public void AWatcherIsOfferedThePlayersInBattleAndFollowsOneAsSpectator()
+        public void TheHudShowsHpTheRadarAnEmoteAndTheSoundSetting()
+        {
+            using (var run = new GameRun())
+            {
+                EnterBattle(run);
+                GameServer.Player player = Me(run);
+                Assert.True(run.RunUntil(() => run.Text("UIBattle/mBullet/mHp/mLabelHp") == "1000"), "no HP on the HUD"); // Tank row 1: mHp
+                // The radar shows the robot.
+                Assert.True(run.RunUntil(() => run.Find("UIBattle/Radar/mOthers/mRadarTankItem(Clone)") != null), "nothing on the radar");
+                // The emote tab, and its third emote (the button passes itself): shown with the player's name.
+                run.Do("call UIBattle/mRank OnEmojiEvent");
+                Assert.NotNull(run.Find("UIBattle/mRank/mEmojiObj/3"));
+                run.Do("call UIBattle/mRank OnEmojiItemEvent UIBattle/mRank/mEmojiObj/3");
+                Assert.True(run.RunUntil(() => run.Find("UIBattle/mEmojiChatItem") != null && run.Text("UIBattle/mEmojiChatItem/mName").Contains(player.Profile.strName)), "no emote bubble");
+                Assert.Equal(TankActorManager.GetEmojiStr(3), UIBattle.GetInstance().mEmojiChatItem.mEmoji.spriteName);
+                Assert.Null(run.Find("UIBattle/mRank/mEmojiObj"));
+                // The settings tab: battle sound on; turning it off is kept.
+                run.Do("call UIBattle/mRank OnSettingEvent");
+                Assert.NotNull(run.Find("UIBattle/mRank/Setting/Item_1/UnOpen"));
+                run.Do("call UIBattle/mRank OnSoundUnOpenEvent");
+                Assert.Equal(1, UnityEngine.PlayerPrefs.GetInt("BattleMute", 0));
+            }
+        }
+
+        [Fact]
+        public void AWatcherFollowsAPlayerIsCountedAndItsBarrageShowsButAnEmptyOneIsRefused()
         {
             using (var run = new GameRun())
             {
                 run.LoginAsGuest();
-                // Another player, on its own connection to the stand-in, goes into a battle.
-                var other = new GameServer.Session(run.Server.Game, m => { });
-                try
+                using (var other = new Other(run))
                 {
-                    other.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_RS_AUTH, reqAuth = new CMD_RS_AUTH_CS { accountInfo = new GameAccount() } });
-                    other.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, fastJoinGame = new CMD_FAST_JOINGAME_CS() });
                     GameServer.Player target = run.Server.Game.Players.Values.Single(p => p.Battle != null);
                     CMD_SUGGEST_PLAYER_SC offered = null;
                     PBNetworkWrapper.mRecvEvent += msg => offered = msg.scSuggestPlayer ?? offered;
@@ -126,16 +240,37 @@ namespace Game.Tests
                     Assert.Equal(target.UUID, offered.szPlayerList.Single().strUUID);
                     // The list item's watch button: the server sends its battle, as a spectator.
                     matches.SendWatchPlayerReq(target.UUID);
-                    Assert.True(run.RunUntil(() => TankActorManager.GetLocalPlayer() != null && run.Find("UIBattle") != null), "the battle did not load");
-                    Assert.True(LMMonoSignleton<LoginManager>.GetInstance().mWatch);
+                    Assert.True(run.RunUntil(() => TankActorManager.GetLocalPlayer() != null && run.Find("UIBattle/mWatch_1") != null), "the battle did not load");
                     Assert.True(TankActorManager.GetLocalPlayer().mIsSpectator);
-                    Assert.True(run.RunUntil(() => UIBattle.GetInstance().mWatch_1.activeInHierarchy), "no watcher's toolbar");
-                }
-                finally
-                {
-                    other.Close();
+                    Assert.Equal(target.Fighter.Handle, TankActorManager.GetLocalPlayer().GetHandle());
+                    // The watched player is told one watches.
+                    lock (other.Got)
+                        Assert.Equal(1, other.Got.Last(m => m.scSpectatorCount != null).scSpectatorCount.iPlayerWatchCount);
+
+                    // An empty barrage is refused with the game's tip; a typed one is sent and runs across the screen.
+                    run.Do("call UIBattle/mWatch_1 OnSendEvent");
+                    Assert.Equal(LocManager.GetInstance().GetText(enLanguage.KEY_LOOKAT_INPUT_TIPS_1), StripColours(run.Text("UIBattle/mEmojiChatItem/mName")));
+                    run.Do("type UIBattle/mWatch_1/mInput Nice shot");
+                    run.Do("call UIBattle/mWatch_1 OnSendEvent");
+                    Assert.True(run.RunUntil(() => Host().Any(g => g.activeInHierarchy && g.GetComponent<UILabel>() != null && (g.GetComponent<UILabel>().text ?? "").Contains("Nice shot"))), "the barrage did not show");
+
+                    // Leaving the watch: back to the hall, and the player is told no one watches.
+                    run.Do("call UIBattle/mWatch_1 OnBackEvent");
+                    Assert.True(run.RunUntil(() => run.Find("UILogin") != null), "not back in the hall");
+                    lock (other.Got)
+                        Assert.Equal(0, other.Got.Last(m => m.scSpectatorCount != null).scSpectatorCount.iGameWatchCount);
                 }
             }
+        }
+
+        static IEnumerable<UnityEngine.GameObject> Host()
+        {
+            return PlayerHost.Host.All();
+        }
+
+        static string StripColours(string s)
+        {
+            return System.Text.RegularExpressions.Regex.Replace(s ?? string.Empty, @"\[[0-9a-fA-F]{6}\]|\[-\]", string.Empty);
         }
 
         [Fact]
@@ -144,7 +279,7 @@ namespace Game.Tests
             using (var run = new GameRun())
             {
                 EnterBattle(run);
-                GameServer.Player player = run.Server.Game.Players.Values.Single();
+                GameServer.Player player = Me(run);
                 TankSystem tanks = GameManager.GetInstance().GetActor().GetSubSystem<TankSystem>();
                 // The choice buttons send the upgrade's id; the HUD tells the property taken.
                 tanks.SendUpgradeChooseRequest(99);
