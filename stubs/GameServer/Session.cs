@@ -1120,14 +1120,16 @@ namespace GameServer
                     }
                 case CMD_PROP_UPGRADE_CHOOSE_SC choose:
                     {
-                        // A level-up property chosen in battle: kept for the round.
+                        // A level-up property chosen in battle: kept for the round. With no level-up waiting for a
+                        // choice nothing is answered (the client's choice panel has nothing open to close).
                         int id = req.csChoosePropUpgrade.iChooseId;
-                        if (p == null || mRound == null || !mGame.PropUpgrades.Any(r => r.mID == id))
+                        if (p == null || mRound == null || p.Fighter == null || p.Fighter.Choices == 0)
+                            return false;
+                        if (!mGame.PropUpgrades.Any(r => r.mID == id))
                             return Fail(choose);
                         p.BattleUpgrades.Add(id);
                         choose.iChooseId = id;
-                        if (p.Fighter != null && p.Fighter.Choices > 0)
-                            p.Fighter.Choices--;
+                        p.Fighter.Choices--;
                         return true;
                     }
                 case CMD_PROP_UPGRADE_NOTICE_CHOOSE_SC notice:

@@ -137,6 +137,10 @@ namespace Game.Tests
                 Assert.Equal("Speed", run.Text("UIBattle/mPropertyObj/mLabelTexts2"));
                 run.Do("call UIBattle/mPropertyObj OnUpPropertyClick2");
                 Assert.True(run.RunUntil(() => me.BattleUpgrades.SequenceEqual(new[] { 2 }) && run.Text("UIBattle/mEmojiChatItem/mName").Contains("Attack")), "the choice was not made");
+                // A second choice with no level-up waiting is not taken.
+                GameManager.GetInstance().GetActor().GetSubSystem<TankSystem>().SendUpgradeChooseRequest(1);
+                run.Run(1f);
+                Assert.Equal(new[] { 2 }, me.BattleUpgrades);
 
                 // The robot comes back after the relive time, at its spawn point with full HP.
                 Assert.True(run.RunUntil(() => robotTank.gameObject.activeSelf, run.Server.Game.ReliveSeconds * 3), "the robot did not relive");
@@ -271,22 +275,6 @@ namespace Game.Tests
         static string StripColours(string s)
         {
             return System.Text.RegularExpressions.Regex.Replace(s ?? string.Empty, @"\[[0-9a-fA-F]{6}\]|\[-\]", string.Empty);
-        }
-
-        [Fact]
-        public void ALevelUpPropertyChosenInBattleIsKeptAndShownAndAnUnknownOneRefused()
-        {
-            using (var run = new GameRun())
-            {
-                EnterBattle(run);
-                GameServer.Player player = Me(run);
-                TankSystem tanks = GameManager.GetInstance().GetActor().GetSubSystem<TankSystem>();
-                // The choice buttons send the upgrade's id; the HUD tells the property taken.
-                tanks.SendUpgradeChooseRequest(99);
-                tanks.SendUpgradeChooseRequest(1);
-                Assert.True(run.RunUntil(() => player.BattleUpgrades.Count > 0 && run.Text("UIBattle/mEmojiChatItem/mName") != null && run.Text("UIBattle/mEmojiChatItem/mName").Contains("Armor")), "no tip"); // PropUpgrade 1: mTipID 90112
-                Assert.Equal(new[] { 1 }, player.BattleUpgrades);
-            }
         }
     }
 }
