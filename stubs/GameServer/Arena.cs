@@ -201,15 +201,21 @@ namespace GameServer
                 Hit(f, target, skill);
             if (DIYMap != null && aim != null)
             {
-                // TileMap puts block (x, y) at (width - 1 - x, height - 1 - y) from its origin.
-                int x = DIYMap[0].Count - 1 - (int)Math.Round(aim.x), y = DIYMap.Count - 1 - (int)Math.Round(aim.z);
-                if (y >= 0 && y < DIYMap.Count && x >= 0 && x < DIYMap[y].Count && DIYMap[y][x].Trim() != "0" && !Broken.Any(t => t.x == x && t.y == y))
+                // The first brick of the saved map on the way from the tank to the aim is shot down. TileMap puts
+                // block (x, y) at (width - 1 - x, height - 1 - y) from its origin.
+                float length = (float)Math.Sqrt((aim.x - f.X) * (aim.x - f.X) + (aim.z - f.Z) * (aim.z - f.Z));
+                for (float d = 0f; d <= length; d += 0.25f)
                 {
+                    float px = f.X + (aim.x - f.X) * d / Math.Max(length, 0.001f), pz = f.Z + (aim.z - f.Z) * d / Math.Max(length, 0.001f);
+                    int x = DIYMap[0].Count - 1 - (int)Math.Round(px), y = DIYMap.Count - 1 - (int)Math.Round(pz);
+                    if (y < 0 || y >= DIYMap.Count || x < 0 || x >= DIYMap[y].Count || DIYMap[y][x].Trim() == "0" || Broken.Any(t => t.x == x && t.y == y))
+                        continue;
                     var tile = new stTilePos { x = x, y = y };
                     Broken.Add(tile);
                     var state = new CMD_NOTIFY_BRICK_STATE_SC { iDestroyOrCreate = true };
                     state.tilePosList.Add(tile);
                     ToAll(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_BRICK_STATE, scNotifyBrickState = state });
+                    break;
                 }
             }
             return true;

@@ -267,6 +267,35 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void ABattleOnTheSavedDiyMapBuildsItsBricksAndOneShotDownIsToldAndTheMapsEntitiesAppear()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                // A DIY-championship map the player saved in the editor: 5 x 5 tiles, a brick (ElementIcon block 1)
+                // at tile (2, 4), which TileMap puts at (2, 0) - between the player (spawn 0, 0) and the robot (6, 0).
+                GameServer.Player me = Me(run);
+                me.Maps[(int)RoomGameRule.enRoomGameRule_DIYChampionship * 100] = new stPlayerDIYMap { iGameRule = (int)RoomGameRule.enRoomGameRule_DIYChampionship, strMap = "0,0,0,0,0\n0,0,0,0,0\n0,0,0,0,0\n0,0,0,0,0\n0,0,1,0,0" };
+                // The battle hub's DIY-championship mode, its battle button, then the room's start.
+                WildBattleInfoSgl.GetInstance().Open(new WildModelInfo { iCurModID = 9, bIsOpen = TypeModeState.TypeModeState_Normal });
+                run.Do("call BattleInfo(Clone) OnClickBattle");
+                Assert.True(run.RunUntil(() => run.Find("WildOnBattle(Clone)") != null), "no room");
+                run.Do("call WildOnBattle(Clone) OnStartFightClick");
+                Assert.True(run.RunUntil(() => TankActorManager.GetLocalPlayer() != null && run.Find("TileMap/2_4") != null), "the map's brick was not built");
+                TankActor tank = TankActorManager.GetLocalPlayer();
+                Assert.True(run.RunUntil(() => tank.GetAttData(enClientAtt.enClientAtt_BanMove) != null), "no move permission");
+                Assert.NotNull(run.Find("TileMap/2_4/Centre"));
+                // The map's scene entities (one of each SceneEntity row) appear.
+                Assert.True(run.RunUntil(() => run.Find("SceneEntity_1") != null), "no scene entity");
+
+                // Aimed towards the brick and fired: the brick is down for this game and any that comes later.
+                run.Do("drag TankJoystick_Attack 0 -2");
+                Assert.True(run.RunUntil(() => run.Find("TileMap/2_4/Centre") == null), "the brick was not shot down");
+                Assert.Equal(new[] { "2,4" }, me.Arena.Broken.Select(t => t.x + "," + t.y));
+            }
+        }
+
         static IEnumerable<UnityEngine.GameObject> Host()
         {
             return PlayerHost.Host.All();

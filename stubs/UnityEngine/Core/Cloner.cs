@@ -54,6 +54,7 @@ namespace UnityEngine
 			dst.tag = src.tag;
 			dst.isStatic = src.isStatic;
 			dst.m_Placeholder = src.m_Placeholder;
+			dst.m_Absent = src.m_Absent;
 			map[src] = dst;
 			map[src.transform] = dst.transform;
 			dst.transform.localPosition = src.transform.localPosition;

@@ -13,6 +13,7 @@ namespace UnityEngine
 		internal bool m_IsAsset;
 		internal bool m_DontDestroy;
 		internal int m_Placeholder;
+		internal HashSet<Type> m_Absent; // components a view says the object has not: no blank one is made
 		internal int m_SceneHandle;
 
 		public GameObject() : this("New Game Object") { }
@@ -77,7 +78,7 @@ namespace UnityEngine
 		{
 			Component found = Find(type);
 			if (found != null) return found;
-			if (m_Placeholder > 0 && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !m_Destroyed)
+			if (m_Placeholder > 0 && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !m_Destroyed && (m_Absent == null || !m_Absent.Contains(type)))
 				return AddComponent(type);
 			return null;
 		}

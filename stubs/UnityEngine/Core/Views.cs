@@ -76,6 +76,7 @@ namespace UnityEngine
 				Type type;
 				if (p.Name == "active" && p.Value.ValueKind != JsonValueKind.Object) go.m_ActiveSelf = p.Value.GetBoolean();
 				else if (m != null) Set(own, m, p.Value, top);
+				else if (p.Value.ValueKind == JsonValueKind.Null && (type = ComponentType(p.Name)) != null) (go.m_Absent ??= new HashSet<Type>()).Add(type);
 				else if ((type = ComponentType(p.Name)) != null) Apply(go, go.Find(type) ?? go.AddComponent(type), p.Value, top);
 				else Apply(Child(go, p.Name), null, p.Value, top);
 			}
