@@ -1,8 +1,8 @@
 // The host example: does Unity's part for the game's scripts. It points the server setting at the local
 // stand-in, says which start script each scene holds, loads the boot scene, runs frames (~30 a second) and
-// reads typed commands: show, click <object>, type <object> <text>, call <object> <method> [text], hold <stick> <x> <y>
-// <seconds>, drag <object> <x> <y>, wait <seconds>, quit; an object is named by its path, the end of its path or its
-// name, and "name#2" is the second so named.
+// reads typed commands: show, click <object>, type <object> <text>, call <object> <method> [text or object], hold <stick>
+// <x> <y> <seconds>, drag <object> <x> <y>, wait <seconds>, quit; an object is named by its path, the end of its path or
+// its name, and "name#2" is the second so named.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -241,7 +241,7 @@ namespace PlayerHost
                 case "quit":
                     return null;
                 default:
-                    return "commands: show, click <object>, type <object> <text>, call <object> <method> [text], hold <stick> <x> <y> <seconds>, drag <object> <x> <y>, wait <seconds>, quit";
+                    return "commands: show, click <object>, type <object> <text>, call <object> <method> [text or object], hold <stick> <x> <y> <seconds>, drag <object> <x> <y>, wait <seconds>, quit";
             }
         }
 

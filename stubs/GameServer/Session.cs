@@ -1076,6 +1076,24 @@ namespace GameServer
                         return true;
                     p.GuideDone = true;
                     finished.iGameLeftTime = mGame.RoundSeconds;
+                    // The guide battle's tanks (Global KEY_DEFALT_TANK; the client lends the first for the guide)
+                    // become the player's at its end, in battle: each new one is told (UIBattle shows the free-tank card).
+                    if (p.Battle != null && p.Battle.bGuide)
+                    {
+                        mSend(new SCMessage { iCmd = req.iCmd, scFinishGuide = finished });
+                        string tanks;
+                        mGame.Global.TryGetValue((int)enGlobal.KEY_DEFALT_TANK, out tanks);
+                        foreach (string id in (tanks ?? string.Empty).Split('#'))
+                        {
+                            int tankID;
+                            if (int.TryParse(id, out tankID) && mGame.Tank.Any(t => t.mID == tankID) && !p.Tanks.Any(t => t.iTankID == tankID))
+                            {
+                                p.Tanks.Add(new TankInfo { iTankID = tankID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
+                                mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_TANKUNLOCK, scNotifyTankunlock = new CMD_NOTIFY_TANKUNLOCK_SC { iTankID = tankID } });
+                            }
+                        }
+                        return false;
+                    }
                     return true;
                 // Commander mode (job 40): the line-up picked for it.
                 case CMD_SAVE_COMMANDER_TANK_SC lineUp:

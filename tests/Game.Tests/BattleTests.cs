@@ -296,6 +296,26 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void AtTheGuideBattlesEndTheGuideTanksAreGivenAndTheFreeTankCardOpens()
+        {
+            using (var run = new GameRun())
+            {
+                run.Server.Game.GuideForNewRoles = true;
+                Assert.True(run.RunUntil(() => run.Host.Find("mUIDownLoad/mContent") != null && run.Find("mUIDownLoad/mContent") == null), "the login buttons did not show");
+                run.Do("call mUIDownLoad OnLoginGuest");
+                Assert.True(run.RunUntil(() => UIBattle.GetInstanceWithoutCreate() != null && TankActorManager.GetLocalPlayer() != null), "the guide battle did not start");
+                GameServer.Player me = run.Server.Game.Players.Values.Single();
+                Assert.Equal(new[] { 1 }, me.Tanks.Select(t => t.iTankID));
+                // The battle guide's last step (its chat at step 10) ends the guide; Global KEY_DEFALT_TANK "1#2":
+                // tank 2 is new, and its card opens a few seconds later, still in battle.
+                UIBattle.GetInstance().SendGuideFinish();
+                Assert.True(run.RunUntil(() => run.Find("UIRootCache/GetFreeTank(Clone)") != null), "no free-tank card");
+                Assert.Equal(new[] { 1, 2 }, me.Tanks.Select(t => t.iTankID));
+                Assert.NotNull(run.Find("UIBattle"));
+            }
+        }
+
         static IEnumerable<UnityEngine.GameObject> Host()
         {
             return PlayerHost.Host.All();
