@@ -84,7 +84,7 @@ namespace GameServer
         public PlayerBase Base(Fighter f)
         {
             TankQualityRow row = mGame.Tank.FirstOrDefault(t => t.mID == f.TankID);
-            var b = new PlayerBase { strUserUUID = f.Player?.UUID ?? string.Empty, strNickName = f.Name, entityHandle = f.Handle, iTankID = f.TankID, iSkinId = f.SkinID, iBulletId = f.ShellID, iHP = f.Hp, iMaxHP = f.MaxHp, speed = row != null ? row.mSpeed : 4f, iLevel = f.Level, iCurExp = f.Exp, killCount = f.Kills, deathCount = f.Deaths, iSide = f.Side, gameLeftTime = mGame.RoundSeconds, pos = Pos(f), bulletCount = f.Bullets, maxBulletCount = f.MaxBullets, reliveTime = mGame.ReliveSeconds };
+            var b = new PlayerBase { strUserUUID = f.Player?.UUID ?? string.Empty, strNickName = f.Name, entityHandle = f.Handle, iTankID = f.TankID, iSkinId = f.SkinID, iBulletId = f.ShellID, iHP = f.Hp, iMaxHP = f.MaxHp, speed = row != null ? row.mSpeed : 4f, iLevel = f.Level, iCurExp = f.Exp, killCount = f.Kills, deathCount = f.Deaths, iSide = f.Side, gameLeftTime = mGame.RoundSeconds, pos = Pos(f), bulletCount = f.Bullets, maxBulletCount = f.MaxBullets, reliveTime = mGame.ReliveSeconds, iGameSpectatorCnt = Watchers.Count, iSelfSpectatorCnt = Watchers.Values.Count(w => w == f.Player) };
             b.szSkillList.AddRange(Skills(f));
             return b;
         }
@@ -304,11 +304,14 @@ namespace GameServer
             ToAll(new SCMessage { iCmd = (int)GAMECMD.CMD_RELIVE, scRelive = new CMD_RELIVE_SC { playerInfo = Base(f), entityOldHandle = f.Handle, entityNewHandle = f.Handle } });
         }
 
-        // The watchers of the battle and of each player, told to its players.
+        // The watchers of the battle and of each player, told to its players and to the watchers (of the player followed).
         public void SpectatorCount()
         {
-            foreach (Fighter f in Fighters.Where(f => f.Player != null))
-                f.Player.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_UPDATE_SPECTATOR_COUNT, scSpectatorCount = new CMD_UPDATE_SPECTATOR_COUNT_SC { iGameWatchCount = Watchers.Count, iPlayerWatchCount = Watchers.Values.Count(w => w == f.Player) } });
+            foreach (Player p in Fighters.Select(f => f.Player).Where(p => p != null).Concat(Watchers.Keys).ToList())
+            {
+                Player watched = Watchers.TryGetValue(p, out Player w) ? w : p;
+                p.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_UPDATE_SPECTATOR_COUNT, scSpectatorCount = new CMD_UPDATE_SPECTATOR_COUNT_SC { iGameWatchCount = Watchers.Count, iPlayerWatchCount = Watchers.Values.Count(o => o == watched) } });
+            }
         }
     }
 }

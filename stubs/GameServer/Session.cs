@@ -1179,13 +1179,13 @@ namespace GameServer
                         Player who;
                         if (p == null || !mGame.Players.TryGetValue(req.csWatchPlayer.strTargetUUID ?? string.Empty, out who) || who.Battle == null || who.Fighter == null)
                             return Fail(watch);
+                        LeaveArena(p);
+                        p.Arena = who.Arena;
+                        who.Arena.Watchers[p] = who;
                         CMD_FAST_JOINGAME_SC join = Join(who.Arena, who.Fighter, who.Battle);
                         join.bSpectator = true;
                         mSend(new SCMessage { iCmd = req.iCmd, scWatchPlayer = watch });
                         mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, scFastJoinGame = join });
-                        LeaveArena(p);
-                        p.Arena = who.Arena;
-                        who.Arena.Watchers[p] = who;
                         who.Arena.SpectatorCount();
                         return false;
                     }

@@ -40,6 +40,7 @@ namespace Game.Tests
             {
                 Session = new GameServer.Session(run.Server.Game, m => { lock (Got) Got.Add(m); }, b => { lock (Raw) Raw.Add(b); });
                 Session.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_RS_AUTH, reqAuth = new CMD_RS_AUTH_CS { accountInfo = new GameAccount() } });
+                Session.Handle(new CSMessage { iCmd = (int)GAMECMD.CM_SET_ACCOUNT_PROFILE, csSetProfile = new CM_SET_ACCOUNT_PROFILE_CS { profile = new AccountProfile { strName = "Other" }, bCreate = true } });
                 Session.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_FAST_JOINGAME, fastJoinGame = new CMD_FAST_JOINGAME_CS() });
             }
 
@@ -236,20 +237,17 @@ namespace Game.Tests
                 using (var other = new Other(run))
                 {
                     GameServer.Player target = run.Server.Game.Players.Values.Single(p => p.Battle != null);
-                    CMD_SUGGEST_PLAYER_SC offered = null;
-                    PBNetworkWrapper.mRecvEvent += msg => offered = msg.scSuggestPlayer ?? offered;
-                    MatchesSystem matches = GameManager.GetInstance().GetActor().GetSubSystem<MatchesSystem>();
-                    matches.SendSuggestPlayerReq(enSuggest.enSuggest_All);
-                    Assert.True(run.RunUntil(() => offered != null), "no suggestions");
-                    Assert.Equal(target.UUID, offered.szPlayerList.Single().strUUID);
-                    // The list item's watch button: the server sends its battle, as a spectator.
-                    matches.SendWatchPlayerReq(target.UUID);
+                    // The hall menu's TV button lists the players in battle; the card's watch button follows one.
+                    run.Do("call UIHomeMenu OnTVClick");
+                    Assert.True(run.RunUntil(() => run.Text("Matches(Clone)/mMatchItemArray1/mName") == target.Profile.strName), "the player in battle is not offered");
+                    run.Do("call Matches(Clone)/mMatchItemArray1 OnBeginLookAtEvent");
                     Assert.True(run.RunUntil(() => TankActorManager.GetLocalPlayer() != null && run.Find("UIBattle/mWatch_1") != null), "the battle did not load");
                     Assert.True(TankActorManager.GetLocalPlayer().mIsSpectator);
                     Assert.Equal(target.Fighter.Handle, TankActorManager.GetLocalPlayer().GetHandle());
-                    // The watched player is told one watches.
+                    // The watched player is told one watches, and so is the watcher (battle and player followed).
                     lock (other.Got)
                         Assert.Equal(1, other.Got.Last(m => m.scSpectatorCount != null).scSpectatorCount.iPlayerWatchCount);
+                    Assert.True(run.RunUntil(() => run.Text("UIBattle/mRank/mLookAtCnt") == "1(1)"), "no spectator count");
 
                     // An empty barrage is refused with the game's tip; a typed one is sent and runs across the screen.
                     run.Do("call UIBattle/mWatch_1 OnSendEvent");
