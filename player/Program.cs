@@ -250,7 +250,7 @@ namespace PlayerHost
             return float.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value);
         }
 
-        // The active objects, one a line by path, with the text of their labels.
+        // The active objects, one a line by path, with the text of their labels (and a tank's handle and place).
         public string Show()
         {
             var sb = new StringBuilder();
@@ -260,6 +260,9 @@ namespace PlayerHost
                 foreach (UILabel label in go.GetComponents<Component>().OfType<UILabel>())
                     if (!string.IsNullOrEmpty(label.text))
                         sb.Append("  \"" + label.text + "\"");
+                // a tank in battle: its handle and where it stands on the map (x, z)
+                foreach (TankActor tank in go.GetComponents<Component>().OfType<TankActor>())
+                    sb.Append(string.Format(System.Globalization.CultureInfo.InvariantCulture, "  tank {0} at ({1:0.0}, {2:0.0})", tank.GetHandle(), go.transform.position.x, go.transform.position.z));
                 sb.AppendLine();
             }
             return sb.ToString();
