@@ -503,11 +503,11 @@ namespace GameServer
                             return Fail(start);
                         mSend(new SCMessage { iCmd = req.iCmd, scStartRoom = start });
                         CMD_CREATE_ROOM_CS made;
-                        // A matching room (the battle button's, third type 1) queues its player for the rule; a training one
-                        // is matched with the stand-in's robots.
+                        // A matching room (the battle button's, third type 1) queues its player for the rule; a training one,
+                        // and one on the player's own DIY map, is matched with the stand-in's robots.
                         if (mGame.Rooms.TryGetValue(p.RoomID, out made) && made.iGameThirdType == (int)RoomGameThirdType.RoomGameThirdType_SingleRoom)
                         {
-                            Queue(made.iRule, made.iGameSecondType == (int)GameSecondType.GameSecondType_Training || made.iGameSecondType == (int)GameSecondType.GameSecondType_TeamTraining);
+                            Queue(made.iRule, made.iGameSecondType == (int)GameSecondType.GameSecondType_Training || made.iGameSecondType == (int)GameSecondType.GameSecondType_TeamTraining || made.iRule == (int)RoomGameRule.enRoomGameRule_DIYChampionship);
                             return false;
                         }
                         // Otherwise every member of the room goes into the battle.
@@ -1888,6 +1888,7 @@ namespace GameServer
             foreach (Session s in matched)
             {
                 queue.Remove(s);
+                s.mPlayer.RoomID = mPlayer.RoomID; // the match's players fight in one battle
                 s.JoinBattle(s.mPlayer);
             }
         }

@@ -54,6 +54,13 @@ namespace Game.Tests
                 Session.Move(mem.ToArray());
             }
 
+            // Its battle button's room started for the rule: it waits in the rule's queue.
+            public void Queue(RoomGameRule rule)
+            {
+                Session.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_CREATE_ROOM, createRoom = new CMD_CREATE_ROOM_CS { iRule = (int)rule, iRoomType = (int)RoomType.RoomType_PlayerRoom, iGameThirdType = (int)enRoomGameThirdType.enRoomGameThirdType_Softing } });
+                Session.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_ROOM_START, startRoom = new CMD_ROOM_START_CS() });
+            }
+
             public void Dispose() { Session.Close(); }
         }
 
@@ -196,10 +203,16 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => run.Find("WildResult(Clone)") != null, 20f), "no result screen");
                 run.Server.Game.RoundSeconds = 60;
                 run.Do("call WildResult(Clone) OnOnceAgainClick");
-                // A room of the same rule is created and, still in battle, started at once.
-                Assert.True(run.RunUntil(() => TankActorManager.GetLocalPlayer() != null && TankActorManager.GetLocalPlayer() != first), "no new round");
+                // A matching room of the same rule is created and started: it waits for the rule's second player.
+                Assert.True(run.RunUntil(() => run.Find("WaitVS(Clone)") != null), "the game did not wait for a match");
                 GameServer.Player player = Me(run);
                 Assert.Equal((int)RoomGameRule.enRoomGameRule_Team, run.Server.Game.Rooms[player.RoomID].iRule);
+                using (var other = new Other(run))
+                {
+                    other.Queue(RoomGameRule.enRoomGameRule_Team);
+                    Assert.True(run.RunUntil(() => TankActorManager.GetLocalPlayer() != null && TankActorManager.GetLocalPlayer() != first), "no new round");
+                    Assert.Same(player.Arena, run.Server.Game.Players.Values.Single(o => o.Profile.strName == "Other").Arena);
+                }
             }
         }
 

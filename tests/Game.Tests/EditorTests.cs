@@ -99,7 +99,8 @@ namespace Game.Tests
                 run.Do("call SelectedTank(Clone) OnClickBattle");
                 Assert.True(run.RunUntil(() => run.Find("mCommanderObj/mTankItemList0") != null), "the commander battle did not start");
                 Assert.Equal((int)RoomGameRule.enRoomGameRule_Commander, run.Server.Game.Rooms[me.RoomID].iRule);
-                // A card dragged onto the field at once: there is no energy for it yet.
+                // A card dragged onto the field as soon as the hand is dealt: there is no energy for it yet.
+                run.Run(0.5f);
                 run.Do("drop mTankItemList0 700 400");
                 Assert.Equal(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_LEVELUP_WORD4), Tip());
 

@@ -198,7 +198,7 @@ namespace UnityEngine
 
 		// a placeholder's own kind is not made again below it: a field of that kind points at the one above (a Transform
 		// field gets a child all the same)
-		internal static Component OnAncestor(Transform t, Type type)
+		static Component OnAncestor(Transform t, Type type)
 		{
 			for (; t != null && t.gameObject.m_Placeholder > 0; t = t.m_Parent)
 				foreach (Component c in t.gameObject.m_Components)

@@ -78,8 +78,8 @@ namespace UnityEngine
 		{
 			Component found = Find(type);
 			if (found != null) return found;
-			// a placeholder's own kind is not made again below it (a block's part is no block), nor one its view says is absent
-			if (m_Placeholder > 0 && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !m_Destroyed && (type == typeof(Transform) || Placeholders.OnAncestor(transform.m_Parent, type) == null) && (m_Absent == null || !m_Absent.Contains(type)))
+			// a placeholder gets a blank one, but for a kind its view says is absent
+			if (m_Placeholder > 0 && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !m_Destroyed && (m_Absent == null || !m_Absent.Contains(type)))
 				return AddComponent(type);
 			return null;
 		}
