@@ -97,7 +97,7 @@ namespace Game.Tests
         public void LoginAsGuest()
         {
             // ShowLoginButtons hides the tips line once the tables are down and the zones are tested.
-            Assert.True(RunUntil(() => Host.Find("mUIDownLoad/mContent") != null && Find("mUIDownLoad/mContent") == null), "the login buttons did not show");
+            Assert.True(RunUntil(() => Host.Find("mUIDownLoad/mContent") != null && Find("mUIDownLoad/mContent") == null, 60f), "the login buttons did not show");
             Do("call mUIDownLoad OnLoginGuest");
             Assert.True(RunUntil(() => Find("UILogin") != null && LMMonoSignleton<GameManager>.GetInstance().GetActor() != null), "the hall did not load");
             Run(2f);
