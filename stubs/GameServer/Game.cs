@@ -326,6 +326,16 @@ namespace GameServer
         }
 
         // A guest that brings no UUID, or one this server has not seen, gets a new role.
+        // A tank given to a player comes with its default skin (Tank mTankDefaultSkinID), which the client then lists as owned.
+        public TankInfo NewTank(int tankID)
+        {
+            var tank = new TankInfo { iTankID = tankID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 };
+            TankQualityRow row = Tank.FirstOrDefault(t => t.mID == tankID);
+            if (row != null && row.mTankDefaultSkinID > 0)
+                tank.szSkinList.Add(row.mTankDefaultSkinID);
+            return tank;
+        }
+
         public Player Login(string uuid, out bool newRole)
         {
             lock (Players)
@@ -342,7 +352,7 @@ namespace GameServer
                 p.Iron = StartIron;
                 p.Source = StartSource;
                 int tank = GlobalInt(enGlobal.KEY_DEFALT_TANK, 1);
-                p.Tanks.Add(new TankInfo { iTankID = tank, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
+                p.Tanks.Add(NewTank(tank));
                 p.CurTank = tank;
                 p.CommanderTanks.Add(new TankInfoCommander { iTankID = tank });
                 // A mail for each Mail table row, in the table's order from the newest; the welcome mail (row 1) has

@@ -230,7 +230,7 @@ namespace GameServer
                         {
                             if (!p.Tanks.Any(t => t.iTankID == row.mItemID))
                             {
-                                p.Tanks.Add(new TankInfo { iTankID = row.mItemID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
+                                p.Tanks.Add(mGame.NewTank(row.mItemID));
                                 newTank = row.mItemID;
                             }
                             buy.szAwardList.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Tank, iId = row.mItemID, iVal = 1 });
@@ -1387,7 +1387,7 @@ namespace GameServer
                             int tankID;
                             if (int.TryParse(id, out tankID) && mGame.Tank.Any(t => t.mID == tankID) && !p.Tanks.Any(t => t.iTankID == tankID))
                             {
-                                p.Tanks.Add(new TankInfo { iTankID = tankID, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
+                                p.Tanks.Add(mGame.NewTank(tankID));
                                 mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_NOTIFY_TANKUNLOCK, scNotifyTankunlock = new CMD_NOTIFY_TANKUNLOCK_SC { iTankID = tankID } });
                             }
                         }
@@ -1955,7 +1955,7 @@ namespace GameServer
         }
 
         // Prop awards: id 1 gold, 2 diamonds.
-        static void Award(Player p, AwardUnit award)
+        void Award(Player p, AwardUnit award)
         {
             if (award.iType == (int)enAwardType.enAwardType_Prop && award.iId == 1)
                 p.Gold += award.iVal;
@@ -1964,7 +1964,7 @@ namespace GameServer
             else if (award.iType == (int)enAwardType.enAwardType_Item)
                 AddItem(p, award.iId, award.iVal);
             else if (award.iType == (int)enAwardType.enAwardType_Tank && !p.Tanks.Any(t => t.iTankID == award.iId))
-                p.Tanks.Add(new TankInfo { iTankID = award.iId, iLevel = 1, iHealthLv = 1, iCommonAttackLv = 1, iSuperSkillLv = 1 });
+                p.Tanks.Add(mGame.NewTank(award.iId));
         }
 
         int FreeDrawsLeft(Player p)

@@ -11,17 +11,13 @@ public class UIGrid : MonoBehaviour
 	public int maxPerLine = 0;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
-	public bool repositionNow = false;
+	// As in NGUI: the grid lays its children out at Start and in the Update after it is enabled, then disables itself.
+	public bool repositionNow { get { return enabled; } set { if (value) enabled = true; } }
 	public OnReposition onReposition;
 
-	protected virtual void Start() { Reposition(); }
+	protected virtual void Start() { Reposition(); enabled = false; }
 
-	protected virtual void Update()
-	{
-		if (!repositionNow) return;
-		repositionNow = false;
-		Reposition();
-	}
+	protected virtual void Update() { Reposition(); enabled = false; }
 
 	public Transform GetChild(int index) { return index < transform.childCount ? transform.GetChild(index) : null; }
 

@@ -167,6 +167,11 @@ namespace Game.Tests
                 run.Do("call " + Item + "#2 OnBtnClick");
                 Assert.True(run.RunUntil(() => p.Tanks[0].iCurSkin == 102), "the skin was not worn");
                 Assert.True(run.RunUntil(() => run.Text(Item + "/mLabelBuyDes#2") == Text(enLanguage.KEY_MYTANK_HAS_WEAR_TANK)), "the screen did not show the skin worn");
+                Assert.True(run.RunUntil(() => run.Text("SelectTank(Clone)/mTankName") == "Winter Camo"), "the screen did not name the skin worn");
+                // The starter skin came with the tank: it is worn again, not bought.
+                Assert.Equal(Text(enLanguage.KEY_MYTANK_HAS_NOWEAR_TANK), run.Text(Item + "/mLabelBuyDes"));
+                run.Do("call " + Item + " OnBtnClick");
+                Assert.True(run.RunUntil(() => p.Tanks[0].iCurSkin == 101), "the starter skin was not worn again");
 
                 // The shell tab: both shells, a dot each.
                 run.Do("call mTankAttachment OnShellTabClick");
