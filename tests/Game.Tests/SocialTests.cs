@@ -136,7 +136,10 @@ namespace Game.Tests
                 CreateTeam(run, "Tigers");
                 run.Do("call UILogin OnChatEvent");
                 run.Run(1f);
-                foreach (var (text, tip) in new[] { ("", null), ("you admin", Text(enLanguage.KEY_FIGHTTEAM_CHATINPUTSENSITIVE)) }) // ReservedWords: admin
+                run.Do("call Chat(Clone) OnSubmitChatEvent"); // the input's submit, with nothing typed
+                Assert.Equal("Type a message first.", Tip());
+                run.Run(3f);
+                foreach (var (text, tip) in new[] { ("", null), ("you admin", "Your message contains a word that is not allowed.") }) // ReservedWords: admin
                 {
                     run.Do("type Chat(Clone)/mInputText " + text);
                     run.Do("call Chat(Clone) OnSendChatInfoClick");
@@ -148,7 +151,7 @@ namespace Game.Tests
                 run.Do("call Chat(Clone) OnSendChatInfoClick");
                 run.Do("type Chat(Clone)/mInputText two");
                 run.Do("call Chat(Clone) OnSendChatInfoClick"); // within the cooldown: a tip, not sent
-                Assert.Equal(Text(enLanguage.KEY_CHAT_SENDFAST), Tip());
+                Assert.Equal("You are sending messages too fast.", Tip());
                 run.Run(1f);
                 Assert.Equal(new[] { "one" }, run.Server.Game.ChatHistory.Select(c => c.strChatSend));
             }
