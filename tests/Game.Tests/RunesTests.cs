@@ -179,8 +179,10 @@ namespace Game.Tests
                 run.Do("call MessageBox(Clone) OnRightBtnEvent");
                 Assert.True(run.RunUntil(() => p.RunePages[0].stRunePageInfoDetailList.Any(d => d.iRuneSlotId == 2)), "slot 2 did not open");
                 Assert.True(run.RunUntil(() => run.Text("MainTapScript/mLabelDiamond") == (diamonds - 150).ToString()), "the diamond label did not follow");
-                // What is left is short of a second page.
+                // What is left is short of a second page (asked once the slot's box has closed).
+                Assert.True(run.RunUntil(() => run.Host.Find("MessageBox(Clone)") == null), "the slot's box did not close");
                 run.Do("call mRunePageTopScript Add");
+                Assert.True(run.RunUntil(() => (run.Text("MessageBox(Clone)/mContent") ?? "").StartsWith("Buy a new rune page")), "the page was not offered");
                 run.Do("call MessageBox(Clone) OnRightBtnEvent");
                 Assert.True(run.RunUntil(() => Tip(run) == "Not enough diamonds."), "the second page was not refused");
             }
