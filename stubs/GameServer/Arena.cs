@@ -22,6 +22,7 @@ namespace GameServer
         public DateTime Reloaded = DateTime.Now; // since then its spent bullets come back
         public float MoveTime; // the time stamp of its last move
         public int Choices; // level-up property choices not made yet
+        public int NextTank; // the tank it relives in when its player changed it, or 0
     }
 
     public class Arena
@@ -293,15 +294,28 @@ namespace GameServer
             return choose;
         }
 
-        // Back at its spawn point with full HP and bullets.
+        // Back at its spawn point with full HP and bullets; in another tank (a new handle, told as it appears to the others)
+        // if its player changed it.
         void Relive(Fighter f)
         {
+            int old = f.Handle;
+            TankInfo next = f.NextTank != f.TankID ? f.Player?.Tanks.FirstOrDefault(t => t.iTankID == f.NextTank) : null;
+            if (next != null)
+            {
+                TankQualityRow row = mGame.Tank.FirstOrDefault(t => t.mID == next.iTankID);
+                f.Handle = mNextHandle++;
+                f.TankID = next.iTankID;
+                f.SkinID = next.iCurSkin > 0 || row == null ? next.iCurSkin : row.mTankDefaultSkinID;
+                f.ShellID = next.iCurShell;
+                f.MaxHp = row != null ? row.mHp : f.MaxHp;
+            }
+            f.NextTank = 0;
             f.Dead = false;
             f.Hp = f.MaxHp;
             f.Bullets = f.MaxBullets;
             f.X = Spawns[f.Spawn][0];
             f.Z = Spawns[f.Spawn][1];
-            ToAll(new SCMessage { iCmd = (int)GAMECMD.CMD_RELIVE, scRelive = new CMD_RELIVE_SC { playerInfo = Base(f), entityOldHandle = f.Handle, entityNewHandle = f.Handle } });
+            ToAll(new SCMessage { iCmd = (int)GAMECMD.CMD_RELIVE, scRelive = new CMD_RELIVE_SC { playerInfo = Base(f), szPlayerList = Appear(f), entityOldHandle = old, entityNewHandle = f.Handle } });
         }
 
         // The watchers of the battle and of each player, told to its players and to the watchers (of the player followed).

@@ -1486,6 +1486,12 @@ namespace GameServer
                         return false;
                     notice.szUpGradeList.AddRange(p.Arena.Choose(p.Fighter).szUpGradeList);
                     return true;
+                case CMD_CHANGE_TANK_IN_BATTLE_SC change:
+                    // Another of the player's tanks chosen while dead (job 33): it relives in that one.
+                    if (p == null || p.Fighter == null || req.csChangeTankInBattle == null || !p.Tanks.Any(t => t.iTankID == req.csChangeTankInBattle.iTankID))
+                        return Fail(change);
+                    change.iTankID = p.Fighter.NextTank = req.csChangeTankInBattle.iTankID;
+                    return true;
                 case CMD_EMOTION_SC emotion:
                     emotion.entityHandle = Handle(p);
                     emotion.iMotionID = req.emotion.iMotionID;

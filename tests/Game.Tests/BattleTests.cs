@@ -242,6 +242,40 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void KilledByAnotherPlayerTheRelivePanelCountsDownAndTheChosenTankRelives()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                // The heavy tank bought in the tank shop: a second tank to change to.
+                run.Do("call UILogin OnShopEvent");
+                Assert.True(run.RunUntil(() => run.Find("TankShop(Clone)/mGrid/mGrid/mCell(Clone)") != null), "no tank shop");
+                run.Do("call TankShop(Clone)/mGrid/mGrid/mCell(Clone) OnBuyClick");
+                run.Do("call TankBuyMessageBox(Clone) OnMidBtnEvent");
+                Assert.True(run.RunUntil(() => Me(run).Tanks.Count == 2), "the heavy tank was not bought");
+                EnterBattle(run, false);
+                GameServer.Player me = Me(run);
+                using (var other = new Other(run))
+                {
+                    Assert.Null(run.Find("UIBattle/mReLive"));
+                    // One shot from death; the other player (an enemy, 6 away) fires.
+                    lock (run.Server.Game)
+                        me.Fighter.Hp = 100;
+                    other.Session.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_USE_SKILL, useSkill = new CMD_USE_SKILL_CS { iSkillID = 1, pos = new GSProto.PBVector3() } });
+                    Assert.True(run.RunUntil(() => run.Text("UIBattle/mReLive/mTitleLabel") == LocManager.GetInstance().GetText(enLanguage.KEY_RELIVE_TIPS) && run.Find("UIBattle/mReLive") != null), "no relive countdown");
+
+                    // The change-tank list of the relive panel: the heavy tank chosen, the tank relives as it.
+                    run.Do("call UIBattle/mReLive OnRoleChangeClick");
+                    Assert.Equal("Heavy Tank", run.Find("mBattleChangeTank/mGrid/mGrid/mCell(Clone)#2").transform.Find("mLabelName").GetComponent<UILabel>().text);
+                    run.Do("click mBattleChangeTank/mGrid/mGrid/mCell(Clone)#2");
+                    Assert.True(run.RunUntil(() => TankActorManager.GetLocalPlayer() != null && TankActorManager.GetLocalPlayer().GetTankID() == 2 && TankActorManager.GetLocalPlayer().gameObject.activeSelf), "no relive in the heavy tank");
+                    Assert.Equal(me.Fighter.Handle, TankActorManager.GetLocalPlayer().GetHandle());
+                    Assert.True(run.RunUntil(() => run.Text("UIBattle/mBullet/mHp/mLabelHp") == "1800"), "not the heavy tank's HP"); // Tank row 2: mHp
+                }
+            }
+        }
+
+        [Fact]
         public void AWatcherFollowsAPlayerIsCountedAndItsBarrageShowsButAnEmptyOneIsRefused()
         {
             using (var run = new GameRun())

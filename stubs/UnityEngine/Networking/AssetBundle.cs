@@ -69,6 +69,8 @@ namespace UnityEngine
 				if (!m_Prefabs.TryGetValue(key, out prefab) || prefab == null) m_Prefabs[key] = prefab = Views.Prefab(Path.GetFileNameWithoutExtension(key), m_Entries[key]);
 				return prefab;
 			}
+			// a sound entry (.ogg, .wav) is a blank clip
+			if (type == typeof(Object) && (key.EndsWith(".ogg", StringComparison.OrdinalIgnoreCase) || key.EndsWith(".wav", StringComparison.OrdinalIgnoreCase))) type = typeof(AudioClip);
 			if (type == typeof(Object) || type == typeof(TextAsset)) return new TextAsset(m_Entries[key]) { name = Path.GetFileNameWithoutExtension(key) };
 			return Placeholders.Blank(type, Path.GetFileNameWithoutExtension(key));
 		}
