@@ -968,6 +968,7 @@ public class FightTeamSystem : EntitySubSystem
                     playInfoData.mFightMemberRight = TeamMemberRight.en_Right_Member;
                     //获得最新的聊天历史纪录
                     fightTeamSys.SendTeamChatHistoryRequest();
+                    SendFightTeamDetailRequest(string.Empty); // the own team's detail, as after the team login
                     LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CREATE_FIGHTTEAM);
                 }
             }

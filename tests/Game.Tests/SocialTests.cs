@@ -286,7 +286,21 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => Me(run).TeamUUID == "Lions", 5f), "the open clan did not take the player");
 
                 run.Run(1f);
-                run.Do("call FightTeamInfo(Clone) OnSendApplyClick"); // in one's own clan: leave, after the question
+                // Back on the Social tab, the clan's page is the player's own clan, with no error on the way.
+                var log = new System.IO.StringWriter();
+                System.IO.TextWriter console = System.Console.Error;
+                System.Console.SetError(log);
+                try
+                {
+                    run.Do("call FightTeamInfo(Clone) OnCloseClick");
+                    run.Do("click mMainTapItem2");
+                    run.Do("click mMainTapItem3");
+                    Assert.True(run.RunUntil(() => run.Text("Social(Clone)/mFightTeamObj/mLabelFightTeamOnLineNum") == "2/20", 5f), "the clan's page did not show");
+                    run.Run(1f);
+                }
+                finally { System.Console.SetError(console); }
+                Assert.DoesNotContain("Exception", log.ToString());
+                run.Do("call Social(Clone)/mFightTeamInfoObj OnSendApplyClick"); // in one's own clan: leave, after the question
                 run.Do("call MessageBox(Clone) OnRightBtnEvent");
                 Assert.True(run.RunUntil(() => Me(run).TeamUUID == string.Empty, 5f), "the player did not leave");
                 run.Run(1f);
@@ -297,6 +311,14 @@ namespace Game.Tests
                 Assert.Equal(Text(enLanguage.KEY_SHEJIAO_TITLE27), Tip());
                 run.Run(1f);
                 Assert.Equal(string.Empty, Me(run).TeamUUID);
+
+                // Another clan's detail, from the ranking's clans: its info page.
+                run.Do("call UILogin OnRankEvent");
+                run.Run(1f);
+                run.Do("call RankingList(Clone)/mTabList/mListItem3 OnClickEvent");
+                Assert.True(run.RunUntil(() => run.Text("RankingList(Clone)/mGrid/mGrid/mCell(Clone)/mLabelFightTeamName") is "Lions" or "Bears", 5f), "the clans are not ranked");
+                run.Do("click RankingList(Clone)/mGrid/mGrid/mCell(Clone)");
+                Assert.True(run.RunUntil(() => run.Text("FightTeamDetail(Clone)/mFightTeamDetailInfo/mLabelTeamName") is "Lions" or "Bears", 5f), "the clan's detail did not show");
             }
         }
 
@@ -523,12 +545,20 @@ namespace Game.Tests
             {
                 run.LoginAsGuest();
                 Me(run).SeasonPoints = 150;
+                LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<PlayerSystem>().SendQueryPlayerInfoRequest(Me(run).UUID);
+                run.Run(1f);
+                run.Do("call MainTapScript OnSeasonViewClick");
+                Assert.True(run.RunUntil(() => run.Text("SeasonRewardView(Clone)/mSeasonLevel/mLabelPoint") == "50/100", 5f), "the season view did not show the points");
+                run.Do("call SeasonRewardView(Clone) OnCloseClick");
                 int gold = Me(run).Gold;
                 run.Server.Game.SeasonEnd = System.DateTime.Now; // the season's time has run out
                 Assert.True(run.RunUntil(() => run.Server.Game.Season == 2, 10f), "the season did not end");
                 Assert.Equal(0, Me(run).SeasonPoints);
                 Assert.Equal(gold + 200, Me(run).Gold); // SeasonPointlevel level 2: 1#1#200
                 Assert.True(run.RunUntil(() => run.Find("UIRootCache/RewardBox(Clone)") != null, 5f), "the settlement was not shown");
+                run.Run(1f);
+                run.Do("call MainTapScript OnSeasonViewClick"); // the new season, from 0
+                Assert.True(run.RunUntil(() => run.Text("SeasonRewardView(Clone)/mSeasonLevel/mLabelPoint") == "0/100", 5f), "the season view did not start again");
             }
         }
 
