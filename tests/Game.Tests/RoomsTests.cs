@@ -119,9 +119,9 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => run.Host.Find("mUIDownLoad/mContent") != null && run.Find("mUIDownLoad/mContent") == null), "the login buttons did not show");
                 run.Do("call LoginManager HandleOpenURL " + PlayerPrefs.GetInt("ZoneId", -1) + "&" + room + "&321");
                 run.Do("call mUIDownLoad OnLoginGuest");
-                Assert.True(run.RunUntil(() => !string.IsNullOrEmpty(run.Text("WildOnBattle(Clone)/mWildHeroTeamItems21/mLabelName"))), "the link did not bring the player into the room");
-                Assert.Equal(Me(run).Profile.strName, run.Text("WildOnBattle(Clone)/mWildHeroTeamItems21/mLabelName"));
-                Assert.Equal("Owner", run.Text("WildOnBattle(Clone)/mWildHeroTeamItems26/mLabelName"));
+                Assert.True(run.RunUntil(() => !string.IsNullOrEmpty(run.Text("WildOnBattle(Clone)/mWildHeroTeamItems21/mPlayerJoinObj/mLabelName"))), "the link did not bring the player into the room");
+                Assert.Equal(Me(run).Profile.strName, run.Text("WildOnBattle(Clone)/mWildHeroTeamItems21/mPlayerJoinObj/mLabelName"));
+                Assert.Equal("Owner", run.Text("WildOnBattle(Clone)/mWildHeroTeamItems26/mPlayerJoinObj/mLabelName"));
                 Assert.True(Got(inbox, GAMECMD.CMD_ROOM_OTHERJOIN));
 
                 // The tank picked is told to the owner.
@@ -167,20 +167,20 @@ namespace Game.Tests
                 run.Do("call mSwitchBtn0 OnOpenEvent");
                 int password = int.Parse(run.Text("CreateBattle(Clone)/mSwitchBtn0/mPasswd"));
                 run.Do("call CreateBattle(Clone) OnCreateBattleEvent");
-                Assert.True(run.RunUntil(() => run.Text("WildOnBattle(Clone)/mWildHeroTeamItems26/mLabelName") == me.Profile.strName), "the room did not show its owner");
+                Assert.True(run.RunUntil(() => run.Text("WildOnBattle(Clone)/mWildHeroTeamItems26/mPlayerJoinObj/mLabelName") == me.Profile.strName), "the room did not show its owner");
                 Assert.Equal(password, run.Server.Game.Rooms[me.RoomID].iPasswd);
 
                 var inbox = new List<SCMessage>();
                 GameServer.Session guest = Client(run, "Second", inbox);
                 guest.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_JOIN_ROOM, joinRoom = new CMD_JOIN_ROOM_CS { iRoomID = me.RoomID, iPassWD = password } });
-                Assert.True(run.RunUntil(() => run.Text("WildOnBattle(Clone)/mWildHeroTeamItems21/mLabelName") == "Second"), "the one who joined did not show");
-                Assert.True(run.Find("WildOnBattle(Clone)/mWildHeroTeamItems21/mQuitObj") != null);
+                Assert.True(run.RunUntil(() => run.Text("WildOnBattle(Clone)/mWildHeroTeamItems21/mPlayerJoinObj/mLabelName") == "Second"), "the one who joined did not show");
+                Assert.True(run.Find("WildOnBattle(Clone)/mWildHeroTeamItems21/mPlayerJoinObj/mQuitObj") != null);
 
                 // The owner moves to the red side (0): both in its slots 1-2.
                 run.Do("call WildOnBattle(Clone) fRedSwitchClick");
                 Assert.True(run.RunUntil(() => run.Find("WildOnBattle(Clone)/mWildHeroTeamItems26/mPlayerJoinObj") == null), "the side did not change");
                 Assert.Equal(0, me.Side);
-                Assert.Equal("Second", run.Text("WildOnBattle(Clone)/mWildHeroTeamItems22/mLabelName"));
+                Assert.Equal("Second", run.Text("WildOnBattle(Clone)/mWildHeroTeamItems22/mPlayerJoinObj/mLabelName"));
 
                 // Kick: the slot's button, then yes in the message box.
                 run.Do("call mWildHeroTeamItems22 OnQuitPlayerClick");
