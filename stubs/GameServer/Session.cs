@@ -430,6 +430,7 @@ namespace GameServer
                     p.MemberID = 1;
                     p.Side = 1;
                     mGame.Rooms[p.RoomID] = req.createRoom;
+                    Server.Log.WriteLine("GameServer: room " + p.RoomID + " made (its link: <zone>&" + p.RoomID + "[&<password>])");
                     room.iRoomID = p.RoomID;
                     room.iPassWD = req.createRoom.iPasswd;
                     room.strRoomName = req.createRoom.strRoomName;
@@ -1327,7 +1328,10 @@ namespace GameServer
                     {
                         FenbeNex.ChampionshipItem row = p == null ? null : Cups().FirstOrDefault(r => "match" + r.mID == p.CupMatch);
                         if (row == null)
-                            return Refuse(attend, ErrorCode.en_ErrorCode_NotInReport);
+                        {
+                            Refuse(attend, ErrorCode.en_ErrorCode_NotInReport); // the error alone: the match room's reply has no result
+                            return false;
+                        }
                         if (p.CupFought && p.Battle == null)
                         {
                             // Back from its battle: the team's rank, and the award of that rank.
@@ -1737,6 +1741,7 @@ namespace GameServer
             Fighter me = p.Fighter;
             List<Fighter> fighters = arena != null && !arena.Watchers.ContainsKey(p) ? arena.Fighters.ToList() : new List<Fighter>();
             LeaveArena(p);
+            p.RoomID = 0; // back to the hall, out of the room (a room link may be followed again)
             AccountSegment old = Segment(p);
             p.Gold += 50;
             p.Exp += 20;
@@ -1857,6 +1862,9 @@ namespace GameServer
             }
             mGame.Season++;
             mGame.SeasonEnd = DateTime.Now.AddSeconds(mGame.SeasonSeconds);
+            // and their info, as at login, so that the season view shows the new season
+            foreach (Player w in mGame.Players.Values.Where(o => o.HasProfile && o.Send != null).ToList())
+                w.Session?.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_QUERY_PLAYERINFO });
         }
 
         // To the other members of p's room.
