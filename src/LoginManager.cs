@@ -1974,6 +1974,12 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             if(msg.scSellRuneItem.iResult == (int)enCommonResult.enCommonResult_OK)
             {
                 SampleTipsSgl.GetInstance().OpenGoodNews(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_SALE_SUCCESS), null);
+                // The bag is asked for again so its counts show what is left, as after a one-key uninstall.
+                CSMessage msg1 = new CSMessage();
+                msg1.iCmd = (int)GAMECMD.CMD_REQ_ITEMBAG_INFO;
+                msg1.csReqItemBagInfo = new CMD_REQ_ITEMBAG_INFO_CS();
+                msg1.csReqItemBagInfo.iSource = 1;
+                PBNetworkWrapper.SendData(msg1);
             }
             else
             {

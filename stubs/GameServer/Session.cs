@@ -789,8 +789,9 @@ namespace GameServer
                     }
                 case CMD_PLAYERINFO_ACHIEVEMENT_SC achievements:
                     // The rows of the asked type (enAchievementItemType: the achievement tab, the level line, ...).
+                    // A query without its payload (the day-task tab sends one) asks for no type: no rows.
                     achievements.iAchievementItemType = req.csPlayerInfoAchievement != null ? req.csPlayerInfoAchievement.iAchievementItemType : 0;
-                    if (p != null)
+                    if (p != null && req.csPlayerInfoAchievement != null)
                         foreach (TaskRow row in mGame.Achievement.Where(r => r.mAchievementType == achievements.iAchievementItemType))
                             achievements.szAchievementList.Add(new AchievementItem { iAchievementID = row.mAchievementID, iAchievementItemType = row.mAchievementType, iCurProgress = Math.Min(Progress(p, row), row.mMaxProgress), bGetReward = p.AchievementsDone.Contains(row.mAchievementID) });
                     return true;

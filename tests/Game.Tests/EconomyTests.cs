@@ -167,6 +167,7 @@ namespace Game.Tests
                 int gold = Me(run).Gold;
                 run.Do("call DayTaskCell(Clone)#2 OnReceiveAchievementClick"); // not done
                 run.Run(2f);
+                Assert.Null(run.Find("AchievementCell(Clone)")); // the achievements keep to their own tab
                 Assert.Empty(Me(run).TasksDone);
                 Assert.Equal(gold, Me(run).Gold);
                 run.Do("call DayTaskCell(Clone) OnReceiveAchievementClick");

@@ -89,6 +89,7 @@ namespace Game.Tests
                 run.Do("call RuneSingleSaleBox(Clone) OnSale");
                 Assert.True(run.RunUntil(() => run.Text("MainTapScript/mLabelGold") == "100"), "the first sale was not paid");
                 Assert.Equal("Sold.", Tip(run));
+                Assert.True(run.RunUntil(() => run.Text("mGrid/mItemPfb(Clone)/mCount") == "Owned: 5"), "the bag's count did not follow");
                 run.Do("call mGrid/mItemPfb(Clone)#2 BtnClick");
                 run.Do("call RuneSingleSaleBox(Clone) OnSale");
                 Assert.True(run.RunUntil(() => run.Text("MainTapScript/mLabelGold") == "200"), "the second sale was not paid");
@@ -170,11 +171,12 @@ namespace Game.Tests
                 Assert.Equal("Remove all runes from this page?", run.Text("MessageBox(Clone)/mContent"));
                 run.Do("call MessageBox(Clone) OnRightBtnEvent");
                 Assert.True(run.RunUntil(() => p.RunePages[0].stRunePageInfoDetailList.All(d => d.iRuneEquipItemId == 0)), "the runes were not all taken off");
+                Assert.True(run.RunUntil(() => run.Find("RuneZone(Clone)/runeBagScript") != null), "the bag did not show"); // as after every one-key uninstall
 
                 // Slot 2 opens at level 2; early it costs 100 + (2 - 1) * 50 diamonds (Global 58, 59).
                 int diamonds = p.Diamond;
                 run.Do("call RuneZone(Clone) OnInstall");
-                Assert.True(run.RunUntil(() => run.Text("mUnits1/mLbl") == "Unlocks at level 2"), "slot 2 is not for sale");
+                Assert.True(run.RunUntil(() => run.Find("mUnits1/mLbl") != null && run.Text("mUnits1/mLbl") == "Unlocks at level 2"), "slot 2 is not for sale");
                 run.Do("call mUnits1 OnBtnClick");
                 run.Do("call MessageBox(Clone) OnRightBtnEvent");
                 Assert.True(run.RunUntil(() => p.RunePages[0].stRunePageInfoDetailList.Any(d => d.iRuneSlotId == 2)), "slot 2 did not open");

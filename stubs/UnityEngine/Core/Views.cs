@@ -126,8 +126,8 @@ namespace UnityEngine
 			object value = Value(t, v, old, owner, m.Name, top);
 			if (m is FieldInfo fi) fi.SetValue(target, value);
 			else ((PropertyInfo)m).SetValue(target, value);
-			// null: the field is empty in the prefab, so the placeholder made for it goes
-			if (value == null && owner != null && ((old as Component)?.gameObject ?? old as GameObject) is GameObject g && g.m_Placeholder > 0 && g.transform.m_Parent == owner.transform && g.name == m.Name)
+			// null, or a path to another object: the placeholder made for the field goes
+			if ((value == null || v.ValueKind == JsonValueKind.String && value != old) && owner != null && ((old as Component)?.gameObject ?? old as GameObject) is GameObject g && g.m_Placeholder > 0 && g.transform.m_Parent == owner.transform && g.name == m.Name)
 				Engine.DestroyNow(g);
 		}
 
