@@ -191,25 +191,14 @@ namespace PlayerHost
                 case "drag":
                     {
                         // A finger presses the object, moves by (x, y) in the UI's units and lets go, as the UI camera
-                        // reports it (the object's OnPress, OnDrag, OnPress).
+                        // reports it.
                         string[] a = parts.Length > 2 ? parts[2].Split(' ') : new string[0];
                         float x, y;
-                        Camera camera = UICamera.mainCamera;
                         if (parts.Length < 3 || (go = Find(parts[1])) == null || a.Length < 2 || !Number(a[0], out x) || !Number(a[1], out y))
                             return "drag <object> <x> <y>";
-                        if (camera == null)
+                        if (UICamera.mainCamera == null)
                             return "no UI camera";
-                        Vector3 at = go.transform.position, to = at + new Vector3(x, y, 0);
-                        UICamera.currentCamera = camera;
-                        UICamera.lastHit.point = at;
-                        UICamera.currentTouch = new UICamera.MouseOrTouch { pos = camera.WorldToScreenPoint(at), current = go, pressed = go };
-                        go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-                        Vector2 from = UICamera.currentTouch.pos;
-                        UICamera.currentTouch.pos = camera.WorldToScreenPoint(to);
-                        UICamera.currentTouch.delta = UICamera.currentTouch.pos - from;
-                        go.SendMessage("OnDrag", UICamera.currentTouch.delta, SendMessageOptions.DontRequireReceiver);
-                        go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-                        UICamera.currentTouch = null;
+                        UICamera.Drag(go, UICamera.mainCamera.WorldToScreenPoint(go.transform.position + new Vector3(x, y, 0)));
                         return "dragged " + PathOf(go);
                     }
                 case "tap":
@@ -217,7 +206,7 @@ namespace PlayerHost
                     {
                         // A touch on the screen (pixels from the bottom left), as EasyTouch reports it: a tap at x y, or a
                         // swipe from x1 y1 to x2 y2.
-                        float[] at = parts.Skip(1).SelectMany(p => p.Split(' ', StringSplitOptions.RemoveEmptyEntries)).Select(p => float.TryParse(p, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float v) ? v : float.NaN).ToArray();
+                        float[] at = parts.Skip(1).SelectMany(p => p.Split(' ', StringSplitOptions.RemoveEmptyEntries)).Select(p => Number(p, out float v) ? v : float.NaN).ToArray();
                         if (at.Length != (parts[0] == "tap" ? 2 : 4) || at.Any(float.IsNaN))
                             return parts[0] == "tap" ? "tap <x> <y>" : "swipe <x1> <y1> <x2> <y2>";
                         if (parts[0] == "tap")
@@ -233,7 +222,7 @@ namespace PlayerHost
                         // A finger drags the object (a card) and lets go at a point of the screen.
                         string[] drop = parts.Length == 3 ? parts[2].Split(' ', StringSplitOptions.RemoveEmptyEntries) : new string[0];
                         float dx = 0f, dy = 0f;
-                        if (drop.Length != 2 || !float.TryParse(drop[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dx) || !float.TryParse(drop[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dy))
+                        if (drop.Length != 2 || !Number(drop[0], out dx) || !Number(drop[1], out dy))
                             return "drop <object> <x> <y>";
                         if ((go = Find(parts[1])) == null)
                             return "no such object";
@@ -242,14 +231,14 @@ namespace PlayerHost
                     }
                 case "wait":
                     float seconds;
-                    if (parts.Length < 2 || !float.TryParse(parts[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
+                    if (parts.Length < 2 || !Number(parts[1], out seconds))
                         return "wait <seconds>";
                     Wait(seconds);
                     return "waited " + seconds + " s";
                 case "pause":
                     // The app in the background: the scripts hear OnApplicationPause(true), no frames run for that
                     // much real time, then OnApplicationPause(false); game time goes on from where it stopped.
-                    if (parts.Length < 2 || !float.TryParse(parts[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
+                    if (parts.Length < 2 || !Number(parts[1], out seconds))
                         return "pause <seconds>";
                     EngineHost.Pause(true);
                     Thread.Sleep((int)(seconds * 1000));

@@ -992,7 +992,7 @@ public class WildEditMapScript : LMMonoSignleton<WildEditMapScript>
     }
 
     /// <summary>
-    /// 建造确认、取消、继续建造 (the building-position panel's buttons)
+    /// The building-position panel's buttons: confirm, cancel, continue building.
     /// </summary>
     public void OnBtnBuildConfirm()
     {

@@ -73,7 +73,7 @@ public class UICamera : MonoBehaviour
 	{
 		if (go == null || !go.activeInHierarchy) return;
 		currentCamera = mainCamera;
-		lastWorldPosition = go.transform.position;
+		lastHit.point = lastWorldPosition = go.transform.position;
 		lastEventPosition = currentCamera != null ? (Vector2)currentCamera.WorldToScreenPoint(lastWorldPosition) : Vector2.zero;
 		currentTouch = new MouseOrTouch { pos = lastEventPosition, current = go, pressed = go };
 		go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
