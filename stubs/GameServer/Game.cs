@@ -301,6 +301,12 @@ namespace GameServer
                 RoundSeconds = rule.mSzDataList[0].mMaxTimePerRound;
         }
 
+        // A table of data/ in its FenbeNex class, or null.
+        public T Table<T>(string table) where T : class
+        {
+            return Tables.Load(Path.Combine(DataDir, table + ".json")) as T;
+        }
+
         List<T> Rows<T>(string table)
         {
             string file = Path.Combine(DataDir, table + ".json");

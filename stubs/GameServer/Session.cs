@@ -1088,7 +1088,7 @@ namespace GameServer
                         mine.iTeamCupNumMin = info.iTeamCumNumMin;
                         mine.iTeamLevelProcess = info.iTeamTotalContribution;
                         // As many squads as the clan's level has commanders (TeamGroup table).
-                        var levels = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "TeamGroup.json")) as FenbeNex.TeamGroup;
+                        var levels = mGame.Table<FenbeNex.TeamGroup>("TeamGroup");
                         mine.iDirectorMaxCount = levels?.mSzDataList.FirstOrDefault(r => r.mFightTeamLevel == info.iTeamLevel)?.mCommanderNum ?? 0;
                         mine.iDirectorCount = Groups(info.strTeamUUID).Count;
                         return true;
@@ -1340,7 +1340,7 @@ namespace GameServer
                             if (!mGame.MatchRanks.TryGetValue(p.CupMatch, out ranks))
                                 mGame.MatchRanks[p.CupMatch] = ranks = new List<string>();
                             ranks.Add(p.UUID);
-                            var cupAwards = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "ChampionshipAward.json")) as FenbeNex.ChampionshipAward;
+                            var cupAwards = mGame.Table<FenbeNex.ChampionshipAward>("ChampionshipAward");
                             FenbeNex.ChampionshipAwardItem award = cupAwards?.mSzDataList.FirstOrDefault(a => a.mSizeID == row.mSizeID && a.mRank == ranks.Count);
                             foreach (AwardUnit unit in Game.Awards(award != null ? award.mAward : null))
                                 Award(p, unit);
@@ -1408,7 +1408,7 @@ namespace GameServer
                 // The game rules: one for each GameEntry row (the entry and its mode's rule), with nothing yet taken.
                 case CMD_QUERY_GAMERULE_SC rules:
                     {
-                        var entries = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "GameEntry.json")) as FenbeNex.GameEntry;
+                        var entries = mGame.Table<FenbeNex.GameEntry>("GameEntry");
                         if (entries != null)
                             rules.szRuleInfo.AddRange(entries.mSzDataList.Select(e => new RuleInfo { iId = e.mID, iRuleId = e.mModeID }));
                         return true;
@@ -1422,7 +1422,7 @@ namespace GameServer
                         use.iIndex = card != null ? card.iIndex : -1;
                         if (p == null || card == null || mHand == null || use.iIndex < 0 || use.iIndex >= mHand.Count || card.tankCommander == null || mHand[use.iIndex].iTankID != card.tankCommander.iTankID)
                             return Fail(use);
-                        var tanks = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "Tank.json")) as FenbeNex.Tank;
+                        var tanks = mGame.Table<FenbeNex.Tank>("Tank");
                         FenbeNex.TankItem row = tanks != null ? tanks.mSzDataList.FirstOrDefault(t => t.mID == card.tankCommander.iTankID) : null;
                         int cost = row != null ? row.mEnergyPoint : 0;
                         int energy = Math.Min(mGame.GlobalInt(enGlobal.KEY_COMMANDER_ENERGYMAX, 10), mGame.GlobalInt(enGlobal.KEY_COMMANDER_INITIALENERGY, 0) + (int)((DateTime.Now - mCommanderStart).TotalMilliseconds / Math.Max(1, mGame.GlobalInt(enGlobal.KEY_COMMANDER_ENERGYRECOVERY, 1000)))) - mEnergySpent;
@@ -1669,7 +1669,7 @@ namespace GameServer
         {
             CMD_CREATE_ROOM_CS room;
             mGame.Rooms.TryGetValue(p.RoomID, out room);
-            var scenes = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "Scene.json")) as FenbeNex.Scene;
+            var scenes = mGame.Table<FenbeNex.Scene>("Scene");
             if (guide && scenes != null) // the guide battle: on the Scene table's guide map
                 room = new CMD_CREATE_ROOM_CS { iMap = scenes.mSzDataList.First(s => s.mGUideMap == 1).mID, iRule = (int)RoomGameRule.enRoomGameRule_Team };
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
@@ -1814,7 +1814,7 @@ namespace GameServer
 
         List<FenbeNex.ChampionshipItem> Cups()
         {
-            var table = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "Championship.json")) as FenbeNex.Championship;
+            var table = mGame.Table<FenbeNex.Championship>("Championship");
             return table != null ? table.mSzDataList : new List<FenbeNex.ChampionshipItem>();
         }
 
@@ -1846,7 +1846,7 @@ namespace GameServer
         // The season's level row of so many points (SeasonPointlevel: the last whose points are reached).
         FenbeNex.SeasonPointlevelItem SeasonLevel(int points)
         {
-            var table = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "SeasonPointlevel.json")) as FenbeNex.SeasonPointlevel;
+            var table = mGame.Table<FenbeNex.SeasonPointlevel>("SeasonPointlevel");
             return table?.mSzDataList.Where(r => r.mSeasonPointNum <= points).OrderBy(r => r.mSeasonPointNum).LastOrDefault();
         }
 
@@ -2075,8 +2075,8 @@ namespace GameServer
             Dictionary<int, int> blocks;
             if (!p.Blocks.TryGetValue(rule, out blocks))
             {
-                var icons = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "ElementIcon.json")) as FenbeNex.ElementIcon;
-                var levels = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "BuildingLvUp.json")) as FenbeNex.BuildingLvUp;
+                var icons = mGame.Table<FenbeNex.ElementIcon>("ElementIcon");
+                var levels = mGame.Table<FenbeNex.BuildingLvUp>("BuildingLvUp");
                 p.Blocks[rule] = blocks = new Dictionary<int, int>();
                 foreach (FenbeNex.ElementIconItem icon in icons != null ? icons.mSzDataList : new List<FenbeNex.ElementIconItem>())
                     if (levels == null || !levels.mSzDataList.Any(l => l.mNextBuildingId == icon.mBlockID))
@@ -2087,7 +2087,7 @@ namespace GameServer
 
         FenbeNex.BuildingLvUpItem Building(int id)
         {
-            var levels = Tables.Load(System.IO.Path.Combine(mGame.DataDir, "BuildingLvUp.json")) as FenbeNex.BuildingLvUp;
+            var levels = mGame.Table<FenbeNex.BuildingLvUp>("BuildingLvUp");
             return levels != null ? levels.mSzDataList.FirstOrDefault(l => l.mBuildingId == id) : null;
         }
 
