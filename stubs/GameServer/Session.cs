@@ -1413,27 +1413,38 @@ namespace GameServer
                             rules.szRuleInfo.AddRange(entries.mSzDataList.Select(e => new RuleInfo { iId = e.mID, iRuleId = e.mModeID }));
                         return true;
                     }
-                // A card deployed in a commander battle costs its tank's energy (Tank mEnergyPoint): the player has a point
-                // a Global KEY_COMMANDER_ENERGYRECOVERY ms since the battle began, up to KEY_COMMANDER_ENERGYMAX, less what it
-                // spent. The card's place takes the next card of the line-up.
+                // A card deployed in a commander battle costs its tank's energy (Tank mEnergyPoint): the energy gains a point
+                // each Global KEY_COMMANDER_ENERGYRECOVERY ms up to KEY_COMMANDER_ENERGYMAX, its timer standing at the
+                // maximum, as the game's bar does. The card's place takes the next card of the line-up, and its tank joins
+                // the battle on the player's side where it was dropped, standing there as the robot's does.
                 case CMD_USE_COMMANDER_TANK_SC use:
                     {
                         CMD_USE_COMMANDER_TANK_CS card = req.csUseCommanderTank;
                         use.iIndex = card != null ? card.iIndex : -1;
-                        if (p == null || card == null || mHand == null || use.iIndex < 0 || use.iIndex >= mHand.Count || card.tankCommander == null || mHand[use.iIndex].iTankID != card.tankCommander.iTankID)
+                        if (p == null || p.Fighter == null || card == null || mHand == null || use.iIndex < 0 || use.iIndex >= mHand.Count || card.tankCommander == null || card.tankPos == null || mHand[use.iIndex].iTankID != card.tankCommander.iTankID)
                             return Fail(use);
                         var tanks = mGame.Table<FenbeNex.Tank>("Tank");
                         FenbeNex.TankItem row = tanks != null ? tanks.mSzDataList.FirstOrDefault(t => t.mID == card.tankCommander.iTankID) : null;
                         int cost = row != null ? row.mEnergyPoint : 0;
-                        int energy = Math.Min(mGame.GlobalInt(enGlobal.KEY_COMMANDER_ENERGYMAX, 10), mGame.GlobalInt(enGlobal.KEY_COMMANDER_INITIALENERGY, 0) + (int)((DateTime.Now - mCommanderStart).TotalMilliseconds / Math.Max(1, mGame.GlobalInt(enGlobal.KEY_COMMANDER_ENERGYRECOVERY, 1000)))) - mEnergySpent;
-                        if (energy < cost)
+                        int max = mGame.GlobalInt(enGlobal.KEY_COMMANDER_ENERGYMAX, 10), recovery = Math.Max(1, mGame.GlobalInt(enGlobal.KEY_COMMANDER_ENERGYRECOVERY, 1000));
+                        int points = (int)((DateTime.Now - mEnergyTime).TotalMilliseconds / recovery);
+                        mEnergyTime = mEnergy + points >= max ? DateTime.Now : mEnergyTime.AddMilliseconds(points * recovery);
+                        mEnergy = Math.Min(max, mEnergy + points);
+                        if (mEnergy < cost)
                             return Fail(use);
-                        mEnergySpent += cost;
+                        mEnergy -= cost;
                         use.tankCommander = mHand[use.iIndex];
                         mHand[use.iIndex] = mNextCard;
                         List<TankInfoCommander> lineUp = LineUp(p);
                         use.nextTankCommander = mNextCard = lineUp[++mDealt % lineUp.Count];
-                        use.iEnergy = energy - cost;
+                        use.iEnergy = mEnergy;
+                        Fighter tank = p.Arena.Add(null, card.tankCommander.iTankID, 0, 0);
+                        tank.Side = p.Fighter.Side;
+                        tank.X = card.tankPos.x;
+                        tank.Z = card.tankPos.z;
+                        var appear = new CMD_PLAYER_APPEAR_SC();
+                        appear.szPlayerList.Add(p.Arena.Appear(tank));
+                        p.Arena.ToAll(new SCMessage { iCmd = (int)GAMECMD.CMD_PLAYER_APPEAR, scAppear = appear });
                         return true;
                     }
                 // ---- battle (helper battle) ----
@@ -1624,11 +1635,12 @@ namespace GameServer
         // or the round time (rule table) runs out.
         System.Threading.Timer mRound;
         int mBattleRule; // the battle's rule (RoomGameRule), for its result
-        // A commander battle: the cards in hand (four places), the next card, how many were dealt, when it began and the energy spent.
+        // A commander battle: the cards in hand (four places), the next card, how many were dealt, the energy and since when its
+        // next point fills.
         List<TankInfoCommander> mHand;
         TankInfoCommander mNextCard;
-        int mDealt, mEnergySpent;
-        DateTime mCommanderStart;
+        int mDealt, mEnergy;
+        DateTime mEnergyTime;
         const int LineUpPlaces = 8; // the commander line-up's places (UISelectTank.mBgBox)
 
         static int Handle(Player p) // the player's entity handle in its battle
@@ -1720,11 +1732,11 @@ namespace GameServer
                 mHand = lineUp.Take(4).ToList();
                 mDealt = mHand.Count;
                 mNextCard = lineUp[mDealt % lineUp.Count];
-                mEnergySpent = 0;
-                mCommanderStart = DateTime.Now;
+                mEnergy = mGame.GlobalInt(enGlobal.KEY_COMMANDER_INITIALENERGY, 0);
+                mEnergyTime = DateTime.Now;
                 join.lstTankCommander.AddRange(mHand);
                 join.nextTankCommander = mNextCard;
-                join.iEnergy = mGame.GlobalInt(enGlobal.KEY_COMMANDER_INITIALENERGY, 0);
+                join.iEnergy = mEnergy;
             }
             mBattleRule = join.iRule;
             p.Battle = join;

@@ -76,7 +76,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void CommanderModeSavesALineUpOfTwoTanksAndDeploysACardWhenItHasTheEnergy()
+        public void CommanderModeSavesALineUpOfTwoTanksAndDeploysACardWhenItHasTheEnergyWhoseTankJoinsWhereDropped()
         {
             using (var run = new GameRun())
             {
@@ -111,6 +111,10 @@ namespace Game.Tests
                 run.Do("drop mTankItemList0 700 400");
                 Assert.True(run.RunUntil(() => commander.nextTankCommander.iTankID == 2), "the card was not deployed");
                 Assert.True(commander.curEnergy < energy);
+                // Its tank joins the battle on the player's side where it was dropped: the screen point (700, 400) is (3, 2).
+                GameServer.Fighter deployed = me.Arena.Fighters.Last();
+                Assert.Equal(me.Fighter.Side, deployed.Side);
+                Assert.True(run.RunUntil(() => TankActorManager.GetPlayer(deployed.Handle)?.transform.position == new Vector3(3, 0, 2)), "the card's tank is not where it was dropped");
             }
         }
 
