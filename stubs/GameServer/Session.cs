@@ -1508,10 +1508,10 @@ namespace GameServer
                     p?.Arena?.ToAll(new SCMessage { iCmd = req.iCmd, scFightCommand = command }, p);
                     return true;
                 case CMD_SUGGEST_PLAYER_SC suggest:
-                    // The players in a battle now, whom one may watch.
+                    // The players in a battle now, whom one may watch, with their battle's watchers.
                     foreach (Player who in mGame.Players.Values)
                         if (who != p && who.Battle != null)
-                            suggest.szPlayerList.Add(new WatchSuggestPlayer { strUUID = who.UUID, strNickName = who.Profile.strName, iSex = who.Profile.iSex, iHeadICon = who.Profile.iHeadId, iGameRule = who.Battle.iRule });
+                            suggest.szPlayerList.Add(new WatchSuggestPlayer { strUUID = who.UUID, strNickName = who.Profile.strName, iSex = who.Profile.iSex, iHeadICon = who.Profile.iHeadId, iGameRule = who.Battle.iRule, iSpectatorCount = who.Arena.Watchers.Count });
                     return true;
                 case CMD_WATCH_PLAYER_SC watch:
                     {
