@@ -1112,13 +1112,23 @@ namespace GameServer
                         other.iTeamLevelProcess = info.iTeamTotalContribution;
                         return true;
                     }
-                // Invitation codes: a new player enters a friend's code once (no rewards are kept here).
+                // Invitation codes: a new player enters a friend's code once and gets the award of Global row 86 (a row
+                // enGlobal leaves unused); a code of no other player, or a second code, is refused with its error.
                 case CMD_SAVE_INVITATIONCODE_SC code:
                     {
                         Player friend = mGame.Players.Values.FirstOrDefault(o => InvitationCode(o) == req.csSaveInvitationCode.strCode);
-                        if (p == null || friend == null || friend == p || p.InvitedBy != string.Empty)
+                        if (p == null)
                             return Fail(code);
+                        if (friend == null || friend == p || p.InvitedBy != string.Empty)
+                        {
+                            // The error alone: any reply opens the reward window.
+                            Refuse(code, friend == null || friend == p ? ErrorCode.en_ErrorCode_IncorrectInvitationCode : ErrorCode.en_ErrorCode_DuplicateInvitationCode);
+                            return false;
+                        }
                         p.InvitedBy = friend.UUID;
+                        code.szAwardList.AddRange(Game.Awards(mGame.Global.GetValueOrDefault(86)));
+                        foreach (AwardUnit unit in code.szAwardList)
+                            Award(p, unit);
                         return true;
                     }
                 // Clan squads: the captain or a vice-captain names a commander, who leads a squad and asks clan mates into it.

@@ -221,8 +221,9 @@ namespace Game.Tests
             using (var run = new GameRun())
             {
                 run.LoginAsGuest();
-                GameServer.Player bob = Other(run, "Bob");
+                GameServer.Player bob = Other(run, "Bob"), ann = Other(run, "Ann");
                 string mine = Me(run).UUID.Substring(0, 8).ToUpperInvariant(), bobs = bob.UUID.Substring(0, 8);
+                int diamonds = Me(run).Diamond;
                 run.Do("click mMainTapItem3");
                 run.Run(1f);
                 Assert.Equal(mine, run.Text("mInviteScript/invitationCode"));
@@ -235,6 +236,18 @@ namespace Game.Tests
                 run.Do("type mInviteScript/mInput " + bobs);
                 run.Do("call mInviteScript OnInviteFriendClick");
                 Assert.True(run.RunUntil(() => Me(run).InvitedBy == bob.UUID, 5f), "the friend's code was not taken");
+                Assert.True(run.RunUntil(() => run.Text("RewardsShow(Clone)/mRewards0/mCount") == "20"), "no award shown"); // Global row 86
+                Assert.Equal(diamonds + 20, Me(run).Diamond);
+
+                // A code of no player, then a second friend's code: refused with their errors, nothing paid.
+                run.Do("type mInviteScript/mInput ZZZZ9999");
+                run.Do("call mInviteScript OnInviteFriendClick");
+                Assert.True(run.RunUntil(() => Tip() == Text(enLanguage.KEY_ERRORCODE_INCORRECTINVITATIONCODE)));
+                run.Do("type mInviteScript/mInput " + ann.UUID.Substring(0, 8));
+                run.Do("call mInviteScript OnInviteFriendClick");
+                Assert.True(run.RunUntil(() => Tip() == Text(enLanguage.KEY_ERRORCODE_DUPLICATEINVITATIONCODE)));
+                Assert.Equal(bob.UUID, Me(run).InvitedBy);
+                Assert.Equal(diamonds + 20, Me(run).Diamond);
             }
         }
 
