@@ -1112,13 +1112,23 @@ namespace GameServer
                         other.iTeamLevelProcess = info.iTeamTotalContribution;
                         return true;
                     }
-                // Invitation codes: a new player enters a friend's code once (no rewards are kept here).
+                // Invitation codes: a new player enters a friend's code once and gets the award of Global row 86 (a row
+                // enGlobal leaves unused); a code of no other player, or a second code, is refused with its error.
                 case CMD_SAVE_INVITATIONCODE_SC code:
                     {
                         Player friend = mGame.Players.Values.FirstOrDefault(o => InvitationCode(o) == req.csSaveInvitationCode.strCode);
-                        if (p == null || friend == null || friend == p || p.InvitedBy != string.Empty)
+                        if (p == null)
                             return Fail(code);
+                        if (friend == null || friend == p || p.InvitedBy != string.Empty)
+                        {
+                            // The error alone: any reply opens the reward window.
+                            Refuse(code, friend == null || friend == p ? ErrorCode.en_ErrorCode_IncorrectInvitationCode : ErrorCode.en_ErrorCode_DuplicateInvitationCode);
+                            return false;
+                        }
                         p.InvitedBy = friend.UUID;
+                        code.szAwardList.AddRange(Game.Awards(mGame.Global.GetValueOrDefault(86)));
+                        foreach (AwardUnit unit in code.szAwardList)
+                            Award(p, unit);
                         return true;
                     }
                 // Clan squads: the captain or a vice-captain names a commander, who leads a squad and asks clan mates into it.
@@ -1519,10 +1529,10 @@ namespace GameServer
                     p?.Arena?.ToAll(new SCMessage { iCmd = req.iCmd, scFightCommand = command }, p);
                     return true;
                 case CMD_SUGGEST_PLAYER_SC suggest:
-                    // The players in a battle now, whom one may watch.
+                    // The players in a battle now, whom one may watch, with their battle's watchers.
                     foreach (Player who in mGame.Players.Values)
                         if (who != p && who.Battle != null)
-                            suggest.szPlayerList.Add(new WatchSuggestPlayer { strUUID = who.UUID, strNickName = who.Profile.strName, iSex = who.Profile.iSex, iHeadICon = who.Profile.iHeadId, iGameRule = who.Battle.iRule });
+                            suggest.szPlayerList.Add(new WatchSuggestPlayer { strUUID = who.UUID, strNickName = who.Profile.strName, iSex = who.Profile.iSex, iHeadICon = who.Profile.iHeadId, iGameRule = who.Battle.iRule, iSpectatorCount = who.Arena.Watchers.Count });
                     return true;
                 case CMD_WATCH_PLAYER_SC watch:
                     {
