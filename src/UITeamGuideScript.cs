@@ -186,6 +186,15 @@ public class UITeamGuideScript : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Called by Invoke after the voice clip: the click is allowed and its label shown.
+    /// </summary>
+    void PlayAudioFinish()
+    {
+        mGuideClick = true;
+        mLabelOnClick.gameObject.SetActive(true);
+    }
+
     public void OnCloseEvent()
     {
         // Closes only when mGuideClick is true.

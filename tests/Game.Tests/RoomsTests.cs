@@ -325,6 +325,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheTeamGuideClosesOnlyOnceItsVoiceHasEnded()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                run.Do("call UILogin OnPCGuideClick");
+                Assert.True(run.RunUntil(() => run.Find("LoginGuide(Clone)") != null), "the login guide did not open");
+                run.Do("call LoginGuide(Clone) OnTeamFightFightClick");
+                Assert.True(run.RunUntil(() => run.Find("TeamGuide(Clone)") != null), "the team guide did not open");
+                run.Do("call TeamGuide(Clone) OnCloseEvent"); // its voice (GuideSound row 15) lasts 2 s
+                run.Run(0.5f);
+                Assert.NotNull(run.Find("TeamGuide(Clone)"));
+                run.Run(2f);
+                Assert.NotNull(run.Find("TeamGuide(Clone)/mLabelOnClick"));
+                run.Do("call TeamGuide(Clone) OnCloseEvent");
+                Assert.True(run.RunUntil(() => run.Find("TeamGuide(Clone)") == null), "the team guide did not close");
+            }
+        }
+
+        [Fact]
         public void SkippingTheLoginGuideFinishesTheGuide()
         {
             using (var run = new GameRun())
