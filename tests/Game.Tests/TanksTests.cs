@@ -203,6 +203,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void RoleTabUpgradesAHeroThreeTimesInARow()
+        {
+            using (var run = Guest(p => { p.Tanks[0].iChip = 60; p.Gold = 1200; })) // 10, 20 and 30 chips; 200, 400 and 600 gold
+            {
+                run.Do("click mMainTapItem1");
+                run.Do("click Hero(Clone)/mGrid/mGrid/mCell(Clone)");
+                for (int lv = 2; lv <= 4; lv++)
+                {
+                    run.Do("call RoleDetail(Clone) OnBuyUpSkill");
+                    Assert.True(run.RunUntil(() => run.Text("RoleDetail(Clone)/mLabelHeroName") == "Desert Camo (Lv." + lv + ")"), "upgrade to level " + lv + " was not shown");
+                }
+                // Each level adds the next of the skin's increments (data/TankSkin.json 101) to hp, attack and super.
+                Assert.True(run.RunUntil(() => run.Text("RoleDetail(Clone)/mLabelSkill1Property") == "1330"), "the hp did not follow");
+                Assert.Equal("133", run.Text("RoleDetail(Clone)/mLabelSkill2Property"));
+                Assert.Equal("399", run.Text("RoleDetail(Clone)/mLabelSkill3Property"));
+            }
+        }
+
+        [Fact]
         public void RoleTabUpgradesAHeroWithGoldAndChips()
         {
             using (var run = Guest(p => p.Tanks[0].iChip = 10)) // hero chips, as a chip purchase leaves them
