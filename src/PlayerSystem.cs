@@ -1214,9 +1214,7 @@ public class PlayerSystem : EntitySubSystem
 
                 EventArgs_ChatAdd eventAdd = new EventArgs_ChatAdd();
                 eventAdd.data = chatItedata;
-                // Private messages are announced on the fight team tab, not on a channel of their
-                // own.
-                eventAdd.enChatChannelType = enChatTab.enChatTab_FightTeam;
+                eventAdd.enChatChannelType = enChatTab.enChatTab_Friend;
 
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_RED, eventChat);
                 LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_UI_CHAT_ADD, eventAdd);
