@@ -288,7 +288,7 @@ public class WildSettingScript : MonoBehaviour
     /// </summary>
     public void Toggle(string strKey)
     {
-        bool bMask = (PlayerPrefs.GetInt(strKey, 0) == 0);
+        bool bMask = (PlayerPrefs.GetInt(strKey, strKey == LocalConstKey._3DView ? 1 : 0) == 0);
         PlayerPrefs.SetInt(strKey, bMask ? 1 : 0);
         SetDisplay();
     }

@@ -161,6 +161,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheThreeDViewIsOnByDefaultAndItsFirstTapTurnsItOff()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                run.Do("call MainTapScript OnSettingClick");
+                run.Do("call Setting(Clone) OnClick3DView");
+                Assert.Equal(0, PlayerPrefs.GetInt(LocalConstKey._3DView, 1));
+                Assert.Equal("btn_red_M", run.Host.Find("Setting(Clone)/m3DViewSprite").GetComponent<UISprite>().spriteName);
+                run.Do("call Setting(Clone) OnClick3DView");
+                Assert.Equal("btn_green_M", run.Host.Find("Setting(Clone)/m3DViewSprite").GetComponent<UISprite>().spriteName);
+            }
+        }
+
+        [Fact]
         public void SettingsListTwoLanguagesAndItsRenameButtonClosesThem()
         {
             using (var run = new GameRun())
