@@ -1,7 +1,8 @@
 // Stand-in for the game's server: a battle in progress, kept plain. Each tank's moves and shots are passed on to
 // the others in the battle; a shot takes the shooter's damage off the nearest enemy in the skill's range, a tank
 // at 0 HP dies and relives after Game.ReliveSeconds; the killer gains the Exp the FightExp table gives. A battle that
-// starts with one player gets a robot tank that stands at a spawn point. No AI, no simulation beyond that.
+// starts with one player gets a robot tank that stands at a spawn point. A skill's buff ends when its Buff row time is
+// up; a scene entity goes when a tank drives onto it or its SceneEntity row time runs out. No AI, no simulation beyond that.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,6 +31,7 @@ namespace GameServer
         // Spawn points on the map (x, z), taken in the order the tanks come.
         public static readonly float[][] Spawns = { new[] { 0f, 0f }, new[] { 6f, 0f }, new[] { -6f, 0f }, new[] { 0f, 6f }, new[] { 0f, -6f } };
         public const int RobotSkill = 0;
+        public const float TakeRange = 1f; // how near a tank comes to a scene entity to take it
         readonly Game mGame;
         public readonly int SceneID, Rule, RoomID;
         public readonly List<Fighter> Fighters = new List<Fighter>();
@@ -47,9 +49,38 @@ namespace GameServer
             SceneID = sceneID;
             Rule = rule;
             RoomID = roomID;
-            // The Scene row's map holds one of each SceneEntity row, in a line south of the centre.
+            // The Scene row's map holds one of each SceneEntity row, in a line south of the centre; each goes when its
+            // row's mTime (s) is up.
+            var times = game.Table<FenbeNex.SceneEntity>("SceneEntity");
             foreach (SceneEntityRow row in game.SceneEntities)
-                Entities.Add(new SceneEntityBase { iBaseID = row.mID, iHandle = 10000 + row.mID, pos = new GSProto.PBVector3 { x = 0, z = -3 * (Entities.Count + 2) } });
+            {
+                var entity = new SceneEntityBase { iBaseID = row.mID, iHandle = 10000 + row.mID, pos = new GSProto.PBVector3 { x = 0, z = -3 * (Entities.Count + 2) } };
+                Entities.Add(entity);
+                After(times.mSzDataList.First(r => r.mID == row.mID).mTime * 1000, () => Disappear(entity));
+            }
+        }
+
+        // Runs a under the game's lock after ms.
+        void After(int ms, Action a)
+        {
+            System.Threading.Timer timer = null;
+            timer = new System.Threading.Timer(_ =>
+            {
+                lock (mGame)
+                    a();
+                timer?.Dispose();
+            }, null, ms, System.Threading.Timeout.Infinite);
+        }
+
+        // A scene entity taken or timed out: gone, and every game of the battle told.
+        void Disappear(SceneEntityBase entity)
+        {
+            if (!Entities.Remove(entity))
+                return;
+            var gone = new CMD_SCENEENTITY_DISAPPEAR_SC();
+            gone.delEntityList.Add(entity.iHandle);
+            gone.delList.Add(entity);
+            ToAll(new SCMessage { iCmd = (int)GAMECMD.CMD_SCENEENTITY_DISAPPEAR, scSceneEntityDisApp = gone });
         }
 
         public bool HasPlayers { get { return Fighters.Any(f => f.Player != null); } }
@@ -124,7 +155,8 @@ namespace GameServer
         }
 
         // A player's move batch: kept as its position and passed on to the others as replicate moves
-        // (int32 count, count x {int32 handle, float delta time, float x, float z, int16 rotation, int16 gun rotation}).
+        // (int32 count, count x {int32 handle, float delta time, float x, float z, int16 rotation, int16 gun rotation});
+        // a scene entity it drives onto (within TakeRange) is taken.
         public void Moved(Fighter f, List<float[]> moves)
         {
             if (f.Dead || moves.Count == 0)
@@ -134,6 +166,8 @@ namespace GameServer
             f.Z = last[2] / 100f;
             f.Rotation = last[3];
             Reload(f);
+            foreach (SceneEntityBase entity in Entities.Where(e => Math.Sqrt((e.pos.x - f.X) * (e.pos.x - f.X) + (e.pos.z - f.Z) * (e.pos.z - f.Z)) <= TakeRange).ToList())
+                Disappear(entity);
             ToAllRaw(GAMECMD.CMD_REPLICATE_MOVE, w =>
             {
                 w.Write(moves.Count);
@@ -202,13 +236,14 @@ namespace GameServer
                 Hit(f, target, skill);
             if (DIYMap != null && aim != null)
             {
-                // The first brick of the saved map on the way from the tank to the aim is shot down. TileMap puts
-                // block (x, y) at (width - 1 - x, height - 1 - y) from its origin.
-                float length = (float)Math.Sqrt((aim.x - f.X) * (aim.x - f.X) + (aim.z - f.Z) * (aim.z - f.Z));
-                for (float d = 0f; d <= length; d += 0.25f)
+                // The first brick of the saved map on the shot's way, from the tank towards the aim as far as the
+                // skill's range, is shot down. TileMap puts block (x, y) at (width - 1 - x, height - 1 - y) from its
+                // origin; its collider takes the tile from there to one more on x and z.
+                float length = Math.Max((float)Math.Sqrt((aim.x - f.X) * (aim.x - f.X) + (aim.z - f.Z) * (aim.z - f.Z)), 0.001f);
+                for (float d = 0f; d <= skill.mAttackRange; d += 0.25f)
                 {
-                    float px = f.X + (aim.x - f.X) * d / Math.Max(length, 0.001f), pz = f.Z + (aim.z - f.Z) * d / Math.Max(length, 0.001f);
-                    int x = DIYMap[0].Count - 1 - (int)Math.Round(px), y = DIYMap.Count - 1 - (int)Math.Round(pz);
+                    float px = f.X + (aim.x - f.X) * d / length, pz = f.Z + (aim.z - f.Z) * d / length;
+                    int x = DIYMap[0].Count - 1 - (int)Math.Floor(px), y = DIYMap.Count - 1 - (int)Math.Floor(pz);
                     if (y < 0 || y >= DIYMap.Count || x < 0 || x >= DIYMap[y].Count || DIYMap[y][x].Trim() == "0" || Broken.Any(t => t.x == x && t.y == y))
                         continue;
                     var tile = new stTilePos { x = x, y = y };
@@ -235,11 +270,16 @@ namespace GameServer
             var att = new CMD_ATT_CHANGE_SC { iHandle = target.Handle };
             att.szChangeList.Add(new AttData { iPropID = (int)enClientAtt.enClientAtt_HP, iType = (int)enClientAttType.EN_ATTDATA_INT, iIntValue = target.Hp });
             ToAll(new SCMessage { iCmd = (int)GAMECMD.CMD_ATT_CHANGE, scAttChange = att });
+            // The buff ends when its time is up.
             foreach (string id in (skill.mBuffID ?? string.Empty).Split('#').Where(s => s.Length > 0))
             {
                 BuffRow buff = mGame.Buffs.FirstOrDefault(b => b.mID.ToString() == id);
-                if (buff != null && target.Hp > 0)
-                    ToAll(new SCMessage { iCmd = (int)GAMECMD.CMD_ADD_BUFF, scAddBuff = new CMD_ADD_BUFF_SC { iEntityHandle = target.Handle, buffInfo = new BuffInfo { iBuffID = buff.mID, iLeftTime = int.TryParse(buff.mTime, out int ms) ? ms : 0, iOverlap = 1 } } });
+                if (buff == null || target.Hp <= 0)
+                    continue;
+                int.TryParse(buff.mTime, out int ms);
+                int handle = target.Handle;
+                ToAll(new SCMessage { iCmd = (int)GAMECMD.CMD_ADD_BUFF, scAddBuff = new CMD_ADD_BUFF_SC { iEntityHandle = handle, buffInfo = new BuffInfo { iBuffID = buff.mID, iLeftTime = ms, iOverlap = 1 } } });
+                After(ms, () => ToAll(new SCMessage { iCmd = (int)GAMECMD.CMD_DEL_BUFF, scDelBuff = new CMD_DEL_BUFF_SC { iEntityHandle = handle, iBuffID = buff.mID } }));
             }
             if (target.Hp == 0)
                 Kill(f, target);

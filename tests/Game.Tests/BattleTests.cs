@@ -319,25 +319,67 @@ namespace Game.Tests
             {
                 run.LoginAsGuest();
                 // A DIY-championship map the player saved in the editor: 5 x 5 tiles, a brick (ElementIcon block 1)
-                // at tile (2, 4), which TileMap puts at (2, 0) - between the player (spawn 0, 0) and the robot (6, 0).
+                // at tile (2, 3), which TileMap puts at (2, 1), its collider up to (3, 2) - near the player (spawn 0, 0).
                 GameServer.Player me = Me(run);
-                me.Maps[(int)RoomGameRule.enRoomGameRule_DIYChampionship * 100] = new stPlayerDIYMap { iGameRule = (int)RoomGameRule.enRoomGameRule_DIYChampionship, strMap = "0,0,0,0,0\n0,0,0,0,0\n0,0,0,0,0\n0,0,0,0,0\n0,0,1,0,0" };
+                me.Maps[(int)RoomGameRule.enRoomGameRule_DIYChampionship * 100] = new stPlayerDIYMap { iGameRule = (int)RoomGameRule.enRoomGameRule_DIYChampionship, strMap = "0,0,0,0,0\n0,0,0,0,0\n0,0,0,0,0\n0,0,1,0,0\n0,0,0,0,0" };
                 // The battle hub's DIY-championship mode, its battle button, then the room's start.
                 WildBattleInfoSgl.GetInstance().Open(new WildModelInfo { iCurModID = 9, bIsOpen = TypeModeState.TypeModeState_Normal });
                 run.Do("call BattleInfo(Clone) OnClickBattle");
                 Assert.True(run.RunUntil(() => run.Find("WildOnBattle(Clone)") != null), "no room");
                 run.Do("call WildOnBattle(Clone) OnStartFightClick");
-                Assert.True(run.RunUntil(() => TankActorManager.GetLocalPlayer() != null && run.Find("TileMap/2_4") != null), "the map's brick was not built");
+                Assert.True(run.RunUntil(() => TankActorManager.GetLocalPlayer() != null && run.Find("TileMap/2_3") != null), "the map's brick was not built");
                 TankActor tank = TankActorManager.GetLocalPlayer();
                 Assert.True(run.RunUntil(() => tank.GetAttData(enClientAtt.enClientAtt_BanMove) != null), "no move permission");
-                Assert.NotNull(run.Find("TileMap/2_4/Centre"));
+                Assert.NotNull(run.Find("TileMap/2_3/Centre"));
                 // The map's scene entities (one of each SceneEntity row) appear.
                 Assert.True(run.RunUntil(() => run.Find("SceneEntity_1") != null), "no scene entity");
 
-                // Aimed towards the brick and fired: the brick is down for this game and any that comes later.
-                run.Do("drag TankJoystick_Attack 0 -2");
-                Assert.True(run.RunUntil(() => run.Find("TileMap/2_4/Centre") == null), "the brick was not shot down");
-                Assert.Equal(new[] { "2,4" }, me.Arena.Broken.Select(t => t.x + "," + t.y));
+                // Aimed through the brick (x 2 to 3 at z 1.2 to 1.8) and fired: the brick is down for this game and any that
+                // comes later.
+                run.Do("drag TankJoystick_Attack 1.2 -2");
+                Assert.True(run.RunUntil(() => run.Find("TileMap/2_3/Centre") == null), "the brick was not shot down");
+                Assert.Equal(new[] { "2,3" }, me.Arena.Broken.Select(t => t.x + "," + t.y));
+            }
+        }
+
+        [Fact]
+        public void AHeavyShotsSlowedIconGoesWhenTheBuffsTimeIsUp()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                EnterBattle(run, false);
+                using (var other = new Other(run))
+                {
+                    // The other player (an enemy, 6 away) fires a Big Shot (Skill row 2: buff 1 "Slowed", Buff row time 3000 ms).
+                    var clock = System.Diagnostics.Stopwatch.StartNew();
+                    other.Session.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_USE_SKILL, useSkill = new CMD_USE_SKILL_CS { iSkillID = 2, pos = new GSProto.PBVector3() } });
+                    Assert.True(run.RunUntil(() => run.Find("UIBattle/mBullet/mBuffIconsItem0") != null), "no buff icon");
+                    Assert.True(run.RunUntil(() => run.Find("UIBattle/mBullet/mBuffIconsItem0") == null, 600f), "the buff did not end");
+                    Assert.InRange(clock.Elapsed.TotalSeconds, 2.9, 10);
+                }
+            }
+        }
+
+        [Fact]
+        public void ATankDrivenOntoTheSupplyCrateTakesItAndTheOtherGamesSeeItGo()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                EnterBattle(run, false);
+                Assert.True(run.RunUntil(() => run.Find("SceneEntity_1") != null), "no crate");
+                using (var other = new Other(run))
+                {
+                    // The crate (SceneEntity row 1) stands at (0, -6): a tank beside it leaves it, one on it takes it.
+                    other.MoveTo(0f, -4.5f);
+                    run.Run(1f);
+                    Assert.NotNull(run.Find("SceneEntity_1"));
+                    other.MoveTo(0f, -6f);
+                    Assert.True(run.RunUntil(() => run.Find("SceneEntity_1") == null), "the crate stayed");
+                    lock (other.Got)
+                        Assert.Contains(other.Got, m => m.scSceneEntityDisApp != null && m.scSceneEntityDisApp.delEntityList.Contains(10001));
+                }
             }
         }
 
