@@ -29,6 +29,8 @@ namespace UnityEngine
 		// the view's end events of the states' clips, "state=Function": called on the object's scripts when the clip ends
 		// (a clip runs 1 s at speed 1)
 		[SerializeField] internal string[] m_EndEvents = new string[0];
+		// the view's default state: played each time the Animator is enabled (its object shown), as Unity's does
+		[SerializeField] internal string m_DefaultState;
 
 		public float speed { get; set; } = 1f;
 		public AnimatorCullingMode cullingMode { get; set; }
@@ -48,6 +50,7 @@ namespace UnityEngine
 						if (c is MonoBehaviour mb && Engine.Methods(mb.GetType(), e.Substring(stateName.Length + 1)).Length > 0)
 							Engine.AddInvoke(mb, e.Substring(stateName.Length + 1), (1f - normalizedTime) / speed, -1f);
 		}
+		internal void OnEnable() { if (m_DefaultState != null) Play(m_DefaultState); }
 		public void CrossFade(string stateName, float transitionDuration) { Play(stateName); }
 		public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer); }
 

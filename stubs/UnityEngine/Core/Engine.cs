@@ -102,6 +102,7 @@ namespace UnityEngine
 			{
 				b.m_EnableSent = true;
 				Message(c, "OnEnable");
+				(c as Animator)?.OnEnable();
 			}
 		}
 
