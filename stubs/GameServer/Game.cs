@@ -370,8 +370,9 @@ namespace GameServer
                         mail.szAttachment.Add(new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = 100 });
                     p.Mails.Add(mail);
                 }
-                // Chest slots: the win-point (sequence) chest, a locked battle chest (Shop row 20), two empty slots.
-                p.Chests.Add(new ChestItem { iChestId = 20, iType = 1, iChestLeftSec = -1, iMedalToOpen = 10 });
+                // Chest slots: the win-point (sequence) chest (Shop row 23), a locked battle chest (Shop row 20), two
+                // empty slots.
+                p.Chests.Add(new ChestItem { iChestId = 23, iType = 1, iChestLeftSec = -1, iMedalToOpen = 10 });
                 p.Chests.Add(new ChestItem { iChestId = 20, iChestLeftSec = -1, iTimeToOpen = 3600, iMedalToOpen = -1 });
                 p.Chests.Add(new ChestItem { iChestId = -1, iChestLeftSec = -1, iMedalToOpen = -1 });
                 p.Chests.Add(new ChestItem { iChestId = -1, iChestLeftSec = -1, iMedalToOpen = -1 });

@@ -211,7 +211,7 @@ namespace GameServer
                         }
                         if (p == null || row == null || (attachment && tank == null) || (chips && !p.Tanks.Any(t => t.iTankID == row.mItemID)) || !(fromSlot && slot.iChestStartTime > 0 && slot.iChestStartTime + slot.iTimeToOpen <= now) && !Pay(p, fromSlot ? SlotPrice(slot, now) : row.mShopCost))
                             return Fail(buy);
-                        if (row.mItemType >= (int)enWildShopItemType.enWildShopItemType_NORMALCHEST && row.mItemType <= (int)enWildShopItemType.enWildShopItemType_BLUECHEST)
+                        if (row.mItemType == (int)enWildShopItemType.enWildShopItemType_SequenceChest || row.mItemType >= (int)enWildShopItemType.enWildShopItemType_NORMALCHEST && row.mItemType <= (int)enWildShopItemType.enWildShopItemType_BLUECHEST)
                         {
                             // A chest gives the gold of its detail's first field and leaves its slot empty.
                             var gold = new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = int.Parse(row.mChestDetail.Split('#')[0]) };

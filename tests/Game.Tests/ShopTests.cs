@@ -119,12 +119,13 @@ namespace Game.Tests
                 // The win-point chest, 10 medals short: a diamond for each 10 (Global 127).
                 Assert.True(run.RunUntil(() => run.Text("mWildBattleChestItems0/mBoxItemValue") == "/10"), "the hall's chest slots are empty");
                 run.Do("call mWildBattleChestItems0 OnOpenChestClick");
+                Assert.True(run.RunUntil(() => run.Text("MessageBox_new(Clone)/mLabelCostBtn") == "1"), "the box did not show the price");
                 run.Do("call MessageBox_new(Clone) OnRightBtnEvent");
-                OpenTheChest(run, "200"); // Shop row 20's chest detail
+                // Shop row 23's chest detail; the game opens no reward window for a sequence chest.
+                Assert.True(run.RunUntil(() => run.Text("MainTapScript/mLabelGold") == (gold + 200).ToString()), "the gold label did not follow");
                 Assert.Equal(gold + 200, p.Gold);
                 Assert.Equal(diamonds - 1, p.Diamond);
-                Assert.Equal(20, p.Chests[0].iChestId); // the win-point chest stays in its slot
-                Assert.True(run.RunUntil(() => run.Text("MainTapScript/mLabelGold") == (gold + 200).ToString()), "the gold label did not follow");
+                Assert.Equal(23, p.Chests[0].iChestId); // the win-point chest stays in its slot
 
                 // The shop's gold chest for 100 diamonds (Shop row 22), once; then they are short.
                 OpenShop(run, "OnShopClick");
