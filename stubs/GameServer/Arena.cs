@@ -51,12 +51,11 @@ namespace GameServer
             RoomID = roomID;
             // The Scene row's map holds one of each SceneEntity row, in a line south of the centre; each goes when its
             // row's mTime (s) is up.
-            var times = game.Table<FenbeNex.SceneEntity>("SceneEntity");
             foreach (SceneEntityRow row in game.SceneEntities)
             {
                 var entity = new SceneEntityBase { iBaseID = row.mID, iHandle = 10000 + row.mID, pos = new GSProto.PBVector3 { x = 0, z = -3 * (Entities.Count + 2) } };
                 Entities.Add(entity);
-                After(times.mSzDataList.First(r => r.mID == row.mID).mTime * 1000, () => Disappear(entity));
+                After(row.mTime * 1000, () => Disappear(entity));
             }
         }
 
@@ -315,14 +314,11 @@ namespace GameServer
                 killer.Choices++;
                 killer.Player.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_PROP_UPGRADE_NOTICE_CHOOSE, scNoticeChoose = Choose(killer) });
             }
-            System.Threading.Timer relive = null;
-            relive = new System.Threading.Timer(_ =>
+            After(mGame.ReliveSeconds * 1000, () =>
             {
-                lock (mGame)
-                    if (Fighters.Contains(dead))
-                        Relive(dead);
-                relive.Dispose();
-            }, null, mGame.ReliveSeconds * 1000, System.Threading.Timeout.Infinite);
+                if (Fighters.Contains(dead))
+                    Relive(dead);
+            });
         }
 
         // The properties a level-up lets it choose from, each at the level it would reach.

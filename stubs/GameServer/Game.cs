@@ -190,6 +190,7 @@ namespace GameServer
     public class SceneEntityRow
     {
         public int mID;
+        public int mTime; // s
     }
 
     public class SevenDayRow

@@ -183,27 +183,8 @@ namespace Game.Tests
                 run.Do("call SocialChat(Clone)/mChat OnSendChatInfoClick");
                 Assert.Contains(Scripts<UIChatItem>(), i => i.mRightLabelText.text == "hello Bob");
                 Assert.True(run.RunUntil(() => Got(bobsInbox, m => m.scChat != null && m.scChat.strContent == "hello Bob"), 5f), "Bob did not get the answer");
-            }
-        }
-
-        [Fact]
-        public void APrivateAnswerShowsInTheOpenPrivateChat()
-        {
-            using (var run = new GameRun())
-            {
-                run.LoginAsGuest();
-                GameServer.Player bob = Other(run, "Bob");
-                Me(run).Follows.Add(bob.UUID);
-                GameServer.Session bobsClient = Client(run, bob, new List<GSProto.SCMessage>());
-                run.Do("click mMainTapItem3");
-                run.Run(1f);
-                run.Do("call Social(Clone) OnClickTab2");
-                run.Do("call Social(Clone)/Friends SetDisplay");
-                Assert.True(run.RunUntil(() => run.Text("Friends/Follow/mGrid/mGrid/mCell(Clone)/mName") == "Bob", 5f), "the followed player is not listed");
-                run.Do("call Friends/Follow/mGrid/mGrid/mCell(Clone) HandleChatEvent");
-                run.Run(1f);
-                bobsClient.Handle(new GSProto.CSMessage { iCmd = (int)GSProto.GAMECMD.CMD_CHAT, csChat = new GSProto.CMD_CHAT_CS { strRecvUUID = Me(run).UUID, strContent = "hi there" } });
-                Assert.True(run.RunUntil(() => Scripts<UIChatItem>().Any(i => i.mLeftLabelText.text == "hi there"), 5f), "the answer is not shown in the open chat");
+                bobsClient.Handle(new GSProto.CSMessage { iCmd = (int)GSProto.GAMECMD.CMD_CHAT, csChat = new GSProto.CMD_CHAT_CS { strRecvUUID = Me(run).UUID, strContent = "fine thanks" } });
+                Assert.True(run.RunUntil(() => Scripts<UIChatItem>().Any(i => i.mLeftLabelText.text == "fine thanks"), 5f), "the answer is not shown in the open chat");
             }
         }
 
