@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// 启动文本
 /// The few texts shown before the tables are downloaded (logo, download, login and exit
-/// dialogs). They are built in, in English; every other text comes from LocManager.
+/// dialogs). They are built in, in English, for the time before the tables are loaded.
 /// </summary>
 public class PreRunManager : LMMonoSignleton<PreRunManager>
 {
@@ -45,7 +45,7 @@ public class PreRunManager : LMMonoSignleton<PreRunManager>
     }
 
     /// <summary>
-    /// A key without a built-in text is answered by LocManager (once the tables are down).
+    /// LocManager answers once the tables are down; before that, the built-in text does.
     /// </summary>
     public string GetText(enLanguage key)
     {
@@ -53,11 +53,11 @@ public class PreRunManager : LMMonoSignleton<PreRunManager>
         {
             Init();
         }
-        string str = null;
-        if (mTextDic.TryGetValue(key, out str))
+        string str = LMMonoSignleton<LocManager>.GetInstance().GetText(key);
+        if (str == ((int)key).ToString() && mTextDic.ContainsKey(key))
         {
-            return str;
+            str = mTextDic[key];
         }
-        return LMMonoSignleton<LocManager>.GetInstance().GetText(key);
+        return str;
     }
 }

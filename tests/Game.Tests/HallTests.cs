@@ -189,6 +189,9 @@ namespace Game.Tests
                 run.Do("click LanguageSelect(Clone)/mGrid/mGrid/mCell(Clone)#2");
                 Assert.Equal(enLocalization.KEY_CN, LMMonoSignleton<LocManager>.GetInstance().GetLanguage());
                 run.Do("call LanguageSelect(Clone) OnCloseClick");
+                run.Do("call Setting(Clone) OnBtnExitGame"); // the quit box reads the table's text
+                Assert.Equal("退出游戏？", run.Text("MessageBox(Clone)/mContent"));
+                run.Do("call MessageBox(Clone) OnLeftBtnEvent");
 
                 run.Do("call Setting(Clone) OnModifyName");
                 Assert.NotNull(run.Find("SetNameMessageBox(Clone)"));
