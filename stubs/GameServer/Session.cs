@@ -1461,13 +1461,16 @@ namespace GameServer
                 case null when req.iCmd == (int)GAMECMD.CMD_SCENE_LOADFINISH:
                     {
                         // The map is loaded: the fight starts and the player may move (attribute BanMove 0); the map's
-                        // scene entities appear.
-                        if (p == null || mRound == null)
+                        // scene entities appear, to a watcher (who has no round of its own) too.
+                        if (p == null || mRound == null && (p.Arena == null || !p.Arena.Watchers.ContainsKey(p)))
                             return false;
-                        var att = new CMD_ATT_CHANGE_SC { iHandle = Handle(p) };
-                        att.szChangeList.Add(new AttData { iPropID = (int)enClientAtt.enClientAtt_BanMove, iType = (int)enClientAttType.EN_ATTDATA_INT, iIntValue = 0 });
-                        mSend(new SCMessage { iCmd = req.iCmd });
-                        mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ATT_CHANGE, scAttChange = att });
+                        if (mRound != null)
+                        {
+                            var att = new CMD_ATT_CHANGE_SC { iHandle = Handle(p) };
+                            att.szChangeList.Add(new AttData { iPropID = (int)enClientAtt.enClientAtt_BanMove, iType = (int)enClientAttType.EN_ATTDATA_INT, iIntValue = 0 });
+                            mSend(new SCMessage { iCmd = req.iCmd });
+                            mSend(new SCMessage { iCmd = (int)GAMECMD.CMD_ATT_CHANGE, scAttChange = att });
+                        }
                         if (p.Arena != null && p.Arena.Entities.Count > 0)
                         {
                             var entities = new CMD_SCENEENTITY_APPEAR_SC();
