@@ -313,6 +313,33 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AWatcherSeesTheCrateGoAndItsFirstHistoryTapShowsTheBarrages()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                using (var other = new Other(run))
+                {
+                    // The watcher is sent the battle's crate when its map has loaded, and sees it go when the player takes it.
+                    run.Do("call UIHomeMenu OnTVClick");
+                    Assert.True(run.RunUntil(() => run.Text("Matches(Clone)/mMatchItemArray1/mName") == "Other"), "the player in battle is not offered");
+                    run.Do("call Matches(Clone)/mMatchItemArray1 OnBeginLookAtEvent");
+                    Assert.True(run.RunUntil(() => run.Find("SceneEntity_1") != null), "the watcher has no crate");
+                    other.MoveTo(0f, -6f);
+                    Assert.True(run.RunUntil(() => run.Find("SceneEntity_1") == null), "the crate stayed");
+                    // The history panel starts hidden: the first tap after two barrages shows them both.
+                    run.Do("type UIBattle/mWatch_1/mInput Nice shot");
+                    run.Do("call UIBattle/mWatch_1 OnSendEvent");
+                    run.Do("type UIBattle/mWatch_1/mInput Go on");
+                    run.Do("call UIBattle/mWatch_1 OnSendEvent");
+                    Assert.True(run.RunUntil(() => UIBattle.GetInstance().GetDanmuMsgItemList().Count == 2), "the barrages did not come back");
+                    run.Do("call UIBattle/mWatch_1 OnHistoryEvent");
+                    Assert.Equal(2, Host().Count(g => g.name == "mInfoItem(Clone)" && g.activeInHierarchy));
+                }
+            }
+        }
+
+        [Fact]
         public void ABattleOnTheSavedDiyMapBuildsItsBricksAndOneShotDownIsToldAndTheMapsEntitiesAppear()
         {
             using (var run = new GameRun())
