@@ -207,6 +207,7 @@ namespace GameServer
         public readonly Dictionary<string, Player> Players = new Dictionary<string, Player>();
         public readonly Dictionary<int, string> Global = new Dictionary<int, string>();
         public readonly List<TeamChatMessage> ChatHistory = new List<TeamChatMessage>();
+        public readonly Dictionary<TeamChatMessage, string> ChatTeams = new Dictionary<TeamChatMessage, string>(); // the clan each kept message was said in
         public readonly Dictionary<int, CMD_CREATE_ROOM_CS> Rooms = new Dictionary<int, CMD_CREATE_ROOM_CS>();
         public readonly Dictionary<string, List<string>> MatchTeams = new Dictionary<string, List<string>>(); // championship "match<id>" -> who signed up
         public readonly Dictionary<string, List<string>> MatchRanks = new Dictionary<string, List<string>>(); // championship match -> who got a result, by rank

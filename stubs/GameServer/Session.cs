@@ -323,7 +323,7 @@ namespace GameServer
                         follows.szNavList.Add(new NavUnit { iType = (int)type, iNum = p != null ? Relations(p, type).Count() : 0 });
                     return true;
                 case CMD_TEAM_CHATHISTORY_QUEUE_SC history:
-                    history.szChatHistoryList.AddRange(mGame.ChatHistory);
+                    history.szChatHistoryList.AddRange(mGame.ChatHistory.Where(c => p != null && mGame.ChatTeams[c] == p.TeamUUID)); // the asker's own clan
                     return true;
                 case CMD_SAVE_PLAYER_DIY_MAP_SC saveMap:
                     if (p == null || req.csSavePlayerDIYMap == null || req.csSavePlayerDIYMap.stPlayerMap == null)
@@ -1577,6 +1577,7 @@ namespace GameServer
                         // clan mates online too.
                         var said = new TeamChatMessage { iChatChannel = req.csTeamChatSend.iChatChannel, strChatSend = req.csTeamChatSend.strChatSend, strSendUserUUID = p.UUID, iSendName = p.Profile.strName, iSendTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
                         mGame.ChatHistory.Add(said);
+                        mGame.ChatTeams[said] = p.TeamUUID;
                         var notice = new SCMessage { iCmd = (int)GAMECMD.CMD_TEAM_CHAT_NOTICE, scTeamChatNotice = new CMD_TEAM_CHAT_NOTICE_SC { iChatChannel = said.iChatChannel, strChatSend = said.strChatSend, strSendUserUUID = p.UUID, iSendHeadID = p.Profile.iHeadId, iSendName = p.Profile.strName } };
                         mSend(notice);
                         if (said.iChatChannel == (int)ChatChannelType.en_ChatChannel_FightTeam && p.TeamUUID != string.Empty)

@@ -120,6 +120,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AClansChatHistoryHoldsOnlyItsOwnTalk()
+        {
+            using (var run = new GameRun())
+            {
+                run.LoginAsGuest();
+                GameServer.Player bob = Other(run, "Bob");
+                Join(bob, OthersTeam(run, "Lions", GSProto.em_team_type.em_team_type_open).strTeamUUID, GSProto.TeamMemberRight.en_Right_Member);
+                Client(run, bob, new List<GSProto.SCMessage>()).Handle(new GSProto.CSMessage { iCmd = (int)GSProto.GAMECMD.CMD_TEAM_CHAT_SEND, csTeamChatSend = new GSProto.CMD_TEAM_CHAT_SEND_CS { iChatChannel = (int)GSProto.ChatChannelType.en_ChatChannel_FightTeam, strChatSend = "roar" } });
+                CreateTeam(run, "Tigers"); // the new clan's chat history is asked for
+                run.Do("call UILogin OnChatEvent");
+                run.Run(1f);
+                run.Do("type Chat(Clone)/mInputText purr");
+                run.Do("call Chat(Clone) OnSendChatInfoClick");
+                Assert.True(run.RunUntil(() => Scripts<UIChatItem>().Any(i => i.mRightLabelText.text == "purr"), 5f), "the message is not shown");
+                Assert.DoesNotContain(Scripts<UIChatItem>(), i => i.mLeftLabelText.text == "roar");
+            }
+        }
+
+        [Fact]
         public void ChatRefusesEmptyReservedAndTooFastMessages()
         {
             using (var run = new GameRun())
