@@ -30,6 +30,7 @@ namespace GameServer
         public DateTime Created = DateTime.Now;
         public int LoginDays { get { return (int)(DateTime.Now.Date - Created.Date).TotalDays + 1; } }
         public int Battles;
+        public int Medals; // a won battle's medals, which the win-point chest (its iMedalToOpen) takes
         public List<int> TasksDone = new List<int>();
         public List<int> AchievementsDone = new List<int>();
         public int SignIns;

@@ -217,7 +217,9 @@ namespace GameServer
                             var gold = new AwardUnit { iType = (int)enAwardType.enAwardType_Prop, iId = 1, iVal = int.Parse(row.mChestDetail.Split('#')[0]) };
                             Award(p, gold);
                             buy.szAwardList.Add(gold);
-                            if (fromSlot && slot.iType != 1)
+                            if (fromSlot && slot.iType == 1)
+                                p.Medals = Math.Max(0, p.Medals - slot.iMedalToOpen); // the medals it held (the diamonds paid the rest)
+                            else if (fromSlot)
                             {
                                 slot.iChestId = -1;
                                 slot.iChestStartTime = 0;
@@ -1784,6 +1786,8 @@ namespace GameServer
             }
             int side = me != null ? me.Side : 1, mine = fighters.Where(f => f.Side == side).Sum(f => f.Kills), theirs = fighters.Where(f => f.Side != side).Sum(f => f.Kills);
             var result = new PlayerGameResult { iRank = 1, iGameResult = mine > theirs ? 0 : mine < theirs ? 2 : 1, iGetGold = 50, iAddExp = 20, oldSegment = old, segment = Segment(p), iGameRule = mBattleRule, iSelfSide = side, iKillCount = me != null ? me.Kills : 0, iDeathCount = me != null ? me.Deaths : 0 };
+            if (result.iGameResult == 0)
+                p.Medals += result.iMedalCount = 1; // a won battle pays a medal
             var finish = new CMD_GAME_FINISH_SC { result = result };
             TankInfo tank = p.Tanks.FirstOrDefault(t => t.iTankID == p.CurTank);
             finish.memberList.Add(new GameMemberList { strUUID = p.UUID, strPlayerName = p.Profile.strName, iHeadID = p.Profile.iHeadId, iSide = result.iSelfSide, iTankID = p.CurTank, iTankSkinId = me != null ? me.SkinID : tank != null ? tank.iCurSkin : 0, iRank = 1, iKillCount = result.iKillCount, iDeadCount = result.iDeathCount });
@@ -1973,13 +1977,13 @@ namespace GameServer
             return true;
         }
 
-        // A chest opened early from its slot: a win-point chest a diamond for each Global KEY_DIAMOND_MEDAL medals it lacks (the
-        // stand-in counts no medals), a battle chest a diamond for each KEY_DIAMOND_TIME seconds of its unlock time left (the
+        // A chest opened early from its slot: a win-point chest a diamond for each Global KEY_DIAMOND_MEDAL medals it lacks (none
+        // with its medals all won), a battle chest a diamond for each KEY_DIAMOND_TIME seconds of its unlock time left (the
         // price its box shows).
         string SlotPrice(ChestItem chest, long now)
         {
             int per = Math.Max(1, mGame.GlobalInt(chest.iMedalToOpen >= 0 ? enGlobal.KEY_DIAMOND_MEDAL : enGlobal.KEY_DIAMOND_TIME, 1));
-            long left = chest.iMedalToOpen >= 0 ? chest.iMedalToOpen : chest.iChestStartTime > 0 ? chest.iChestStartTime + chest.iTimeToOpen - now : chest.iTimeToOpen;
+            long left = chest.iMedalToOpen >= 0 ? Math.Max(0, chest.iMedalToOpen - mPlayer.Medals) : chest.iChestStartTime > 0 ? chest.iChestStartTime + chest.iTimeToOpen - now : chest.iTimeToOpen;
             return "0#" + (int)enMonetaryUnitType.enMonetaryUnitType_GEM + "#" + (left + per - 1) / per;
         }
 
@@ -2178,7 +2182,7 @@ namespace GameServer
 
         static AccountAssets Assets(Player p)
         {
-            var a = new AccountAssets { iGold = p.Gold, iDiamond = p.Diamond, iCurrentTank = p.CurTank, iCostIron = p.Iron, iCostSource = p.Source };
+            var a = new AccountAssets { iGold = p.Gold, iDiamond = p.Diamond, iCurrentTank = p.CurTank, iCostIron = p.Iron, iCostSource = p.Source, iMedalCount = p.Medals };
             a.szTankList.AddRange(p.Tanks);
             a.szItemList.AddRange(p.Items);
             a.lstTankListCommander.AddRange(LineUp(p));

@@ -194,6 +194,31 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AWonRoundPaysAMedalAndWithItsTenTheWinPointChestOpensFreeAndTakesThem()
+        {
+            using (var run = new GameRun())
+            {
+                run.Server.Game.RoundSeconds = 20;
+                EnterBattle(run);
+                GameServer.Player player = Me(run);
+                player.Medals = 9; // nine rounds won before
+                TankActor robot = TankActorManager.GetPlayer(player.Arena.Fighters.Single(f => f.Player == null).Handle);
+                Assert.True(FireUntil(run, () => !robot.gameObject.activeSelf), "the robot did not die");
+                Assert.True(run.RunUntil(() => run.Find("WildResult(Clone)") != null, 60f), "no result screen");
+                run.Do("call WildResult(Clone) OnMaskClick");
+                Assert.Equal("Medals", run.Text("WildResult(Clone)/mResultGolds1/mLabelTitle"));
+                Assert.Equal("1", run.Text("WildResult(Clone)/mResultGolds1/mLabelValue"));
+                run.Do("call WildResult(Clone) OnBackMainTap");
+                Assert.True(run.RunUntil(() => run.Text("MainTapScript/mWinpointNum") == "10"), "the hall did not count the medal");
+                int gold = player.Gold, diamonds = player.Diamond;
+                run.Do("call mWildBattleChestItems0 OnOpenChestClick"); // the box opens it at once, Shop row 23's gold
+                Assert.True(run.RunUntil(() => run.Text("MainTapScript/mWinpointNum") == "0"), "the chest did not take its medals");
+                Assert.Equal(gold + 200, player.Gold);
+                Assert.Equal(diamonds, player.Diamond);
+            }
+        }
+
+        [Fact]
         public void PlayAgainFromTheResultStartsANewRoundOfTheSameRule()
         {
             using (var run = new GameRun())
