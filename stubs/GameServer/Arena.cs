@@ -86,18 +86,25 @@ namespace GameServer
 
         public Fighter Add(Player p, int tankID, int skin, int shell)
         {
-            var f = new Fighter { Player = p, Name = p != null ? p.Profile.strName : "Robot", Handle = mNextHandle++, TankID = tankID, SkinID = skin, ShellID = shell, Spawn = mSpawns++ % Spawns.Length };
+            var f = new Fighter { Player = p, Name = p != null ? p.Profile.strName : "Robot", Handle = mNextHandle++, Spawn = mSpawns++ % Spawns.Length };
             // Players take the sides in turn (red first); the robot faces the first player.
             f.Side = p != null ? Fighters.Count(o => o.Player != null) % 2 : 1 - (Fighters.FirstOrDefault(o => o.Player != null)?.Side ?? 0);
-            TankQualityRow row = mGame.Tank.FirstOrDefault(t => t.mID == tankID);
-            if (f.SkinID <= 0 && row != null)
-                f.SkinID = row.mTankDefaultSkinID; // 0 is the tank's default skin
-            f.MaxHp = f.Hp = row != null ? row.mHp : 1000;
+            Equip(f, tankID, skin, shell);
             f.MaxBullets = f.Bullets = 5;
             f.X = Spawns[f.Spawn][0];
             f.Z = Spawns[f.Spawn][1];
             Fighters.Add(f);
             return f;
+        }
+
+        // The tank it fights in, with the Tank row's HP; skin 0 is the tank's default skin.
+        void Equip(Fighter f, int tankID, int skin, int shell)
+        {
+            TankQualityRow row = mGame.Tank.FirstOrDefault(t => t.mID == tankID);
+            f.TankID = tankID;
+            f.SkinID = skin <= 0 && row != null ? row.mTankDefaultSkinID : skin;
+            f.ShellID = shell;
+            f.MaxHp = f.Hp = row != null ? row.mHp : 1000;
         }
 
         public GSProto.PBVector3 Pos(Fighter f)
@@ -338,12 +345,8 @@ namespace GameServer
             TankInfo next = f.NextTank != f.TankID ? f.Player?.Tanks.FirstOrDefault(t => t.iTankID == f.NextTank) : null;
             if (next != null)
             {
-                TankQualityRow row = mGame.Tank.FirstOrDefault(t => t.mID == next.iTankID);
                 f.Handle = mNextHandle++;
-                f.TankID = next.iTankID;
-                f.SkinID = next.iCurSkin > 0 || row == null ? next.iCurSkin : row.mTankDefaultSkinID;
-                f.ShellID = next.iCurShell;
-                f.MaxHp = row != null ? row.mHp : f.MaxHp;
+                Equip(f, next.iTankID, next.iCurSkin, next.iCurShell);
             }
             f.NextTank = 0;
             f.Dead = false;

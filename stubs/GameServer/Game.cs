@@ -334,7 +334,6 @@ namespace GameServer
             return File.Exists(file) ? File.ReadAllText(file) : "Welcome.";
         }
 
-        // A guest that brings no UUID, or one this server has not seen, gets a new role.
         // A tank given to a player comes with its default skin (Tank mTankDefaultSkinID), which the client then lists as owned.
         public TankInfo NewTank(int tankID)
         {
@@ -345,6 +344,7 @@ namespace GameServer
             return tank;
         }
 
+        // A guest that brings no UUID, or one this server has not seen, gets a new role.
         public Player Login(string uuid, out bool newRole)
         {
             lock (Players)
