@@ -327,6 +327,9 @@ namespace Game.Tests
                     run.Do("type UIBattle/mWatch_1/mInput Nice shot");
                     run.Do("call UIBattle/mWatch_1 OnSendEvent");
                     Assert.True(run.RunUntil(() => Host().Any(g => g.activeInHierarchy && g.GetComponent<UILabel>() != null && (g.GetComponent<UILabel>().text ?? "").Contains("Nice shot"))), "the barrage did not show");
+                    // The quick-phrase tap lists the seven phrases, the last in the seventh row.
+                    run.Do("call UIBattle/mWatch_1 OnShortcutEvent");
+                    Assert.Equal(LocManager.GetInstance().GetText(enLanguage.KEY_BATTLE_WATCH_INPUT_6), run.Text("UIBattle/mWatch_1/mWatchMenuNotice/mItemArray6/mValue"));
 
                     // Leaving the watch: back to the hall, and the player is told no one watches.
                     run.Do("call UIBattle/mWatch_1 OnBackEvent");
