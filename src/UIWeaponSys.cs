@@ -2,7 +2,7 @@ using UnityEngine;
 using FenbeNex;
 
 /// <summary>
-/// Drives the special-weapon button, slot 0, from fire-joystick start events.
+/// Drives the special-weapon button, slot 0, from skill-joystick start events.
 /// </summary>
 public class UIWeaponSys : MonoBehaviour {
     const int EVENT_JOYSTICK_START = 114;
@@ -36,8 +36,8 @@ public class UIWeaponSys : MonoBehaviour {
         Vector3 worldCenter = joystickArg.worldCenter;
         Vector2 normalizedPosition = joystickArg.normalizedPosition;
         bool bCancel = joystickArg.bCancel;
-        // Only a fresh fire-joystick press acts; cancels and other joysticks are ignored.
-        if (joystickArg.joystickType != JOYSTICK_TYPE.ATTACK || bCancel)
+        // Only a fresh skill-joystick press acts; cancels and other joysticks are ignored.
+        if (joystickArg.joystickType != JOYSTICK_TYPE.SKILL || bCancel)
         {
             return;
         }

@@ -1563,15 +1563,14 @@ namespace GameServer
                     return true;
                 case CMD_SEND_DANMU_SC danmu:
                     {
-                        // A barrage from a watcher: to the battle's watchers.
+                        // A barrage from a watcher: to the battle's players and watchers.
                         string text = req.csSendDanmu != null ? req.csSendDanmu.strMsg : null;
                         if (p == null || p.Arena == null || !p.Arena.Watchers.ContainsKey(p) || string.IsNullOrEmpty(text))
                             return Fail(danmu);
                         var update = new CMD_DANMU_UPDATE_SC();
                         update.szMsgList.Add(new DanmuMsgItem { strUUID = p.UUID, strNickName = p.Profile.strName, strMessage = text, iSex = p.Profile.iSex });
                         mSend(new SCMessage { iCmd = req.iCmd, scSendDanmu = danmu });
-                        foreach (Player w in p.Arena.Watchers.Keys.ToList())
-                            w.Send?.Invoke(new SCMessage { iCmd = (int)GAMECMD.CMD_DANMU_UPDATE, scDanmuUpdate = update });
+                        p.Arena.ToAll(new SCMessage { iCmd = (int)GAMECMD.CMD_DANMU_UPDATE, scDanmuUpdate = update });
                         return false;
                     }
                 // ---- end battle ----

@@ -163,6 +163,11 @@ namespace Game.Tests
             {
                 EnterBattle(run);
                 GameServer.Player me = Me(run);
+                // One tap is one shot; the special-skill button shows beside the stick.
+                run.Do("click TankJoystick_Attack");
+                run.Run(0.4f);
+                Assert.Single(me.BattleSkills);
+                Assert.NotNull(run.Find("UIBattle/mUIWeaponSys/mUIWeaponSysItemArray0/mTankJoystick"));
                 // Five shells; each shot the server takes is counted down on the client.
                 Assert.True(FireUntil(run, () => run.Text("UIRootCache/SampleTips(Clone)/mContext") == "Out of shells!", 10f), "no tip");
                 Assert.Equal(5, me.BattleSkills.Count);
@@ -321,12 +326,15 @@ namespace Game.Tests
                         Assert.Equal(1, other.Got.Last(m => m.scSpectatorCount != null).scSpectatorCount.iPlayerWatchCount);
                     Assert.True(run.RunUntil(() => run.Text("UIBattle/mRank/mLookAtCnt") == "1(1)"), "no spectator count");
 
-                    // An empty barrage is refused with the game's tip; a typed one is sent and runs across the screen.
+                    // An empty barrage is refused with the game's tip; a typed one is sent, runs across the screen and
+                    // reaches the player.
                     run.Do("call UIBattle/mWatch_1 OnSendEvent");
                     Assert.Equal(LocManager.GetInstance().GetText(enLanguage.KEY_LOOKAT_INPUT_TIPS_1), StripColours(run.Text("UIBattle/mEmojiChatItem/mName")));
                     run.Do("type UIBattle/mWatch_1/mInput Nice shot");
                     run.Do("call UIBattle/mWatch_1 OnSendEvent");
                     Assert.True(run.RunUntil(() => Host().Any(g => g.activeInHierarchy && g.GetComponent<UILabel>() != null && (g.GetComponent<UILabel>().text ?? "").Contains("Nice shot"))), "the barrage did not show");
+                    lock (other.Got)
+                        Assert.Contains(other.Got, m => m.scDanmuUpdate != null);
                     // The quick-phrase tap lists the seven phrases, the last in the seventh row.
                     run.Do("call UIBattle/mWatch_1 OnShortcutEvent");
                     Assert.Equal(LocManager.GetInstance().GetText(enLanguage.KEY_BATTLE_WATCH_INPUT_6), run.Text("UIBattle/mWatch_1/mWatchMenuNotice/mItemArray6/mValue"));

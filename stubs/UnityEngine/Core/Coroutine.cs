@@ -79,10 +79,11 @@ namespace UnityEngine
 				if (c.m_Owner == (object)owner && match(c)) c.m_Done = true;
 		}
 
-		// phase 0: after Update, 1: end of frame, 2: fixed update
+		// phase 0: after Update, 1: end of frame, 2: fixed update, 3: right after the scene loads (before their Start)
 		bool Ready(int phase)
 		{
 			object w = m_Wait;
+			if (phase == 3) return w is AsyncOperation done && done.isDone && Time.frameCount >= m_ReadyFrame;
 			if (w is WaitForEndOfFrame) return phase == 1;
 			if (w is WaitForFixedUpdate) return phase == 2;
 			if (phase != 0 || Time.frameCount < m_ReadyFrame) return false;

@@ -249,6 +249,7 @@ namespace UnityEngine
 			DestroyDue(); // what the host destroyed between frames went at the end of the frame it acted in
 			Time.Advance(dt);
 			SceneManagement.SceneManager.ProcessLoads();
+			Coroutine.Run(3); // as in Unity, a coroutine waiting on a load goes on in the frame it ends, before the scene's Start
 			foreach (MonoBehaviour mb in Live())
 			{
 				if (mb.m_Started || !mb.isActiveAndEnabled || mb.m_Destroyed) continue;
