@@ -144,6 +144,8 @@ namespace Game.Tests
                 run.Run(1f);
                 Assert.Single(Player(run).Tanks);
                 Assert.Equal(10, Player(run).Diamond);
+                run.Do("call SelectTank(Clone) OnRightClick"); // on to the Medium Tank, its own skin
+                Assert.True(run.RunUntil(() => run.Text("SelectTank(Clone)/mTankName") == "Jungle Camo"), "the screen did not name the Medium Tank's skin");
             }
         }
 
@@ -173,11 +175,11 @@ namespace Game.Tests
                 run.Do("call " + Item + " OnBtnClick");
                 Assert.True(run.RunUntil(() => p.Tanks[0].iCurSkin == 101), "the starter skin was not worn again");
 
-                // The shell tab: both shells, a dot each.
+                // The shell tab: the three shells, a dot each.
                 run.Do("call mTankAttachment OnShellTabClick");
-                Assert.True(run.RunUntil(() => run.Text(Item + "/mLabelTankName#2") == "Heavy Shell"));
-                Assert.NotNull(run.Find("mTankAttachment/mAttachmentPoints1"));
-                Assert.Null(run.Find("mTankAttachment/mAttachmentPoints2"));
+                Assert.True(run.RunUntil(() => run.Text(Item + "/mLabelTankName#3") == "Medium Shell"));
+                Assert.NotNull(run.Find("mTankAttachment/mAttachmentPoints2"));
+                Assert.Null(run.Find("mTankAttachment/mAttachmentPoints3"));
             }
         }
 
