@@ -61,13 +61,13 @@ public class Actor : Entity
     private void HandleProperyModifyEvent(int iEventID, object args)
     {
         EventArgs_RefreshProperty refreshArgs = (EventArgs_RefreshProperty)args;
-        if (refreshArgs.mOper == OPER.OPER_MINUS)
+        if (refreshArgs.mOper == OPER.OPER_PLUS)
         {
             mPlayInfoData.mDiamond += refreshArgs.mDiamond;
             mPlayInfoData.mGold += refreshArgs.mGold;
             mPlayInfoData.mCocoaBeans += refreshArgs.mCocoaBeans;
         }
-        else if (refreshArgs.mOper == OPER.OPER_PLUS)
+        else if (refreshArgs.mOper == OPER.OPER_MINUS)
         {
             mPlayInfoData.mDiamond -= refreshArgs.mDiamond;
             mPlayInfoData.mGold -= refreshArgs.mGold;
