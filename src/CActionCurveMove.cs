@@ -39,7 +39,7 @@ public class CActionCurveMove : CAction
     /// </summary>
     public override bool DoAction(CActionData data)
     {
-        mIsFinish = false;
+        mIsFinish = data.mMainObj == null;
 
         GameObject mainObj = data.mMainObj;
 
@@ -109,7 +109,7 @@ public class CActionCurveMove : CAction
             if (tmpStr != null && tmpStr.Length > 0)
             {
                 string[] tmpStrs = tmpStr.Split('#');
-                if (tmpStrs.Length > 0)
+                if (tmpStrs.Length > 1)
                 {
                     // The second '#' field is the default speed. "多次抛物线" instead takes the fourth
                     // field, so that entry needs at least four fields.
@@ -148,12 +148,20 @@ public class CActionCurveMove : CAction
             fHeight = tmp;
         }
 
-        // The effect's x axis is turned to point from the start towards the end point.
-        effectObj.transform.right = -direction.normalized;
-        GameObject[] effects = new GameObject[2];
-        effects[0] = effectObj;
-        // The body is passed with the effect, so both travel the arc together.
-        effects[1] = tankActor.mRotationBody.gameObject;
+        GameObject[] effects;
+        if (effectObj)
+        {
+            // The effect's x axis is turned to point from the start towards the end point.
+            effectObj.transform.right = -direction.normalized;
+            effects = new GameObject[2];
+            effects[0] = effectObj;
+            // The body is passed with the effect, so both travel the arc together.
+            effects[1] = tankActor.mRotationBody.gameObject;
+        }
+        else
+        {
+            effects = new GameObject[] { tankActor.mRotationBody.gameObject };
+        }
         // DoAction returns the flight time, which schedules the landing step.
         float fWaitTime2 = skillCurveEffect.DoAction(newSpeed, hangRootObj.transform.position, data.mEndPos, effects, false, (int)fHeight, false);
 
