@@ -39,7 +39,7 @@ public class CActionPlaneBombing : CAction
     /// </summary>
     public override bool DoAction(CActionData data)
     {
-        mIsFinish = false;
+        mIsFinish = data.mMainObj == null;
 
         GameObject mainObj = data.mMainObj;
 
@@ -53,11 +53,11 @@ public class CActionPlaneBombing : CAction
                 if (tmpStr != null && tmpStr.Length > 0)
                 {
                     string[] tmpStrs = tmpStr.Split('#');
-                    if (tmpStrs.Length > 0)
+                    if (tmpStrs.Length > 1)
                     {
                         // The second '#' field of mSkillDrive sets the drop speed. "多次抛物线" reads
                         // the fourth field, so it needs at least four entries.
-                        fNormalSpeed = float.Parse(tmpStrs[1]);
+                        float.TryParse(tmpStrs[1], out fNormalSpeed);
 
                         switch (tmpStrs[0])
                         {
