@@ -50,7 +50,7 @@ public class CActionPlayEffect : CAction
 				hangRootObj = skillHelper.GetHangRootObj(mEffectPos);
 			}
 
-			if (mStoringForceEffectName != null && mStoringForceEffectName.Length > 0)
+			if (hangRootObj != null && mStoringForceEffectName != null && mStoringForceEffectName.Length > 0)
 			{
 				GameObject effectObj = TankActorManager.AllocSkillEffect(mStoringForceEffectName);
 
@@ -100,6 +100,10 @@ public class CActionPlayEffect : CAction
 				Coroutiner.StartCoroutine(WaitActionEnd(0.0f, null, data));
 			}
 		}
+		else
+		{
+			mIsFinish = true;
+		}
 
 		return false;
 	}
@@ -143,6 +147,12 @@ public class CActionPlayEffect : CAction
             {
                 //获取挂点
                 hangRootObj = skillHelper.GetHangRootObj(mEffectPos);
+            }
+
+            if (hangRootObj == null)
+            {
+                mIsFinish = true;
+                yield break;
             }
 
             GameObject effectObj = TankActorManager.AllocSkillEffect(mEffectName);
@@ -201,6 +211,10 @@ public class CActionPlayEffect : CAction
                     effectObj.SetActive(false);
                 }
             }
+        }
+        else
+        {
+            mIsFinish = true;
         }
     }
 
