@@ -141,9 +141,8 @@ public class CameraHandler : MonoBehaviour
 
             if (mTopLeft != null && mBottomRight != null)
             {
-                // When TopLeft has the larger z, the height is negative. Unity's Rect min/max
-                // still order the edges correctly.
-                m_LimitZone = new Rect(mTopLeft.position.x, mTopLeft.position.z, mBottomRight.position.x - mTopLeft.position.x, mBottomRight.position.z - mTopLeft.position.z);
+                // The edges are ordered by min/max, so either marker may have the larger z.
+                m_LimitZone = Rect.MinMaxRect(Mathf.Min(mTopLeft.position.x, mBottomRight.position.x), Mathf.Min(mTopLeft.position.z, mBottomRight.position.z), Mathf.Max(mTopLeft.position.x, mBottomRight.position.x), Mathf.Max(mTopLeft.position.z, mBottomRight.position.z));
             }
         }
         else
@@ -417,8 +416,8 @@ public class CameraHandler : MonoBehaviour
             Vector2 offsetTransPos = zoomPos - new Vector2(Screen.width / 2, Screen.height / 2);
             Vector2 fixOffset = offsetTransPos * preSize * 2 / Screen.height;
             // Scaled by the relative size change. Example: preSize 10 and new size 8 move the
-            // camera by -0.2 of the world offset, toward the zoom point.
-            Vector2 camMoveDis = fixOffset * (cam.orthographicSize - preSize) / preSize;
+            // camera by 0.2 of the world offset, toward the zoom point.
+            Vector2 camMoveDis = fixOffset * (preSize - cam.orthographicSize) / preSize;
             // Screen y maps to world x and screen x to world -z, which assumes a camera rotated 90
             // degrees about Y.
             Vector3 moveX = new Vector3(camMoveDis.y, 0, 0);
