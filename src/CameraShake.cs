@@ -3,9 +3,15 @@ using System.Collections;
 
 internal class CameraShake : MonoBehaviour
 {
+    private Coroutine m_ShakeCoroutine;
+    private Vector3 m_ShakeOriginalPos;
+    private bool m_Shaking;
+
     public IEnumerator Shake(float duration, float magnitude)
     {
         Vector3 originalPos = transform.localPosition;
+        m_ShakeOriginalPos = originalPos;
+        m_Shaking = true;
         float elapsedTime = 0.0f;
 
         // The duration > 0 check keeps the division below from dividing by zero.
@@ -22,14 +28,24 @@ internal class CameraShake : MonoBehaviour
 
         // The camera is put back at its start position after the loop ends normally.
         transform.localPosition = originalPos;
+        m_Shaking = false;
     }
     public void DoStartShake(float duration, float magnitude)
     {
-        StartCoroutine(Shake(duration, magnitude));
+        m_ShakeCoroutine = StartCoroutine(Shake(duration, magnitude));
     }
     public void DoStopShake()
     {
-        StopCoroutine("Shake");
+        if (m_ShakeCoroutine != null)
+        {
+            StopCoroutine(m_ShakeCoroutine);
+            m_ShakeCoroutine = null;
+        }
+        if (m_Shaking)
+        {
+            transform.localPosition = m_ShakeOriginalPos;
+            m_Shaking = false;
+        }
     }
     /// <summary>
     /// Stops any running shake before starting a new one, so overlapping shakes do not stack
