@@ -493,6 +493,7 @@ public class CommanderManager : LMMonoSignleton<CommanderManager>
                 if (MainCamera != null)
                 {
                     bool canPlace = true;
+                    int rounds = 0;
                     // This is the free-spot search. Sixteen probes start at the finger point, and
                     // each round pushes probe i 0.1 further out along angle 22.5 * i degrees.
                     // After 10 rounds every probe is 1.0 from the start.
@@ -502,9 +503,10 @@ public class CommanderManager : LMMonoSignleton<CommanderManager>
                         offsets[i] = temp;                        
                     }
                     
-                    // The loop keeps spreading until some probe is accepted. A point that is
+                    // The loop keeps spreading until some probe is accepted or 100 rounds have
+                    // passed, in which case the finger point is kept. A point that is
                     // already valid is taken in the first round with no offset.
-                    while (canPlace)
+                    while (canPlace && rounds++ < 100)
                     {
                         for(int i = 0; i < offsets.Length; i++)
                         {
