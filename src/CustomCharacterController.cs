@@ -1263,8 +1263,9 @@ public class CustomCharacterController : MonoBehaviour
 				bool bIsBoss = true;
 				Vector3 destPos = clickWorldPos;
 				// Steps 0.1 at a time from the click toward the tank until the point is clear of
-				// UnoccupiedArea and over layer mask 4. The loop only stops when such a point is
-				// found, so a click with no valid ground toward the tank never ends.
+				// UnoccupiedArea and over layer mask 4. The loop stops when such a point is
+				// found, or when the tank is reached, in which case the click point is kept.
+				float fMaxDis = (transform.position - clickWorldPos).magnitude;
 				while (bIsBoss)
 				{
 					bIsBoss = false;
@@ -1289,6 +1290,10 @@ public class CustomCharacterController : MonoBehaviour
 
 					if (bIsBoss)
 					{
+						if ((destPos - clickWorldPos).magnitude >= fMaxDis)
+						{
+							break;
+						}
 						destPos += (transform.position - clickWorldPos).normalized * 0.1f;
 					}
 				}
@@ -1441,6 +1446,7 @@ public class CustomCharacterController : MonoBehaviour
 		//矫正落点
 		bool bIsBoss = true;
 		Vector3 destPos = clickWorldPos;
+		float fMaxDis = (transform.position - clickWorldPos).magnitude;
 		while (bIsBoss)
 		{
 			bIsBoss = false;
@@ -1465,6 +1471,10 @@ public class CustomCharacterController : MonoBehaviour
 
 			if (bIsBoss)
 			{
+				if ((destPos - clickWorldPos).magnitude >= fMaxDis)
+				{
+					break;
+				}
 				destPos += (transform.position - clickWorldPos).normalized * 0.1f;
 			}
 		}
@@ -1970,7 +1980,7 @@ public class CustomCharacterController : MonoBehaviour
 				// Score = distance term (100 - distance) + NPC bonus (200 - NPCType, +50 for type
 				// 7) + 1000 when HP is below the global threshold, and -100000 when hidden. Only
 				// scores above 0 are picked, so hidden tanks are never chosen.
-				float HPeffect = HPeff < float.Parse(LMMonoSignleton<PlayerFactory>.GetInstance().GetGlobalValue(enGlobal.KEY_ATTACKTARGET_HP_LOWERLIMIT)) ? 1000 : 0;
+				float HPeffect = HPeff < float.Parse(LMMonoSignleton<PlayerFactory>.GetInstance().GetGlobalValue(enGlobal.KEY_ATTACKTARGET_HP_LOWERLIMIT), System.Globalization.CultureInfo.InvariantCulture) ? 1000 : 0;
 				float NPCEffect = 200 - TankList[i].NPCType;
 				if (TankList[i].NPCType == 7) NPCEffect += 50;
 				float DIS = 100 - dis;
@@ -2620,13 +2630,13 @@ public class CustomCharacterController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Adds a random spread of ±half mDeviationMaxDegrees. The rotation is about Y while v is 2D,
-	/// so the rotation acts on (x, y, 0).
+	/// Adds a random spread of ±half mDeviationMaxDegrees. The rotation is about Z, so it turns
+	/// v, taken as (x, y, 0), within its own plane.
 	/// </summary>
 	public Vector2 MakeDeviation(Vector2 v)
 	{
 		Vector2 result = Vector2.zero;
-		result = Quaternion.AngleAxis((UnityEngine.Random.Range(-0.5f, 0.5f)) * mDeviationMaxDegrees, new Vector3(0, 1, 0)) * v;
+		result = Quaternion.AngleAxis((UnityEngine.Random.Range(-0.5f, 0.5f)) * mDeviationMaxDegrees, new Vector3(0, 0, 1)) * v;
 		return result;
 	}
 	#endregion
