@@ -551,10 +551,10 @@ public class GameTool : LMMonoSignleton<GameTool>
     /// <param name="camera"></param>
     public static void SetCameraPerspective(Camera camera)
     {
-        // Mathf.Tan takes radians, while fieldOfView is in degrees and 45 is added as a raw
-        // number. Only the Y position changes; x and z are kept.
+        // Mathf.Tan takes radians, so the angle in degrees is converted before the call.
+        // Only the Y position changes; x and z are kept.
         if (camera != null)
-            camera.transform.localPosition = new Vector3(camera.transform.localPosition.x, GameTool.CAMERAVIEW / (2 - 2 * Mathf.Tan(45 + camera.fieldOfView / 2)), camera.transform.localPosition.z);
+            camera.transform.localPosition = new Vector3(camera.transform.localPosition.x, GameTool.CAMERAVIEW / (2 - 2 * Mathf.Tan((45 + camera.fieldOfView / 2) * Mathf.Deg2Rad)), camera.transform.localPosition.z);
 
     }
 
