@@ -148,7 +148,7 @@ public class ItemFactory : LMMonoSignleton<ItemFactory>
     {
         List<GameItem> r = new List<GameItem>();
         string[] parseString = s.Split('#');
-        for(int i = 0;i < parseString.Length; i+=3)
+        for(int i = 0;parseString.Length > 1 && i < parseString.Length; i+=3)
         {
             r.Add(new GameItem()
             {
