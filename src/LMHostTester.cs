@@ -36,6 +36,7 @@ public class LMHostTester
         catch (System.Exception ex) 
         {
             Debug.Log(ex.Message);
+            delay = -1;
         }
 
         OnFinish(mHost, mPort, delay);
