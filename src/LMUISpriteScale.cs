@@ -44,17 +44,19 @@ public class LMUISpriteScale : MonoBehaviour
             int iHeight = 0;
             // Narrower screen: keep the design width and grow the height. For example, 1136 /
             // 1.333 rounds to 852.
+            float designWidth = m_rootScaleScript != null ? m_rootScaleScript.aspectWidth : aspectWidth;
+            float designHeight = m_rootScaleScript != null ? m_rootScaleScript.aspectHeight : aspectHeight;
             if (m_defaultAspectRatio > m_currentAspectRatio)
             {
-                // The sprite always uses its own aspectWidth and aspectHeight fields; the root
-                // script only affects the ratio comparison.
-                iWidth = aspectWidth;
-                iHeight = Mathf.RoundToInt(aspectWidth / m_currentAspectRatio);
+                // The size uses the same design width and height as the ratio comparison: the
+                // root script's when assigned, otherwise the sprite's own fields.
+                iWidth = Mathf.RoundToInt(designWidth);
+                iHeight = Mathf.RoundToInt(designWidth / m_currentAspectRatio);
             }
             else
             {
-                iWidth = Mathf.RoundToInt(aspectHeight * m_currentAspectRatio);
-                iHeight = aspectHeight;
+                iWidth = Mathf.RoundToInt(designHeight * m_currentAspectRatio);
+                iHeight = Mathf.RoundToInt(designHeight);
             }
 
             // When both flags are false, neither dimension is changed.
