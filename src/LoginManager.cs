@@ -194,7 +194,7 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             for (int j = i + 1; j < mZones.Count; j++)
             {
                 if (mZones[j].mDelay >= 0
-                    && mZones[j].mDelay < mZones[i].mDelay)
+                    && (mZones[i].mDelay < 0 || mZones[j].mDelay < mZones[i].mDelay))
                 {
                     NetZone temp = mZones[i];
                     mZones[i] = mZones[j];
@@ -2139,9 +2139,13 @@ public class LoginManager : LMMonoSignleton<LoginManager>
             if (skinItem == null)
             {
                 Debug.LogError("iSkinID : " + iSkinID + " is error !!!");
+                skinItem = LMMonoSignleton<TankFactory>.GetInstance().GetTankSkinItemByID(iDefaultSkinID);
             }
 
-            temp = AssetBundleMgr.GetAssetObject(enResType.enResType_Tank, skinItem.mArtName) as GameObject;
+            if (skinItem != null)
+            {
+                temp = AssetBundleMgr.GetAssetObject(enResType.enResType_Tank, skinItem.mArtName) as GameObject;
+            }
         }
 
         if (temp != null)
