@@ -903,7 +903,7 @@ public class MainTapScript
                 if (animaiton != null)
                 {
                     PlayInfoData playerinfo = actor.GetPlayInfoData();
-                    if (playerinfo != null)
+                    if (playerinfo != null && playerinfo.mChestList.Count > 0)
                     {
                         List<ChestItem> chestItemList = playerinfo.mChestList;
                         if (system.mCacheWinpointSource != RoomGameRule.enRoomGameRule_None && system.mCacheWinpointNum > 0)
@@ -912,8 +912,7 @@ public class MainTapScript
                             // from.
                             int iWinpoint = playerinfo.mMedalCount - system.mCacheWinpointNum;
                             
-                            // Uses the first chest's requirement and assumes mChestList is not
-                            // empty.
+                            // Uses the first chest's requirement.
                             mBoxItemProgress.value = Mathf.Clamp01((float)iWinpoint / chestItemList[0].iMedalToOpen);
                             animaiton.SetCurNum(iWinpoint);
                             
