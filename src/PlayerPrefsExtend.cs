@@ -32,16 +32,15 @@ public class PlayerPrefsExtend {
                 switch (fields[i].FieldType.Name)
                 {
                     case "String":
-                        // A null string field throws here.
-                        PlayerPrefs.SetString(kname, fields[i].GetValue(o).ToString());
+                        // A null string field is stored as an empty string.
+                        PlayerPrefs.SetString(kname, Convert.ToString(fields[i].GetValue(o)));
                         break;
                     case "Int32":
                     case "Int64":
                     case "Int":
                     case "uInt":
-                        // An Int64 field cannot be unboxed as int, so this cast throws for long
-                        // fields.
-                        PlayerPrefs.SetInt(kname, (int)fields[i].GetValue(o));
+                        // Values are converted to long first, then stored as int.
+                        PlayerPrefs.SetInt(kname, unchecked((int)Convert.ToInt64(fields[i].GetValue(o))));
                         break;
                     case "Single":
                     case "Float":
@@ -55,7 +54,7 @@ public class PlayerPrefsExtend {
     //读取数据
     public static T GetValue<T>(string name) where T : new()
     {
-        T o = new T();
+        object o = new T();
         Type type = o.GetType();
         FieldInfo[] fields = type.GetFields();
 
@@ -85,7 +84,7 @@ public class PlayerPrefsExtend {
             }
         }
         
-        return o;
+        return (T)o;
 
     }
     //删除数据
