@@ -67,8 +67,8 @@ public class PropertyListScript : MonoBehaviour {
 			string strPropetyName = LMMonoSignleton<LocManager>.GetInstance().GetText(int.Parse(strArray[index++]));
 
 			float showValue = float.Parse(strArray[index++]);
-			// A stat with no growth segment is skipped without consuming its third token, so the
-			// triple reading shifts by one for the next stat.
+			// A stat with no growth segment is skipped, but its third token is still consumed so
+			// the triple reading stays aligned for the next stat.
 			if (index2 < strDamageArray.Length)
 			{
 				string[] damageArray = strDamageArray[index2].Split('#');
@@ -85,11 +85,11 @@ public class PropertyListScript : MonoBehaviour {
 				float NextPropertyValue = 0.0f;
 				if(bIsUpProperty)
 				{
-					// The next increment is the entry at index iLevel, so with "2#3#5" at level 3
+					// The next increment is the entry at index iLevel-1, so with "2#3#5" at level 3
 					// it is 5; at or past the last level it stays 0.
-					if (iLevel < damageArray.Length)
+					if (iLevel >= 1 && iLevel - 1 < damageArray.Length)
 					{
-						NextPropertyValue = float.Parse(damageArray[iLevel]);
+						NextPropertyValue = float.Parse(damageArray[iLevel - 1]);
 					}
 				}
 
@@ -131,6 +131,10 @@ public class PropertyListScript : MonoBehaviour {
 						propertyScript.gameObject.SetActive(true);
 					}
 				}
+			}
+			else
+			{
+				index++;
 			}
 			index2++;
 		}
