@@ -95,7 +95,7 @@ public class RightSideRuneBagScript : MonoBehaviour
 		}
 		else if (mGrid.transform.childCount >= 3) 
 		{
-			float off = (mGrid.cellHeight * mGrid.transform.childCount ) -mSPanel.GetViewSize().x;
+			float off = (mGrid.cellHeight * mGrid.transform.childCount ) -mSPanel.GetViewSize().y;
 			if(mSPanel.transform.localPosition.y > off)
 			{
 							SpringPanel _ss = mSPanel.GetComponent<SpringPanel>();
@@ -124,6 +124,13 @@ public class RightSideRuneBagScript : MonoBehaviour
 	{
 		FenbeNex.RuneItem xp = LMMonoSignleton<RuneFactory>.GetInstance().GetRuneItemByID(x.iRuneItemID);
 		FenbeNex.RuneItem yp = LMMonoSignleton<RuneFactory>.GetInstance().GetRuneItemByID(y.iRuneItemID);
+
+		if (xp == null || yp == null) {
+			if (xp == yp) {
+				return x.iRuneItemID.CompareTo(y.iRuneItemID);
+			}
+			return xp == null ? 1 : -1;
+		}
 
 		if (xp.mQuilty > yp.mQuilty) {
 			return -1;
