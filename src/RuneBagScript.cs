@@ -18,6 +18,7 @@ public class RuneBagScript : MonoBehaviour {
 
 	public UIButton[] mBtnQs;
 	private Vector3 mInitPos;
+	private bool mInitPosSet = false;
 
 	private int mQuality = 1;
 
@@ -38,11 +39,15 @@ public class RuneBagScript : MonoBehaviour {
 
 
     /// <summary>
-    /// The panel position is captured on each open so later resets return to where it first sat.
+    /// The panel position is captured on the first open so later resets return to where it first sat.
     /// </summary>
     public void Open(CMD_REQ_ITEMBAG_INFO_SC data)
 	{
-		mInitPos = mSPanel.transform.localPosition;
+		if (!mInitPosSet)
+		{
+			mInitPos = mSPanel.transform.localPosition;
+			mInitPosSet = true;
+		}
 
 		RefreshUI (true, data);
 	}
