@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class PropData
@@ -109,7 +110,7 @@ public class RuneFactory : LMMonoSignleton<RuneFactory>
 
     /// <summary>
     /// Parses "id#value#id#value...", for example "3#1.5#7#20" gives {3:1.5},{7:20}. An odd count
-    /// of fields or a non-numeric field throws. float.Parse uses the current culture's decimal
+    /// of fields or a non-numeric field throws. float.Parse uses the invariant culture's decimal
     /// separator.
     /// </summary>
     public List<PropData> CSVStringToPropDataList(string s)
@@ -118,7 +119,7 @@ public class RuneFactory : LMMonoSignleton<RuneFactory>
         string[] sArray = s.Split(new Char[] { '#' });
         for (int i = 0; i < sArray.Length; i += 2)
         {
-            propList.Add(new PropData { id = int.Parse(sArray[i]), value = float.Parse(sArray[i + 1]) });
+            propList.Add(new PropData { id = int.Parse(sArray[i]), value = float.Parse(sArray[i + 1], CultureInfo.InvariantCulture) });
         }
         return propList;
     }
