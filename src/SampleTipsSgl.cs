@@ -9,6 +9,9 @@ public class SampleTipsSgl : LMMonoSignleton<SampleTipsSgl>
     /// </summary>
     GameObject mPrefaObj = null;
     string mPrefabPath = "UI/WildClient/SampleTips";
+    string mLastContext = null;
+    float mLastTime = 3.0f;
+    TipsType mLastType = TipsType.Warn;
 
     public SampleTipsSgl()
     {
@@ -44,10 +47,14 @@ public class SampleTipsSgl : LMMonoSignleton<SampleTipsSgl>
                 if (instance.mIsShow)
                 {
                     instance.SetContext(strContext);
+                    mLastContext = strContext;
                 }
                 else
                 {
                     instance.SetDisplay(strContext, fTime, type);
+                    mLastContext = strContext;
+                    mLastTime = fTime;
+                    mLastType = type;
                 }
             }
         }
@@ -85,10 +92,14 @@ public class SampleTipsSgl : LMMonoSignleton<SampleTipsSgl>
                 if (instance.mIsShow)
                 {
                     instance.SetContext(strContext);
+                    mLastContext = strContext;
                 }
                 else
                 {
                     instance.SetDisplay(strContext, fTime, TipsType.Good);
+                    mLastContext = strContext;
+                    mLastTime = fTime;
+                    mLastType = TipsType.Good;
                 }
             }
         }
@@ -128,6 +139,11 @@ public class SampleTipsSgl : LMMonoSignleton<SampleTipsSgl>
         if (mPrefaObj != null)
         {
             mPrefaObj.gameObject.SetActive(true);
+            SampleTipsScript instance = mPrefaObj.GetComponent<SampleTipsScript>();
+            if (instance != null && instance.mIsShow)
+            {
+                instance.SetDisplay(mLastContext, mLastTime, mLastType);
+            }
         }
     }
 
