@@ -23,6 +23,8 @@ public class SceneGrassID : MonoBehaviour
 
 	// Use this for initialization
 	void Start () {
+	    mCaoMeshRenderer = GetComponentInChildren<MeshRenderer>();
+	    mColor = mCaoMeshRenderer.material.color;
 	    if(bIsGame)
         {
             
