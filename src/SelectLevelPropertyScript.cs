@@ -9,6 +9,7 @@ public class SelectLevelPropertyScript : MonoBehaviour
     public GameObject mPropertyObj;
     bool bIsSelecting = false;
     GSProto.CMD_PROP_UPGRADE_NOTICE_CHOOSE_SC mData = null;
+    GSProto.CMD_PROP_UPGRADE_NOTICE_CHOOSE_SC mPendingData = null;
 
     /// <summary>
     /// Pending invokes and event subscriptions are cleared first, so no callback reaches fields
@@ -165,7 +166,8 @@ public class SelectLevelPropertyScript : MonoBehaviour
                 mGameObjs[i].SetActive(false);
             }
         }
-        mData = null;
+        mData = mPendingData;
+        mPendingData = null;
         // CancelInvoke removes a pending hint timer before the finish timer is scheduled.
         CancelInvoke();
         mPropertyObj.SetActive(false);
@@ -209,6 +211,11 @@ public class SelectLevelPropertyScript : MonoBehaviour
         if (arg.data != null)
         {
             // A newer notice overwrites one that is still pending.
+            if (bIsSelecting && mData != null)
+            {
+                mPendingData = arg.data;
+                return;
+            }
             mData = arg.data;
             CheckCanSelect();
         }
