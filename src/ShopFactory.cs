@@ -183,9 +183,9 @@ public class CompareShopItemInfoByOwn : System.Collections.Generic.IComparer<Sho
         if ( ActorSelf == null )
             return 1; 
         if ( a.mID > b.mID )
-            return 0;
+            return -1;
 
-        return 1;
+        return a.mID == b.mID ? 0 : 1;
     }
 }
 
