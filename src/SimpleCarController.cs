@@ -58,7 +58,7 @@ public class SimpleCarController : MonoBehaviour
 
     private void AddDownForce()
     {
-        myRigidbody.AddForce(new Vector3(0, 0, -downForce));
+        myRigidbody.AddForce(new Vector3(0, -downForce, 0));
     }
 
     private void AntiRollBar(AxleInfo axleInfo)
