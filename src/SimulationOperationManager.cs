@@ -8,7 +8,7 @@ using FenbeNex;
 /// 记录需要模拟操作的事件监听
 /// 在UI界面加载完成后执行相应操作
 /// </summary>
-public class SimulationOperationManager : LMMonoSignleton<UIRootCacheManager>
+public class SimulationOperationManager : LMMonoSignleton<SimulationOperationManager>
 {
 	public event SimulationOpr mSimulationEvent ;
 
