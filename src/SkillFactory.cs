@@ -234,7 +234,7 @@ public class SkillFactory:LMMonoSignleton<SkillFactory>
 
     /// <summary>
     /// Fills ctx with the tank ID and the Skill, plays the skill sound, then starts the action
-    /// steps. The coroutine starts even when tank or skill is null, and it reads ctx.mSkill.
+    /// steps. The coroutine starts only when ctx.mSkill is set, since it reads ctx.mSkill.
     /// </summary>
     public void DoSkillEffect(Tank tank, SkillEffectCtx ctx)
     {
@@ -270,7 +270,10 @@ public class SkillFactory:LMMonoSignleton<SkillFactory>
             }
 
         }
-        StartCoroutine(DriveActionCoroutine(ctx));
+        if (ctx.mSkill != null)
+        {
+            StartCoroutine(DriveActionCoroutine(ctx));
+        }
     }
 
     /// <summary>
