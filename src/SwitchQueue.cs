@@ -7,6 +7,7 @@ public class SwitchQueue<T> where T : class
 {
     private System.Collections.Queue mConsumeQueue;
     private System.Collections.Queue mProduceQueue;
+    private readonly object mLock = new object();
     public SwitchQueue()
     {
         this.mConsumeQueue = new System.Collections.Queue(16);
@@ -19,7 +20,7 @@ public class SwitchQueue<T> where T : class
     }
     public void Push(T obj)
     {
-        lock (mProduceQueue)
+        lock (mLock)
         {
             mProduceQueue.Enqueue(obj);
         }
@@ -38,14 +39,14 @@ public class SwitchQueue<T> where T : class
     }
     public void Switch()
     {
-        lock (mProduceQueue)
+        lock (mLock)
         {
             Utility.Swap(ref mConsumeQueue, ref mProduceQueue);
         }
     }
     public void Clear()
     {
-        lock (mProduceQueue)
+        lock (mLock)
         {
             mConsumeQueue.Clear();
             mProduceQueue.Clear();
