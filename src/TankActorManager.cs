@@ -417,6 +417,7 @@ public static class TankActorManager//TankActor管理类
         if (mTankItem == null)
         {
             Debug.Log(iTankBaseID + " is not exist !!!");
+            return null;
         }
 
         GameObject mTankPrefab = null;
@@ -640,7 +641,10 @@ public static class TankActorManager//TankActor管理类
                 {
                     mTankPrefab = LMMonoSignleton<LoginManager>.GetInstance().GetTank(iTankBaseID, iSkinIndex);
                     if (mTankPrefab == null)
+                    {
                         Debug.Log(iTankBaseID + "|" + iSkinIndex);
+                        return;
+                    }
                     tar = mTankPrefab.GetComponent<TankActor>();
                 }
                 else if ((LMMonoSignleton<LoginManager>.GetInstance().mFightRule == GSProto.RoomGameRule.enRoomGameRule_Team) ||
@@ -980,11 +984,11 @@ public static class TankActorManager//TankActor管理类
 
         List<GameObject> lstObjPool = null;
 
-        // An empty or null name is only logged. It still falls through to the on-demand load
-        // below.
+        // An empty or null name is logged and gets null, as no asset can be loaded by it.
         if (effectName == null || (effectName != null && effectName.Length <= 0))
         {
             Debug.Log("effectName : " + effectName);
+            return null;
         }
 
         if (effectName != null && effectName.Length > 0
@@ -1061,6 +1065,10 @@ public static class TankActorManager//TankActor管理类
             // Growth clones pool[0], which may be active at this moment. The clone then copies
             // that active state and is returned ready to show. The pool must hold at least one
             // entry, or pool[0] fails.
+            if (pool[0] == null)
+            {
+                return null;
+            }
             retObj = GameObject.Instantiate(pool[0]) as GameObject;
             pool.Add(retObj);
 
