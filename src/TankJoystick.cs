@@ -107,7 +107,7 @@ public class TankJoystick : UnityEngine.MonoBehaviour
         {
             return;
         }
-        if (this.mUseType != 0)
+        if (this.mUseType != 0 && this.mUseType != 3)
         {
             return;
         }
