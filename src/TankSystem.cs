@@ -167,13 +167,13 @@ public class TankSystem : EntitySubSystem
                 item.iCurSkin = szTankList[j].iCurSkin;
                 // A skin ID of 0 means none was chosen, so the tank's configured default skin is
                 // shown instead; the same rule applies to shells below.
-                if (item.iCurSkin == 0)
+                if (item.iCurSkin == 0 && tankItem != null)
                     item.iCurSkin = tankItem.mTankDefaultSkinID;
 
                 //玩家拥有的坦克换弹列表;
                 item.mShellList.AddRange(szTankList[j].szShellList);
                 item.iCurShell = szTankList[j].iCurShell;
-                if (item.iCurShell == 0)
+                if (item.iCurShell == 0 && tankItem != null)
                     item.iCurShell = tankItem.mTankDefaultShellID;
 
                 item.iHealthLv = szTankList[j].iHealthLv;
@@ -794,13 +794,13 @@ public class TankSystem : EntitySubSystem
                     //玩家拥有的坦克换肤列表
                     item.mSkinList.AddRange(szTankList[j].szSkinList);
                     item.iCurSkin = szTankList[j].iCurSkin;
-                    if (item.iCurSkin == 0)
+                    if (item.iCurSkin == 0 && tankItem != null)
                         item.iCurSkin = tankItem.mTankDefaultSkinID;
 
                     //玩家拥有的坦克换弹列表;
                     item.mShellList.AddRange(szTankList[j].szShellList);
                     item.iCurShell = szTankList[j].iCurShell;
-                    if (item.iCurShell == 0)
+                    if (item.iCurShell == 0 && tankItem != null)
                         item.iCurShell = tankItem.mTankDefaultShellID;
 
                     item.iHealthLv = szTankList[j].iHealthLv;
@@ -827,7 +827,7 @@ public class TankSystem : EntitySubSystem
             }
 
             //玩家获得坦克个数
-            mPlayInfoData.mOwnGetCount = GetTankItemInfoList().Count;
+            mPlayInfoData.mOwnGetCount = itemInfoList.Count;
 
             //检测是否有新增坦克
             int addTankID = AddTankCheck(mTankItemInfoList,itemInfoList);
@@ -991,9 +991,9 @@ public class TankSystem : EntitySubSystem
                             FenbeNex.TankItem tankItem = (FenbeNex.TankItem)LMMonoSignleton<TankFactory>.GetInstance().GetTankItem(_msg.iTankID);
                             // A 0 from the server is replaced with the tank's default skin or
                             // shell, matching the rule used when the list is built.
-                            if (tankItemInfoList[j].iCurSkin == 0)
+                            if (tankItemInfoList[j].iCurSkin == 0 && tankItem != null)
                                 tankItemInfoList[j].iCurSkin = tankItem.mTankDefaultSkinID;
-                            if (tankItemInfoList[j].iCurShell == 0)
+                            if (tankItemInfoList[j].iCurShell == 0 && tankItem != null)
                                 tankItemInfoList[j].iCurShell = tankItem.mTankDefaultShellID;
                             // Only the first entry with this tank ID is updated.
                             break;
