@@ -212,6 +212,7 @@ public class TileMap : MonoBehaviour {
                         || blockInstance.GetComponentInChildren<ScenePlayerStart>() != null
                         || blockInstance.GetComponentInChildren<SceneTower>() != null)
                 {
+                    m_BlockMap.Remove(y*m_mapWith+x);
                     DestroyImmediate(blockInstance);
                     return null;
                 }
