@@ -15,7 +15,7 @@ public class UIAudioNote : MonoBehaviour {
     int mHandleID;
     string mUUID = null;
     /// <summary>
-    /// mHadGuanzhu is never set in this class, so OnGuanzhuEvent always takes the false branch.
+    /// mHadGuanzhu is toggled by OnGuanzhuEvent on each press of the follow button.
     /// </summary>
     bool mHadGuanzhu = false;
     bool mOpen = true;
@@ -68,6 +68,7 @@ public class UIAudioNote : MonoBehaviour {
     public void OnGuanzhuEvent()
     {
         bool bGuanzhu = false;
+        mHadGuanzhu = !mHadGuanzhu;
         if (mHadGuanzhu)
         {
             if (mAudioIcon3 != null)
@@ -90,7 +91,7 @@ public class UIAudioNote : MonoBehaviour {
             PlayerSystem playerSystem = actor.GetSubSystem<PlayerSystem>();
             if (playerSystem != null)
             {
-                // bGuanzhu follows mHadGuanzhu: true means the player was already followed.
+                // bGuanzhu is the state after this press: true asks to follow the player.
                 playerSystem.SendFollowRequest(mUUID, bGuanzhu);
             }
         }
