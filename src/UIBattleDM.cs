@@ -27,6 +27,7 @@ public class UIBattleDM : MonoBehaviour
             if (localObj != null)
             {
                 GameObject resultObj = NGUITools.AddChild(mPrefabRoot, localObj);
+                GameObject.Destroy(localObj);
                 if (resultObj != null)
                 {
                     UIBattleDMItem item = resultObj.GetComponent<UIBattleDMItem>();
