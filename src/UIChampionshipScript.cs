@@ -327,6 +327,7 @@ public class UIChampionshipScript : MonoBehaviour
             }
         }
         mQueryId = queryId;
+        mNowPage = 0;
         isInitPos = true;
         GetAndRefreshData();
     }
