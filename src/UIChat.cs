@@ -89,6 +89,10 @@ public class UIChat : MonoBehaviour
         {
             mChatItemPath = "UI/WildClient/FriendChatItem";
         }
+        else
+        {
+            mChatItemPath = "UI/WildClient/ChatItem";
+        }
         Actor actor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
         if (actor == null)
         {
@@ -125,8 +129,10 @@ public class UIChat : MonoBehaviour
         //聊天表情
         mChatExpressionList.Clear();
         mChatExpressionList = LMMonoSignleton<FightTeamFactory>.GetInstance().GetChatExpressionItemList();
-        // Handlers are added on each Open and removed only in OnDestroy, so repeated Opens stack
-        // handlers.
+        // Handlers are removed before being added on each Open, so repeated Opens keep a single
+        // handler.
+        mChatExpressionGrid.onSetCell -= HandleSetCell;
+        mChatExpressionGrid.onCellClick -= HandleCellClick;
         mChatExpressionGrid.onSetCell += HandleSetCell;
         mChatExpressionGrid.onCellClick += HandleCellClick;
         mChatExpressionGrid.SetCount(mChatExpressionList.Count);
@@ -135,6 +141,11 @@ public class UIChat : MonoBehaviour
 
         // Tab priority, where later checks win: system when only system has unread items, system
         // when not in a team, and friend whenever a UUID is given.
+        if (strUUID == string.Empty && mEnChatTab == enChatTab.enChatTab_Friend)
+        {
+            mEnChatTab = enChatTab.enChatTab_FightTeam;
+        }
+
         if (!playerSys.bChatRed && playerSys.bSystemRed)
         {
             mEnChatTab = enChatTab.enChatTab_System;
