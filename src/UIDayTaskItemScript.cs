@@ -69,8 +69,8 @@ public class UIDayTaskItemScript : LMBaseCellScript
                         mResetTimeLabel.text = LMMonoSignleton<GameTool>.GetInstance().GetDscTimeBySecond(mData.iLeftTime);
 
                         iFreeChestLeftTime = data.iLeftTime;
-                        // No CancelInvoke runs first, so calling this again on a reused cell adds
-                        // a second timer and the count drops faster.
+                        // Any earlier timer is stopped first, so a reused cell keeps one timer.
+                        CancelInvoke("FreeChestDsc");
                         InvokeRepeating("FreeChestDsc", 0, 1);
 
                     }
