@@ -132,6 +132,18 @@ public class UIDownLoad : MonoBehaviour
     {
         Debug.Log("OnAssetBundleInitFinish bOK : " + bOK + " strErrMsg : " + strErrMsg);
 
+        if (!bOK)
+        {
+            MessageBoxData messageBoxData = new MessageBoxData();
+            messageBoxData.mMessageBoxType = enMessageBoxType.enType_OK;
+            messageBoxData.mTitle = LMMonoSignleton<PreRunManager>.GetInstance().GetText(enLanguage.KEY_DOWNLOAD_NOTICE_TITLE);
+            messageBoxData.mContent = LMMonoSignleton<PreRunManager>.GetInstance().GetText(enLanguage.KEY_DOWNLOAD_NONETWORK_TIPS);
+            messageBoxData.mMidBtnDes = LMMonoSignleton<PreRunManager>.GetInstance().GetText(enLanguage.KEY_DOWNLOAD_NOTICE_OK);
+            messageBoxData.mShowClose = false;
+            LMMonoSignleton<UIMessageBoxSgl>.GetInstance().Open(messageBoxData, HandleDownloadErrorMessageBoxCallback, enMessageGetMoreType.enType_Diamond);
+            return;
+        }
+
         if (mSlider != null)
         {
             mSlider.value = 1.0f;
@@ -147,6 +159,12 @@ public class UIDownLoad : MonoBehaviour
         {
             mFinish = true;
         }
+    }
+
+    private void HandleDownloadErrorMessageBoxCallback(enClickType type)
+    {
+        UIMessageBoxSgl.PopHidden();
+        StartDownLoad(OnDownloadFinish);
     }
 
     protected void OnAssetBundleProgress(DownLoadProgress downLoadProgress)
