@@ -39,21 +39,26 @@ public class UIFansDetail : MonoBehaviour
     private bool IsListTween = true;
     private List<PlayInfoData> playInfoData = new List<PlayInfoData>();
     private enFansSrc mSrc = enFansSrc.enFansSrc_MainMenu;
+    private bool mSubscribed = false;
     /// <summary>
-    /// Subscriptions made here are removed in OnDestroy; each further Open call subscribes the same
+    /// Subscriptions made here are removed in OnDestroy; further Open calls do not subscribe the
     /// handlers again.
     /// </summary>
     public void Open(enFansSrc enType)
     {
         mSrc = enType;
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(59, HandleFansRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(65, HandleFocusRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(74, HandleRedNoticeEvent);
-        mGrid.onSetCell += new LMGridScript.OnSetCell(HandleSetCell);
-        mGrid.onCellClick += new LMGridScript.OnCellClick(HandleCellClick);
-        mGrid.onCellPressStart += new LMGridScript.OnCellPressStart(HandlePressStart);
-        mGrid.onCellPressEnd += new LMGridScript.OnCellPressEnd(HandlePressEnd);
-        mTabList.onTabDelegate += new UITabList.OnTabDelegate(HandleTabEvent);
+        if (!mSubscribed)
+        {
+            mSubscribed = true;
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(59, HandleFansRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(65, HandleFocusRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(74, HandleRedNoticeEvent);
+            mGrid.onSetCell += new LMGridScript.OnSetCell(HandleSetCell);
+            mGrid.onCellClick += new LMGridScript.OnCellClick(HandleCellClick);
+            mGrid.onCellPressStart += new LMGridScript.OnCellPressStart(HandlePressStart);
+            mGrid.onCellPressEnd += new LMGridScript.OnCellPressEnd(HandlePressEnd);
+            mTabList.onTabDelegate += new UITabList.OnTabDelegate(HandleTabEvent);
+        }
         Actor actor = GameManager.GetInstance().GetActor();
         if (actor == null)
         {

@@ -28,7 +28,7 @@ public class UIFansDetailSgl : LMMonoSignleton<UIFansDetailSgl>
             UIFansDetail feedBackItemScript = mPrefaObj.GetComponent<UIFansDetail>();
             if (feedBackItemScript != null)
             {
-                // Called every time, so a repeated open subscribes its events and delegates again.
+                // Called every time; the screen subscribes its events and delegates only once.
                 feedBackItemScript.Open(enType);
             }
         }
