@@ -66,6 +66,14 @@ public class UIFansItem : LMBaseCellScript
             init();
             mEnType = enType;
             mIndex = iIndex;
+            if (mUUID != data.mUUID)
+            {
+                mBtnClick = false;
+                if (mSpriteBtn != null)
+                {
+                    mSpriteBtn.color = Color.white;
+                }
+            }
             mUUID = data.mUUID;
 
             mHeadPortrait.SetDisplay(LMMonoSignleton<PlayerFactory>.GetInstance().GetHeadPortraitIcon(data.mPortraitID));
@@ -180,7 +188,7 @@ public class UIFansItem : LMBaseCellScript
     }
 
     /// <summary>
-    /// The flag makes a row send only one invite; it is never cleared here.
+    /// The flag makes a row send only one invite; it is cleared when the row shows another player.
     /// </summary>
     public void OnBtnClick()
     {
