@@ -34,6 +34,8 @@ public class UIFightGroupInvitationItem : LMBaseCellScript
 
 	private string mStrGroupUUID = string.Empty;
 
+	private Color mBtnColor;
+
 	public void SetDisPlay(TeamMember data, string strGroupUUID)
 	{
 		// A null member leaves the cell showing whatever it showed before.
@@ -43,6 +45,11 @@ public class UIFightGroupInvitationItem : LMBaseCellScript
 		}
 		mData = data;
 		mStrGroupUUID = strGroupUUID;
+		if (!mBoxCollider.enabled)
+		{
+			mBoxCollider.enabled = true;
+			mSpriteInvitationBtn.color = mBtnColor;
+		}
 		string headPortraitIcon = LMMonoSignleton<PlayerFactory>.GetInstance().GetHeadPortraitIcon(data.iHeadID);
 		mHeadPortrait.SetDisplay(headPortraitIcon);
 		// An iSex of 0 picks the first icon; every other value picks the second.
@@ -99,9 +106,10 @@ public class UIFightGroupInvitationItem : LMBaseCellScript
 		FightTeamSystem subSystem = actor.GetSubSystem<FightTeamSystem>();
 		// The team UUID comes from the local player's own team info, not from the listed member.
 		subSystem.SendInvitationRequest(mData.strUUID, subSystem.mPlayerTeamInfo.strTeamUUID, mStrGroupUUID);
-		// Disabling the collider blocks repeat sends from this cell. SetDisPlay never re-enables
-		// it or restores the colour.
+		// Disabling the collider blocks repeat sends from this cell. SetDisPlay re-enables
+		// it and restores the colour when the cell shows a member again.
 		mBoxCollider.enabled = false;
+		mBtnColor = mSpriteInvitationBtn.color;
 		mSpriteInvitationBtn.color = new Color(0f, 0f, 0f);
 		mLabelInvitationBtn.text = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_FIGHTTEAM_HASSENDIVITATIONDES);
 	}
