@@ -68,6 +68,7 @@ public class UIFightGroupPlayerItem : MonoBehaviour
 			mStrGroupUUID = strGroupUUID;
 			mStrTeamUUID = strTeamUUID;
 			mLabelName.text = data.strName;
+			mLabelName.gameObject.SetActive(true);
 			if (mExitObj != null)
 			{
 				// Exit is hidden first so that a reused row does not keep it from an earlier
