@@ -120,6 +120,8 @@ public class UIFingerAnimation : MonoBehaviour
 			tmpTweenAlpha.to = 1.0f;
 			tmpTweenAlpha.ResetToBeginning();
 			tmpTweenAlpha.PlayForward();
+			// Cleared so this fade-in does not call stage 1 again.
+			tmpTweenAlpha.onFinished.Clear();
 		}
 
 		tmpTweenAlpha = mShadowObj.GetComponent<TweenAlpha>();
