@@ -78,8 +78,7 @@ public class UIHp : MonoBehaviour
         yield return new WaitForSeconds(time);
         if (mHpProportion <= 0.666f)
         {
-            // The restart is a separate coroutine, so stopping by name may not end every running
-            // instance.
+            // The restart is a separate coroutine; SetDisplay ends it with StopAllCoroutines.
             StartCoroutine(setDisColor(UITexture, time));
         }
         else
@@ -117,7 +116,7 @@ public class UIHp : MonoBehaviour
                 {
                     if (mColorState != ColorState.DiscolorRed)
                     {
-                        StopCoroutine("setDisColor");
+                        StopAllCoroutines();
                         mChengeColor = mDisColor[1];
                         StartCoroutine(setDisColor(mHpSprite, 0.1f));
                         mColorState = ColorState.DiscolorRed;
@@ -127,7 +126,7 @@ public class UIHp : MonoBehaviour
                 {
                     if (mColorState != ColorState.DiscolorYellow)
                     {
-                        StopCoroutine("setDisColor");
+                        StopAllCoroutines();
                         mChengeColor = mDisColor[0];
                         StartCoroutine(setDisColor(mHpSprite, 0.2f));
                         mColorState = ColorState.DiscolorYellow;
@@ -140,7 +139,7 @@ public class UIHp : MonoBehaviour
                         mHpSprite.color = mNormColor;
                         isDiscolor = false;
                         mColorState = ColorState.Norm;
-                        StopCoroutine("setDisColor");
+                        StopAllCoroutines();
                     }
                 }
             }
@@ -173,9 +172,9 @@ public class UIHp : MonoBehaviour
 
                     if (this.gameObject.activeSelf)
                     {
-                        // Growing health counts as the hit case here, and the damage number gets
+                        // Dropping health counts as the hit case here, and the damage number gets
                         // the signed difference.
-                        if (iCurHp - this.iCurHp > 0)
+                        if (iCurHp - this.iCurHp < 0)
                         {
                             tankActor.BeHit();
                         }
