@@ -120,7 +120,7 @@ public class UIKill : MonoBehaviour
 			TankActor localPlayer = TankActorManager.GetLocalPlayer();
 			// Kills by the other side, or any notice in the common layout, use the radio banner;
 			// kills by the local player's side go to the achievement or wild-fight layout below.
-			if (localPlayer.GetRoomSide() != killer.GetRoomSide())
+			if (localPlayer == null || localPlayer.GetRoomSide() != killer.GetRoomSide())
 			{
 				this.mRadioKillObj.SetActive(true);
 				this.mAchievementKill.gameObject.SetActive(false);
