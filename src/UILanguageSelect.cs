@@ -14,13 +14,16 @@ public class UILanguageSelect : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Handlers are added on every call and the list is appended to, so calling Open twice doubles
-	/// both the handlers and the entries.
+	/// Handlers are re-added and the list is rebuilt on every call, so calling Open twice does not
+	/// double the handlers or the entries.
 	/// </summary>
 	public void Open()
 	{
+		this.mGrid.onSetCell -= this.HandleSetCell;
+		this.mGrid.onCellClick -= this.HandleCellClick;
 		this.mGrid.onSetCell += this.HandleSetCell;
 		this.mGrid.onCellClick += this.HandleCellClick;
+		this.localizationList.Clear();
 		this.localizationList.AddRange(LMMonoSignleton<LocManager>.GetInstance().GetAllLanguageList());
 		this.SetDisPlay();
 	}
