@@ -76,6 +76,15 @@ public class UILogo : MonoBehaviour
             if (postData.error != null)
             {
                 Debug.LogError(postData.error);
+                mUIDownLoad.gameObject.SetActive(true);
+                mUIDownLoad.SetSlider(false);
+                MessageBoxData messageBoxData = new MessageBoxData();
+                messageBoxData.mMessageBoxType = enMessageBoxType.enType_OK;
+                messageBoxData.mTitle = LMMonoSignleton<PreRunManager>.GetInstance().GetText(enLanguage.KEY_DOWNLOAD_NOTICE_TITLE);
+                messageBoxData.mContent = LMMonoSignleton<PreRunManager>.GetInstance().GetText(enLanguage.KEY_DOWNLOAD_NONETWORK_TIPS);
+                messageBoxData.mMidBtnDes = LMMonoSignleton<PreRunManager>.GetInstance().GetText(enLanguage.KEY_DOWNLOAD_NOTICE_OK);
+                messageBoxData.mShowClose = false;
+                LMMonoSignleton<UIMessageBoxSgl>.GetInstance().Open(messageBoxData, HandleRequestErrorMessageBoxCallback, enMessageGetMoreType.enType_Diamond);
             }
             else
             {
@@ -148,6 +157,12 @@ public class UILogo : MonoBehaviour
         {
             Debug.LogError(" postData is null !!! ");
         }
+    }
+
+    private void HandleRequestErrorMessageBoxCallback(enClickType type)
+    {
+        UIMessageBoxSgl.PopHidden();
+        GotoDownLoading();
     }
 
     protected void HandleServerBusyMessageBoxCallback(enClickType type)
