@@ -151,7 +151,7 @@ public class UIMatch : MonoBehaviour
                 mMatchItemArray[1].transform.localPosition = new Vector3(160, 0, 0);
                 mMatchItemArray[1].SetDisplay(list[1]);
             }
-            else if (list.Count == 3)
+            else if (list.Count >= 3)
             {
                 mMatchItemArray[0].gameObject.SetActive(true);
                 mMatchItemArray[1].gameObject.SetActive(true);
