@@ -235,6 +235,10 @@ public class UIMessageBoxScript : MonoBehaviour
         {
             mLabelContext3.text = mMessageBoxData.mContent;
 			List<GameItem> costlist = LMMonoSignleton<ItemFactory>.GetInstance().CSVStringToItemList(mMessageBoxData.strCostXml);
+			for (int i = costlist.Count; i < mCostArray.Length; i++)
+			{
+				mCostArray[i].SetActive(false);
+			}
 			if(costlist.Count>0)
 			{
 				for (int i = 0; i < costlist.Count; i++)
@@ -287,15 +291,14 @@ public class UIMessageBoxScript : MonoBehaviour
                     mCostLabelArray[i].text = costlist[i].Count.ToString();
 					mCostArray[i].SetActive (true);
 					// The slot is added again each time this runs. Slots left over from a longer
-					// earlier list stay active.
+					// earlier list are hidden before this loop.
 					mGrid.AddChild (mCostArray[i].transform);
 				}
-                // With an empty cost list the contexts are not switched, so whatever layout was
-                // last shown stays visible.
-                mShowContext1.SetActive(false);
-                mShowContext2.SetActive(false);
-                mShowContext3.SetActive(true);
 			}
+            // The contexts are switched even with an empty cost list.
+            mShowContext1.SetActive(false);
+            mShowContext2.SetActive(false);
+            mShowContext3.SetActive(true);
             // Re-enabling the grid makes it lay out the cost slots again.
             mGrid.enabled = true;
         }
@@ -329,8 +332,9 @@ public class UIMessageBoxScript : MonoBehaviour
         }
         else if (mMessageBoxData.mMessageBoxType == enMessageBoxType.enType_COST_CANCEL)
         {
-            // Button 0 is not set active here and keeps its state from the last refresh. Index 3
+            // Button 0 is the cancel button. Index 3
             // is the cost button and exists only when the array has more than three entries.
+            mBtnArray[0].SetActive(true);
             mBtnArray[1].SetActive(false);
             mBtnArray[2].SetActive(false);
             if (mBtnArray.Length > 3)
