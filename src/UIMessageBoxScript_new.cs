@@ -51,6 +51,10 @@ public class UIMessageBoxScript_new : MonoBehaviour
 
     private OnEventCallBack onEventCallBack;
 
+    private Vector3 mCoinsBasePos;
+    private Vector3 mHintBasePos;
+    private bool mBasePosSaved = false;
+
     /// <summary>
     /// Drops every inspector reference, including each array slot, so nothing here keeps the
     /// widgets referenced once the pop-up is destroyed.
@@ -234,8 +238,16 @@ public class UIMessageBoxScript_new : MonoBehaviour
                 {
                     mLabelGoldNum.text = strChestDetail[0];
                     int COUNT = SetLable(strChestDetail, mLabelCardNums);
-                    // These are += shifts, so they add up each time Refresh_new runs on the same
-                    // instance.
+                    // The shifts start from the positions saved on the first refresh, so they
+                    // do not add up when Refresh_new runs again on the same instance.
+                    if (!mBasePosSaved)
+                    {
+                        mCoinsBasePos = Coins.localPosition;
+                        mHintBasePos = mHintLabel[2].transform.localPosition;
+                        mBasePosSaved = true;
+                    }
+                    Coins.localPosition = mCoinsBasePos;
+                    mHintLabel[2].transform.localPosition = mHintBasePos;
                     if (COUNT < 2)
                     {
                         Coins.localPosition += new Vector3(-40f,0f,0f);
