@@ -28,7 +28,14 @@ public class UIMessageBoxSgl : LMMonoSignleton<UIMessageBoxSgl>
                 UIScript = mPrefaObj.GetComponent<UIMessageBoxScript>();
                 if (UIScript != null)
                 {
-                    UIScript.Refresh(messageBoxData, callback);
+                    if (messageBoxData == null)
+                    {
+                        UIScript.OpenGetMore(type);
+                    }
+                    else
+                    {
+                        UIScript.Refresh(messageBoxData, callback);
+                    }
                 }
             }
             else
