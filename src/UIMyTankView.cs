@@ -127,8 +127,8 @@ public class TankItemInfo
         string[] costs = null;
         int maxLv = 0;
       
-            // Only hero and skill cards set costs; any other tag leaves it null and the gold check
-            // below throws.
+            // Only hero and skill cards set costs; any other tag leaves it null and the card is
+            // reported as not upgradable.
             if (mTag == Type_Card.TYPE_CARD_HERO)
             {
                 // The cost string holds gold first and hero fragments second, separated by '#';
@@ -144,6 +144,12 @@ public class TankItemInfo
 
            
       
+        if (costs == null)
+        {
+            isCanUp = false;
+            return false;
+        }
+
         if (actor.GetGold() < int.Parse(costs[0]))
         {
             isSkillUp = false;
