@@ -1057,11 +1057,11 @@ public class UIOnBattleV2 : MonoBehaviour
         switch ((RoomGameRule)rule)
         {
             case RoomGameRule.enRoomGameRule_Misc:
-                return Type.Single;
+                return Type.Melee;
             case RoomGameRule.enRoomGameRule_OnePKOne:
-                return Type.Single;
+                return Type.Solo;
             case RoomGameRule.enRoomGameRule_Team:
-                return Type.Team;
+                return Type.TeamVSTeam;
             default:
                 return Type.None;
         }
