@@ -25,6 +25,8 @@ public class UIPassworldInput : MonoBehaviour
     public void Open(Confirm c)
     {
         confirm = c;
+        passwd = string.Empty;
+        RefreshUI();
     }
 
     /// <summary>

@@ -17,8 +17,8 @@ public class UIPassworldInputSgl : LMMonoSignleton<UIPassworldInputSgl>
 
         if (rootObj != null)
         {
-            // The prefab is created and pushed only once, so a repeated Open only replaces the
-            // callback and keeps any digits already typed.
+            // The prefab is created and pushed only once, so a repeated Open replaces the
+            // callback and starts a new, empty entry.
             if (mPrefaObj == null)
             {
                 GameObject prefeb = (GameObject)Resources.Load(mPrefabPath);
