@@ -253,6 +253,22 @@ public class UIPlayerInfo : MonoBehaviour
                 mTime.gameObject.SetActive(false);
                 mLabelUUID.gameObject.SetActive(true);
                 mLabelDes.text = LocManager.GetInstance().GetText(enLanguage.KEY_PLAYERINFO_MYDES);
+                BoxCollider boxCollider = mSignInput.GetComponent<BoxCollider>();
+                if (boxCollider != null)
+                {
+                    boxCollider.enabled = true;
+                }
+                BoxCollider portraitCollider = mPlayerPortrait.GetComponent<BoxCollider>();
+                if (portraitCollider != null)
+                {
+                    portraitCollider.enabled = true;
+                }
+                BoxCollider playerNameCollider = mLabelName.GetComponent<BoxCollider>();
+                if (playerNameCollider != null)
+                {
+                    playerNameCollider.enabled = true;
+                }
+                mSpriteXiu.gameObject.SetActive(true);
             }
             //不是本人
             else
@@ -313,6 +329,7 @@ public class UIPlayerInfo : MonoBehaviour
             // input, which is also the field OnSaveSign reads back.
             if (data.mSignature == string.Empty)
             {
+                mSignInput.value = string.Empty;
                 mLabelSignature.text = LocManager.GetInstance().GetText(enLanguage.KEY_PLAYERINFO_SIGNATURE);
             }
             else
@@ -639,6 +656,7 @@ public class UIPlayerInfo : MonoBehaviour
         // The text is cut to at most 60 by SubInputString before the banned-word check, and the
         // cut value is written back into the input.
         mSignInput.value = GameTool.GetInstance().SubInputString(strSign, 60);
+        strSign = mSignInput.value;
         // 判断是否含有敏感词
         if (mSignInput.value != null && LMMonoSignleton<ReservedWordsManager>.GetInstance().HasKey(mSignInput.value))
         {
@@ -676,8 +694,8 @@ public class UIPlayerInfo : MonoBehaviour
         // signature. Sex is converted from a bool to the enTypePlayerSex value the request expects.
         playerSys.SendChangePlayerInfoRequest(data.mPortraitID, data.mName, data.mAge, iSex, strSign);
 
-        // The trimmed value is saved to prefs, while the request and local data use strSign, the
-        // text read before trimming.
+        // The trimmed value is saved to prefs, and the request and local data use the same
+        // trimmed text in strSign.
         PlayerPrefs.SetString("Signature", mSignInput.value);
 
         data.mSignature = strSign;
