@@ -125,12 +125,12 @@ public class UIRadar : MonoBehaviour
                             }
                         }
                         playerPos = go.transform.position;
-                        // The blue side sees a view rotated by 135 added to the heading, which is
-                        // in radians, before the radian-to-degree conversion; the negative factor
-                        // turns the world heading into a UI rotation about Z.
+                        // The blue side sees a view rotated by 180 degrees (its mirrored camera), so
+                        // PI is added to the heading, which is in radians, before the radian-to-degree
+                        // conversion; the negative factor turns the world heading into a UI rotation about Z.
                         if (TankActorManager.GetLocalPlayer().GetRoomSide() == RoomSide.enRoomSide_Blue)
                         {
-                            mSelf.rotation = Quaternion.AngleAxis((tankList[i].GetAngle() + 135f) * (-180.0f) / Mathf.PI, new Vector3(0.0f, 0.0f, 1.0f));
+                            mSelf.rotation = Quaternion.AngleAxis((tankList[i].GetAngle() + Mathf.PI) * (-180.0f) / Mathf.PI, new Vector3(0.0f, 0.0f, 1.0f));
                         }
                         else
                         {
