@@ -337,7 +337,7 @@ public class UIResultV2 : MonoBehaviour
         }
 
         // 升级情况
-        int tmpPredictLevel = LMMonoSignleton<GameManager>.GetInstance().GetActor().GetPlayInfoData().mPlayerLevel;
+        int tmpPredictLevel = predictPlayerLevel(mData.result.iAddExp);
         mSptUpLevel.gameObject.SetActive(tmpPredictLevel > LMMonoSignleton<GameManager>.GetInstance().GetActor().GetPlayInfoData().mPlayerLevel);
         mLblUpLevel.text = string.Format(LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_RESULTV2_LEVELDES), tmpPredictLevel);
         mLblUpExp.text = "" + mData.result.iAddExp;
