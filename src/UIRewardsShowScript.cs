@@ -113,7 +113,8 @@ public class UIRewardsShowScript : MonoBehaviour
             List<object> showRewards = new List<object>();
             for (int i = 0; i < mRewards.Length; i++)
             {
-                showRewards.Add(mRewards[i].GetData());
+                if (mRewards[i].gameObject.activeSelf)
+                    showRewards.Add(mRewards[i].GetData());
             }
             mRewardsOperaEvent(showRewards);
         }
