@@ -178,6 +178,8 @@ public class UIRichText : MonoBehaviour
                     // 换行
                     widgetLineList.Add(new WidgetLine());
                     line = widgetLineList[widgetLineList.Count - 1];
+                    Destroy(widget.gameObject);
+                    continue;
                 }
             }
             // 判断当前行是否能够容纳新元素
