@@ -152,7 +152,7 @@ public class UIRootCacheManager : LMMonoSignleton<UIRootCacheManager>
         {
             // Same priority as the top: a plain push, and listeners get both the old and the new
             // top.
-            if (priority == mFuncStack.Peek().mPriority)
+            if (func.mPriority == mFuncStack.Peek().mPriority)
             {
                 Func topFunc = mFuncStack.Peek();
                 mFuncStack.Push(func);
@@ -196,6 +196,7 @@ public class UIRootCacheManager : LMMonoSignleton<UIRootCacheManager>
                 {
                     mFuncStack.Push(list[i]);
                 }
+                mFuncStack.Peek().SetActive(true);
             }
         }
         else
