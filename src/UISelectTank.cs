@@ -109,9 +109,12 @@ public class UISelectTank : MonoBehaviour
     /// </summary>
     public void Open()
     {
-        // Removing the refresh handler before adding it keeps a second Open from subscribing it
-        // twice, so one refresh event never runs the handler twice.
+        // Removing the handlers before adding them keeps a second Open from subscribing them
+        // twice, so one event never runs a handler twice.
         LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, HandleBuyItemFinishEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_HERO_PROPERTY_UP, HandlePropLvRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_CARD_NEWS_ICON, HandleCardNewIconEvent);
 
         //刷新界面
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_BATTLE_REFRESH, HandleBattleRefreshEvent);
@@ -129,11 +132,15 @@ public class UISelectTank : MonoBehaviour
             LMMonoSignleton<UILogin>.GetInstanceWithoutCreate().HiddenNetTips();
         }
 
+        mTankGrid.onSetCell -= HandleSetTank;
+        mTankGrid.onCellClick -= HandleTankClick;
         mTankGrid.onSetCell += HandleSetTank;
         mTankGrid.onCellClick += HandleTankClick;
 
 
 
+        mLeftTankGrid.onSetCell -= HandleSetLeftTankList;
+        mLeftTankGrid.onCellClick -= HandleLeftTankClick;
         mLeftTankGrid.onSetCell += HandleSetLeftTankList;
         mLeftTankGrid.onCellClick += HandleLeftTankClick;
 
