@@ -142,8 +142,8 @@ public class UITankAttachmentScript : MonoBehaviour
 			}
 			else
 			{
-				// With no tank info the first entry is centred; this throws if the list is empty.
-				tankItemTra = mAttachmentObjList[0].transform;
+				// With no tank info the first entry is centred; an empty list leaves no target.
+				tankItemTra = mAttachmentObjList.Count > 0 ? mAttachmentObjList[0].transform : null;
 			}
 		} 
 		else if(mEnType == enShopTab.enShopTab_Shell)
@@ -202,7 +202,7 @@ public class UITankAttachmentScript : MonoBehaviour
 			}
 			else
 			{
-				tankItemTra = mAttachmentObjList[0].transform;
+				tankItemTra = mAttachmentObjList.Count > 0 ? mAttachmentObjList[0].transform : null;
 			}
 		}
 		UIGrid grid = mGrid.GetComponent<UIGrid> ();
