@@ -134,9 +134,9 @@ public class UITankShopTankItemScript : LMBaseCellScript
                     else
                     {
                         mBuyBoxCollider.enabled = true;
-                        // This toggles the sprite component, not its GameObject. A GameObject
-                        // hidden by an earlier call with SetActive(false) stays hidden here.
-                        mSpriteMoneyIcon.enabled = true;
+                        // This activates the icon's GameObject, so an icon hidden by an earlier
+                        // call with SetActive(false) is shown again here.
+                        mSpriteMoneyIcon.gameObject.SetActive(true);
                         mBuySpriteBtn.spriteName = "anniu_2";
                         mLabelSrcDes.gameObject.SetActive(false);
                         mSpriteMoneyIcon.spriteName = LMMonoSignleton<ShopFactory>.GetInstance().GetStrMonetarySprite(info.mEnMonetaryUnit);
@@ -210,7 +210,7 @@ public class UITankShopTankItemScript : LMBaseCellScript
                     else
                     {
                         mBuyBoxCollider.enabled = true;
-                        mSpriteMoneyIcon.enabled = true;
+                        mSpriteMoneyIcon.gameObject.SetActive(true);
                         mBuySpriteBtn.spriteName = "anniu_2";
                         mLabelSrcDes.gameObject.SetActive(false);
                         mSpriteMoneyIcon.spriteName = LMMonoSignleton<ShopFactory>.GetInstance().GetStrMonetarySprite(info.mEnMonetaryUnit);
@@ -232,7 +232,7 @@ public class UITankShopTankItemScript : LMBaseCellScript
                     else
                     {
                         mBuyBoxCollider.enabled = false;
-                        mSpriteMoneyIcon.enabled = true;
+                        mSpriteMoneyIcon.gameObject.SetActive(true);
                         mBuySpriteBtn.spriteName = "diban_23";
                         mLabelSrcDes.gameObject.SetActive(false);
                         mSpriteMoneyIcon.spriteName = LMMonoSignleton<ShopFactory>.GetInstance().GetStrMonetarySprite(info.mEnMonetaryUnit);
@@ -303,7 +303,7 @@ public class UITankShopTankItemScript : LMBaseCellScript
                     else
                     {
                         mBuyBoxCollider.enabled = true;
-                        mSpriteMoneyIcon.enabled = true;
+                        mSpriteMoneyIcon.gameObject.SetActive(true);
                         mBuySpriteBtn.spriteName = "anniu_2";
                         mLabelSrcDes.gameObject.SetActive(false);
                         mSpriteMoneyIcon.spriteName = LMMonoSignleton<ShopFactory>.GetInstance().GetStrMonetarySprite(info.mEnMonetaryUnit);
@@ -325,7 +325,7 @@ public class UITankShopTankItemScript : LMBaseCellScript
                     else
                     {
                         mBuyBoxCollider.enabled = false;
-                        mSpriteMoneyIcon.enabled = true;
+                        mSpriteMoneyIcon.gameObject.SetActive(true);
                         mBuySpriteBtn.spriteName = "diban_23";
                         mLabelSrcDes.gameObject.SetActive(false);
                         mSpriteMoneyIcon.spriteName = LMMonoSignleton<ShopFactory>.GetInstance().GetStrMonetarySprite(info.mEnMonetaryUnit);
@@ -369,7 +369,7 @@ public class UITankShopTankItemScript : LMBaseCellScript
                 else
                 {
                     mBuyBoxCollider.enabled = true;
-                    mSpriteMoneyIcon.enabled = true;
+                    mSpriteMoneyIcon.gameObject.SetActive(true);
                     mBuySpriteBtn.spriteName = "anniu_2";
                     mLabelSrcDes.gameObject.SetActive(false);
                     mSpriteMoneyIcon.spriteName = LMMonoSignleton<ShopFactory>.GetInstance().GetStrMonetarySprite(info.mEnMonetaryUnit);
@@ -635,12 +635,8 @@ public class UITankShopTankItemScript : LMBaseCellScript
                 }
                 else if (mShopItemInfo.mEnMonetaryUnit == enMonetaryUnitType.enMonetaryUnitType_Gold)
                 {
-                    MessageBoxData tmpMessageData = new MessageBoxData();
-                    tmpMessageData.mMessageBoxType = enMessageBoxType.enType_OK;
-                    tmpMessageData.mTitle = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_MESSAGEBOX_NODIAMIND);
-                    tmpMessageData.mMidBtnDes = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_MESSAGEBOX_OK);
-                    tmpMessageData.mContent = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_MESSAGEBOX_GETMOREDIAMIND);
-                    LMMonoSignleton<UIMessageBoxSgl>.GetInstance().Open(tmpMessageData, HandleBuyDiamond, enMessageGetMoreType.enType_Diamond);
+                    string content = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_BUY_NOGOLDTIP);
+                    LMMonoSignleton<SampleTipsSgl>.GetInstance().Open(content, null, 3.0f, TipsType.Warn);
                 }
                 else if (mShopItemInfo.mEnMonetaryUnit == enMonetaryUnitType.enMonetaryUnitType_GEM)
                 {
