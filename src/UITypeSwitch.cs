@@ -208,18 +208,18 @@ public class UITypeSwitch : MonoBehaviour
     {
         // When the user picks a mode, the map selection goes back to the first map; this takes
         // effect only if the mode actually changes.
-        mMapIndex = 0;
+        if (mSelectIndex != 0) mMapIndex = 0;
         Set(0);
     }
 
     public void OnType1ClickEvent()
     {
-        mMapIndex = 0;
+        if (mSelectIndex != 1) mMapIndex = 0;
         Set(1);
     }
     public void OnType2ClickEvent()
     {
-        mMapIndex = 0;
+        if (mSelectIndex != 2) mMapIndex = 0;
         Set(2);
     }
 
