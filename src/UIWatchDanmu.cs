@@ -32,7 +32,7 @@ public class UIWatchDanmu : MonoBehaviour
         {
             for (int i = 0; i < msgList.Count; i++)
             {
-                GameObject localObj = GameObject.Instantiate(mBattleDMPrefab) as GameObject;
+                GameObject localObj = mBattleDMPrefab;
                 if (localObj != null)
                 {
                     GameObject resultObj = NGUITools.AddChild(mPrefabRoot[i], localObj);
