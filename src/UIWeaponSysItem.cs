@@ -60,8 +60,8 @@ public class UIWeaponSysItem : MonoBehaviour
 		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent( 160, HandleAngryValueChangeEvent);			// 当前能量值
 		
 		CancelInvoke("UpdateValue");
-		// Polled every 0.05 s rather than every frame; the gauge step below still scales by
-		// Time.deltaTime, not by the 0.05 s interval.
+		// Polled every 0.05 s rather than every frame; the gauge step below scales by
+		// the 0.05 s interval.
 		InvokeRepeating("UpdateValue", 0, 0.05f);
 	}
 
@@ -109,7 +109,7 @@ public class UIWeaponSysItem : MonoBehaviour
 	/// <summary>
 	/// Two layers: mSpriteMaskRed jumps straight to the true energy, while mSpriteMask trails
 	/// behind at 1.0 fill per second until it catches up. Example: red at 0.6 and mask at 0.4 with
-	/// deltaTime 0.05 gives a mask of 0.45.
+	/// a 0.05 s tick gives a mask of 0.45.
 	/// </summary>
 	protected void UpdateValue()
 	{
@@ -118,7 +118,7 @@ public class UIWeaponSysItem : MonoBehaviour
 			mSpriteMask.gameObject.SetActive( true );
 			// mAngerReinstate comes from the tank config in SetDisplay; until SetDisplay runs it
 			// is 0 and energy only changes through the anger event.
-			mAngerValue += mAngerReinstate * Time.deltaTime;
+			mAngerValue += mAngerReinstate * 0.05f;
 			if(mAngerValue > 100f)
 			{
 				mAngerValue = 100f;
@@ -128,14 +128,14 @@ public class UIWeaponSysItem : MonoBehaviour
 			mSpriteMaskRed.fillAmount = mAngerValue / 100f;
 			if(mSpriteMask.fillAmount < mSpriteMaskRed.fillAmount)
 			{
-				float fTemp = mSpriteMask.fillAmount + 1f * Time.deltaTime;
+				float fTemp = mSpriteMask.fillAmount + 1f * 0.05f;
 				if( fTemp >  mSpriteMaskRed.fillAmount )
 				{
 					mSpriteMask.fillAmount = mSpriteMaskRed.fillAmount;
 				}
 				else
 				{	
-					mSpriteMask.fillAmount += 1f * Time.deltaTime;
+					mSpriteMask.fillAmount += 1f * 0.05f;
 				}
 			}
 			else
