@@ -155,7 +155,7 @@ public class UIWelfareListItem : MonoBehaviour
         }
         EventArgs_AdInfo eEventArgs_FinishStory = (EventArgs_AdInfo)args;
         // Only the row whose index matches the watched ad requests the claim.
-        if (mIndex == eEventArgs_FinishStory.mAdIndex)
+        if (mIndex == eEventArgs_FinishStory.mAdIndex && mWelfareItemInfo.mSubTab == 1)
         {
                 Actor host = LMMonoSignleton<GameManager>.GetInstance().GetActor();
             if (null == host) return;
