@@ -250,10 +250,11 @@ public class UIWildOnBattleScript : MonoBehaviour
         mGameThirdType = (RoomGameThirdType)resp.iGameThirdType;
         LMMonoSignleton<LoginManager>.GetInstance().mFightRule = mMapType;
 
-        // Commander rooms never build this screen. IsCommanderMode below sends the start request
+        // Commander rooms never build this screen. IsCommanderMode sends the start request
         // and hides the panel, so PrepareRoom must not run afterwards.
         if (mMapType == RoomGameRule.enRoomGameRule_Commander)
         {
+			IsCommanderMode(mMapType);
 			return;
         }
         if(IsCommanderMode(mMapType)){
