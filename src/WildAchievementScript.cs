@@ -87,8 +87,9 @@ public class WildAchievementScript : MonoBehaviour {
                 FenbeNex.AchievementItem item = LMMonoSignleton<PlayerFactory>.GetInstance().GetAchievementItem(tmpList[i].iAchievementID);
                 if (item == null)
                 {
-                    // An ID with no local definition stops the rebuild and leaves the list cleared
-                    // and the grid untouched.
+                    // An ID with no local definition stops the rebuild; the grid is set to the
+                    // entries moved to the list so far.
+                    mGrid.SetCount(mAchievementList.Count);
                     return;
                 }
 
