@@ -504,11 +504,14 @@ public class WildBattleResultScript : MonoBehaviour
 						// Trophy progress counts from the current cup level's threshold and is
 						// clamped at 0 when the new total is below it, e.g. 1050 total with a
 						// threshold of 1000 and a next-level value of 200 gives 0.25.
-						// nextCupLevelItem is used without a null check, so the top cup level
-						// needs a following entry.
+						// At the top cup level there is no following entry and the bar is full.
 						if (tankItemInfo.iCapNum + mData.result.iCupCount - curCupLevelItem.mCupNum < 0)
 						{
 							mCapPropress = 0f;
+						}
+						else if (nextCupLevelItem == null)
+						{
+							mCapPropress = 1f;
 						}
 						else
 						{
@@ -914,6 +917,10 @@ public class WildBattleResultScript : MonoBehaviour
 						if (tankItemInfo.iCapNum + mData.result.iCupCount - curCupLevelItem.mCupNum < 0)
 						{
 							mCapPropress = 0f;
+						}
+						else if (nextCupLevelItem == null)
+						{
+							mCapPropress = 1f;
 						}
 						else
 						{
