@@ -40,8 +40,9 @@ public class WildBattleScript : MonoBehaviour
 			// Sets a 0-based index here, yet SelectBattleMode receives a 1-based column ID and
 			// compares against i+1.
 			mGameModes[i].mWildColumnID = i;
-            // Assumes the entry list has at least as many items as mGameModes.
-            mGameModes[i].mShipOrder = itemList[i].mShipOrder;
+            // Slots beyond the entry list keep their current ship order.
+            if (i < itemList.Count)
+                mGameModes[i].mShipOrder = itemList[i].mShipOrder;
 		}
         Actor actor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
         if (actor != null)
