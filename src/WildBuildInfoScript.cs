@@ -2,6 +2,7 @@ using GSProto;
 using FenbeNex;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -211,6 +212,7 @@ public class WildBuildInfoScript : MonoBehaviour
 		mLabelPropertyAdd3.gameObject.SetActive(false);
 		mLabelSkill2Property.text = tankItem.mAttackDamage.ToString();
 		mLabelSkill3Property.text = tankItem.mHitArea.ToString();
+		ClearBtnParent();
 		SetBtnParent(mHpObj.gameObject, true);
 		// Type 7 shows HP and armour only; the other types also show attack, attack type and
 		// range.
@@ -224,8 +226,8 @@ public class WildBuildInfoScript : MonoBehaviour
 			else
 			{
 				// Outside base mode the HP is scaled by a global factor string, for example 1000
-				// HP times "1.5" gives 1500. float.Parse uses the current culture.
-				float hp = tankItem.mHp * float.Parse(LMMonoSignleton<PlayerFactory>.GetInstance().GetGlobalValue(enGlobal.KEY_COMMANDER_HPFACTOR));
+				// HP times "1.5" gives 1500. float.Parse uses the invariant culture.
+				float hp = tankItem.mHp * float.Parse(LMMonoSignleton<PlayerFactory>.GetInstance().GetGlobalValue(enGlobal.KEY_COMMANDER_HPFACTOR), CultureInfo.InvariantCulture);
 				mLabelSkill1Property.text = hp.ToString();
 			}
 		}
@@ -294,7 +296,7 @@ public class WildBuildInfoScript : MonoBehaviour
 			float propertyAdd1 = nextTank.mHp - tankItem.mHp;
 			if (TileMapEditorManager.m_MapMode == eMapMode.eBMD_Commander)
 			{
-				propertyAdd1 *= float.Parse(LMMonoSignleton<PlayerFactory>.GetInstance().GetGlobalValue(enGlobal.KEY_COMMANDER_HPFACTOR));
+				propertyAdd1 *= float.Parse(LMMonoSignleton<PlayerFactory>.GetInstance().GetGlobalValue(enGlobal.KEY_COMMANDER_HPFACTOR), CultureInfo.InvariantCulture);
 			}
 			if (propertyAdd1 > 0)
 			{
