@@ -54,6 +54,7 @@ public class WildCommanderScript : LMMonoSignleton<WildCommanderScript>
 		// energy falls.
 		if ((mCurEnergy >= mMaxEnergy))
 		{
+			SetEnergyList();
 			return;
 		}
 		else if (iCDProgress < iCD)
