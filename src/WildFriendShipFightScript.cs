@@ -70,9 +70,13 @@ public class WildFriendShipFightScript : MonoBehaviour
 
             mGameModes[i].mWildColumnID = i;
 
-            mGameModes[i].mShipOrder = gameEntryItemList[i].mFriendShipOrder;
-
             mGameModes[i].selectMode = new WildModelItemScript.LoadModeOnClick(SelectBattleMode);
+            if (gameEntryItemList == null || i >= gameEntryItemList.Count)
+            {
+                continue;
+            }
+
+            mGameModes[i].mShipOrder = gameEntryItemList[i].mFriendShipOrder;
             //名字
             if (gameEntryItemList != null)
             {
