@@ -34,6 +34,7 @@ public class WildInvitationScript : MonoBehaviour
     //-------------------------------------------------------------------------
     public void Open()
     {
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandlePlayerInfoRefresh);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandlePlayerInfoRefresh);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT, HandlePlayerRefreshAchievementEvent);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
@@ -80,8 +81,10 @@ public class WildInvitationScript : MonoBehaviour
             return;
         }
 
-        // AddRange appends to inviteFriend without clearing it first, so each call grows the list
+        // Both lists are cleared before AddRange, so each call rebuilds the list
         // that HandlePlayerInfoRefresh compares against.
+        inviteFriend.Clear();
+        mInviteFriendList.Clear();
         inviteFriend.AddRange(playInfoData.mInvitationList);
         Debug.Log("inviteFriend.Count" + inviteFriend.Count);
         if (inviteFriend.Count > MaxNum)
@@ -247,9 +250,9 @@ public class WildInvitationScript : MonoBehaviour
             {
                 WildInvitationRewardItemScript item = mInvitationRewardItems[i];
 
-                // GetAchievementItem returns null for a row that was never given data, so this
-                // dereference relies on every row having been set by SetDisplay.
-                if (item != null && item.GetAchievementItem().iAchievementID == EventArgsAchievementeReceive.data.iAchievementID)
+                // GetAchievementItem returns null for a row that was never given data, so such
+                // rows are skipped.
+                if (item != null && item.GetAchievementItem() != null && item.GetAchievementItem().iAchievementID == EventArgsAchievementeReceive.data.iAchievementID)
                 {
                     item.OnSetRewardCount(EventArgsAchievementeReceive.data.iGetRewardCount);
                     item.PlayAnimation();
