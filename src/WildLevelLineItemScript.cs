@@ -41,6 +41,10 @@ public class WildLevelLineItemScript : LMBaseCellScript {
 
 	private bool isLong = false;
 
+	private bool mBasePosSaved = false;
+	private Vector3 mLabelNameBasePos;
+	private Vector3 mCompleteBasePos;
+
 	public UILabel mPlayLevel;
 
 	private string mStrUUID = string.Empty;
@@ -231,10 +235,16 @@ public class WildLevelLineItemScript : LMBaseCellScript {
 					mTextureItem3.transform.localScale = new Vector3(0.8f,0.8f,0.8f);
 					mLabelName.text = strParam[2];
 				}
-				// The offset is added to the current position, so a reused cell drifts further on
-				// every SetDisPlay call.
-				mLabelName.gameObject.transform.localPosition = new Vector3(mLabelName.gameObject.transform.localPosition.x,mLabelName.gameObject.transform.localPosition.y + fSize,mLabelName.gameObject.transform.localPosition.z);
-				mCompleteObj.gameObject.transform.localPosition = new Vector3(mCompleteObj.gameObject.transform.localPosition.x,mCompleteObj.gameObject.transform.localPosition.y + fSize,mCompleteObj.gameObject.transform.localPosition.z);
+				// The offset is added to the position recorded on the first call, so a reused cell
+				// keeps the same layout on every SetDisPlay call.
+				if(!mBasePosSaved)
+				{
+					mLabelNameBasePos = mLabelName.gameObject.transform.localPosition;
+					mCompleteBasePos = mCompleteObj.gameObject.transform.localPosition;
+					mBasePosSaved = true;
+				}
+				mLabelName.gameObject.transform.localPosition = new Vector3(mLabelNameBasePos.x,mLabelNameBasePos.y + fSize,mLabelNameBasePos.z);
+				mCompleteObj.gameObject.transform.localPosition = new Vector3(mCompleteBasePos.x,mCompleteBasePos.y + fSize,mCompleteBasePos.z);
 			}
 		}
 		else if(strParam.Length > 3 && strParam.Length <= 6)
