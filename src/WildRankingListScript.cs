@@ -247,8 +247,9 @@ public class WildRankingListScript : MonoBehaviour
                         }
                         else
                         {
-                            // An empty list shows the no-data object and leaves the grid's earlier
-                            // count unchanged.
+                            // An empty list shows the no-data object and clears the grid's earlier
+                            // rows.
+                            mTotalGrid.SetCount(0);
                             mNoDataObj.SetActive(true);
                         }
                         mLabelMyCurrentRank.gameObject.SetActive(true);
