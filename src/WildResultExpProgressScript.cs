@@ -102,7 +102,7 @@ public class WildResultExpProgressScript : MonoBehaviour
 
         if (isUp)
         {
-            if (mStartLevelValue <= mEndLevelValue)
+            if (mStartLevelValue < mEndLevelValue)
             {
                 mStartLevelValue++;
             }
