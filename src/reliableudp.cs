@@ -531,6 +531,11 @@ public class ReliableUdp
                 case 4:
                     // ACK
                     {
+                        if (sz < 2)
+                        {
+                            mCorrupt = 1;
+                            return -1;
+                        }
                         id = get_ackid(buffer, curBegin);
                         if (id > mAckId && id <= mMaxSendedId + 1)
                         {
