@@ -53,7 +53,7 @@ public class CActionPlayCurve : CAction
     /// </summary>
     public override bool DoAction(CActionData data)
     {
-        mIsFinish = false;
+        mIsFinish = data.mMainObj == null;
 
         GameObject mainObj = data.mMainObj;
         bool bNeedRotation = data.mNeedRotation;
@@ -68,7 +68,7 @@ public class CActionPlayCurve : CAction
                 hangRootObj = skillHelper.GetHangRootObj(mEffectPos);
             }
 
-            if (mStoringForceEffectName != null && mStoringForceEffectName.Length > 0)
+            if (hangRootObj != null && mStoringForceEffectName != null && mStoringForceEffectName.Length > 0)
             {
                 GameObject effectObj = TankActorManager.AllocSkillEffect(mStoringForceEffectName);
 
@@ -133,6 +133,12 @@ public class CActionPlayCurve : CAction
                 hangRootObj = skillHelper.GetHangRootObj(mEffectPos);
             }
 
+            if (hangRootObj == null)
+            {
+                mIsFinish = true;
+                yield break;
+            }
+
             SkillCurveEffect skillCurveEffect = mainObj.GetComponent<SkillCurveEffect>();
 
             // An empty or null count means one shell.
@@ -160,6 +166,10 @@ public class CActionPlayCurve : CAction
                     }
                 }
             }
+        }
+        else
+        {
+            mIsFinish = true;
         }
     }
 
@@ -195,10 +205,10 @@ public class CActionPlayCurve : CAction
                 string[] tmpStrs = tmpStr.Split('#');
                 if (tmpStrs.Length > 0)
                 {
-                    // An unknown drive type keeps the fallback speed of 14.
+                    // An unknown drive type, or one with no '#', keeps the fallback speed of 14.
                     fNormalSpeed = 14.0f;
 
-                    switch (tmpStrs[0])
+                    switch (tmpStrs.Length > 1 ? tmpStrs[0] : "")
                     {
                         case "抛物线":
                             {
