@@ -172,9 +172,9 @@ public class RuneSystem : EntitySubSystem
         List<GSProto.RuneItem> list = new List<GSProto.RuneItem>();
         for (int i = 0; i < stRuneItemList.Count; ++i)
         {
-            // An id in the bag with no rune table row throws here, because the lookup returns
-            // null.
-            if (LMMonoSignleton<RuneFactory>.GetInstance().GetRuneItemByID(stRuneItemList[i].iRuneItemID).mType == (int)type)
+            // An id in the bag with no rune table row has no type, so it is left out.
+            FenbeNex.RuneItem runeItem = LMMonoSignleton<RuneFactory>.GetInstance().GetRuneItemByID(stRuneItemList[i].iRuneItemID);
+            if (runeItem != null && runeItem.mType == (int)type)
             {
                 list.Add(stRuneItemList[i]);
             }
