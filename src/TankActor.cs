@@ -3857,8 +3857,8 @@ public class TankActor : MonoBehaviour, ICollision
             // The second '#' field of the boss model scale value is used; both the body and the
             // fracture model are scaled by it.
             String[] strValues = LMMonoSignleton<PlayerFactory>.GetInstance().GetGlobalValue(enGlobal.KEY_BOSSPLAYER_MODELSCALE).Split(new char[] { '#' });
-            mRotationBody.transform.localScale = new Vector3(1, 1, 1) * float.Parse(strValues[1]);
-            mTankFracture.transform.localScale = new Vector3(1, 1, 1) * float.Parse(strValues[1]);
+            mRotationBody.transform.localScale = new Vector3(1, 1, 1) * float.Parse(strValues[1], System.Globalization.CultureInfo.InvariantCulture);
+            mTankFracture.transform.localScale = new Vector3(1, 1, 1) * float.Parse(strValues[1], System.Globalization.CultureInfo.InvariantCulture);
             if (mGunTransform != null)
             {
                 var lineObject = mGunTransform.Find("HelpLine(Clone)");
