@@ -59,7 +59,7 @@ public class WildBattleLineScript : MonoBehaviour {
 		{
 			// Uses the first '#'-separated field of the gun point as the forward offset.
 			// float.Parse throws if that field is not a number.
-			fTankGunOffsetX = float.Parse(tItem.mGunPoint.Split('#')[0]);
+			fTankGunOffsetX = float.Parse(tItem.mGunPoint.Split('#')[0], System.Globalization.CultureInfo.InvariantCulture);
 		}
         
     }
