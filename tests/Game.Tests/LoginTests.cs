@@ -8,12 +8,27 @@ namespace Game.Tests
         const string RenameBox = "UIRootCache/SetNameMessageBox(Clone)";
 
         // A new guest gets a "PLAYER..." role, names it in the rename box, and the hall shows that name and the
-        // server's gold and diamonds.
+        // server's gold and diamonds. When the config address, then the download address, does not answer at
+        // first, the logo shows the no-network box, whose OK tries again.
         [Fact]
         public void GuestLoginFromTheBootSceneReachesTheHallWithTheTypedName()
         {
             using (var run = new GameRun())
             {
+                run.Server.Stop();
+                Assert.True(run.RunUntil(() => run.Find("PopUIRootCache/MessageBox(Clone)") != null, 10f), "no box for the config");
+                Assert.Equal("No network connection. Please check your network and try again.", run.Text("PopUIRootCache/MessageBox(Clone)/mContent"));
+                run.Server.Start();
+                var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                free.Start();
+                run.Server.HttpPort = ((System.Net.IPEndPoint)free.LocalEndpoint).Port; // the config now sends the download where nothing answers yet
+                free.Stop();
+                run.Do("call MessageBox(Clone) OnMidBtnEvent");
+                run.Run(1f);
+                Assert.True(run.RunUntil(() => run.Find("PopUIRootCache/MessageBox(Clone)") != null, 10f), "no box for the download");
+                run.Server.Stop();
+                run.Server.Start();
+                run.Do("call MessageBox(Clone) OnMidBtnEvent");
                 run.LoginAsGuest();
                 GameServer.Player player = run.Server.Game.Players.Values.Single();
                 Assert.StartsWith("PLAYER", player.Profile.strName);
