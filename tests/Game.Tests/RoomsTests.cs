@@ -158,17 +158,22 @@ namespace Game.Tests
             {
                 run.LoginAsGuest();
                 GameServer.Player me = Me(run);
-                // The hall's guide button, the login guide's custom fight: team mode, a password, create.
+                // The hall's guide button, the login guide's custom fight: team mode, its third map (Scene row 10000, kept when
+                // the mode's tab is clicked again), a password, create.
                 run.Do("call UILogin OnPCGuideClick");
                 run.Run(0.5f);
                 run.Do("call LoginGuide(Clone) OnCoustomFightClick");
                 run.Run(0.5f);
+                run.Do("call mTypeSwitch OnType1ClickEvent");
+                run.Do("call mTypeSwitch OnRightBtnClick");
+                run.Do("call mTypeSwitch OnRightBtnClick");
                 run.Do("call mTypeSwitch OnType1ClickEvent");
                 run.Do("call mSwitchBtn0 OnOpenEvent");
                 int password = int.Parse(run.Text("CreateBattle(Clone)/mSwitchBtn0/mPasswd"));
                 run.Do("call CreateBattle(Clone) OnCreateBattleEvent");
                 Assert.True(run.RunUntil(() => run.Text("WildOnBattle(Clone)/mWildHeroTeamItems26/mPlayerJoinObj/mLabelName") == me.Profile.strName), "the room did not show its owner");
                 Assert.Equal(password, run.Server.Game.Rooms[me.RoomID].iPasswd);
+                Assert.Equal(10000, run.Server.Game.Rooms[me.RoomID].iMap);
 
                 var inbox = new List<SCMessage>();
                 GameServer.Session guest = Client(run, "Second", inbox);
