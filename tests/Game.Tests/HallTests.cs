@@ -184,8 +184,11 @@ namespace Game.Tests
                 run.Do("call SetNameMessageBox(Clone) OnCancel");
                 run.Do("call MainTapScript OnSettingClick");
                 run.Do("call Setting(Clone) HandleLanuageEvent");
+                run.Do("call Setting(Clone) HandleLanuageEvent"); // pressed twice: still each language once
+                run.Run(0.5f);
                 Assert.Equal("English", run.Text("LanguageSelect(Clone)/mGrid/mGrid/mCell(Clone)/mLanguageName"));
                 Assert.Equal("中文", run.Text("LanguageSelect(Clone)/mGrid/mGrid/mCell(Clone)/mLanguageName#2"));
+                Assert.Null(run.Find("LanguageSelect(Clone)/mGrid/mGrid/mCell(Clone)#3"));
                 run.Do("click LanguageSelect(Clone)/mGrid/mGrid/mCell(Clone)#2");
                 Assert.Equal(enLocalization.KEY_CN, LMMonoSignleton<LocManager>.GetInstance().GetLanguage());
                 run.Do("call LanguageSelect(Clone) OnCloseClick");
