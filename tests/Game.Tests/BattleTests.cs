@@ -143,12 +143,20 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => tank.GetLevel() == 2), "no level-up");
                 Assert.True(run.RunUntil(() => run.Text("UIBattle/mPropertyObj/mLabelTexts0") == "Armor"), "no property choice");
                 Assert.Equal("Speed", run.Text("UIBattle/mPropertyObj/mLabelTexts2"));
+                // Two more kills before choosing make level 3 (FightExp row 2): its choice is offered once the first is made.
+                for (int i = 0; i < 2; i++)
+                    Assert.True(run.RunUntil(() => robotTank.gameObject.activeSelf, run.Server.Game.ReliveSeconds * 3) && FireUntil(run, () => !robotTank.gameObject.activeSelf), "the robot was not killed again");
+                Assert.True(run.RunUntil(() => tank.GetLevel() == 3), "no second level-up");
                 run.Do("call UIBattle/mPropertyObj OnUpPropertyClick2");
                 Assert.True(run.RunUntil(() => me.BattleUpgrades.SequenceEqual(new[] { 2 }) && run.Text("UIBattle/mEmojiChatItem/mName").Contains("Attack")), "the choice was not made");
-                // A second choice with no level-up waiting is not taken.
+                run.Run(2f);
+                Assert.NotNull(run.Find("UIBattle/mPropertyObj/mGameObjs0"));
+                run.Do("call UIBattle/mPropertyObj OnUpPropertyClick1");
+                Assert.True(run.RunUntil(() => me.BattleUpgrades.SequenceEqual(new[] { 2, 1 })), "the second choice was not made");
+                // A further choice with no level-up waiting is not taken.
                 GameManager.GetInstance().GetActor().GetSubSystem<TankSystem>().SendUpgradeChooseRequest(1);
                 run.Run(1f);
-                Assert.Equal(new[] { 2 }, me.BattleUpgrades);
+                Assert.Equal(new[] { 2, 1 }, me.BattleUpgrades);
 
                 // The robot comes back after the relive time, at its spawn point with full HP.
                 Assert.True(run.RunUntil(() => robotTank.gameObject.activeSelf, run.Server.Game.ReliveSeconds * 3), "the robot did not relive");
@@ -418,6 +426,8 @@ namespace Game.Tests
                     var clock = System.Diagnostics.Stopwatch.StartNew();
                     other.Session.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_USE_SKILL, useSkill = new CMD_USE_SKILL_CS { iSkillID = 2, pos = new GSProto.PBVector3() } });
                     Assert.True(run.RunUntil(() => run.Find("UIBattle/mBullet/mBuffIconsItem0") != null), "no buff icon");
+                    // The hit flashes the damage overlay in.
+                    Assert.True(run.RunUntil(() => Math.Abs(UIBattle.GetInstance().mHpDemageAlpha.value - 0.7f) < 0.01f), "no hit flash");
                     Assert.True(run.RunUntil(() => run.Find("UIBattle/mBullet/mBuffIconsItem0") == null, 600f), "the buff did not end");
                     Assert.InRange(clock.Elapsed.TotalSeconds, 2.9, 10);
                 }
