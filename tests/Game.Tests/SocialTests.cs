@@ -116,6 +116,12 @@ namespace Game.Tests
 
                 bobsClient.Handle(new GSProto.CSMessage { iCmd = (int)GSProto.GAMECMD.CMD_TEAM_CHAT_SEND, csTeamChatSend = new GSProto.CMD_TEAM_CHAT_SEND_CS { iChatChannel = (int)GSProto.ChatChannelType.en_ChatChannel_FightTeam, strChatSend = "hi captain" } });
                 Assert.True(run.RunUntil(() => Scripts<UIChatItem>().Any(i => i.mLeftLabelText.text == "hi captain"), 5f), "the clan mate's message is not shown");
+
+                // The window opened again while open: one emoticon goes into the text once and closes the emoticons.
+                run.Do("call UILogin OnChatEvent");
+                run.Do("click Chat(Clone)/mChatExpressionGrid/mGrid/mCell(Clone)");
+                Assert.Equal("1", run.Find("Chat(Clone)/mInputText").GetComponent<UIInput>().value); // ChatExpression: the first is 1
+                Assert.Null(run.Find("Chat(Clone)/mChatExpressionObj"));
             }
         }
 
@@ -233,6 +239,15 @@ namespace Game.Tests
                 run.Do("call QRCodeBox(Clone) OnFocusClick");
                 Assert.True(run.RunUntil(() => Me(run).Follows.Contains(fan.UUID), 5f));
                 Assert.True(run.RunUntil(() => run.Text("FansDetail(Clone)/mTabList/mListItem0/mNum") == "1", 5f), "the friend is not counted");
+
+                // Another player's profile, then one's own: one's own signature is editable, and not theirs.
+                fan.Profile.strSignature = "Fan was here";
+                run.Do("click " + Row(Scripts<UIFansItem>().First(i => i.mLabelPlayerName.text == "Fan")));
+                Assert.True(run.RunUntil(() => run.Text("PlayerInfo(Clone)/mLabelName") == "Fan", 5f), "the player's profile did not show");
+                run.Do("call UILogin OpenPlayInfo"); // the hall's own profile
+                Assert.True(run.RunUntil(() => run.Text("PlayerInfo(Clone)/mLabelName") == Me(run).Profile.strName, 5f), "one's own profile did not show");
+                Assert.True(run.Find("PlayerInfo(Clone)/mSignInput").GetComponent<BoxCollider>().enabled, "one's own signature cannot be edited");
+                Assert.Equal(string.Empty, run.Find("PlayerInfo(Clone)/mSignInput").GetComponent<UIInput>().value);
             }
         }
 
