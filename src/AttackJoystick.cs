@@ -112,7 +112,7 @@ public class AttackJoystick : MonoBehaviour
                     e.joystickType = JOYSTICK_TYPE.ATTACK;
                     e.bCancel = isCancel;
 
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(115, e);
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_JOYSTICK_MOVE, e);
                 }
             }
         }
@@ -141,7 +141,7 @@ public class AttackJoystick : MonoBehaviour
         e.worldCenter = this.worldCenter;
         e.joystickType = JOYSTICK_TYPE.ATTACK;
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(116, e);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_JOYSTICK_END, e);
 
         this.position = Vector2.zero;
     }
@@ -183,7 +183,7 @@ public class AttackJoystick : MonoBehaviour
                 e.worldCenter = this.worldCenter;
                 e.joystickType = JOYSTICK_TYPE.ATTACK;
 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(114, e);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_JOYSTICK_START, e);
             }
             else
             {
@@ -222,7 +222,7 @@ public class AttackJoystick : MonoBehaviour
                 e.joystickType = JOYSTICK_TYPE.ATTACK;
                 e.bCancel = bCancel;
 
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(116, e);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_JOYSTICK_END, e);
 
                 this.position = Vector2.zero;
 

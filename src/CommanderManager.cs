@@ -66,8 +66,8 @@ public class CommanderManager : LMMonoSignleton<CommanderManager>
     void Start()
     {
         EasyTouch.On_SimpleTap += OnEasyTouchDragEnd;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(174, HandleMapCommanderDragEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(164, HandleAddTankActorEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_COMMANDER_TIEM_DRAG, HandleMapCommanderDragEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYER_NUM_CHANGE, HandleAddTankActorEvent);
 
         // The card info panels are detached so that they can be placed in world space under the
         // NGUI camera without inheriting this object's transform or mirror rotation.
@@ -172,7 +172,7 @@ public class CommanderManager : LMMonoSignleton<CommanderManager>
         mTankActorList = null;
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(174, HandleMapCommanderDragEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_COMMANDER_TIEM_DRAG, HandleMapCommanderDragEvent);
         }
         for (int i = 0; i < mBianTras.Length; i++)
         {
@@ -433,11 +433,11 @@ public class CommanderManager : LMMonoSignleton<CommanderManager>
                         data.state = eMapEditDragState.eMEDS_Start;
                         data.type = info.GetCommanderType();
                         data.position = gesture.position;
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(174, data);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_COMMANDER_TIEM_DRAG, data);
                         data.state = eMapEditDragState.eMEDS_Drag;
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(174, data);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_COMMANDER_TIEM_DRAG, data);
                         data.state = eMapEditDragState.eMEDS_End;
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(174, data);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_COMMANDER_TIEM_DRAG, data);
                     }
                 }
             }
@@ -482,7 +482,7 @@ public class CommanderManager : LMMonoSignleton<CommanderManager>
         {
             // When the ray misses the plane, event 176 is raised for this slot and the preview
             // keeps its last position.
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(176, iIndex);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_USE_COMMANDER_TANK_FAIL, iIndex);
             return;
         }
 
@@ -610,7 +610,7 @@ public class CommanderManager : LMMonoSignleton<CommanderManager>
         {
             if (rayhit.collider.name == "WildCommanderSprite" || rayhit.collider.name == "Item")
             {
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(176, iIndex);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_USE_COMMANDER_TANK_FAIL, iIndex);
                 return;
             }
         }

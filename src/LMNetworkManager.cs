@@ -395,7 +395,7 @@ public static class LMNetworkManager
 					mState = enSocketState.enSocketState_Error;
 					if(mClosedEvent != null) mClosedEvent();
 					Close();
-					LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(223, null);
+					LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_NETWORK_EXCEPTION_CLOSE, null);
 					return;
 				}
 
@@ -422,7 +422,7 @@ public static class LMNetworkManager
 
 				Close();
 				
-				LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(223, null);
+				LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_NETWORK_EXCEPTION_CLOSE, null);
 			}
 		}
 	}

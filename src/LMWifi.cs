@@ -18,7 +18,7 @@ public class LMWifi : UnityEngine.MonoBehaviour
         {
             // Init subscribes and OnDestroy unsubscribes, so Init should run at most once per
             // instance.
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(11, new EventNotify(this.HandleUserPingEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_USER_PING, new EventNotify(this.HandleUserPingEvent));
         }
         this.mNetStatus = null;
         this.mWifiValue = null;
@@ -73,7 +73,7 @@ public class LMWifi : UnityEngine.MonoBehaviour
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(11, new EventNotify(this.HandleUserPingEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_USER_PING, new EventNotify(this.HandleUserPingEvent));
         }
     }
 

@@ -21,11 +21,11 @@ public class SceneBase : MonoBehaviour
     public void Awake()
     {
         // Unsubscribing first keeps exactly one handler if Awake runs again.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(181, HandlePickup);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(181, HandlePickup);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_PICKUP_BLOCK, HandlePickup);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_PICKUP_BLOCK, HandlePickup);
         
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(197, HandleBlockPutSuccess);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(197, HandleBlockPutSuccess);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BLOCK_PUT_SUCCESS, HandleBlockPutSuccess);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BLOCK_PUT_SUCCESS, HandleBlockPutSuccess);
 
         Transform tr = transform.Find("upgrade_hint");
 
@@ -123,8 +123,8 @@ public class SceneBase : MonoBehaviour
 		// Uses the accessor that does not create the manager, so teardown never builds a new one.
 		if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
 		{
-        	LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(197, HandleBlockPutSuccess);
-        	LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(181, HandlePickup);
+        	LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BLOCK_PUT_SUCCESS, HandleBlockPutSuccess);
+        	LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_PICKUP_BLOCK, HandlePickup);
 		}
 
         mMeshRenderers.Clear();

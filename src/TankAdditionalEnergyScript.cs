@@ -32,7 +32,7 @@ public class TankAdditionalEnergyScript : MonoBehaviour
         if (tankActor != null && localPlayer != null && localPlayer.IsFriend(tankActor, tankActor.GetRoomSide()))
         {
             // 216 is the event WildCommanderScript adds the energy on.
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(216, new EventArgs_AdditionalEnergy() { iEnergy = mEnergyNum });
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_ADDITIONAL_ENERGY, new EventArgs_AdditionalEnergy() { iEnergy = mEnergyNum });
         }
     }
 }

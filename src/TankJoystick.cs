@@ -167,7 +167,7 @@ public class TankJoystick : UnityEngine.MonoBehaviour
                 eventArgs_Joystick.worldCenter = this.worldCenter;
                 eventArgs_Joystick.bCancel = flag;
                 eventArgs_Joystick.joystickType = JOYSTICK_TYPE.SKILL;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(115, eventArgs_Joystick);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_JOYSTICK_MOVE, eventArgs_Joystick);
             }
         }
     }
@@ -221,7 +221,7 @@ public class TankJoystick : UnityEngine.MonoBehaviour
                 eventArgs_Joystick.worldCenter = this.worldCenter;
                 eventArgs_Joystick.joystickType = JOYSTICK_TYPE.SKILL;
                 // Event 114 starts aiming, 115 updates it, and 116 ends it with the cancel flag.
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(114, eventArgs_Joystick);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_JOYSTICK_START, eventArgs_Joystick);
             }
         }
         else
@@ -281,7 +281,7 @@ public class TankJoystick : UnityEngine.MonoBehaviour
                 eventArgs_Joystick.worldCenter = this.worldCenter;
                 eventArgs_Joystick.bCancel = flag;
                 eventArgs_Joystick.joystickType = JOYSTICK_TYPE.SKILL;
-                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(116, eventArgs_Joystick);
+                LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_JOYSTICK_END, eventArgs_Joystick);
                 // Cleared so the next press starts from the centre.
                 this.position = UnityEngine.Vector2.zero;
             }
@@ -355,7 +355,7 @@ public class TankJoystick : UnityEngine.MonoBehaviour
             eventArgs_Joystick.normalizedPosition = this.position;
             eventArgs_Joystick.worldCenter = this.worldCenter;
             eventArgs_Joystick.joystickType = JOYSTICK_TYPE.SKILL;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(114, eventArgs_Joystick);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_JOYSTICK_START, eventArgs_Joystick);
         }
         this.transform.localPosition = this.center;
         this.activeFlag = true;
@@ -392,7 +392,7 @@ public class TankJoystick : UnityEngine.MonoBehaviour
             eventArgs_Joystick.worldCenter = this.worldCenter;
             eventArgs_Joystick.bCancel = flag;
             eventArgs_Joystick.joystickType = JOYSTICK_TYPE.SKILL;
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(116, eventArgs_Joystick);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_JOYSTICK_END, eventArgs_Joystick);
             this.position = UnityEngine.Vector2.zero;
         }
         else if (LMMonoSignleton<SkillFactory>.GetInstance().GetSkillCD() <= 0)

@@ -41,8 +41,8 @@ public class UIActorInfo : UnityEngine.MonoBehaviour
 
     private void Start()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(61, new EventNotify(this.OnLanguageConfigChange));
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(140, new EventNotify(this.OnPlayerLevelChange));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, new EventNotify(this.OnLanguageConfigChange));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERLEVEL_CHANGE, new EventNotify(this.OnPlayerLevelChange));
         // Asks for red-dot notices at once and then every 10 seconds while this object exists.
         base.InvokeRepeating("CheckNoticeRed", 0f, 10f);
     }
@@ -53,8 +53,8 @@ public class UIActorInfo : UnityEngine.MonoBehaviour
         {
             // Unsubscribes with new delegates of the same target and method, which compare equal
             // to the subscribed ones.
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(61, new EventNotify(this.OnLanguageConfigChange));
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(140, new EventNotify(this.OnPlayerLevelChange));
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, new EventNotify(this.OnLanguageConfigChange));
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERLEVEL_CHANGE, new EventNotify(this.OnPlayerLevelChange));
         }
         this.mTextureInfo = null;
         this.mActorName = null;

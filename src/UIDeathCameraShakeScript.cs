@@ -26,7 +26,7 @@ public class UIDeathCameraShakeScript : MonoBehaviour
 			this.mCameraOrigLocPos = mCamera.transform.localPosition;
 		}
 		// Event 151 delivers the tank death notice handled below.
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(151, new EventNotify(HandleTankDeathEvent));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_TANK_DEATH, new EventNotify(HandleTankDeathEvent));
 	}
 	
 	void OnDestroy ()
@@ -34,7 +34,7 @@ public class UIDeathCameraShakeScript : MonoBehaviour
 		// Uses the no-create accessor so tearing down does not spawn a new manager.
 		if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(151, new EventNotify(HandleTankDeathEvent));
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_TANK_DEATH, new EventNotify(HandleTankDeathEvent));
 		}
 		
 		mCamera = null;

@@ -50,9 +50,9 @@ public class UIFansDetail : MonoBehaviour
         if (!mSubscribed)
         {
             mSubscribed = true;
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(59, HandleFansRefreshEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(65, HandleFocusRefreshEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(74, HandleRedNoticeEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FANSREFRESH, HandleFansRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, HandleFocusRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REDNOTICE, HandleRedNoticeEvent);
             mGrid.onSetCell += new LMGridScript.OnSetCell(HandleSetCell);
             mGrid.onCellClick += new LMGridScript.OnCellClick(HandleCellClick);
             mGrid.onCellPressStart += new LMGridScript.OnCellPressStart(HandlePressStart);
@@ -283,9 +283,9 @@ public class UIFansDetail : MonoBehaviour
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(59, HandleFansRefreshEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(65, HandleFocusRefreshEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(74, HandleRedNoticeEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FANSREFRESH, HandleFansRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, HandleFocusRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REDNOTICE, HandleRedNoticeEvent);
         }
         playInfoData.Clear();
         playInfoData = null;

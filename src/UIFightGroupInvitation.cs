@@ -25,7 +25,7 @@ public class UIFightGroupInvitation : MonoBehaviour
         mStrGroupUUID = strGroupUUID;
         mGrid.onSetCell += HandleSetCell;
         mGrid.onCellClick += HandleCellClick;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(87, HandleRefreshFightTeamMemberListEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_INVITATIONLIST, HandleRefreshFightTeamMemberListEvent);
         Actor mainActor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
         if (mainActor == null)
         {
@@ -91,7 +91,7 @@ public class UIFightGroupInvitation : MonoBehaviour
         // Uses GetInstanceWithoutCreate so tearing down does not create a new event manager just
         // to unsubscribe.
         if(LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null) {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(87, HandleRefreshFightTeamMemberListEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_INVITATIONLIST, HandleRefreshFightTeamMemberListEvent);
         }
         
         mTeamMemberList.Clear();

@@ -18,9 +18,9 @@ public class UIFightTeamGroup : MonoBehaviour
         mGrid.onCellClick += HandleCellClick;
         mStrTeamUUID = strTeamUUID;
         //添加刷新战队列表的监听事件
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(85, HandleRefreshFightTeamGroupListEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_GROUPLIST, HandleRefreshFightTeamGroupListEvent);
         // 添加战队成员改变的监听事件
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(86,HandleChangeFightTeamMemberListEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_GROUPCHANGE,HandleChangeFightTeamMemberListEvent);
     }
     public void SetDisPlay()
     {
@@ -128,8 +128,8 @@ public class UIFightTeamGroup : MonoBehaviour
     {
         if (null != LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate())
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(85, HandleRefreshFightTeamGroupListEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(86, HandleChangeFightTeamMemberListEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_GROUPLIST, HandleRefreshFightTeamGroupListEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_GROUPCHANGE, HandleChangeFightTeamMemberListEvent);
         }
         // Events are unsubscribed first so that no refresh can arrive after the list is set to
         // null.

@@ -16,7 +16,7 @@ public class UIFightTeamHonor : MonoBehaviour
         mGrid.onSetCell += HandleSetCell;
         mGrid.onCellClick += HandleCellClick;
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(95, HandleRefreshFightTeamHonorListEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_HONOR_QUEUE, HandleRefreshFightTeamHonorListEvent);
     }
     public void SetDisPlay()
     {
@@ -61,7 +61,7 @@ public class UIFightTeamHonor : MonoBehaviour
     {
         if (null != LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate())
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(95, HandleRefreshFightTeamHonorListEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_HONOR_QUEUE, HandleRefreshFightTeamHonorListEvent);
         }
         mHonorList.Clear();
         mHonorList = null;

@@ -20,7 +20,7 @@ public class UIFightTeamMember : MonoBehaviour
         mGrid.onCellPressStart += HandlePressStart;
         mGrid.onCellPressEnd += HandlePressEnd;
         //添加刷新战队列表的监听事件
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(83, HandleRefreshFightTeamMemberListEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_MEMBERLIST, HandleRefreshFightTeamMemberListEvent);
     }
     public void SetDisPlay()
     {
@@ -140,7 +140,7 @@ public class UIFightTeamMember : MonoBehaviour
     {
         if (null != LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate())
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(83, HandleRefreshFightTeamMemberListEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_MEMBERLIST, HandleRefreshFightTeamMemberListEvent);
         }
         mTeamMemberList.Clear();
         mTeamMemberList = null; 

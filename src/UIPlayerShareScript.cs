@@ -30,7 +30,7 @@ public class UIPlayerShareScript : MonoBehaviour
         // Asks for the assets at once and then every 5 seconds until OnDestroy cancels it.
         InvokeRepeating("SendAssetsQurey", 0.0f, 5.0f);
         // Event 54 carries the asset query results shown in the reward labels.
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(54, HandleQueryAssetsEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUERY_ASSETS, HandleQueryAssetsEvent);
         SetDisPlay();
     }
 
@@ -150,7 +150,7 @@ public class UIPlayerShareScript : MonoBehaviour
         // one being made here.
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(54, HandleQueryAssetsEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUERY_ASSETS, HandleQueryAssetsEvent);
         }
         mLabelSelectTap = null;
         mLabelTitle = null;

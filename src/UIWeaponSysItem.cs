@@ -29,8 +29,8 @@ public class UIWeaponSysItem : MonoBehaviour
 	{
 		if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent( 150, HandleSkillCDChangeEvent);
-			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(160, HandleAngryValueChangeEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent( (int)GlobalEventDef.EVENT_SKILLCDCHG, HandleSkillCDChangeEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_SONGSHU_ANGERVALUE_CHANGE, HandleAngryValueChangeEvent);
 		}
 
 		mSpriteMask = null;
@@ -54,10 +54,10 @@ public class UIWeaponSysItem : MonoBehaviour
 	{
 		// Unsubscribing before subscribing keeps a handler from being registered twice if Start
 		// runs on a reused object.
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent( 150, HandleSkillCDChangeEvent);
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent( 150, HandleSkillCDChangeEvent);		//改变的CD
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent( 160, HandleAngryValueChangeEvent);
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent( 160, HandleAngryValueChangeEvent);			// 当前能量值
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent( (int)GlobalEventDef.EVENT_SKILLCDCHG, HandleSkillCDChangeEvent);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent( (int)GlobalEventDef.EVENT_SKILLCDCHG, HandleSkillCDChangeEvent);		//改变的CD
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent( (int)GlobalEventDef.EVENT_SONGSHU_ANGERVALUE_CHANGE, HandleAngryValueChangeEvent);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent( (int)GlobalEventDef.EVENT_SONGSHU_ANGERVALUE_CHANGE, HandleAngryValueChangeEvent);			// 当前能量值
 		
 		CancelInvoke("UpdateValue");
 		// Polled every 0.05 s rather than every frame; the gauge step below scales by
@@ -388,7 +388,7 @@ public class UIWeaponSysItem : MonoBehaviour
 		int num = LMMonoSignleton<GameManager>.GetInstance().GetActor().GetSubSystem<BagSystem>().GetSameItemCount(mSkillInfo.mSkillItemID);
 		if( num <= 0 )
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(152, default(EventArgs_OnBattleNoItem));
+			LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_ONBATTLE_NOITEM, default(EventArgs_OnBattleNoItem));
 		}
 	}
 }

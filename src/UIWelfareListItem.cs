@@ -79,8 +79,8 @@ public class UIWelfareListItem : MonoBehaviour
         // The non-creating lookup avoids building a new event manager during scene teardown.
         if (GlobalEventManager.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(53, HandleGetWelfareEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(43, HandleAdWatchedEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_GET_WELFARE, HandleGetWelfareEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_AD_WATCHED, HandleAdWatchedEvent);
         }
         mTextureInfo = null;
         mName = null;
@@ -184,11 +184,11 @@ public class UIWelfareListItem : MonoBehaviour
         {
             // Unsubscribe then subscribe, so repeated SetDisplay calls on the same row never
             // register a handler twice.
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(53, HandleGetWelfareEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(53, HandleGetWelfareEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_GET_WELFARE, HandleGetWelfareEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_GET_WELFARE, HandleGetWelfareEvent);
 
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(43, HandleAdWatchedEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(43, HandleAdWatchedEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_AD_WATCHED, HandleAdWatchedEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_AD_WATCHED, HandleAdWatchedEvent);
             mWelfareItemInfo = info;
 
             mTextureInfo.SetDisplay(info.mIconShow);

@@ -150,7 +150,7 @@ public class WildBattleResultScript : MonoBehaviour
 	private void Start()
 	{
 		// Event 20 hides the rematch button; it is unsubscribed in OnDestroy.
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(20, HandleOpenRoomEvent);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OPEN, HandleOpenRoomEvent);
 		mProgressBar.value = 0f;
 		mCapProgressBar.value = 0f;
 		mGrid.gameObject.SetActive(false);
@@ -1122,7 +1122,7 @@ public class WildBattleResultScript : MonoBehaviour
 		// the event manager just to unsubscribe.
 		if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(20, HandleOpenRoomEvent);
+			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_OPEN, HandleOpenRoomEvent);
 		}
 		mPlayerItem = null;
 		for (int i = 0; i < mMyTeam.Length; i++)

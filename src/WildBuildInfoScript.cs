@@ -95,12 +95,12 @@ public class WildBuildInfoScript : MonoBehaviour
 
 		// Unsubscribing first keeps a handler from being added twice if Start runs again on the
 		// same listener.
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(206, new EventNotify(HandleClosePanelEvent));//关闭事件 
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(206, new EventNotify(HandleClosePanelEvent));//关闭事件
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(49, new EventNotify(HandleBuyFinishEvent));//消费成功
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(49, new EventNotify(HandleBuyFinishEvent));//消费成功
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(207, new EventNotify(HandleBuyUpgradeCost));//消费
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(207, new EventNotify(HandleBuyUpgradeCost));//消费
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_BUILDING_PANEL_CLOSE, new EventNotify(HandleClosePanelEvent));//关闭事件 
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_BUILDING_PANEL_CLOSE, new EventNotify(HandleClosePanelEvent));//关闭事件
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, new EventNotify(HandleBuyFinishEvent));//消费成功
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, new EventNotify(HandleBuyFinishEvent));//消费成功
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_BUILDING_COST_NOT_ENOUGH, new EventNotify(HandleBuyUpgradeCost));//消费
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_BUILDING_COST_NOT_ENOUGH, new EventNotify(HandleBuyUpgradeCost));//消费
 	}
 
 	/// <summary>
@@ -530,7 +530,7 @@ public class WildBuildInfoScript : MonoBehaviour
 		// Must be set before event 203 is raised, because the cost prompt that may follow reads
 		// it.
 		isClickUpgrade = true;
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(203, null);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SEND_UPGRADE_BEGIN, null);
 		// During the upgrade guide, the press also moves the guide on to step 13.
 		if ((TileMapEditorManager.m_MapMode == eMapMode.eBMD_Commander && LMMonoSignleton<GuideManager>.GetInstance().IsGuide(enGuide.GuideBattleCommanderUpgrade) || TileMapEditorManager.m_MapMode == eMapMode.eBMD_Base && LMMonoSignleton<GuideManager>.GetInstance().IsGuide(enGuide.GuideBattleDefenseUpgrade)))
 		{
@@ -639,7 +639,7 @@ public class WildBuildInfoScript : MonoBehaviour
 	public void OnBtnCompleteUpgrade()
 	{
 		isClickUpgrade = false;
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(204, null);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SEND_UPGRADE_IMMEDIATE, null);
 	}
 
 
@@ -658,11 +658,11 @@ public class WildBuildInfoScript : MonoBehaviour
 		{
 			if (args2.command == 1)
 			{
-				LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(203, null);
+				LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SEND_UPGRADE_BEGIN, null);
 			}
 			else if (args2.command == 2)
 			{
-				LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(204, null);
+				LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SEND_UPGRADE_IMMEDIATE, null);
 			}
 		}
 	}
@@ -677,9 +677,9 @@ public class WildBuildInfoScript : MonoBehaviour
 	{
 		// Unsubscribes with new delegates for the same methods, which matches the ones given in
 		// Start.
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(206, new EventNotify(HandleClosePanelEvent));//关闭事件 
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(49, new EventNotify(HandleBuyFinishEvent));//消费成功
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(207, new EventNotify(HandleBuyUpgradeCost));//消费
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_BUILDING_PANEL_CLOSE, new EventNotify(HandleClosePanelEvent));//关闭事件 
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, new EventNotify(HandleBuyFinishEvent));//消费成功
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_BUILDING_COST_NOT_ENOUGH, new EventNotify(HandleBuyUpgradeCost));//消费
 
 		// Detaches the grid handlers before the references are cleared.
 		mGrid.onSetCell -= HandleSetCell;

@@ -39,8 +39,8 @@ public class WildBuyChipMessageScript : MonoBehaviour
     {
         // Unsubscribe first so reopening the popup does not register the close handler twice for
         // event 215.
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(215, HandleCloseEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(215, HandleCloseEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_HEROCHIP_UI_CLOSE, HandleCloseEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_HEROCHIP_UI_CLOSE, HandleCloseEvent);
         SetDisplay(iHeroID, iCost, iShopID, mTitleName);
 
     }
@@ -204,7 +204,7 @@ public class WildBuyChipMessageScript : MonoBehaviour
     /// </summary>
     void OnDestroy()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(215, HandleCloseEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_HEROCHIP_UI_CLOSE, HandleCloseEvent);
 
         mChipTransform = null;
         mLabelBuyHeroRightBtn = null;

@@ -25,10 +25,10 @@ public class WildCommanderInfoScript : MonoBehaviour
         // Subscribing in Awake, when the object is built on entering battle, picks up event 178
         // sent later. Event 179 is unsubscribed first so a repeated Awake path cannot double the
         // handler.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(178, HandleCommanderUIEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(179, HandleCommanderDoubleEnrgy);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_COMMANDER_TOP_UI, HandleCommanderUIEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_COMMANDER_DOUBLE_ENERGY, HandleCommanderDoubleEnrgy);
 
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(179, HandleCommanderDoubleEnrgy);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_COMMANDER_DOUBLE_ENERGY, HandleCommanderDoubleEnrgy);
 		// Double energy stays hidden until event 179 arrives.
 		mDoubleEnergy.SetActive (false);
 	}
@@ -68,8 +68,8 @@ public class WildCommanderInfoScript : MonoBehaviour
         // one just to unsubscribe.
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(178, HandleCommanderUIEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(179, HandleCommanderDoubleEnrgy);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_COMMANDER_TOP_UI, HandleCommanderUIEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_COMMANDER_DOUBLE_ENERGY, HandleCommanderDoubleEnrgy);
         }
     }
 }

@@ -280,7 +280,7 @@ public class WildCommanderItemScript : LMBaseCellScript
         args.state = eMapEditDragState.eMEDS_Start;
         args.type = mType;
         args.position = UICamera.currentTouch.pos;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(174, args);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_COMMANDER_TIEM_DRAG, args);
         commanderSys.chooseIndex = mIndex;
     }
 
@@ -311,7 +311,7 @@ public class WildCommanderItemScript : LMBaseCellScript
         args.state = eMapEditDragState.eMEDS_Drag;
         args.type = mType;
         args.position = UICamera.currentTouch.pos;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(174, args);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_COMMANDER_TIEM_DRAG, args);
     }
 
     void OnDragEnd()
@@ -340,10 +340,10 @@ public class WildCommanderItemScript : LMBaseCellScript
         // Marks the slot free before the drag-end event so a refill arriving from event 174 is
         // accepted.
         isIndexNull = true;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(174, args);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_COMMANDER_TIEM_DRAG, args);
         commanderSys.chooseIndex = mIndex;
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(180, mIndex);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_COMMANDER_CHOOSE_STATE, mIndex);
     }
 
     public int GetItemId()
@@ -434,7 +434,7 @@ public class WildCommanderItemScript : LMBaseCellScript
                 StartScaleTween();
             }
         }
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(180, mIndex);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_COMMANDER_CHOOSE_STATE, mIndex);
     }
 
     void OnDestroy()

@@ -27,18 +27,18 @@ public class WildCommanderScript : LMMonoSignleton<WildCommanderScript>
 	{
 		// Unsubscribing before subscribing stops a second Start on a reused singleton from
 		// registering each handler twice.
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(175, new EventNotify(HandleUseCommanderTank));
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(175, new EventNotify(HandleUseCommanderTank));
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(177, new EventNotify(HandleUseCommanderSkill));
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(177, new EventNotify(HandleUseCommanderSkill));
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(176, new EventNotify(HandleUseCommanderTankFail));
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(176, new EventNotify(HandleUseCommanderTankFail));
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(179, new EventNotify(HandleCommanderDoubleEnrgy));
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(179, new EventNotify(HandleCommanderDoubleEnrgy));
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(180, new EventNotify(HandleCommanderChooseState));
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(180, new EventNotify(HandleCommanderChooseState));
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(216, new EventNotify(HandleAdditionalEnergy));
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(216, new EventNotify(HandleAdditionalEnergy));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_USE_COMMANDER_TANK, new EventNotify(HandleUseCommanderTank));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_USE_COMMANDER_TANK, new EventNotify(HandleUseCommanderTank));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_USE_COMMANDER_SKILL, new EventNotify(HandleUseCommanderSkill));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_USE_COMMANDER_SKILL, new EventNotify(HandleUseCommanderSkill));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_USE_COMMANDER_TANK_FAIL, new EventNotify(HandleUseCommanderTankFail));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_USE_COMMANDER_TANK_FAIL, new EventNotify(HandleUseCommanderTankFail));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_COMMANDER_DOUBLE_ENERGY, new EventNotify(HandleCommanderDoubleEnrgy));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_COMMANDER_DOUBLE_ENERGY, new EventNotify(HandleCommanderDoubleEnrgy));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_COMMANDER_CHOOSE_STATE, new EventNotify(HandleCommanderChooseState));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_COMMANDER_CHOOSE_STATE, new EventNotify(HandleCommanderChooseState));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_ADDITIONAL_ENERGY, new EventNotify(HandleAdditionalEnergy));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_ADDITIONAL_ENERGY, new EventNotify(HandleAdditionalEnergy));
 		mMaxEnergy = float.Parse(LMMonoSignleton<PlayerFactory>.GetInstance().GetGlobalValue(enGlobal.KEY_COMMANDER_ENERGYMAX));
 		// The config value is in milliseconds; 3000 gives an iCD of 3 seconds per energy point.
 		iCD = float.Parse(LMMonoSignleton<PlayerFactory>.GetInstance().GetGlobalValue(enGlobal.KEY_COMMANDER_ENERGYRECOVERY)) / 1000f;
@@ -77,12 +77,12 @@ public class WildCommanderScript : LMMonoSignleton<WildCommanderScript>
 	{
 		if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(175, new EventNotify(HandleUseCommanderTank));
-			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(177, new EventNotify(HandleUseCommanderSkill));
-			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(176, new EventNotify(HandleUseCommanderTankFail));
-			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(179, new EventNotify(HandleCommanderDoubleEnrgy));
-			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(180, new EventNotify(HandleCommanderChooseState));
-			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(216, new EventNotify(HandleAdditionalEnergy));
+			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_USE_COMMANDER_TANK, new EventNotify(HandleUseCommanderTank));
+			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_USE_COMMANDER_SKILL, new EventNotify(HandleUseCommanderSkill));
+			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_USE_COMMANDER_TANK_FAIL, new EventNotify(HandleUseCommanderTankFail));
+			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_COMMANDER_DOUBLE_ENERGY, new EventNotify(HandleCommanderDoubleEnrgy));
+			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_COMMANDER_CHOOSE_STATE, new EventNotify(HandleCommanderChooseState));
+			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_ADDITIONAL_ENERGY, new EventNotify(HandleAdditionalEnergy));
 		}
 		for (int i = 0; i < (int)mTankItemList.Length; i++)
 		{

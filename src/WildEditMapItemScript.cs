@@ -41,8 +41,8 @@ public class WildEditMapItemScript : LMBaseCellScript
 	{
 		// Unsubscribing before subscribing keeps a single handler registered for event 191 if
 		// Awake runs again on this object.
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(191, new EventNotify(this.HandleMapEditBlockItemNum));
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(191, new EventNotify(this.HandleMapEditBlockItemNum));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BLOCK_ITEM, new EventNotify(this.HandleMapEditBlockItemNum));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BLOCK_ITEM, new EventNotify(this.HandleMapEditBlockItemNum));
 	}
 
 	public void SetDisPlay(TileMapCell data, bool isShowLevel = true, bool isShowEnough = false, bool isEnough = false, bool isCanClick = true)
@@ -176,7 +176,7 @@ public class WildEditMapItemScript : LMBaseCellScript
 			if (!this.mData.m_buildingLock)
 			{
 				EventArgs_BuildBlock single = new EventArgs_BuildBlock(this.m_BlockID, null);
-				LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(217, single);
+				LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BUILD_BLOCK, single);
 			}
 		}
 	}
@@ -198,7 +198,7 @@ public class WildEditMapItemScript : LMBaseCellScript
 	{
 		if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(191, new EventNotify(this.HandleMapEditBlockItemNum));
+			LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BLOCK_ITEM, new EventNotify(this.HandleMapEditBlockItemNum));
 		}
 		this.mLabelNum = null;
 		this.mSpriteBuild = null;

@@ -62,7 +62,7 @@ public class WildFightTeamCreateScript : MonoBehaviour
 	/// </summary>
 	private void Start()
 	{
-		LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(159, new EventNotify(this.HandleSelectFightTeamFlagEvent));
+		LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_FIGHTTEAMICON_ITEM_SELECT, new EventNotify(this.HandleSelectFightTeamFlagEvent));
 		this.mInputName.defaultText = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_SHEJIAO_TITLE2223);
 		this.mInputAnnouncement.defaultText = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_SHEJIAO_TITLE10);
 	}
@@ -71,7 +71,7 @@ public class WildFightTeamCreateScript : MonoBehaviour
 	{
 		if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(159, new EventNotify(this.HandleSelectFightTeamFlagEvent));
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_FIGHTTEAMICON_ITEM_SELECT, new EventNotify(this.HandleSelectFightTeamFlagEvent));
 		}
 		this.mInputName = null;
 		this.mInputAnnouncement = null;

@@ -25,10 +25,10 @@ public class WildFightTeamDetailScript : MonoBehaviour
 
 	private void Start()
 	{
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(82, new EventNotify(this.HandleRefreshFightTeamInfoEvent));
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(88, new EventNotify(this.HandleFightTeamApplyRedEvent));
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(19, new EventNotify(this.HandleQuitRoomEvent));
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(61, new EventNotify(this.OnLanguageConfigChange));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_DETAIL, new EventNotify(this.HandleRefreshFightTeamInfoEvent));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYREDPOINT, new EventNotify(this.HandleFightTeamApplyRedEvent));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_ROOM, new EventNotify(this.HandleQuitRoomEvent));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, new EventNotify(this.OnLanguageConfigChange));
 		// mRoomID > 0 means the player is in a friendly-match room, so the button offers cancel
 		// instead of opening the match screen.
 		if (LMMonoSignleton<LoginManager>.GetInstance().mRoomID > 0)
@@ -181,10 +181,10 @@ public class WildFightTeamDetailScript : MonoBehaviour
 	{
 		if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(82, new EventNotify(this.HandleRefreshFightTeamInfoEvent));
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(88, new EventNotify(this.HandleFightTeamApplyRedEvent));
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(19, new EventNotify(this.HandleQuitRoomEvent));
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(61, new EventNotify(this.OnLanguageConfigChange));
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_DETAIL, new EventNotify(this.HandleRefreshFightTeamInfoEvent));
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYREDPOINT, new EventNotify(this.HandleFightTeamApplyRedEvent));
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_QUIT_ROOM, new EventNotify(this.HandleQuitRoomEvent));
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, new EventNotify(this.OnLanguageConfigChange));
 		}
 		this.mFightTeamFlag = null;
 		this.mLabelFightTeamName = null;

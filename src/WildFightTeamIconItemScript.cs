@@ -31,7 +31,7 @@ public class WildFightTeamIconItemScript : MonoBehaviour
 		eventArgs_FightTeamFlagSelectEvent = new EventArgs_FightTeamFlagSelectEvent();
 		eventArgs_FightTeamFlagSelectEvent.iFlagID = this.mFlagID;
 		// Event 159 updates the create panel's flag and closes the flag picker.
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(159, eventArgs_FightTeamFlagSelectEvent);
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_FIGHTTEAMICON_ITEM_SELECT, eventArgs_FightTeamFlagSelectEvent);
 	}
 
 	private void OnDestroy()

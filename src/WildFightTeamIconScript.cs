@@ -8,7 +8,7 @@ public class WildFightTeamIconScript : MonoBehaviour
 
 	private void Start()
 	{
-		LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(159, new EventNotify(this.HandleSelectFightTeamFlagEvent));
+		LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_FIGHTTEAMICON_ITEM_SELECT, new EventNotify(this.HandleSelectFightTeamFlagEvent));
 	}
 
 	/// <summary>
@@ -47,7 +47,7 @@ public class WildFightTeamIconScript : MonoBehaviour
 	{
 		if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
 		{
-			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(159, new EventNotify(this.HandleSelectFightTeamFlagEvent));
+			LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_FIGHTTEAMICON_ITEM_SELECT, new EventNotify(this.HandleSelectFightTeamFlagEvent));
 		}
 		for (int i = 0; i < this.mWildFightTeamIconItems.Length; i++)
 		{

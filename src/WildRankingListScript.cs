@@ -111,8 +111,8 @@ public class WildRankingListScript : MonoBehaviour
         }
         // Removing the handler before adding it keeps a second Open from registering it twice.
         // Without this, one refresh event would run SetDisplay twice.
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(66, HandleRankRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(66, HandleRankRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_RANKUPDATE, HandleRankRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_RANKUPDATE, HandleRankRefreshEvent);
         if (null != mTotalGrid)
         {
             // Each grid follows the same remove-then-add pattern, so calling Open again leaves
@@ -931,7 +931,7 @@ public class WildRankingListScript : MonoBehaviour
         // already be gone.
         if (null != LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate())
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(66, HandleRankRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_RANKUPDATE, HandleRankRefreshEvent);
         }
         if (null != mTotalGrid)
         {

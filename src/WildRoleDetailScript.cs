@@ -108,16 +108,16 @@ public class WildRoleDetailScript : MonoBehaviour
     private void Start()
     {
         //强化
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(155, new EventNotify(HandlePropLvRefreshEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_HERO_PROPERTY_UP, new EventNotify(HandlePropLvRefreshEvent));
 		//货币变化事件
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(39, new EventNotify(HandleCurrencyRefreshEvent));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, new EventNotify(HandleCurrencyRefreshEvent));
 
         //角色购买成功
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(49, new EventNotify(HandleBuyItemFinishEvent));
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, new EventNotify(HandleBuyItemFinishEvent));
         // 替换配件
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(128, new EventNotify(HandleWearAttachmentFinishEvent));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_TANK_ATTACHMENT_WEARFINISH, new EventNotify(HandleWearAttachmentFinishEvent));
         // 获得酷车
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(149, new EventNotify(HandleAddTankEvent));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_ADD_MYTANK, new EventNotify(HandleAddTankEvent));
 
         // bShowInfo runs parallel to mInfoObj; setGameObjHideState indexes both with the same i,
         // so they must stay the same length.
@@ -127,7 +127,7 @@ public class WildRoleDetailScript : MonoBehaviour
 
         // Raise the currency event once after subscribing, so the gold label is filled when the
         // screen first appears instead of waiting for the next currency change.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(39, null);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, null);
     }
 
     /// <summary>
@@ -651,7 +651,7 @@ public class WildRoleDetailScript : MonoBehaviour
 
     public void OnBackClick()
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(222, null);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_CARD_NEWS_ICON, null);
 
         WildRoleDetailSgl.PopHidden();
     }
@@ -932,11 +932,11 @@ public class WildRoleDetailScript : MonoBehaviour
         // into existence. All five events subscribed in Start are released here.
         if(LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(155, new EventNotify(HandlePropLvRefreshEvent));
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(49, new EventNotify(HandleBuyItemFinishEvent));
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(128, new EventNotify(HandleWearAttachmentFinishEvent));
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(149, new EventNotify(HandleAddTankEvent));
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(39, new EventNotify(HandleCurrencyRefreshEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_HERO_PROPERTY_UP, new EventNotify(HandlePropLvRefreshEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, new EventNotify(HandleBuyItemFinishEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_TANK_ATTACHMENT_WEARFINISH, new EventNotify(HandleWearAttachmentFinishEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_ADD_MYTANK, new EventNotify(HandleAddTankEvent));
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, new EventNotify(HandleCurrencyRefreshEvent));
         }
         mGuideArrowObj = null;
         mLabelHeroName = null;

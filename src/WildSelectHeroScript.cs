@@ -28,7 +28,7 @@ public class WildSelectHeroScript : MonoBehaviour {
     {
         // Each Open call subscribes again; OnDestroy unsubscribes once. Whether a repeat
         // subscription adds a second handler depends on GlobalEventManager.
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(62,HandleSelectTankEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_SELECT_TANK,HandleSelectTankEvent);
 
         // Removing before adding keeps one handler per grid event when Open runs again on the same
         // cached prefab.
@@ -99,7 +99,7 @@ public class WildSelectHeroScript : MonoBehaviour {
     /// <param name="resp"></param>
     public void Open(CMD_JOIN_ROOM_SC resp)
     {
-        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent(62, HandleSelectTankEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_SELECT_TANK, HandleSelectTankEvent);
 
         mGrid.onSetCell -= HandleSetCell;
         mGrid.onSetCell += HandleSetCell;
@@ -263,7 +263,7 @@ public class WildSelectHeroScript : MonoBehaviour {
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(62, HandleSelectTankEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_ROOM_SELECT_TANK, HandleSelectTankEvent);
         }
 
         mUseHeroItemInfoList.Clear();

@@ -46,9 +46,9 @@ public class WildSettingScript : MonoBehaviour
     {
         // Each subscription made here is removed in OnDestroy with the same ids. Keep the two
         // lists matched, or a destroyed panel will still get language, bind or country events.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(61, OnLanguageConfigChange);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(32, HandleDoBindAccountEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(106, OnCountryChange);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, OnLanguageConfigChange);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_DO_BINDACCOUNT, HandleDoBindAccountEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_HOMEUI, OnCountryChange);
 
         // This build target hides the language, platform and social buttons. SetDisplay still
         // touches their colliders, so the objects must stay assigned even while inactive.
@@ -253,9 +253,9 @@ public class WildSettingScript : MonoBehaviour
         // when the app quits.
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(61, OnLanguageConfigChange);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(32, HandleDoBindAccountEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(106, OnCountryChange);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_LANGUAGE_CONFIG_CHANGE, OnLanguageConfigChange);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_DO_BINDACCOUNT, HandleDoBindAccountEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_HOMEUI, OnCountryChange);
         }
         mLanuageLabel = null;
         mLabelLanguage = null;

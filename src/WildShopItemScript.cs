@@ -47,8 +47,8 @@ public class WildShopItemScript : MonoBehaviour
 	{
 		// Unsubscribing first keeps the handler registered once, so a second Start on the same
 		// object does not deliver event 49 twice.
-		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(49, new EventNotify(HandleBuyShopFinishEvent));
-		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(49, new EventNotify(HandleBuyShopFinishEvent));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, new EventNotify(HandleBuyShopFinishEvent));
+		LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, new EventNotify(HandleBuyShopFinishEvent));
 	}
 
 	/// <summary>

@@ -10,8 +10,8 @@ public class WildSocial2Script : MonoBehaviour {
     public void SetDisplay()
     {
         // Unsubscribing first keeps one subscription to event 59 if SetDisplay runs again.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(59, HandleFansRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(59, HandleFansRefreshEvent);   
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FANSREFRESH, HandleFansRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FANSREFRESH, HandleFansRefreshEvent);   
 
         mWildSocialTapScript.onTapEvent -= HandleTapEvent;
         mWildSocialTapScript.onTapEvent += HandleTapEvent;
@@ -24,7 +24,7 @@ public class WildSocial2Script : MonoBehaviour {
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(59, HandleFansRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FANSREFRESH, HandleFansRefreshEvent);
         }
 
         mWildSocialTapScript = null;

@@ -40,19 +40,19 @@ public class WildTaskScript : MonoBehaviour
     {
         // Each event is unsubscribed before subscribing so reopening does not register handlers
         // twice.
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(112, HandleAchievementRedEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(112, HandleAchievementRedEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(120, HandleDayTaskRedPoint);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(120, HandleDayTaskRedPoint);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_DAYTASK_REDPOINT, HandleDayTaskRedPoint);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_DAYTASK_REDPOINT, HandleDayTaskRedPoint);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(39, HandleCurrencyRefreshEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(39, HandleCurrencyRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, HandleCurrencyRefreshEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, HandleCurrencyRefreshEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(111, HandlePlayerRefreshDailyTaskEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(111, HandlePlayerRefreshDailyTaskEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHDAILYTASK, HandlePlayerRefreshDailyTaskEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHDAILYTASK, HandlePlayerRefreshDailyTaskEvent);
 
-        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent(110, HandlePlayerRefreshAchievementEvent);
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent(110, HandlePlayerRefreshAchievementEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT, HandlePlayerRefreshAchievementEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT, HandlePlayerRefreshAchievementEvent);
 
 
         mEnType = enType;
@@ -178,14 +178,14 @@ public class WildTaskScript : MonoBehaviour
     {
         EventArgs_MainTap_ChangeEnType clickArgs = new EventArgs_MainTap_ChangeEnType();
         clickArgs.enShopType = enMessageGetMoreType.enType_Gold;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(172, clickArgs);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAINTAP_SHOPTOBOTTOM, clickArgs);
     }
 
     public void OnGetMoreDiomondClick()
     {
         EventArgs_MainTap_ChangeEnType clickArgs = new EventArgs_MainTap_ChangeEnType();
         clickArgs.enShopType = enMessageGetMoreType.enType_Diamond;
-        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent(172, clickArgs);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAINTAP_SHOPTOBOTTOM, clickArgs);
     }
 
     /// <summary>
@@ -287,13 +287,13 @@ public class WildTaskScript : MonoBehaviour
     {
         if (LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate() != null)
         {
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(120, HandleDayTaskRedPoint);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(112, HandleAchievementRedEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_DAYTASK_REDPOINT, HandleDayTaskRedPoint);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
 
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(39, HandleCurrencyRefreshEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, HandleCurrencyRefreshEvent);
 
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(111, HandlePlayerRefreshDailyTaskEvent);
-            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent(110, HandlePlayerRefreshAchievementEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHDAILYTASK, HandlePlayerRefreshDailyTaskEvent);
+            LMMonoSignleton<GlobalEventManager>.GetInstanceWithoutCreate().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT, HandlePlayerRefreshAchievementEvent);
         }
         mWildAchievement = null;
         mWildDayTask = null;
