@@ -60,7 +60,7 @@ namespace GameServer
         public bool CupFought; // its championship battle has started
         public bool GuideDone;
         public List<TankInfoCommander> CommanderTanks = new List<TankInfoCommander>(); // commander mode's line-up
-        // The DIY maps (jobs 39, 40): iron and source, which building upgrades cost; by game rule, how many of each block
+        // The DIY maps: iron and source, which building upgrades cost; by game rule, how many of each block
         // the player may place and the building being upgraded (iBeginTime in unix seconds).
         public int Iron, Source;
         public Dictionary<int, Dictionary<int, int>> Blocks = new Dictionary<int, Dictionary<int, int>>();

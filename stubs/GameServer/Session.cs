@@ -519,7 +519,7 @@ namespace GameServer
                                 member.Session.JoinBattle(member);
                         return false;
                     }
-                // The matchmaking queues (job 28): a player waits for the rule's other player; leaving is answered.
+                // The matchmaking queues: a player waits for the rule's other player; leaving is answered.
                 case CMD_TEAM_QUEUE_SC teamQueue:
                     {
                         CMD_CREATE_ROOM_CS made;
@@ -871,7 +871,7 @@ namespace GameServer
                         slot.iChestLeftSec = slot.iTimeToOpen;
                         return true;
                     }
-                // Tanks (jobs 6-8): ammo refill and hero property upgrade.
+                // Tanks: ammo refill and hero property upgrade.
                 case CMD_FILL_BULLET_SC fill:
                     {
                         // The tank's skill item (Tank mSkillItem) is filled up to 100 at the item's gold price each.
@@ -1240,7 +1240,7 @@ namespace GameServer
                         give.iGolds = golds;
                         return true;
                     }
-                // Rooms (jobs 28, 29): the tank picked in the room, the side, the owner sending a member out.
+                // Rooms: the tank picked in the room, the side, the owner sending a member out.
                 case CMD_ROOM_SELECT_TANK_SC pick:
                     {
                         TankInfo tank = p?.Tanks.FirstOrDefault(t => t.iTankID == req.csRoomSelectTank.iTankID);
@@ -1274,7 +1274,7 @@ namespace GameServer
                         ToRoom(p, new SCMessage { iCmd = (int)GAMECMD.CMD_QUIT_ROOM, scQuitRoom = left });
                         return true;
                     }
-                // Championship (job 27): the Championship table's official rows, open for sign-up until they hold mLimit teams (each
+                // Championship: the Championship table's official rows, open for sign-up until they hold mLimit teams (each
                 // player a team); a full one invites its teams and is fought, each team's battle started by its leader; a team that
                 // comes back from it gets its rank (in the order they come back) and the ChampionshipAward of that rank.
                 case CMD_CHAMPIONSHIP_QUERY_LIST_SC cups:
@@ -1386,7 +1386,7 @@ namespace GameServer
                         JoinBattle(p);
                     }
                     return false;
-                // The guide (job 30): the guide battle's end.
+                // The guide: the guide battle's end.
                 case CMD_FINISH_NEW_GUIDE_SC finished:
                     if (p == null)
                         return true;
@@ -1411,7 +1411,7 @@ namespace GameServer
                         return false;
                     }
                     return true;
-                // Commander mode (job 40): the line-up picked for it.
+                // Commander mode: the line-up picked for it.
                 case CMD_SAVE_COMMANDER_TANK_SC lineUp:
                     if (p == null || req.csSaveCommanderTank.lstTankListCommander.Count > LineUpPlaces || req.csSaveCommanderTank.lstTankListCommander.Any(t => !p.Tanks.Any(o => o.iTankID == t.iTankID)))
                         return Fail(lineUp);
@@ -1518,7 +1518,7 @@ namespace GameServer
                     notice.szUpGradeList.AddRange(p.Arena.Choose(p.Fighter).szUpGradeList);
                     return true;
                 case CMD_CHANGE_TANK_IN_BATTLE_SC change:
-                    // Another of the player's tanks chosen while dead (job 33): it relives in that one.
+                    // Another of the player's tanks chosen while dead: it relives in that one.
                     if (p == null || p.Fighter == null || req.csChangeTankInBattle == null || !p.Tanks.Any(t => t.iTankID == req.csChangeTankInBattle.iTankID))
                         return Fail(change);
                     change.iTankID = p.Fighter.NextTank = req.csChangeTankInBattle.iTankID;
@@ -1736,7 +1736,7 @@ namespace GameServer
                 join.strDIYMap = p.Maps.Values.First(m => m.iGameRule == join.iRule).strMap;
                 join.strDIYMapPlayerUUID = p.UUID;
             }
-            // Commander mode (job 40): on the commander map unless the room names one; the hand is the line-up's first
+            // Commander mode: on the commander map unless the room names one; the hand is the line-up's first
             // four tanks and the next card the one after them.
             mHand = null;
             if (join.iRule == (int)RoomGameRule.enRoomGameRule_Commander && LineUp(p).Count > 0)
@@ -1779,7 +1779,7 @@ namespace GameServer
             AccountSegment old = Segment(p);
             p.Gold += 50;
             p.Exp += 20;
-            p.SeasonPoints += 50; // a battle gives season points (job 26)
+            p.SeasonPoints += 50; // a battle gives season points
             p.Battles++;
             // The Exp row of the current level holds the experience that level needs.
             for (ExpRow row; (row = mGame.Exp.FirstOrDefault(r => r.mID == p.Level)) != null && p.Exp >= row.mPlayerExp && mGame.Exp.Any(r => r.mID == p.Level + 1);)

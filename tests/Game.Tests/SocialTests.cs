@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Chat, friends, clans, squads, ranking and season (jobs 20-26), driven as the player types them; a second player
+    // Chat, friends, clans, squads, ranking and season, driven as the player types them; a second player
     // is another client of the stand-in.
     public class SocialTests
     {

@@ -61,7 +61,7 @@ namespace Game.Tests
                 run.Do("call TankBuyMessageBox(Clone) OnMidBtnEvent");
                 Assert.True(run.RunUntil(() => p.Tanks.Count == 2), "the Heavy Tank was not bought");
                 Assert.Equal(diamonds - 50, p.Diamond);
-                // The server's unlock notice brings up the hero unlock card (job 8), with its attribute icon.
+                // The server's unlock notice brings up the hero unlock card, with its attribute icon.
                 Assert.True(run.RunUntil(() => run.Text("UnLockTank(Clone)/mLabelTankName") == "Heavy Tank"), "the unlock card did not show the new tank");
                 Assert.True(run.RunUntil(() => run.Find("UnLockTank(Clone)/mTextureBg/Attribute/AttributeIcon") != null), "the card's attribute did not show");
                 Assert.Equal(p.Diamond.ToString(), run.Text("MainTapScript/mLabelDiamond"));
