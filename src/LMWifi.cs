@@ -45,20 +45,20 @@ public class LMWifi : UnityEngine.MonoBehaviour
             this.mWifiValue.text = iDelay + "ms";
             // Thresholds come from global config as strings; a non-numeric value makes int.Parse
             // throw.
-            int num = int.Parse(LMMonoSignleton<PlayerFactory>.GetInstance().GetGlobalItem(enGlobal.KEY_WIFI_0).mValue1);
-            int num2 = int.Parse(LMMonoSignleton<PlayerFactory>.GetInstance().GetGlobalItem(enGlobal.KEY_WIFI_1).mValue1);
-            int num3 = int.Parse(LMMonoSignleton<PlayerFactory>.GetInstance().GetGlobalItem(enGlobal.KEY_WIFI_2).mValue1);
+            int goodMaxDelay = int.Parse(LMMonoSignleton<PlayerFactory>.GetInstance().GetGlobalItem(enGlobal.KEY_WIFI_0).mValue1);
+            int fairMaxDelay = int.Parse(LMMonoSignleton<PlayerFactory>.GetInstance().GetGlobalItem(enGlobal.KEY_WIFI_1).mValue1);
+            int poorMaxDelay = int.Parse(LMMonoSignleton<PlayerFactory>.GetInstance().GetGlobalItem(enGlobal.KEY_WIFI_2).mValue1);
             // The bands are green up to WIFI_0, yellow up to WIFI_1, red up to WIFI_2 and blue
             // beyond; they assume ascending thresholds.
-            if (iDelay <= num)
+            if (iDelay <= goodMaxDelay)
             {
                 this.mWifiValue.color = new UnityEngine.Color(0.5058824f, 0.8509804f, 0.2784314f, 1f);
             }
-            else if (iDelay <= num2 && iDelay > num)
+            else if (iDelay <= fairMaxDelay && iDelay > goodMaxDelay)
             {
                 this.mWifiValue.color = new UnityEngine.Color(0.9647059f, 0.8352941f, 0.1882353f, 1f);
             }
-            else if (iDelay <= num3 && iDelay > num2)
+            else if (iDelay <= poorMaxDelay && iDelay > fairMaxDelay)
             {
                 this.mWifiValue.color = new UnityEngine.Color(1f, 0.34509805f, 0.33333334f, 1f);
             }
@@ -93,18 +93,18 @@ public class LMWifi : UnityEngine.MonoBehaviour
         PlayerFactory instance = LMMonoSignleton<PlayerFactory>.GetInstance();
         if (instance != null)
         {
-            int num = int.Parse(instance.GetGlobalItem(enGlobal.KEY_WIFI_0).mValue1);
-            int num2 = int.Parse(instance.GetGlobalItem(enGlobal.KEY_WIFI_1).mValue1);
-            int num3 = int.Parse(instance.GetGlobalItem(enGlobal.KEY_WIFI_2).mValue1);
-            if (iDelay <= num)
+            int goodMaxDelay = int.Parse(instance.GetGlobalItem(enGlobal.KEY_WIFI_0).mValue1);
+            int fairMaxDelay = int.Parse(instance.GetGlobalItem(enGlobal.KEY_WIFI_1).mValue1);
+            int poorMaxDelay = int.Parse(instance.GetGlobalItem(enGlobal.KEY_WIFI_2).mValue1);
+            if (iDelay <= goodMaxDelay)
             {
                 return 4;
             }
-            if (iDelay <= num2 && iDelay > num)
+            if (iDelay <= fairMaxDelay && iDelay > goodMaxDelay)
             {
                 return 3;
             }
-            if (iDelay <= num3 && iDelay > num2)
+            if (iDelay <= poorMaxDelay && iDelay > fairMaxDelay)
             {
                 return 2;
             }
