@@ -339,12 +339,12 @@ public class ShopSystem : EntitySubSystem
                         int diamond = assets.iDiamond;
                         int gold = assets.iGold;
                         int kekedou = assets.iKekedou;
-                        EventArgs_RefreshProperty arg = new EventArgs_RefreshProperty();
-                        arg.mDiamond = diamond;
-                        arg.mCocoaBeans = kekedou;
-                        arg.mGold = gold;
+                        EventArgs_RefreshProperty refreshArgs = new EventArgs_RefreshProperty();
+                        refreshArgs.mDiamond = diamond;
+                        refreshArgs.mCocoaBeans = kekedou;
+                        refreshArgs.mGold = gold;
 
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, arg);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_REFRESH_PROPRERTY, refreshArgs);
                     }
                     else
                     {
@@ -354,12 +354,12 @@ public class ShopSystem : EntitySubSystem
                     // Exchanges are reported through the same finish event as shop purchases,
                     // tagged as vault, with the command and game rule echoed back so listeners can
                     // tell them apart.
-                    EventArgs_Buy_ShopItem_Finish arg2 = new EventArgs_Buy_ShopItem_Finish();
-                    arg2.mShopID = msg.scExchangeThing.iReqID;
-                    arg2.shopType = enWildShopItemType.enWildShopItemType_VAULT;
-                    arg2.command = msg.scExchangeThing.iCommand;
-                    arg2.gameRule = msg.scExchangeThing.iGameRule;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, arg2);
+                    EventArgs_Buy_ShopItem_Finish finishArgs = new EventArgs_Buy_ShopItem_Finish();
+                    finishArgs.mShopID = msg.scExchangeThing.iReqID;
+                    finishArgs.shopType = enWildShopItemType.enWildShopItemType_VAULT;
+                    finishArgs.command = msg.scExchangeThing.iCommand;
+                    finishArgs.gameRule = msg.scExchangeThing.iGameRule;
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_BUY_SHOPITEM_FINISH, finishArgs);
                 }
                 else
                 {
