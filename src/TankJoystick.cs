@@ -85,14 +85,14 @@ public class TankJoystick : UnityEngine.MonoBehaviour
                 // most 1.
                 this.transform.localPosition = UnityEngine.Vector3.ClampMagnitude(this.transform.localPosition, this.radius);
             }
-            float num = this.transform.localPosition.x - this.center.x;
-            float num2 = this.transform.localPosition.y - this.center.y;
+            float dx = this.transform.localPosition.x - this.center.x;
+            float dy = this.transform.localPosition.y - this.center.y;
             // position is scaled by radius and normalizedPosition by normalizedRadius; with radius
             // 2 and an offset of 1 along x, position.x is 0.5.
-            this.position.x = num / this.radius;
-            this.position.y = num2 / this.radius;
-            this.normalizedPosition.x = num / this.normalizedRadius;
-            this.normalizedPosition.y = num2 / this.normalizedRadius;
+            this.position.x = dx / this.radius;
+            this.position.y = dy / this.radius;
+            this.normalizedPosition.x = dx / this.normalizedRadius;
+            this.normalizedPosition.y = dy / this.normalizedRadius;
             // normalizedPosition is clamped per axis, so its corner can reach (1,1) even though
             // position is circular.
             this.normalizedPosition.x = UnityEngine.Mathf.Clamp(this.normalizedPosition.x, -1f, 1f);
