@@ -1711,14 +1711,14 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
             {
                 case 1:
                     {
-                        EventArgs_BuildingLvUpInfo arg = new EventArgs_BuildingLvUpInfo();
-                        arg.blockID = msg.scUpgradePlayerDiyMap.iBlockID;
-                        arg.bShow = true;
-                        arg.maxTime = msg.scUpgradePlayerDiyMap.iTotalTime;
-                        arg.curTime = msg.scUpgradePlayerDiyMap.iLeftTime;
-                        arg.pos = CurrentCamera.WorldToScreenPoint(upgradingObj.transform.position);
+                        EventArgs_BuildingLvUpInfo showArgs = new EventArgs_BuildingLvUpInfo();
+                        showArgs.blockID = msg.scUpgradePlayerDiyMap.iBlockID;
+                        showArgs.bShow = true;
+                        showArgs.maxTime = msg.scUpgradePlayerDiyMap.iTotalTime;
+                        showArgs.curTime = msg.scUpgradePlayerDiyMap.iLeftTime;
+                        showArgs.pos = CurrentCamera.WorldToScreenPoint(upgradingObj.transform.position);
 
-                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_LVUP, arg);
+                        LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_LVUP, showArgs);
                         LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_SHOW_DELETEBTN, new EventArgs_BuildingParam(true, msg.scUpgradePlayerDiyMap.iBlockID));
                         LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_BUILDING_PANEL_CLOSE, null);
                     }
@@ -1728,13 +1728,13 @@ class TileMapEditorManager : LMMonoSignleton<TileMapEditorManager>
                     m_UpgradingBlock = null;
                     BaseHandler.Upgrading = false;
 
-                    EventArgs_BuildingLvUpInfo arg2 = new EventArgs_BuildingLvUpInfo();
-                    arg2.blockID = msg.scUpgradePlayerDiyMap.iBlockID;
-                    arg2.bShow = false;
-                    arg2.maxTime = 0;
-                    arg2.curTime = 0;
-                    arg2.pos = Vector3.zero;
-                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_LVUP, arg2);
+                    EventArgs_BuildingLvUpInfo hideArgs = new EventArgs_BuildingLvUpInfo();
+                    hideArgs.blockID = msg.scUpgradePlayerDiyMap.iBlockID;
+                    hideArgs.bShow = false;
+                    hideArgs.maxTime = 0;
+                    hideArgs.curTime = 0;
+                    hideArgs.pos = Vector3.zero;
+                    LMMonoSignleton<GlobalEventManager>.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_BUILDING_LVUP, hideArgs);
                     break;
 
                 case 3: //move
