@@ -33,16 +33,16 @@ public class WildBattleSgl : LMMonoSignleton<WildBattleSgl>
 	/// </summary>
 	public void Open()
 	{
-		GameObject obj = GameObject.Find("UIRootCache");
+		GameObject cacheRoot = GameObject.Find("UIRootCache");
 		
-        if (obj != null)
+        if (cacheRoot != null)
 		{
 			if (mPrefaObj == null)
 			{
-				GameObject obj2 = (GameObject)Resources.Load(mPrefabPath);
+				GameObject prefab = (GameObject)Resources.Load(mPrefabPath);
 				// The prefab is instantiated only once and pushed onto the cache stack only on
 				// that first call; a later Open reuses the same instance and pushes nothing.
-				mPrefaObj = NGUITools.AddChild(obj, obj2);
+				mPrefaObj = NGUITools.AddChild(cacheRoot, prefab);
 				
 				// The second argument is true here, while the chest screen passes false.
 				UIRootCacheManager.DoPush(new Func(enFuncName.enFuncName_WildBattle, this.gameObject, UIPriority.Default), true, UIPriority.Default);
