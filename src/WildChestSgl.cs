@@ -33,16 +33,16 @@ public class WildChestSgl : LMMonoSignleton<WildChestSgl>
 	/// </summary>
     public void Open(WildChestData data)
 	{
-		GameObject obj = GameObject.Find("UIRootCache");
+		GameObject cacheRoot = GameObject.Find("UIRootCache");
 		
-		if (obj != null)
+		if (cacheRoot != null)
 		{
 			if (mPrefaObj == null)
 			{
-				GameObject obj2 = (GameObject)Resources.Load(mPrefabPath);
+				GameObject prefab = (GameObject)Resources.Load(mPrefabPath);
 				// The first Open creates the instance and pushes it onto the cache stack. A later
 				// Open while the instance exists only passes new data to the same script.
-				mPrefaObj = NGUITools.AddChild(obj, obj2);
+				mPrefaObj = NGUITools.AddChild(cacheRoot, prefab);
 				// The second argument is false here, while the battle screen passes true.
 				UIRootCacheManager.DoPush(new Func(enFuncName.enFuncName_WildChest, this.gameObject, UIPriority.Default), false, UIPriority.Default);
 				
