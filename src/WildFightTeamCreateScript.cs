@@ -184,8 +184,8 @@ public class WildFightTeamCreateScript : MonoBehaviour
 		input = LMMonoSignleton<GameTool>.GetInstance().SubInputString(input, this.iMaxNameCount);
 		if (input != null && LMMonoSignleton<ReservedWordsManager>.GetInstance().HasKey(input))
 		{
-			string text = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_FIGHTTEAM_NAMEERROR_CREATE);
-			LMMonoSignleton<SampleTipsSgl>.GetInstance().Open(text, null, 3f, TipsType.Warn);
+			string nameErrorTip = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_FIGHTTEAM_NAMEERROR_CREATE);
+			LMMonoSignleton<SampleTipsSgl>.GetInstance().Open(nameErrorTip, null, 3f, TipsType.Warn);
 			return;
 		}
 		// Writes the truncated name back so the field shows what will be submitted.
@@ -196,8 +196,8 @@ public class WildFightTeamCreateScript : MonoBehaviour
 		input2 = LMMonoSignleton<GameTool>.GetInstance().SubInputString(input2, this.iMaxDeclarationCount);
 		if (input2 != null && LMMonoSignleton<ReservedWordsManager>.GetInstance().HasKey(input2))
 		{
-			string text2 = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_FIGHTTEAM_DECLARATIONERROR_CREATE);
-			LMMonoSignleton<SampleTipsSgl>.GetInstance().Open(text2, null, 3f, TipsType.Warn);
+			string declarationErrorTip = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_FIGHTTEAM_DECLARATIONERROR_CREATE);
+			LMMonoSignleton<SampleTipsSgl>.GetInstance().Open(declarationErrorTip, null, 3f, TipsType.Warn);
 			return;
 		}
 		string s = Encoding.UTF8.GetString(Encoding.UTF8.GetBytes(this.mInputName.value));
@@ -205,8 +205,8 @@ public class WildFightTeamCreateScript : MonoBehaviour
 		// reported first.
 		if (s == null || s.Length == 0)
 		{
-			string text3 = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_FIGHTTEAM_INPUTNAMENONULLTIPS);
-			LMMonoSignleton<SampleTipsSgl>.GetInstance().Open(text3, null, 3f, TipsType.Warn);
+			string emptyNameTip = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_FIGHTTEAM_INPUTNAMENONULLTIPS);
+			LMMonoSignleton<SampleTipsSgl>.GetInstance().Open(emptyNameTip, null, 3f, TipsType.Warn);
 			return;
 		}
 		Actor actor = LMMonoSignleton<GameManager>.GetInstance().GetActor();
@@ -242,7 +242,7 @@ public class WildFightTeamCreateScript : MonoBehaviour
 			}
 			else
 			{
-				string text4 = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_NOGOLD_TIP);
+				string noGoldTip = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_NOGOLD_TIP);
 				LMMonoSignleton<UIMessageBoxSgl>.GetInstance().Open(enMessageGetMoreType.enType_Gold);
 			}
 		}
