@@ -133,10 +133,10 @@ public class WildShopItemScript : MonoBehaviour
 				// mShopCost is split on '#', with index 1 the currency unit and index 2 the
 				// amount, e.g. "x#1#300" gives unit 1 and cost 300; fewer than three fields
 				// throws.
-				string[] array = shopItem.mShopCost.Split('#');
-				mLabelCost.text = string.Format(array[2]);
-				iCost = int.Parse(array[2]);
-				mUnit = (enMonetaryUnitType)int.Parse(array[1]);
+				string[] costParts = shopItem.mShopCost.Split('#');
+				mLabelCost.text = string.Format(costParts[2]);
+				iCost = int.Parse(costParts[2]);
+				mUnit = (enMonetaryUnitType)int.Parse(costParts[1]);
 				mSpriteCostIcon.spriteName = LMMonoSignleton<ShopFactory>.GetInstance().GetStrMonetarySprite(mUnit);
 				// Item type 9 shows the doubler progress; a max of zero skips it, which also
 				// avoids dividing by zero.
@@ -235,10 +235,10 @@ public class WildShopItemScript : MonoBehaviour
 							mLabelHeroChip.text = 0 + "/" + tankItem.mBuyChips;
 						}
 					}
-					string[] array3 = shopItem3.mShopCost.Split('#');
-					mLabelCost.text = string.Format(array3[2]);
-					iCost = int.Parse(array3[2]);
-					mUnit = (enMonetaryUnitType)int.Parse(array3[1]);
+					string[] costParts = shopItem3.mShopCost.Split('#');
+					mLabelCost.text = string.Format(costParts[2]);
+					iCost = int.Parse(costParts[2]);
+					mUnit = (enMonetaryUnitType)int.Parse(costParts[1]);
 					mSpriteCostIcon.spriteName = LMMonoSignleton<ShopFactory>.GetInstance().GetStrMonetarySprite(mUnit);
 					// A bought hero swaps the price for the purchased label; OnBuyClick returns
 					// early while that label is active.
