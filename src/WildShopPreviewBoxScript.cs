@@ -52,19 +52,19 @@ public class WildShopPreviewBoxScript : MonoBehaviour
 			mID = shopItem.mID;
 			// One '|'-separated group uses the fixed layout (gold then four card counts); two or
 			// more groups use the hero/skill grids and only the first two are read.
-			string[] array = shopItem.mChestDetail.Split('|');
-			if (array.Length > 1)
+			string[] detailGroups = shopItem.mChestDetail.Split('|');
+			if (detailGroups.Length > 1)
 			{
 				mAward1.SetActive(value: false);
 				mAward2.SetActive(value: true);
-				string[] array2 = array[0].Split('#');
-				string[] array3 = array[1].Split('#');
-				if (array2.Length > 0)
+				string[] heroFields = detailGroups[0].Split('#');
+				string[] skillFields = detailGroups[1].Split('#');
+				if (heroFields.Length > 0)
 				{
-					mLabelCardNum2s[0].text = array2[0];
+					mLabelCardNum2s[0].text = heroFields[0];
 					// Hero counts start at index 1, since index 0 was already written as plain
 					// text above.
-					int num = SetLable(array2, mLabelCardNum2s);
+					int num = SetLable(heroFields, mLabelCardNum2s);
 					HeroRoot2.repositionNow = true;
 					// With no hero cards the hint and skill grid move up into the space the hidden
 					// hero grid leaves.
@@ -76,21 +76,21 @@ public class WildShopPreviewBoxScript : MonoBehaviour
 					HeroRoot2.gameObject.SetActive(num > 0);
 					mHintLabel[0].gameObject.SetActive(num > 0);
 				}
-				if (array3.Length > 0)
+				if (skillFields.Length > 0)
 				{
-					SetLable(array3, mLabelCardNum3s, 0);
+					SetLable(skillFields, mLabelCardNum3s, 0);
 				}
 				SkillRoot3.repositionNow = true;
 			}
 			else
 			{
 				// Needs at least five '#' fields: gold at 0 and card counts at 1 to 4.
-				string[] array4 = array[0].Split('#');
-				mLabelGoldNum.text = array4[0];
-				mLabelCardNums[0].text = "x" + array4[1];
-				mLabelCardNums[1].text = "x" + array4[2];
-				mLabelCardNums[2].text = "x" + array4[3];
-				mLabelCardNums[3].text = "x" + array4[4];
+				string[] fixedFields = detailGroups[0].Split('#');
+				mLabelGoldNum.text = fixedFields[0];
+				mLabelCardNums[0].text = "x" + fixedFields[1];
+				mLabelCardNums[1].text = "x" + fixedFields[2];
+				mLabelCardNums[2].text = "x" + fixedFields[3];
+				mLabelCardNums[3].text = "x" + fixedFields[4];
 				mAward2.SetActive(value: false);
 				mAward1.SetActive(value: true);
 			}
@@ -102,10 +102,10 @@ public class WildShopPreviewBoxScript : MonoBehaviour
 				mTextureChest.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
 				mLabelChestName.text = LMMonoSignleton<LocManager>.GetInstance().GetText(item.mNameLocID);
 			}
-			string[] array5 = shopItem.mShopCost.Split('#');
-			mLabelCost.text = string.Format(array5[2]);
-			mCost = int.Parse(array5[2]);
-			mUnit = (enMonetaryUnitType)int.Parse(array5[1]);
+			string[] costParts = shopItem.mShopCost.Split('#');
+			mLabelCost.text = string.Format(costParts[2]);
+			mCost = int.Parse(costParts[2]);
+			mUnit = (enMonetaryUnitType)int.Parse(costParts[1]);
 			mSpriteCostIcon.spriteName = LMMonoSignleton<ShopFactory>.GetInstance().GetStrMonetarySprite(mUnit);
 			if (mAnimator != null)
 			{
