@@ -197,7 +197,7 @@ public class TileMap : MonoBehaviour {
                 // positions use the same key. Example: width 10, x = 3, y = 2 gives key 23.
                 m_BlockMap[y*m_mapWith+x] = ob;
                 // New blocks start at state index 0.
-                ob.Centre_Alone.SetIndex((int)0);
+                ob.Centre_Alone.SetIndex(0);
                 ob.Centre_Alone.Show();
                 blockInstance.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
 
