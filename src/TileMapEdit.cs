@@ -353,7 +353,7 @@ public class TileMapEdit : TileMap
             GlobalEventManager.GetInstance().SetEvent((int)GlobalEventDef.EVENT_MAP_EDIT_REMOVE_ONE_BLOCK, blockT.gameObject);
         }
         
-        SaveBlockAt(x, y, (int)0);
+        SaveBlockAt(x, y, 0);
     }
 
     public void RemoveAllBlocks(bool bKeep = false, int txKeep = -1, int tyKeep = -1)
@@ -550,7 +550,7 @@ public class TileMapEdit : TileMap
             blockT.localPosition = new Vector3(m_mapWith - 1 -nx, 0, m_mapHeight - 1 - ny);
             blockT.gameObject.name = newName;
 
-            SaveBlockAt(x, y, (int)0);
+            SaveBlockAt(x, y, 0);
             SaveBlockAt(nx, ny, GetBlockId(blockT.gameObject));
         }
 
