@@ -10,6 +10,7 @@ public class SampleTipsScript : MonoBehaviour
 {
     public UILabel mContext;
     public bool mIsShow;
+    float mTime;
 
     IEnumerator WaitTime(float time)
     {
@@ -27,6 +28,7 @@ public class SampleTipsScript : MonoBehaviour
     public void SetDisplay(string strContext, float iTime, TipsType type = TipsType.Warn)
     {
         mIsShow = true;
+        mTime = iTime;
         mContext.text = strContext;
         switch (type)
         {
@@ -51,6 +53,13 @@ public class SampleTipsScript : MonoBehaviour
     public void SetContext(string strContext)
     {
         mContext.text = strContext;
+    }
+
+    // Hiding the tip stops its timer, so a tip shown again starts a new one.
+    void OnEnable()
+    {
+        if (mIsShow)
+            StartCoroutine(WaitTime(mTime));
     }
 
     void OnDestroy()

@@ -9,9 +9,6 @@ public class SampleTipsSgl : LMMonoSignleton<SampleTipsSgl>
     /// </summary>
     GameObject mPrefaObj = null;
     string mPrefabPath = "UI/WildClient/SampleTips";
-    string mLastContext = null;
-    float mLastTime = 3.0f;
-    TipsType mLastType = TipsType.Warn;
 
     public SampleTipsSgl()
     {
@@ -47,14 +44,10 @@ public class SampleTipsSgl : LMMonoSignleton<SampleTipsSgl>
                 if (instance.mIsShow)
                 {
                     instance.SetContext(strContext);
-                    mLastContext = strContext;
                 }
                 else
                 {
                     instance.SetDisplay(strContext, fTime, type);
-                    mLastContext = strContext;
-                    mLastTime = fTime;
-                    mLastType = type;
                 }
             }
         }
@@ -92,14 +85,10 @@ public class SampleTipsSgl : LMMonoSignleton<SampleTipsSgl>
                 if (instance.mIsShow)
                 {
                     instance.SetContext(strContext);
-                    mLastContext = strContext;
                 }
                 else
                 {
                     instance.SetDisplay(strContext, fTime, TipsType.Good);
-                    mLastContext = strContext;
-                    mLastTime = fTime;
-                    mLastType = TipsType.Good;
                 }
             }
         }
@@ -139,11 +128,6 @@ public class SampleTipsSgl : LMMonoSignleton<SampleTipsSgl>
         if (mPrefaObj != null)
         {
             mPrefaObj.gameObject.SetActive(true);
-            SampleTipsScript instance = mPrefaObj.GetComponent<SampleTipsScript>();
-            if (instance != null && instance.mIsShow)
-            {
-                instance.SetDisplay(mLastContext, mLastTime, mLastType);
-            }
         }
     }
 
