@@ -225,6 +225,7 @@ namespace Game.Tests
             {
                 run.Do("call UILogin OpenMail");
                 Assert.True(Shown(run, "MailItem(Clone)#2"), "the mail list does not show both mails");
+                run.Run(1f); // the list that the window asks for itself when it starts
                 Assert.Equal("Welcome", run.Text("MailItem(Clone)/mTitle"));
                 Assert.True(Active(run, "MailItem(Clone)", "mAttachObj"));
                 Assert.False(Active(run, "MailItem(Clone)#2", "mAttachObj"));

@@ -18,8 +18,13 @@ namespace Game.Tests
         readonly string mPrefs = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
 
         // The game's static fields as the process first had them (lists and maps by their items), put back
-        // after each run, as a new process would start.
-        static readonly System.Collections.Generic.List<Tuple<FieldInfo, object>> sStatics = Statics();
+        // after each run, as a new process would start. Taken in the static constructor, before the first run.
+        static readonly System.Collections.Generic.List<Tuple<FieldInfo, object>> sStatics;
+
+        static GameRun()
+        {
+            sStatics = Statics();
+        }
 
         static System.Collections.Generic.List<Tuple<FieldInfo, object>> Statics()
         {
