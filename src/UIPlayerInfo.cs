@@ -158,7 +158,14 @@ public class UIPlayerInfo : MonoBehaviour
     {
         bIsFightTeam = IsFightTeam;
 
-
+        // Removing the handlers before adding them keeps a second Open from subscribing them twice;
+        // OnDestroy removes one of each.
+        GlobalEventManager.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandlePlayerInfoRefreshEvent);
+        GlobalEventManager.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, HandleFocusRefreshEvent);
+        GlobalEventManager.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_UUID_QUEUE, HandleFightTeamUUIDRefreshEvent);
+        GlobalEventManager.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_REFRESHACHIEVEMENT, HandlePlayerRefreshAchievementEvent);
+        GlobalEventManager.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENTRED, HandleAchievementRedEvent);
+        GlobalEventManager.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_PLAYERINFO_ACHIEVEMENT_RECEIVE, HandleAchievementReceiveEvent);
         GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandlePlayerInfoRefreshEvent);
         GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_FOCUSREFRESH, HandleFocusRefreshEvent);
         GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_UUID_QUEUE, HandleFightTeamUUIDRefreshEvent);

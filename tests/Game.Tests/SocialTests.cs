@@ -248,6 +248,16 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => run.Text("PlayerInfo(Clone)/mLabelName") == Me(run).Profile.strName, 5f), "one's own profile did not show");
                 Assert.True(run.Find("PlayerInfo(Clone)/mSignInput").GetComponent<BoxCollider>().enabled, "one's own signature cannot be edited");
                 Assert.Equal(string.Empty, run.Find("PlayerInfo(Clone)/mSignInput").GetComponent<UIInput>().value);
+
+                // Closed after two opens, the profile hears none of the hall's achievement notices.
+                run.Do("call PlayerInfo(Clone) OnCloseEvent");
+                var log = new System.IO.StringWriter();
+                System.IO.TextWriter console = System.Console.Error;
+                System.Console.SetError(log);
+                try { run.Run(3f); }
+                finally { System.Console.SetError(console); }
+                Assert.Null(run.Find("PlayerInfo(Clone)"));
+                Assert.DoesNotContain("Exception", log.ToString());
             }
         }
 
