@@ -233,6 +233,11 @@ public class CustomCharacterController : MonoBehaviour
 	{
 		if (mWarnArea != null && mWarnAreaRed != null)
 		{
+			// A skill may be warned of before Start has run on a tank that has just joined.
+			if (mTankActor == null)
+			{
+				mTankActor = this.GetComponent<TankActor>();
+			}
 			GameObject warnObj = null;
 			if (mTankActor.mLocalPlayer)
 			{

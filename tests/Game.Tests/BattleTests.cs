@@ -299,8 +299,17 @@ namespace Game.Tests
                     // One shot from death; the other player (an enemy, 6 away) fires.
                     lock (run.Server.Game)
                         me.Fighter.Hp = 100;
-                    other.Session.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_USE_SKILL, useSkill = new CMD_USE_SKILL_CS { iSkillID = 1, pos = new GSProto.PBVector3() } });
-                    Assert.True(run.RunUntil(() => run.Text("UIBattle/mReLive/mTitleLabel") == LocManager.GetInstance().GetText(enLanguage.KEY_RELIVE_TIPS) && run.Find("UIBattle/mReLive") != null), "no relive countdown");
+                    // It has just joined: its shot's warning area is shown all the same.
+                    var log = new System.IO.StringWriter();
+                    System.IO.TextWriter console = System.Console.Error;
+                    System.Console.SetError(log);
+                    try
+                    {
+                        other.Session.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_USE_SKILL, useSkill = new CMD_USE_SKILL_CS { iSkillID = 1, pos = new GSProto.PBVector3() } });
+                        Assert.True(run.RunUntil(() => run.Text("UIBattle/mReLive/mTitleLabel") == LocManager.GetInstance().GetText(enLanguage.KEY_RELIVE_TIPS) && run.Find("UIBattle/mReLive") != null), "no relive countdown");
+                    }
+                    finally { System.Console.SetError(console); }
+                    Assert.DoesNotContain("Exception", log.ToString());
 
                     // The change-tank list of the relive panel: the heavy tank chosen, the tank relives as it.
                     run.Do("call UIBattle/mReLive OnRoleChangeClick");
