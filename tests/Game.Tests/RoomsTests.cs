@@ -230,7 +230,7 @@ namespace Game.Tests
                 run.Server.Game.RoundSeconds = 3;
                 run.LoginAsGuest();
                 GameServer.Player me = Me(run);
-                me.Tanks.Add(new TankInfo { iTankID = 2, iLevel = 1 });
+                me.Tanks.Add(run.Server.Game.NewTank(2));
                 ChampionshipList(run);
                 // The Duel Cup (Championship row 2) takes two teams.
                 run.Do("call mChampionshipItemPfb(Clone)#2 OnBtnClick");
