@@ -30,7 +30,6 @@ namespace GameServer
     {
         // Spawn points on the map (x, z), taken in the order the tanks come.
         public static readonly float[][] Spawns = { new[] { 0f, 0f }, new[] { 6f, 0f }, new[] { -6f, 0f }, new[] { 0f, 6f }, new[] { 0f, -6f } };
-        public const int RobotSkill = 0;
         public const float TakeRange = 1f; // how near a tank comes to a scene entity to take it
         readonly Game mGame;
         public readonly int SceneID, Rule, RoomID;

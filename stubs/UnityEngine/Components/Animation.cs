@@ -13,8 +13,6 @@ namespace UnityEngine
 		internal float m_Speed;
 
 		public bool IsName(string name) { return m_Name == name || (m_Name != null && m_Name.EndsWith("." + name)); }
-		public int shortNameHash { get { return Animator.StringToHash(m_Name ?? ""); } }
-		public int fullPathHash { get { return shortNameHash; } }
 		public float length { get { return 1f; } }
 		public float normalizedTime { get { return m_Name == null ? 0f : (Time.time - m_Start) * m_Speed; } }
 		public float speed { get { return m_Speed; } }
@@ -34,10 +32,6 @@ namespace UnityEngine
 
 		public float speed { get; set; } = 1f;
 		public AnimatorCullingMode cullingMode { get; set; }
-		public bool applyRootMotion { get; set; }
-		public int layerCount { get { return 1; } }
-
-		public static int StringToHash(string name) { unchecked { int h = 0; foreach (char c in name) h = h * 31 + c; return h; } }
 
 		public void Play(string stateName) { Play(stateName, -1, 0f); }
 		public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
@@ -51,8 +45,6 @@ namespace UnityEngine
 							Engine.AddInvoke(mb, e.Substring(stateName.Length + 1), (1f - normalizedTime) / speed, -1f);
 		}
 		internal void OnEnable() { if (m_DefaultState != null) Play(m_DefaultState); }
-		public void CrossFade(string stateName, float transitionDuration) { Play(stateName); }
-		public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer); }
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
@@ -61,18 +53,11 @@ namespace UnityEngine
 
 		public int GetLayerIndex(string layerName) { return layerName == "Base Layer" ? 0 : -1; }
 		public void SetLayerWeight(int layerIndex, float weight) { m_Weights[layerIndex] = weight; }
-		public float GetLayerWeight(int layerIndex) { return m_Weights.TryGetValue(layerIndex, out float w) ? w : layerIndex == 0 ? 1f : 0f; }
 
 		T Get<T>(string name) { return m_Params.TryGetValue(name, out object v) && v is T t ? t : default(T); }
-		public void SetTrigger(string name) { m_Params[name] = true; }
-		public void ResetTrigger(string name) { m_Params[name] = false; }
 		public void SetBool(string name, bool value) { m_Params[name] = value; }
-		public bool GetBool(string name) { return Get<bool>(name); }
 		public void SetFloat(string name, float value) { m_Params[name] = value; }
 		public float GetFloat(string name) { return Get<float>(name); }
-		public void SetInteger(string name, int value) { m_Params[name] = value; }
-		public int GetInteger(string name) { return Get<int>(name); }
-		public void Rebind() { m_States.Clear(); }
 		public void Update(float deltaTime) { }
 	}
 
@@ -109,14 +94,6 @@ namespace UnityEngine
 				return (2f * t3 - 3f * t2 + 1f) * a.value + (t3 - 2f * t2 + t) * dt * a.outTangent + (-2f * t3 + 3f * t2) * b.value + (t3 - t2) * dt * b.inTangent;
 			}
 			return keys[keys.Length - 1].value;
-		}
-
-		public int AddKey(float time, float value)
-		{
-			List<Keyframe> list = new List<Keyframe>(keys) { new Keyframe(time, value) };
-			list.Sort((a, b) => a.time.CompareTo(b.time));
-			keys = list.ToArray();
-			return list.FindIndex(k => k.time == time);
 		}
 
 		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)

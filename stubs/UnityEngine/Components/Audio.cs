@@ -9,7 +9,6 @@ namespace UnityEngine
 
 		public AudioClip clip { get; set; }
 		public float volume { get; set; } = 1f;
-		public float pitch { get; set; } = 1f;
 		public bool loop { get; set; }
 		public bool mute { get; set; }
 		public bool playOnAwake { get; set; } = true;
@@ -27,14 +26,10 @@ namespace UnityEngine
 
 		public void Play() { m_PlayedAt = Time.time; }
 		public void Play(ulong delay) { Play(); }
-		public void PlayDelayed(float delay) { m_PlayedAt = Time.time + delay; }
 		public void Stop() { m_PlayedAt = -1f; }
 		public void Pause() { m_PlayedAt = -1f; }
-		public void UnPause() { }
 		public void PlayOneShot(AudioClip clip) { }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
 	}
 
 	public class AudioListener : Behaviour
@@ -53,23 +48,15 @@ namespace UnityEngine
 			public float duration { get { return m_Owner.duration; } set { m_Owner.duration = value; } }
 			public bool loop { get { return m_Owner.loop; } set { m_Owner.loop = value; } }
 			public bool playOnAwake { get { return m_Owner.playOnAwake; } set { m_Owner.playOnAwake = value; } }
-			public float simulationSpeed { get { return m_Owner.playbackSpeed; } set { m_Owner.playbackSpeed = value; } }
 		}
 
 		public MainModule main { get { return new MainModule { m_Owner = this }; } }
 		public float duration { get; set; } = 5f;
 		public bool loop { get; set; } = true;
 		public bool playOnAwake { get; set; } = true;
-		public float playbackSpeed { get; set; } = 1f;
-		public float startLifetime { get; set; } = 5f;
-		public float startSpeed { get; set; } = 5f;
-		public float startSize { get; set; } = 1f;
-		public Color startColor { get; set; } = Color.white;
 		public float time { get { return m_PlayedAt < 0f ? 0f : Time.time - m_PlayedAt; } }
-		public int particleCount { get { return 0; } }
 		public bool isPlaying { get { return m_PlayedAt >= 0f && (loop || Time.time - m_PlayedAt < duration); } }
 		public bool isStopped { get { return !isPlaying; } }
-		public bool isPaused { get { return false; } }
 
 		public void Play() { Play(true); }
 		public void Play(bool withChildren) { m_PlayedAt = Time.time; if (withChildren) foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>()) if (p != this) p.m_PlayedAt = Time.time; }
@@ -79,11 +66,6 @@ namespace UnityEngine
 		public void Pause(bool withChildren) { }
 		public void Clear() { }
 		public void Clear(bool withChildren) { }
-		public void Simulate(float t) { }
-		public void Simulate(float t, bool withChildren, bool restart) { }
-		public void Emit(int count) { }
-		public bool IsAlive() { return isPlaying; }
-		public bool IsAlive(bool withChildren) { return isPlaying; }
 	}
 
 	public class ParticleSystemRenderer : Renderer

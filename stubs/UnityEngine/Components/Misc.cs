@@ -30,8 +30,6 @@ namespace UnityEngine
 	{
 		public Vector3 point { get; set; }
 		public Vector3 normal { get; set; }
-		public float forwardSlip { get; set; }
-		public float sidewaysSlip { get; set; }
 		public Collider collider { get; set; }
 	}
 

@@ -6,20 +6,15 @@ namespace UnityEngine
 	public class Shader : Object
 	{
 		public static Shader Find(string name) { return new Shader { name = name }; }
-		public static int PropertyToID(string name) { return name.GetHashCode(); }
 	}
 
 	public class Texture : Object
 	{
 		public int width { get; set; }
 		public int height { get; set; }
-		public FilterMode filterMode { get; set; }
-		public TextureWrapMode wrapMode { get; set; }
 		public int anisoLevel { get; set; } = 1;
 	}
 
-	public enum FilterMode { Point, Bilinear, Trilinear }
-	public enum TextureWrapMode { Repeat, Clamp }
 	public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
 
 	public class Texture2D : Texture
@@ -42,7 +37,6 @@ namespace UnityEngine
 
 	public class Mesh : Object
 	{
-		public Vector3[] vertices { get; set; } = new Vector3[0];
 		public Bounds bounds { get; set; }
 	}
 
@@ -59,10 +53,8 @@ namespace UnityEngine
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-		public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
 
 		T Get<T>(string name) { return m_Values.TryGetValue(name, out object v) && v is T t ? t : default(T); }
-		public bool HasProperty(string name) { return m_Values.ContainsKey(name); }
 		public void SetColor(string name, Color value) { m_Values[name] = value; }
 		public Color GetColor(string name) { return m_Values.ContainsKey(name) ? Get<Color>(name) : Color.white; }
 		public void SetFloat(string name, float value) { m_Values[name] = value; }
@@ -70,13 +62,11 @@ namespace UnityEngine
 		public void SetInt(string name, int value) { m_Values[name] = value; }
 		public int GetInt(string name) { return Get<int>(name); }
 		public void SetVector(string name, Vector4 value) { m_Values[name] = value; }
-		public Vector4 GetVector(string name) { return Get<Vector4>(name); }
 		public void SetTexture(string name, Texture value) { m_Values[name] = value; }
 		public Texture GetTexture(string name) { return Get<Texture>(name); }
 		public void SetTextureOffset(string name, Vector2 value) { m_Values[name + "_ST.offset"] = value; }
 		public Vector2 GetTextureOffset(string name) { return Get<Vector2>(name + "_ST.offset"); }
 		public void SetTextureScale(string name, Vector2 value) { m_Values[name + "_ST.scale"] = value; }
-		public Vector2 GetTextureScale(string name) { return m_Values.ContainsKey(name + "_ST.scale") ? Get<Vector2>(name + "_ST.scale") : Vector2.one; }
 	}
 
 	public class Renderer : Component
@@ -84,12 +74,9 @@ namespace UnityEngine
 		Material[] m_Materials;
 
 		public bool enabled { get; set; } = true;
-		public bool isVisible { get { return false; } }
 		public int sortingOrder { get; set; }
-		public string sortingLayerName { get; set; } = "Default";
 		public int lightmapIndex { get; set; } = -1;
 		public Vector4 lightmapScaleOffset { get; set; }
-		public bool receiveShadows { get; set; }
 		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
 		public Material[] sharedMaterials { get { return m_Materials ?? (m_Materials = new Material[] { new Material() }); } set { m_Materials = value; } }
@@ -102,18 +89,14 @@ namespace UnityEngine
 	public class MeshFilter : Component
 	{
 		public Mesh mesh { get; set; }
-		public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
 	}
 	public class SkinnedMeshRenderer : Renderer
 	{
-		public Mesh sharedMesh { get; set; }
 	}
 	public class SpriteRenderer : Renderer
 	{
 		public Color color { get; set; } = Color.white;
 		public Sprite sprite { get; set; }
-		public bool flipX { get; set; }
-		public bool flipY { get; set; }
 	}
 	public class Sprite : Object { }
 
@@ -121,28 +104,16 @@ namespace UnityEngine
 	{
 		Vector3[] m_Positions = new Vector3[2];
 		public int positionCount { get { return m_Positions.Length; } set { System.Array.Resize(ref m_Positions, value); } }
-		public float startWidth { get; set; } = 1f;
-		public float endWidth { get; set; } = 1f;
-		public Color startColor { get; set; } = Color.white;
-		public Color endColor { get; set; } = Color.white;
-		public bool useWorldSpace { get; set; } = true;
 		public void SetVertexCount(int count) { positionCount = count; }
 		public void SetPosition(int index, Vector3 position) { m_Positions[index] = position; }
-		public Vector3 GetPosition(int index) { return m_Positions[index]; }
 		public void SetPositions(Vector3[] positions) { m_Positions = (Vector3[])positions.Clone(); }
-		public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
-		public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
 	}
 
 	public class TrailRenderer : Renderer
 	{
 		public float time { get; set; } = 5f;
-		public float startWidth { get; set; } = 1f;
-		public float endWidth { get; set; } = 1f;
 		public void Clear() { }
 	}
-
-	public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
 
 	public class Camera : Behaviour
 	{
@@ -157,7 +128,6 @@ namespace UnityEngine
 			}
 		}
 		public static Camera current { get { return main; } }
-		public static Camera[] allCameras { get { return System.Array.ConvertAll(FindObjectsOfType(typeof(Camera)), o => (Camera)o); } }
 
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
@@ -165,9 +135,6 @@ namespace UnityEngine
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
 		public float depth { get; set; }
-		public int cullingMask { get; set; } = -1;
-		public Color backgroundColor { get; set; } = Color.black;
-		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 		public RenderTexture targetTexture { get; set; }
 		public float aspect { get { return pixelWidth / (float)pixelHeight; } }
@@ -204,11 +171,6 @@ namespace UnityEngine
 			Rect r = pixelRect;
 			return new Vector3((position.x - r.x) / r.width, (position.y - r.y) / r.height, position.z);
 		}
-		public Vector3 ViewportToScreenPoint(Vector3 position)
-		{
-			Rect r = pixelRect;
-			return new Vector3(r.x + position.x * r.width, r.y + position.y * r.height, position.z);
-		}
 
 		public Ray ViewportPointToRay(Vector3 position)
 		{
@@ -217,13 +179,11 @@ namespace UnityEngine
 			return new Ray(near, far - near);
 		}
 		public Ray ScreenPointToRay(Vector3 position) { return ViewportPointToRay(ScreenToViewportPoint(position)); }
-		public void Render() { }
 	}
 
 	public class Light : Behaviour
 	{
 		public Color color { get; set; } = Color.white;
-		public float intensity { get; set; } = 1f;
 		public float range { get; set; } = 10f;
 	}
 }

@@ -39,10 +39,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static AssetBundle LoadFromFile(string path) { return File.Exists(path) ? LoadFromMemory(File.ReadAllBytes(path)) : null; }
-
-		public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) { return new AssetBundleCreateRequest(LoadFromMemory(binary)); }
-
 		string Key(string name)
 		{
 			if (m_Entries.ContainsKey(name)) return name;
@@ -54,7 +50,6 @@ namespace UnityEngine
 		}
 
 		public bool Contains(string name) { return Key(name) != null; }
-		public string[] GetAllAssetNames() { return new List<string>(m_Entries.Keys).ToArray(); }
 
 		public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
 		public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
@@ -81,8 +76,6 @@ namespace UnityEngine
 			foreach (string k in m_Entries.Keys) list.Add(LoadAsset(k));
 			return list.ToArray();
 		}
-
-		public void Unload(bool unloadAllLoadedObjects) { m_Entries.Clear(); m_Destroyed = true; }
 	}
 
 	public class AssetBundleCreateRequest : AsyncOperation

@@ -32,6 +32,5 @@ namespace UnityEngine
 		public string ip { get; }
 		public bool isDone { get { return m_Task.IsCompleted; } }
 		public int time { get { return m_Task.IsCompleted ? m_Task.Result : -1; } }
-		public void DestroyPing() { }
 	}
 }

@@ -96,8 +96,6 @@ namespace UnityEngine
 		public bool isDone { get { return m_Task.IsCompleted; } }
 		public override bool keepWaiting { get { return !isDone; } }
 		public float progress { get { return isDone ? 1f : 0f; } }
-		public float uploadProgress { get { return isDone ? 1f : 0f; } }
-		public int bytesDownloaded { get { return isDone ? m_Bytes.Length : 0; } }
 		public string error { get { return isDone ? m_Error : null; } }
 		public byte[] bytes { get { return isDone ? m_Bytes : new byte[0]; } }
 		public string text { get { return isDone ? Encoding.UTF8.GetString(m_Bytes) : ""; } }
@@ -117,10 +115,6 @@ namespace UnityEngine
 		{
 			get { return m_Bundle ?? (m_Bundle = isDone && m_Error == null ? AssetBundle.LoadFromMemory(m_Bytes) : null); }
 		}
-
-		public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
-		public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
 
 		public void Dispose() { }
 	}

@@ -19,12 +19,6 @@ namespace UnityEngine
 				return Read(doc.RootElement, type);
 		}
 
-		public static void FromJsonOverwrite(string json, object objectToOverwrite)
-		{
-			using (JsonDocument doc = JsonDocument.Parse(json))
-				Fill(doc.RootElement, objectToOverwrite);
-		}
-
 		static object Read(JsonElement e, Type t)
 		{
 			if (e.ValueKind == JsonValueKind.Null) return t.IsValueType ? Activator.CreateInstance(t) : null;

@@ -15,15 +15,6 @@ namespace UnityEngine.SceneManagement
 		public int buildIndex { get { return SceneManager.s_Loaded.TryGetValue(m_Handle, out int i) ? i : -1; } }
 		public string name { get { return m_Handle == -1 ? "DontDestroyOnLoad" : buildIndex >= 0 ? SceneManager.s_Scenes[buildIndex].name : null; } }
 		public bool isLoaded { get { return SceneManager.s_Loaded.ContainsKey(m_Handle); } }
-		public bool IsValid() { return isLoaded || m_Handle == -1; }
-
-		public GameObject[] GetRootGameObjects()
-		{
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in Engine.SceneObjects())
-				if (go.transform.parent == null && go.scene.m_Handle == m_Handle) list.Add(go);
-			return list.ToArray();
-		}
 
 		public static bool operator ==(Scene a, Scene b) { return a.m_Handle == b.m_Handle; }
 		public static bool operator !=(Scene a, Scene b) { return a.m_Handle != b.m_Handle; }
@@ -39,13 +30,9 @@ namespace UnityEngine.SceneManagement
 		internal static int s_Active;
 		static int s_NextHandle = 1;
 
-		public static int sceneCount { get { return s_Loaded.Count; } }
-		public static int sceneCountInBuildSettings { get { return s_Scenes.Count; } }
-
 		public static event Action<Scene, LoadSceneMode> sceneLoaded;
 
 		public static Scene GetActiveScene() { return new Scene(s_Active); }
-		public static bool SetActiveScene(Scene scene) { if (!scene.isLoaded) return false; s_Active = scene.m_Handle; return true; }
 
 		public static Scene GetSceneByName(string name)
 		{
@@ -77,20 +64,6 @@ namespace UnityEngine.SceneManagement
 			AsyncOperation op = new AsyncOperation();
 			s_Pending.Add((sceneBuildIndex, mode, op));
 			return op;
-		}
-
-		public static AsyncOperation UnloadSceneAsync(string sceneName)
-		{
-			Scene s = GetSceneByName(sceneName);
-			Unload(s.m_Handle);
-			return new AsyncOperation { m_Done = true };
-		}
-
-		static void Unload(int handle)
-		{
-			foreach (GameObject go in Engine.SceneObjects())
-				if (go.transform.parent == null && !go.m_DontDestroy && go.m_SceneHandle == handle) Engine.DestroyNow(go);
-			s_Loaded.Remove(handle);
 		}
 
 		internal static void ProcessLoads()
