@@ -371,6 +371,7 @@ public static class LMNetworkManager
 				if(mConnectedEvent != null) mConnectedEvent(false);
 
 				Close();
+				mSendDisConected = true;
 			}
 		}
 	}

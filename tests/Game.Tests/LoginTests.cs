@@ -29,6 +29,15 @@ namespace Game.Tests
                 run.Server.Stop();
                 run.Server.Start();
                 run.Do("call MessageBox(Clone) OnMidBtnEvent");
+                // The guest button while the game server is down: the failed connection is reported once.
+                Assert.True(run.RunUntil(() => run.Host.Find("mUIDownLoad/mContent") != null && run.Find("mUIDownLoad/mContent") == null, 60f), "the login buttons did not show");
+                int failures = 0;
+                PBNetworkWrapper.mConnectEvent += ok => failures += ok ? 0 : 1;
+                run.Server.Stop();
+                run.Do("call mUIDownLoad OnLoginGuest");
+                run.Run(2f);
+                Assert.Equal(1, failures);
+                run.Server.Start();
                 run.LoginAsGuest();
                 GameServer.Player player = run.Server.Game.Players.Values.Single();
                 Assert.StartsWith("PLAYER", player.Profile.strName);
