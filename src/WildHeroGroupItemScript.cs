@@ -63,15 +63,17 @@ public class WildHeroGroupItemScript : LMBaseCellScript
             {
                 mTextureBg1.mTexture.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
                 mTextureHead1.mTexture.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
-                // If the tank lookup failed, the badge reference comes from an earlier call or is
-                // null, which then throws.
-                mADTypeBG1.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+                // If the tank lookup failed, the badge reference comes from an earlier call, or is
+                // null and the badge is left as it is.
+                if (mADTypeBG1 != null)
+                    mADTypeBG1.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
             }
             else
             {
                 mTextureHead1.mTexture.color = new Color(140.0f / 255.0f, 140.0f / 255f, 140.0f / 255.0f);
                 mTextureBg1.mTexture.color = new Color(140.0f / 255.0f, 140.0f / 255f, 140.0f / 255.0f);
-                mADTypeBG1.color = new Color(140.0f / 255.0f, 140.0f / 255f, 140.0f / 255.0f);
+                if (mADTypeBG1 != null)
+                    mADTypeBG1.color = new Color(140.0f / 255.0f, 140.0f / 255f, 140.0f / 255.0f);
 
             }
 
@@ -118,13 +120,15 @@ public class WildHeroGroupItemScript : LMBaseCellScript
             {
                 mTextureBg2.mTexture.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
                 mTextureHead2.mTexture.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
-                mADTypeBG2.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+                if (mADTypeBG2 != null)
+                    mADTypeBG2.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
             }
             else
             {
                 mTextureBg2.mTexture.color = new Color(140.0f / 255.0f, 140.0f / 255f, 140.0f / 255.0f);
                 mTextureHead2.mTexture.color = new Color(140.0f / 255.0f, 140.0f / 255f, 140.0f / 255.0f);
-                mADTypeBG2.color = new Color(140.0f / 255.0f, 140.0f / 255f, 140.0f / 255.0f);
+                if (mADTypeBG2 != null)
+                    mADTypeBG2.color = new Color(140.0f / 255.0f, 140.0f / 255f, 140.0f / 255.0f);
             }
 
             mHeroObj2.name = tankItemInfo2.mTankID.ToString();
