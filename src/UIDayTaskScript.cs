@@ -199,6 +199,7 @@ public class UIDayTaskScript : MonoBehaviour
 		for (int i = 0; i < mData.stTaskDataList.Count; i++)
 		{
 			GameObject go = NGUITools.AddChild(mGrid.gameObject, mDayTaskItemPfb);
+			go.GetComponent<UIDayTaskItemScript>().SetDisPlay(mData.stTaskDataList[i], i);
 			// Only the first fill fades items in, each one 0.1 s after the one before; later
 			// refreshes show items at once.
 			if (isListTween)
