@@ -161,8 +161,8 @@ public class ShopSystem : EntitySubSystem
     }
 
     /// <summary>
-    /// The entries of the last shop reply for the tank, skin or shell tab; with a tank id, only the
-    /// skins of that tank.
+    /// The entries of the last shop reply for the tank, skin, shell or equipment tab; with a tank
+    /// id, only the skins of that tank.
     /// </summary>
     public List<ShopItemInfo> GetShopItemInfoList(enShopTab shopTab, int iTankID = 0)
     {
@@ -580,8 +580,8 @@ public class ShopSystem : EntitySubSystem
                 }
                 else if (msg.scQueryShop.iType == (int)enShopTab.enShopTab_Shell)
                 {
-                    // Shell and equipment entries are collected in local lists that are not copied
-                    // into the event data, so these tabs also send an empty refresh.
+                    // Shell and equipment entries are kept for their tabs, as the skin entries are;
+                    // the event data (store items) stays empty for these tabs.
                     List<ShopItemInfo> mShellItemInfoList = new List<ShopItemInfo>();
                     mShopItemInfoDic[enShopTab.enShopTab_Shell] = mShellItemInfoList;
                     List<GoodInfo> goodsList = msg.scQueryShop.szGoodList;
@@ -636,6 +636,7 @@ public class ShopSystem : EntitySubSystem
                 else if (msg.scQueryShop.iType == (int)enShopTab.enShopTab_Equip)
                 {
                     List<ShopItemInfo> mEquipItemInfoList = new List<ShopItemInfo>();
+                    mShopItemInfoDic[enShopTab.enShopTab_Equip] = mEquipItemInfoList;
                     List<GoodInfo> goodsList = msg.scQueryShop.szGoodList;
                     for (int i = 0; i < goodsList.Count; i++)
                     {

@@ -53,6 +53,8 @@ namespace Game.Tests
                 run.Do("call " + Cell + "#3 OnBuyClick");
                 Assert.Equal("Forest Camo comes with the Heavy Tank.", run.Text("ItemSrcBox(Clone)/mLabelSrcDes"));
                 run.Do("call ItemSrcBox(Clone) OnCloseClick");
+                run.Do("call mListItem3 OnClickEvent"); // the equipment tab: the runes
+                Assert.True(run.RunUntil(() => run.Text(Cell + "/mLabelName") == "Attack"), "the equipment tab did not list");
 
                 run.Do("call mListItem0 OnClickEvent");
                 Assert.True(run.RunUntil(() => run.Text(Cell + "/mLabelMoneyLabel") == "50"), "the tank tab did not list");
