@@ -313,12 +313,14 @@ public class UISelectTank : MonoBehaviour
         mGameEntryItemList.AddRange(LMMonoSignleton<PlayerFactory>.GetInstance().GetGameEntryItemList());
 
         int goldTime = 0, steelTime = 0, goldLimgt = 0, steelLimit = 0, remaindSec = 0;
+        // The rule shown is the one of game entry 3, found by its id among the rules kept above.
+        GSProto.RuleInfo ruleInfo = mGameFunTypeItem.Find(r => r.iId == mGameEntryItemList[3].mID);
 
         //金币
-        goldTime = mGameFunTypeItem[5].iHaveGetGold;
+        goldTime = ruleInfo.iHaveGetGold;
 
         //必杀
-        steelTime = mGameFunTypeItem[5].iHaveGetIron;
+        steelTime = ruleInfo.iHaveGetIron;
 
         //金币
         goldLimgt = mGameEntryItemList[3].mGoldLimit;
@@ -327,7 +329,7 @@ public class UISelectTank : MonoBehaviour
         steelLimit += mGameEntryItemList[3].mIronLimit;
 
         //剩余时间
-        remaindSec = mGameFunTypeItem[5].iResetRemaindSec;
+        remaindSec = ruleInfo.iResetRemaindSec;
 
         // A remaining time of 0 hides the countdown. Otherwise any running invoke is cancelled
         // first, so restarts never stack two timers.
