@@ -183,8 +183,12 @@ public class WildShopItemScript : MonoBehaviour
 					mTextureIcon.SetDisplay(tankItem.mUIArtName, true, null);
 					mTextureHeroBg.SetDisplay(LMMonoSignleton<GameTool>.GetInstance().GetCardQualityIcon((WildRoleDetailScript.enTypeHeroCardQuality)tankItem.mQuilty, CardTag_Type.CardTag_Type_Tank), true, null);
 				}
-				// tankItem is used below outside its null check, so a shop entry whose hero is
-				// missing from the table throws here.
+				// The lines below read the hero, so a shop entry whose hero is missing from the
+				// table fills nothing more.
+				if (tankItem == null)
+				{
+					return;
+				}
 				GameObject attributeObj = mTextureHeroBg.transform.Find("Attribute").gameObject;
 				if (tankItem.mNPCType == 0)
 				{
