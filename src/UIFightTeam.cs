@@ -367,6 +367,11 @@ public class UIFightTeam : MonoBehaviour
             string strNoNickInfo = LMMonoSignleton<LocManager>.GetInstance().GetText(enLanguage.KEY_NOGOLD_TIP);
             LMMonoSignleton<SampleTipsSgl>.GetInstance().Open(strNoNickInfo, null, 3.0f, TipsType.Warn);
         }
+        else
+        {
+            // This screen has no join type or cup choice: the team is open to all, with no cup minimum.
+            sys.SendCreateFightTeamRequest(strName, mFightTeamFlagID, strDeclaration, GSProto.em_team_type.em_team_type_open, 0);
+        }
        
     }
 
