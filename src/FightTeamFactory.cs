@@ -176,8 +176,8 @@ public class FightTeamFactory : LMMonoSignleton<FightTeamFactory>
 public class CompareFightTeamMemberByOwn : IComparer<TeamMember>
 {
     /// <summary>
-    /// The parameters are swapped so higher total contribution sorts first. Equal values return -1
-    /// rather than 0, so the order of ties is not fixed.
+    /// The parameters are swapped so higher total contribution sorts first. Equal values return 0,
+    /// so the order of ties is not fixed.
     /// </summary>
     public int Compare(TeamMember b, TeamMember a)
     {
@@ -185,9 +185,13 @@ public class CompareFightTeamMemberByOwn : IComparer<TeamMember>
         {
             return 1;
         }
-        else
+        else if (a.iTotalContribution < b.iTotalContribution)
         {
             return -1;
+        }
+        else
+        {
+            return 0;
         }
     }
 }
