@@ -25,11 +25,15 @@ public class UIFightTeamDetail : MonoBehaviour
     bool isSelf;
 
     /// <summary>
-    /// Subscribes the screen-level events on every call, so each call adds handlers that OnDestroy
-    /// removes; the singleton only builds the prefab once, so repeat opens reuse this component.
+    /// Subscribes the screen-level events on every call, after removing them, so the one removal in
+    /// OnDestroy leaves none; the singleton only builds the prefab once, so repeat opens reuse this
+    /// component.
     /// </summary>
     public void Open(string strTeamUUID,bool bRedPoint, enTypeFightTeamDetail enType)
     {
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_QUIT_FIGHTTEAM, HandleQuitFightTeamEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYREDPOINT, HandleFightTeamApplyRedEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_INVITATION_ANSWER, HandleFightTeamInvitationAnswerEvent);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_QUIT_FIGHTTEAM, HandleQuitFightTeamEvent);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYREDPOINT, HandleFightTeamApplyRedEvent);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_INVITATION_ANSWER, HandleFightTeamInvitationAnswerEvent);
