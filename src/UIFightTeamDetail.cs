@@ -23,6 +23,13 @@ public class UIFightTeamDetail : MonoBehaviour
 
     string mStrTeamUUID = string.Empty;
     bool isSelf;
+    Vector3 mHonorTapPos;
+
+    void Awake()
+    {
+        // The Honor tab's own place, given back when the reused screen shows the player's own team.
+        mHonorTapPos = mSpriteTaps[3].parent.transform.localPosition;
+    }
 
     /// <summary>
     /// Subscribes the screen-level events on every call, after removing them, so the one removal in
@@ -51,7 +58,8 @@ public class UIFightTeamDetail : MonoBehaviour
         if (pPlayInfoData != null)
         {            
             // Viewing another team hides the Group and Apply tabs and moves the Honor tab into the
-            // Group tab's slot, so only Info, Member and Honor stay reachable.
+            // Group tab's slot, so only Info, Member and Honor stay reachable; one's own team shows
+            // them again, with Honor back in its own slot.
             if(pPlayInfoData.mFightTeamUUID != strTeamUUID)
             {                
                 // Assumes the tab arrays hold at least five entries, one per enum value.
@@ -62,6 +70,9 @@ public class UIFightTeamDetail : MonoBehaviour
             }
             else
             {
+                mSpriteTaps[3].parent.transform.localPosition = mHonorTapPos;
+                mSpriteTaps[2].parent.gameObject.SetActive(true);
+                mSpriteTaps[4].parent.gameObject.SetActive(true);
                 isSelf = true;
             }
         }
