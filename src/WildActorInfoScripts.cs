@@ -79,10 +79,10 @@ public class WildActorInfoScript : MonoBehaviour {
     public void SetDisplay(string uuid)
     {
 
-        // Mail notice is unsubscribed first to avoid a duplicate. The refresh subscription has no
-        // such guard.
+        // Mail notice and refresh are unsubscribed first to avoid a duplicate.
         GlobalEventManager.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, HandleMailNoticeEvent);
         GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_MAIL_REDPOINT, HandleMailNoticeEvent);
+        GlobalEventManager.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandleFocusRefreshEvent);
         GlobalEventManager.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_GLOBAL_CMD_PLAYERINFOREFRESH, HandleFocusRefreshEvent);
 
         Actor actor = GameManager.GetInstance().GetActor();
