@@ -46,14 +46,15 @@ public class UIAnnouncementSgl : LMMonoSignleton<UIAnnouncementSgl>
     }
 
     /// <summary>
-    /// Destroys the whole singleton object, and OnDestroy then destroys the box with it.
+    /// Destroys the whole singleton object at once, and OnDestroy then destroys the box with it, so
+    /// an announcement opened right after (by the close callback) gets a new singleton and box.
     /// </summary>
     public static void Hidden()
     {
         UIAnnouncementSgl notice = LMMonoSignleton<UIAnnouncementSgl>.GetInstanceWithoutCreate();
         if (notice != null)
         {
-            Destroy(notice.gameObject);
+            DestroyImmediate(notice.gameObject);
         }
     }
 
