@@ -448,6 +448,12 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => Me(run).Gold == gold - 20, 5f), "the contribution was not paid");
                 Assert.True(run.RunUntil(() => run.Text("Social(Clone)/mFightTeamInfoObj/mLabelContributionNum") == "20/1000", 5f), "the clan's progress does not show it"); // TeamGroup: level 1 needs 1000
                 Assert.Equal(20, run.Server.Game.Teams[Me(run).TeamUUID].iTeamTotalContribution);
+
+                // Seventeen new members, none of whom has given anything yet, are all listed.
+                for (int n = 1; n <= 17; n++)
+                    Join(Other(run, "Rookie" + n), Me(run).TeamUUID, GSProto.TeamMemberRight.en_Right_Member);
+                run.Do("call Social(Clone) OnFightTeamInfoClick");
+                Assert.True(run.RunUntil(() => Scripts<WildFightTeamPlayerItemScript>().Count(i => i.mLabelName.text.StartsWith("Rookie")) == 17, 5f), "the new members are not listed");
             }
         }
 
