@@ -167,7 +167,9 @@ public class UIFightTeamDetail : MonoBehaviour
         {
             mFightTeamGroup.gameObject.SetActive(true);
             FightTeamSystem pFightTeamSys = a.GetSubSystem<FightTeamSystem>();
-            pFightTeamSys.SendGroupListRequest(mStrTeamUUID);
+            // The squads are always the player's own team's, as the group panel is given; this tab
+            // is hidden for other teams, though a squad invitation answered over one switches here.
+            pFightTeamSys.SendGroupListRequest(pPlayInfoData.mFightTeamUUID);
         }
         else if (mEnType == enTypeFightTeamDetail.enTypeFightTeamDetail_Honor)
         {

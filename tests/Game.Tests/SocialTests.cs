@@ -489,6 +489,16 @@ namespace Game.Tests
                 Assert.Equal(Text(enLanguage.KEY_FIGHTTEAM_COMMANDNUMMAXDES), Tip());
                 Assert.Single(run.Server.Game.TeamGroups[Me(run).TeamUUID]);
 
+                // The player looks at another clan's detail when the invitation below is taken.
+                OthersTeam(run, "Lions", GSProto.em_team_type.em_team_type_open);
+                run.Do("call FightTeamOrder(Clone) OnCloseClick");
+                run.Do("call FightTeamDetail(Clone) OnCloseEvent");
+                run.Do("call RankingList(Clone)/mTabList/mListItem3 OnClickEvent");
+                System.Func<RankingListItemScript> lions = () => Scripts<RankingListItemScript>().FirstOrDefault(i => i.mLabelFightTeamName.text == "Lions");
+                Assert.True(run.RunUntil(() => lions() != null, 5f), "the other clan is not ranked");
+                run.Do("click " + Row(lions()));
+                Assert.True(run.RunUntil(() => run.Text("FightTeamDetail(Clone)/mFightTeamDetailInfo/mLabelTeamName") == "Lions", 5f), "the other clan's detail did not show");
+
                 // Bob asks the player into his squad; the player takes it.
                 GSProto.TeamGroup squad = run.Server.Game.TeamGroups[Me(run).TeamUUID].Single();
                 var bobsInbox = new List<GSProto.SCMessage>();
