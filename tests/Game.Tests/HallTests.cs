@@ -104,6 +104,14 @@ namespace Game.Tests
                 run.Do("click RoleInfoHeadSelect(Clone)/mWildActorHeadSelectItemArray1");
                 Assert.True(run.RunUntil(() => p.Profile.iHeadId == 2), "the head was not saved");
                 Assert.Null(run.Find("RoleInfoHeadSelect(Clone)"));
+
+                // Opened a second time and closed, the profile opens again with the player in it.
+                run.Do("call MainTapScript OnPlayerInfoClick");
+                run.Run(1f);
+                run.Do("call RoleInfo(Clone) HandleCloseEvent");
+                run.Run(1f);
+                run.Do("call MainTapScript OnPlayerInfoClick");
+                Assert.True(run.RunUntil(() => run.Text("InfoObj/mNameUILabel") == p.Profile.strName, 5f), "the profile did not show again");
             }
         }
 
