@@ -41,11 +41,19 @@ public class UIFightTeam : MonoBehaviour
 
     /// <summary>
     /// Subscribes to events and hooks the grid before any request is sent, so a list reply that
-    /// arrives quickly still finds its handlers. Opening on the list tab asks for the page that was
-    /// last shown.
+    /// arrives quickly still finds its handlers; each is removed first, as the singleton reopens
+    /// this same screen. Opening on the list tab asks for the page that was last shown.
     /// </summary>
     public void Open()
     {
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAMLIST, HandleRefreshFightTeamEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_SEND_REFRESH_FIGHTTEAMLIST, HandleSendRefreshFightTeamEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_SEARCH_FIGHTTEAM, HandleSearchFightTeamEvent);
+        mTabList.onTabDelegate -= HandleTabEvent;
+        mGrid.onSetCell -= HandleSetCell;
+        mGrid.onCellClick -= HandleCellClick;
+        mGrid.onCellPressStart -= HandlePressStart;
+        mGrid.onCellPressEnd -= HandlePressEnd;
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAMLIST, HandleRefreshFightTeamEvent);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_SEND_REFRESH_FIGHTTEAMLIST, HandleSendRefreshFightTeamEvent);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_SEARCH_FIGHTTEAM, HandleSearchFightTeamEvent);
