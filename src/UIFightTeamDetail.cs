@@ -23,13 +23,24 @@ public class UIFightTeamDetail : MonoBehaviour
 
     string mStrTeamUUID = string.Empty;
     bool isSelf;
+    Vector3 mHonorTapPos;
+
+    void Awake()
+    {
+        // The Honor tab's own place, given back when the reused screen shows the player's own team.
+        mHonorTapPos = mSpriteTaps[3].parent.transform.localPosition;
+    }
 
     /// <summary>
-    /// Subscribes the screen-level events on every call, so each call adds handlers that OnDestroy
-    /// removes; the singleton only builds the prefab once, so repeat opens reuse this component.
+    /// Subscribes the screen-level events on every call, after removing them, so the one removal in
+    /// OnDestroy leaves none; the singleton only builds the prefab once, so repeat opens reuse this
+    /// component.
     /// </summary>
     public void Open(string strTeamUUID,bool bRedPoint, enTypeFightTeamDetail enType)
     {
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_QUIT_FIGHTTEAM, HandleQuitFightTeamEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYREDPOINT, HandleFightTeamApplyRedEvent);
+        LMMonoSignleton<GlobalEventManager>.GetInstance().UnSubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_INVITATION_ANSWER, HandleFightTeamInvitationAnswerEvent);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_QUIT_FIGHTTEAM, HandleQuitFightTeamEvent);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_REFRESH_FIGHTTEAM_APPLYREDPOINT, HandleFightTeamApplyRedEvent);
         LMMonoSignleton<GlobalEventManager>.GetInstance().SubscribeEvent((int)GlobalEventDef.EVENT_UI_FIGHTTEAM_INVITATION_ANSWER, HandleFightTeamInvitationAnswerEvent);
@@ -47,7 +58,8 @@ public class UIFightTeamDetail : MonoBehaviour
         if (pPlayInfoData != null)
         {            
             // Viewing another team hides the Group and Apply tabs and moves the Honor tab into the
-            // Group tab's slot, so only Info, Member and Honor stay reachable.
+            // Group tab's slot, so only Info, Member and Honor stay reachable; one's own team shows
+            // them again, with Honor back in its own slot.
             if(pPlayInfoData.mFightTeamUUID != strTeamUUID)
             {                
                 // Assumes the tab arrays hold at least five entries, one per enum value.
@@ -58,6 +70,9 @@ public class UIFightTeamDetail : MonoBehaviour
             }
             else
             {
+                mSpriteTaps[3].parent.transform.localPosition = mHonorTapPos;
+                mSpriteTaps[2].parent.gameObject.SetActive(true);
+                mSpriteTaps[4].parent.gameObject.SetActive(true);
                 isSelf = true;
             }
         }
@@ -152,7 +167,9 @@ public class UIFightTeamDetail : MonoBehaviour
         {
             mFightTeamGroup.gameObject.SetActive(true);
             FightTeamSystem pFightTeamSys = a.GetSubSystem<FightTeamSystem>();
-            pFightTeamSys.SendGroupListRequest(mStrTeamUUID);
+            // The squads are always the player's own team's, as the group panel is given; this tab
+            // is hidden for other teams, though a squad invitation answered over one switches here.
+            pFightTeamSys.SendGroupListRequest(pPlayInfoData.mFightTeamUUID);
         }
         else if (mEnType == enTypeFightTeamDetail.enTypeFightTeamDetail_Honor)
         {

@@ -448,6 +448,12 @@ namespace Game.Tests
                 Assert.True(run.RunUntil(() => Me(run).Gold == gold - 20, 5f), "the contribution was not paid");
                 Assert.True(run.RunUntil(() => run.Text("Social(Clone)/mFightTeamInfoObj/mLabelContributionNum") == "20/1000", 5f), "the clan's progress does not show it"); // TeamGroup: level 1 needs 1000
                 Assert.Equal(20, run.Server.Game.Teams[Me(run).TeamUUID].iTeamTotalContribution);
+
+                // Seventeen new members, none of whom has given anything yet, are all listed.
+                for (int n = 1; n <= 17; n++)
+                    Join(Other(run, "Rookie" + n), Me(run).TeamUUID, GSProto.TeamMemberRight.en_Right_Member);
+                run.Do("call Social(Clone) OnFightTeamInfoClick");
+                Assert.True(run.RunUntil(() => Scripts<WildFightTeamPlayerItemScript>().Count(i => i.mLabelName.text.StartsWith("Rookie")) == 17, 5f), "the new members are not listed");
             }
         }
 
@@ -482,6 +488,16 @@ namespace Game.Tests
                 run.Do("call FightTeamOrder(Clone) OnCommandClick");
                 Assert.Equal(Text(enLanguage.KEY_FIGHTTEAM_COMMANDNUMMAXDES), Tip());
                 Assert.Single(run.Server.Game.TeamGroups[Me(run).TeamUUID]);
+
+                // The player looks at another clan's detail when the invitation below is taken.
+                OthersTeam(run, "Lions", GSProto.em_team_type.em_team_type_open);
+                run.Do("call FightTeamOrder(Clone) OnCloseClick");
+                run.Do("call FightTeamDetail(Clone) OnCloseEvent");
+                run.Do("call RankingList(Clone)/mTabList/mListItem3 OnClickEvent");
+                System.Func<RankingListItemScript> lions = () => Scripts<RankingListItemScript>().FirstOrDefault(i => i.mLabelFightTeamName.text == "Lions");
+                Assert.True(run.RunUntil(() => lions() != null, 5f), "the other clan is not ranked");
+                run.Do("click " + Row(lions()));
+                Assert.True(run.RunUntil(() => run.Text("FightTeamDetail(Clone)/mFightTeamDetailInfo/mLabelTeamName") == "Lions", 5f), "the other clan's detail did not show");
 
                 // Bob asks the player into his squad; the player takes it.
                 GSProto.TeamGroup squad = run.Server.Game.TeamGroups[Me(run).TeamUUID].Single();
