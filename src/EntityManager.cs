@@ -24,20 +24,20 @@ public class Entity
     }
 
     /// <summary>
-    /// This base version returns true on success without calling SubsystemComplete, unlike Actor
-    /// and Tank.
+    /// Like Actor and Tank, calls SubsystemComplete once every subsystem is created, and returns
+    /// false without it when one fails.
     /// </summary>
     public virtual bool Create(EntityCreateCtx createCtx)
     {
         //基础信息
         initBase(createCtx);
         // 子系统
-        if (initSubSystem(createCtx))
+        if (!initSubSystem(createCtx))
         {
-            return true;
+            return false;
         }
         SubsystemComplete();
-        return false;
+        return true;
     }
     // 初始化 基础信息
     public virtual void initBase(EntityCreateCtx createCtx)
