@@ -90,6 +90,7 @@ public class SkillItemInfo
             }
             
             isCanUp.Add(bEnoughCostQulify);
+            CanUpinfo.Add(mUpCostsplite);
             if (bEnoughCostQulify)
             {
                 MinanCanUp = true;
@@ -105,8 +106,8 @@ public class SkillItemInfo
     }
 
     /// <summary>
-    /// CanUpinfo is cleared by IsCanSkillUp and never filled, so the index reads here throw when
-    /// reached.
+    /// Returns the cost ('#' fields, e.g. "100#5") of the checked upgrade with the least second
+    /// field: among the affordable ones if any, else among those whose second field is not 0.
     /// </summary>
     public string[] UpskillInfo()
     {
