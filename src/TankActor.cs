@@ -4050,35 +4050,35 @@ public class TankActor : MonoBehaviour, ICollision
                     particleSystem.Play();
                     Coroutiner.StartCoroutine(ReleaseDeathEffect(goEffect, particleSystem.main.duration));
                 }
-                if (mHeadName != null)
-                {
-                    // Death marks the vehicle invisible, so its head name stays hidden until
-                    // something sets it again.
-                    mInVisible = 1;
-                    mHeadName.SetActive(false);
-                }
+            }
+            if (mHeadName != null)
+            {
+                // Death marks the vehicle invisible, so its head name stays hidden until
+                // something sets it again.
+                mInVisible = 1;
+                mHeadName.SetActive(false);
+            }
 
-                if (mUIName != null)
-                {
-                    mUIName.RetHp();
-                }
+            if (mUIName != null)
+            {
+                mUIName.RetHp();
+            }
 
-                if (mTankFracture != null)
-                {
-                    mTankFracture.PlayFracturedEffect(transform.position, 200f);
-                }
+            if (mTankFracture != null)
+            {
+                mTankFracture.PlayFracturedEffect(transform.position, 200f);
+            }
 
-                gameObject.SetActive(false);
-                if (mLocalPlayer)
-                {
-                    ShowDeathCamera(true);
-                    
-                    mLocalPlayerBase.iHP = 0;
-                    SetRedHpState(false);
-                    // The respawn screen opens 3 seconds after death, with 2 seconds taken off the
-                    // server's respawn time. Example: a respawn time of 10 shows 8.
-                    Coroutiner.StartCoroutine(WaitTime(3f, iTime - 2));
-                }
+            gameObject.SetActive(false);
+            if (mLocalPlayer)
+            {
+                ShowDeathCamera(true);
+                
+                mLocalPlayerBase.iHP = 0;
+                SetRedHpState(false);
+                // The respawn screen opens 3 seconds after death, with 2 seconds taken off the
+                // server's respawn time. Example: a respawn time of 10 shows 8.
+                Coroutiner.StartCoroutine(WaitTime(3f, iTime - 2));
             }
             if (tankActor.NPCType == (int)TankActorManager.enNPCType.SENTRY)
             {
