@@ -2480,14 +2480,14 @@ public class UIBattle : LMMonoSignleton<UIBattle>
         yield return new WaitForSeconds(fWaitTime);
         OverPanel.SetActive(true);
 
-        // Result 0 shows the win panel and 1 shows the lose panel. Every other value falls through
+        // Result 0 shows the win panel and 2 shows the lose panel. Every other value falls through
         // to the draw panel.
         if (mData.result.iGameResult == 0)
         {
             LMMonoSignleton<LMAudioSgl>.GetInstance().PlayUISoundEffect(enSound.KEY_SONGSHU_WIN);
             WinObj.SetActive(true);
         }
-        else if (mData.result.iGameResult == 1)
+        else if (mData.result.iGameResult == 2)
         {
             LMMonoSignleton<LMAudioSgl>.GetInstance().PlayUISoundEffect(enSound.KEY_SONGSHU_LOSS);
             LoseObj.SetActive(true);
