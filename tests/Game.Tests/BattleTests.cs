@@ -318,7 +318,41 @@ namespace Game.Tests
                     Assert.True(run.RunUntil(() => TankActorManager.GetLocalPlayer() != null && TankActorManager.GetLocalPlayer().GetTankID() == 2 && TankActorManager.GetLocalPlayer().gameObject.activeSelf), "no relive in the heavy tank");
                     Assert.Equal(me.Fighter.Handle, TankActorManager.GetLocalPlayer().GetHandle());
                     Assert.True(run.RunUntil(() => run.Text("UIBattle/mBullet/mHp/mLabelHp") == "1800"), "not the heavy tank's HP"); // Tank row 2: mHp
+
+                    // A tank whose row names no death effect: killed, it goes all the same and the relive countdown shows.
+                    LMMonoSignleton<TankFactory>.GetInstance().GetTankItem(2).mDeathEffect = "";
+                    lock (run.Server.Game)
+                        me.Fighter.Hp = 100;
+                    other.Session.Handle(new CSMessage { iCmd = (int)GAMECMD.CMD_USE_SKILL, useSkill = new CMD_USE_SKILL_CS { iSkillID = 1, pos = new GSProto.PBVector3() } });
+                    Assert.True(run.RunUntil(() => !TankActorManager.GetLocalPlayer().gameObject.activeSelf && run.Find("UIBattle/mReLive") != null), "no relive countdown for a tank without a death effect");
                 }
+            }
+        }
+
+        [Fact]
+        public void ACommanderMatchLostShowsTheLosePanelAndNotTheDrawPanel()
+        {
+            using (var run = new GameRun())
+            {
+                run.Server.Game.RoundSeconds = 5;
+                run.LoginAsGuest();
+                // The hall's Commander tab, its battle button and the line-up's battle button.
+                Assert.True(run.RunUntil(() => run.Find("mMainTapItem5") != null), "no Commander tab");
+                run.Run(2f);
+                run.Do("click mMainTapItem5");
+                Assert.True(run.RunUntil(() => run.Find("TileMapEdit") != null), "the commander screen did not load");
+                run.Run(1f);
+                run.Do("call WildEditMapScript OnBtnBattle");
+                run.Run(0.5f);
+                run.Do("call SelectedTank(Clone) OnClickBattle");
+                Assert.True(run.RunUntil(() => run.Find("mCommanderObj/mTankItemList0") != null), "the commander battle did not start");
+                // The result panels start hidden in the scene; the robot has the only kill, so the match is lost (result 2).
+                run.Find("UIBattle/LoseObj").SetActive(false);
+                run.Find("UIBattle/DogfallObj").SetActive(false);
+                lock (run.Server.Game)
+                    Me(run).Arena.Fighters.Single(f => f.Player == null).Kills = 1;
+                Assert.True(run.RunUntil(() => run.Find("UIBattle/LoseObj") != null, 20f), "no lose panel");
+                Assert.Null(run.Find("UIBattle/DogfallObj"));
             }
         }
 
