@@ -346,9 +346,7 @@ namespace Game.Tests
                 run.Run(0.5f);
                 run.Do("call SelectedTank(Clone) OnClickBattle");
                 Assert.True(run.RunUntil(() => run.Find("mCommanderObj/mTankItemList0") != null), "the commander battle did not start");
-                // The result panels start hidden in the scene; the robot has the only kill, so the match is lost (result 2).
-                run.Find("UIBattle/LoseObj").SetActive(false);
-                run.Find("UIBattle/DogfallObj").SetActive(false);
+                // The robot has the only kill, so the match is lost (result 2).
                 lock (run.Server.Game)
                     Me(run).Arena.Fighters.Single(f => f.Player == null).Kills = 1;
                 Assert.True(run.RunUntil(() => run.Find("UIBattle/LoseObj") != null, 20f), "no lose panel");

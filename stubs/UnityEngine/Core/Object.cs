@@ -13,7 +13,8 @@ namespace UnityEngine
 
 		public virtual string name { get { return m_Name; } set { m_Name = value; } }
 
-		static bool IsNull(Object o) { return (object)o == null || o.m_Destroyed; }
+		// A component made with new, on no object, is null as well, as in Unity.
+		static bool IsNull(Object o) { return (object)o == null || o.m_Destroyed || (o is Component c && c.m_GameObject == null); }
 
 		public static bool operator ==(Object a, Object b)
 		{
