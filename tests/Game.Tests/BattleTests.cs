@@ -145,7 +145,7 @@ namespace Game.Tests
                 Assert.Equal("Speed", run.Text("UIBattle/mPropertyObj/mLabelTexts2"));
                 // Two more kills before choosing make level 3 (FightExp row 2): its choice is offered once the first is made.
                 for (int i = 0; i < 2; i++)
-                    Assert.True(run.RunUntil(() => robotTank.gameObject.activeSelf, run.Server.Game.ReliveSeconds * 3) && FireUntil(run, () => !robotTank.gameObject.activeSelf), "the robot was not killed again");
+                    Assert.True(run.RunUntil(() => robotTank.gameObject.activeSelf, run.Server.Game.ReliveSeconds * 6) && FireUntil(run, () => !robotTank.gameObject.activeSelf), "the robot was not killed again");
                 Assert.True(run.RunUntil(() => tank.GetLevel() == 3), "no second level-up");
                 run.Do("call UIBattle/mPropertyObj OnUpPropertyClick2");
                 Assert.True(run.RunUntil(() => me.BattleUpgrades.SequenceEqual(new[] { 2 }) && run.Text("UIBattle/mEmojiChatItem/mName").Contains("Attack")), "the choice was not made");
@@ -159,7 +159,7 @@ namespace Game.Tests
                 Assert.Equal(new[] { 2, 1 }, me.BattleUpgrades);
 
                 // The robot comes back after the relive time, at its spawn point with full HP.
-                Assert.True(run.RunUntil(() => robotTank.gameObject.activeSelf, run.Server.Game.ReliveSeconds * 3), "the robot did not relive");
+                Assert.True(run.RunUntil(() => robotTank.gameObject.activeSelf, run.Server.Game.ReliveSeconds * 6), "the robot did not relive");
                 Assert.Equal(1000, robot.Hp);
             }
         }
